@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml.Serialization;
+
+#nullable disable
+namespace App.Core
+{
+  public class ConnectionEntry
+  {
+    [XmlAttribute("name")]
+    public string Name { get; set; }
+
+    [XmlElement("Path")]
+    public string Path { get; set; }
+
+    [XmlElement("ClassName")]
+    public string ClassName { get; set; }
+
+    [XmlElement("DownloadLink")]
+    public string DownloadLink { get; set; }
+
+    [XmlElement("DownloadJar")]
+    public string DownloadJar { get; set; }
+
+    [XmlElement("HelpUrl")]
+    public string HelpUrl { get; set; }
+
+    [XmlElement("UrlPattern")]
+    public string UrlPattern { get; set; }
+
+    [XmlElement("CredentialsInUrl")]
+    public bool CredentialsInUrl { get; set; }
+
+    [XmlElement("Version")]
+    public string Version { get; set; }
+
+    public static List<ConnectionEntry> FetchDrivers(string driverPath, out string error)
+    {
+      SocketClient client = new SocketClient(global::QueryEditor.OdbcMetadataConnection.GetConfiguredPort());
+      ServerMessage request = new ServerMessage(35);
+      request.A(driverPath);
+      ServerMessage response = client.Exchange(request);
+      if (response == null)
+      {
+        error = Resources2.LazyStringTable.LoadString2567() + client.GetLastError();
+        return (List<ConnectionEntry>) null;
+      }
+      if (!response.C())
+      {
+        error = Resources2.LazyStringTable.LoadString2567() + response.a();
+        return (List<ConnectionEntry>) null;
+      }
+      if (response.b() != request.b())
+      {
+        error = Resources2.LazyStringTable.LoadString2568() + response.a();
+        return (List<ConnectionEntry>) null;
+      }
+      List<ConnectionEntry> entryList = new List<ConnectionEntry>();
+      int count = response.A().Count;
+      for (int index = 0; index < count; ++index)
+      {
+        string str = response.B(index);
+        char[] chArray = new char[1]{ '|' };
+        string[] strArray = str.Split(chArray);
+        if (strArray.Length != 3)
+        {
+          Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2569() + str);
+        }
+        else
+        {
+          ConnectionEntry entry = new ConnectionEntry()
+          {
+            Name = Resources2.LazyStringTable.GetString8(),
+            Path = driverPath,
+            ClassName = strArray[0],
+            Version = strArray[1]
+          };
+          entryList.Add(entry);
+        }
+      }
+      error = Resources2.LazyStringTable.GetString8();
+      return entryList;
+    }
+
+    public string ResolvePath()
+    {
+      return System.IO.Path.IsPathRooted(this.Path) ? this.Path : System.IO.Path.Combine(this.GetDriverDirectory(), this.Path);
+    }
+
+    public string GetDriverDirectory() => System.IO.Path.Combine(FileHelper.GetCommonDocumentsFolder(), Resources2.LazyStringTable.LoadString2548());
+
+    public bool Download(StringBuilder errors)
+    {
+      string path = this.ResolvePath();
+      if (!this.NeedsDownload())
+        Logger.WriteLog(Logger.LogLevel.Trace, Resources2.LazyStringTable.LoadString2570() + path + Resources2.LazyStringTable.LoadString2571());
+      try
+      {
+        string Str1 = this.DownloadJar + Resources2.LazyStringTable.LoadString2572();
+        using (WebClient webClient = new WebClient())
+        {
+          webClient.DownloadFile(this.DownloadJar, path);
+          string str1 = webClient.DownloadString(Str1).Trim();
+          string str2;
+          using (MD5 md5 = MD5.Create())
+          {
+            using (FileStream fileStream = File.OpenRead(path))
+            {
+              byte[] hash = md5.ComputeHash((Stream) fileStream);
+              str2 = BitConverter.ToString(hash).Replace(Resources2.LazyStringTable.CachedText1926(), Resources2.LazyStringTable.GetString8()).ToLowerInvariant();
+            }
+          }
+          if (!str2.Equals(str1, StringComparison.OrdinalIgnoreCase))
+          {
+            Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2573() + path + Resources2.LazyStringTable.LoadString2574() + str1 + Resources2.LazyStringTable.LoadString2575() + str2 + Resources2.LazyStringTable.GetString1578());
+            errors?.Append(Resources2.LazyStringTable.LoadString2576());
+            return false;
+          }
+        }
+        if (this.NeedsDownload())
+        {
+          Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2577() + this.DownloadJar + Resources2.LazyStringTable.LoadString2578() + this.Name + Resources2.LazyStringTable.GetString1578());
+          if (errors != null)
+            errors.Append(Resources2.LazyStringTable.LoadString2577() + this.DownloadJar + Resources2.LazyStringTable.LoadString2578() + this.Name + Resources2.LazyStringTable.GetString1578());
+          return false;
+        }
+        Logger.LogMessage(Resources2.LazyStringTable.LoadString2579() + this.DownloadJar + Resources2.LazyStringTable.LoadString2578() + this.Name + Resources2.LazyStringTable.GetString1578());
+        return true;
+      }
+      catch (Exception ex)
+      {
+        Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2580() + this.DownloadJar + Resources2.LazyStringTable.LoadString2578() + this.Name + Resources2.LazyStringTable.GetString1609() + ex.Message);
+        if (errors != null)
+          errors.Append(Resources2.LazyStringTable.LoadString2580() + this.DownloadJar + Resources2.LazyStringTable.LoadString2578() + this.Name + Resources2.LazyStringTable.GetString1609() + ex.Message);
+        return false;
+      }
+    }
+
+    public bool NeedsDownload()
+    {
+      string path = this.ResolvePath();
+      FileInfo fileInfo = new FileInfo(path);
+      if (!fileInfo.Exists)
+        return true;
+      return fileInfo.Length < 1000L && !string.IsNullOrWhiteSpace(this.DownloadJar);
+    }
+
+    public bool IsLocallyPresent()
+    {
+      if (string.IsNullOrEmpty(this.Path))
+        return false;
+      if (System.IO.Path.IsPathRooted(this.Path) && File.Exists(this.Path))
+        return true;
+      return File.Exists(System.IO.Path.Combine(this.GetDriverDirectory(), this.Path));
+    }
+  }
+}

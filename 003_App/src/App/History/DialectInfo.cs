@@ -1,0 +1,20 @@
+namespace App.History
+{
+    public class DialectInfo
+    {
+        public string Text;
+        public bool IsCached;
+        public bool PreserveCase;
+        public bool IsValidated;
+
+        public string GetNormalizedText()
+        {
+            if (!this.PreserveCase)
+            {
+                // Lowercases by current culture rules; a null Text throws here.
+                return this.Text.ToLower();
+            }
+            return this.Text;
+        }
+    }
+}
