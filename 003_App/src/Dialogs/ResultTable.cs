@@ -5,6 +5,7 @@ using System.Linq;
 using WinSQL.Logic;
 using App.Core;
 using Controls;
+using SortKey = Controls.SortKey;
 
 namespace Dialogs
 {

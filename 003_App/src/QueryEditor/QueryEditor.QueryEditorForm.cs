@@ -24,6 +24,7 @@ using Resources2;
 using WinSQL.Config;
 using WinSQL.Logic;
 using WinSQL.Properties;
+using ConnectionInfo = App.Connections.ConnectionInfo;
 
 
 public partial class QueryEditorForm : ExplorerBase, ICatalogDataSource, IConnectionAware, ObjectFilter, ICatalogEvents
@@ -459,20 +460,6 @@ queryToSave = splitter.A(0);
 SettingsStore savingQuery = new SettingsStore();
 savingQuery.SaveSettings(querysetSaveDetails, queryToSave);
 MainForm.GetInstance().RefreshDocking();
-}
-[DebuggerStepThrough]
-[AsyncStateMachine(typeof(ExecuteGridAsyncState))]
-private Task ExecuteGridQueryAsync(FilterableDataGrid grid, SaveColumnDialog editor, int valueColumnIndex)
-{
-ExecuteGridAsyncState stateMachine = new ExecuteGridAsyncState();
-stateMachine.Builder = AsyncTaskMethodBuilder.Create();
-stateMachine.Owner = this;
-stateMachine.Grid = grid;
-stateMachine.Editor = editor;
-stateMachine.ValueColumnIndex = valueColumnIndex;
-stateMachine.State = -1;
-stateMachine.Builder.Start<ExecuteGridAsyncState>(ref stateMachine);
-return stateMachine.Builder.Task;
 }
 private void GenerateExecutable(object sender, EventArgs e)
 {

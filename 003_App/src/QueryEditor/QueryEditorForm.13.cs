@@ -8,6 +8,7 @@ using Controls;
 using Dialogs;
 using Resources2;
 using WinSQL.Properties;
+using StatusBar = Controls.StatusBar;
 
 namespace QueryEditor
 {

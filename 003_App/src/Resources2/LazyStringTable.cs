@@ -8,7 +8,7 @@ namespace Resources2
   /// after it, and may mean enlarging the cache array.
   /// </summary>
   [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-  internal class LazyStringTable
+  internal partial class LazyStringTable
   {
     /// <summary>
     /// Holds every snippet's bytes back to back. It must be assigned before the first getter runs.

@@ -7948,5 +7948,875 @@ namespace WinSQL.Properties {
                 return ResourceManager.GetString("Zoom", resourceCulture);
             }
         }
+        internal static string AddFile {
+            get {
+                return ResourceManager.GetString("AddFile", resourceCulture);
+            }
+        }
+        
+        internal static string AddSql {
+            get {
+                return ResourceManager.GetString("AddSql", resourceCulture);
+            }
+        }
+        
+        internal static string AddText {
+            get {
+                return ResourceManager.GetString("AddText", resourceCulture);
+            }
+        }
+        
+        internal static string Add_WHERE {
+            get {
+                return ResourceManager.GetString("Add_WHERE", resourceCulture);
+            }
+        }
+        
+        internal static string AdministrativetaskM {
+            get {
+                return ResourceManager.GetString("AdministrativetaskM", resourceCulture);
+            }
+        }
+        
+        internal static string All {
+            get {
+                return ResourceManager.GetString("All", resourceCulture);
+            }
+        }
+        
+        internal static string AllowMultipleResults {
+            get {
+                return ResourceManager.GetString("AllowMultipleResults", resourceCulture);
+            }
+        }
+        
+        internal static string AlreadyExistsDoYouWishToOverwriteIt {
+            get {
+                return ResourceManager.GetString("AlreadyExistsDoYouWishToOverwriteIt", resourceCulture);
+            }
+        }
+        
+        internal static string AnErrorOccurredDeletingTheExistingTargetExe {
+            get {
+                return ResourceManager.GetString("AnErrorOccurredDeletingTheExistingTargetExe", resourceCulture);
+            }
+        }
+        
+        internal static string AndSeletedDatabaseIs {
+            get {
+                return ResourceManager.GetString("AndSeletedDatabaseIs", resourceCulture);
+            }
+        }
+        
+        internal static string As {
+            get {
+                return ResourceManager.GetString("As", resourceCulture);
+            }
+        }
+        
+        internal static string Brackets {
+            get {
+                return ResourceManager.GetString("Brackets", resourceCulture);
+            }
+        }
+        
+        internal static string CSharpCode {
+            get {
+                return ResourceManager.GetString("CSharpCode", resourceCulture);
+            }
+        }
+        
+        internal static string CannotConvert {
+            get {
+                return ResourceManager.GetString("CannotConvert", resourceCulture);
+            }
+        }
+        
+        internal static string CannotConvertShortcutKeysToString {
+            get {
+                return ResourceManager.GetString("CannotConvertShortcutKeysToString", resourceCulture);
+            }
+        }
+        
+        internal static string Cannotinterpretkeyexpression {
+            get {
+                return ResourceManager.GetString("Cannotinterpretkeyexpression", resourceCulture);
+            }
+        }
+        
+        internal static string ChooseOutputDir {
+            get {
+                return ResourceManager.GetString("ChooseOutputDir", resourceCulture);
+            }
+        }
+        
+        internal static string CloseParen {
+            get {
+                return ResourceManager.GetString("CloseParen", resourceCulture);
+            }
+        }
+        
+        internal static string CloseParenthesis {
+            get {
+                return ResourceManager.GetString("CloseParenthesis", resourceCulture);
+            }
+        }
+        
+        internal static string CloseParenthesis_NewLine {
+            get {
+                return ResourceManager.GetString("CloseParenthesis_NewLine", resourceCulture);
+            }
+        }
+        
+        internal static string ColumnNumber {
+            get {
+                return ResourceManager.GetString("ColumnNumber", resourceCulture);
+            }
+        }
+        
+        internal static string ConnectionDatabaseName {
+            get {
+                return ResourceManager.GetString("ConnectionDatabaseName", resourceCulture);
+            }
+        }
+        
+        internal static string ConnectionFailedWIthDetails {
+            get {
+                return ResourceManager.GetString("ConnectionFailedWIthDetails", resourceCulture);
+            }
+        }
+        
+        internal static string CopyOfClipboardDoneInfoMsg {
+            get {
+                return ResourceManager.GetString("CopyOfClipboardDoneInfoMsg", resourceCulture);
+            }
+        }
+        
+        internal static string DatabagHelpURL {
+            get {
+                return ResourceManager.GetString("DatabagHelpURL", resourceCulture);
+            }
+        }
+        
+        internal static string Databags {
+            get {
+                return ResourceManager.GetString("Databags", resourceCulture);
+            }
+        }
+        
+        internal static string DatabaseNameForWhereClause {
+            get {
+                return ResourceManager.GetString("DatabaseNameForWhereClause", resourceCulture);
+            }
+        }
+        
+        internal static string Dd {
+            get {
+                return ResourceManager.GetString("Dd", resourceCulture);
+            }
+        }
+        
+        internal static string DeleteRow {
+            get {
+                return ResourceManager.GetString("DeleteRow", resourceCulture);
+            }
+        }
+        
+        internal static string DirectoryFilesSystem {
+            get {
+                return ResourceManager.GetString("DirectoryFilesSystem", resourceCulture);
+            }
+        }
+        
+        internal static string Display_Date_Format {
+            get {
+                return ResourceManager.GetString("Display_Date_Format", resourceCulture);
+            }
+        }
+        
+        internal static string DoYouWishToOpenTaskmanager {
+            get {
+                return ResourceManager.GetString("DoYouWishToOpenTaskmanager", resourceCulture);
+            }
+        }
+        
+        internal static string Dot {
+            get {
+                return ResourceManager.GetString("Dot", resourceCulture);
+            }
+        }
+        
+        internal static string DotBMP {
+            get {
+                return ResourceManager.GetString("DotBMP", resourceCulture);
+            }
+        }
+        
+        internal static string DotC {
+            get {
+                return ResourceManager.GetString("DotC", resourceCulture);
+            }
+        }
+        
+        internal static string DotCPP {
+            get {
+                return ResourceManager.GetString("DotCPP", resourceCulture);
+            }
+        }
+        
+        internal static string DotCS {
+            get {
+                return ResourceManager.GetString("DotCS", resourceCulture);
+            }
+        }
+        
+        internal static string DotGIF {
+            get {
+                return ResourceManager.GetString("DotGIF", resourceCulture);
+            }
+        }
+        
+        internal static string DotHTML {
+            get {
+                return ResourceManager.GetString("DotHTML", resourceCulture);
+            }
+        }
+        
+        internal static string DotJPG {
+            get {
+                return ResourceManager.GetString("DotJPG", resourceCulture);
+            }
+        }
+        
+        internal static string DotPAS {
+            get {
+                return ResourceManager.GetString("DotPAS", resourceCulture);
+            }
+        }
+        
+        internal static string DotPNG {
+            get {
+                return ResourceManager.GetString("DotPNG", resourceCulture);
+            }
+        }
+        
+        internal static string DotRTF {
+            get {
+                return ResourceManager.GetString("DotRTF", resourceCulture);
+            }
+        }
+        
+        internal static string DotSQL {
+            get {
+                return ResourceManager.GetString("DotSQL", resourceCulture);
+            }
+        }
+        
+        internal static string DotTIF {
+            get {
+                return ResourceManager.GetString("DotTIF", resourceCulture);
+            }
+        }
+        
+        internal static string DotTXT {
+            get {
+                return ResourceManager.GetString("DotTXT", resourceCulture);
+            }
+        }
+        
+        internal static string DotVB {
+            get {
+                return ResourceManager.GetString("DotVB", resourceCulture);
+            }
+        }
+        
+        internal static string DotVBA {
+            get {
+                return ResourceManager.GetString("DotVBA", resourceCulture);
+            }
+        }
+        
+        internal static string DotXML {
+            get {
+                return ResourceManager.GetString("DotXML", resourceCulture);
+            }
+        }
+        
+        internal static string Doyouwanttodropdupo {
+            get {
+                return ResourceManager.GetString("Doyouwanttodropdupo", resourceCulture);
+            }
+        }
+        
+        internal static string DriverCanBeRegistered {
+            get {
+                return ResourceManager.GetString("DriverCanBeRegistered", resourceCulture);
+            }
+        }
+        
+        internal static string DriverCanBeRegisteredOrRemovedIfYouWish {
+            get {
+                return ResourceManager.GetString("DriverCanBeRegisteredOrRemovedIfYouWish", resourceCulture);
+            }
+        }
+        
+        internal static string DriverPathKey {
+            get {
+                return ResourceManager.GetString("DriverPathKey", resourceCulture);
+            }
+        }
+        
+        internal static string DriverpackZip {
+            get {
+                return ResourceManager.GetString("DriverpackZip", resourceCulture);
+            }
+        }
+        
+        internal static string DriversFoundToBeInvalid {
+            get {
+                return ResourceManager.GetString("DriversFoundToBeInvalid", resourceCulture);
+            }
+        }
+        
+        internal static string DriversNotFoundDueToSomeRuntimeIssueWinsqlTasklist {
+            get {
+                return ResourceManager.GetString("DriversNotFoundDueToSomeRuntimeIssueWinsqlTasklist", resourceCulture);
+            }
+        }
+        
+        internal static string DriversSuccessfully {
+            get {
+                return ResourceManager.GetString("DriversSuccessfully", resourceCulture);
+            }
+        }
+        
+        internal static string EmptyStr {
+            get {
+                return ResourceManager.GetString("EmptyStr", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorCol {
+            get {
+                return ResourceManager.GetString("ErrorCol", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorOutputCodeDir {
+            get {
+                return ResourceManager.GetString("ErrorOutputCodeDir", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorReadingTemplateFile {
+            get {
+                return ResourceManager.GetString("ErrorReadingTemplateFile", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorWhileSavingGeneratedScript {
+            get {
+                return ResourceManager.GetString("ErrorWhileSavingGeneratedScript", resourceCulture);
+            }
+        }
+        
+        internal static string Even {
+            get {
+                return ResourceManager.GetString("Even", resourceCulture);
+            }
+        }
+        
+        internal static string ExceptionMessage {
+            get {
+                return ResourceManager.GetString("ExceptionMessage", resourceCulture);
+            }
+        }
+        
+        internal static string ExportToAnExistingTableInCurrentDatabaseTheo {
+            get {
+                return ResourceManager.GetString("ExportToAnExistingTableInCurrentDatabaseTheo", resourceCulture);
+            }
+        }
+        
+        internal static string ExportToAnExistingTableInOtherDatabaseTheo {
+            get {
+                return ResourceManager.GetString("ExportToAnExistingTableInOtherDatabaseTheo", resourceCulture);
+            }
+        }
+        
+        internal static string ExporttoinsertScriptsPath {
+            get {
+                return ResourceManager.GetString("ExporttoinsertScriptsPath", resourceCulture);
+            }
+        }
+        
+        internal static string FROMNewLine {
+            get {
+                return ResourceManager.GetString("FROMNewLine", resourceCulture);
+            }
+        }
+        
+        internal static string FROM_ {
+            get {
+                return ResourceManager.GetString("FROM_", resourceCulture);
+            }
+        }
+        
+        internal static string FROM_NewLine {
+            get {
+                return ResourceManager.GetString("FROM_NewLine", resourceCulture);
+            }
+        }
+        
+        internal static string FROM_NewLine_CrossJoin {
+            get {
+                return ResourceManager.GetString("FROM_NewLine_CrossJoin", resourceCulture);
+            }
+        }
+        
+        internal static string FailedToCreate {
+            get {
+                return ResourceManager.GetString("FailedToCreate", resourceCulture);
+            }
+        }
+        
+        internal static string GetTables {
+            get {
+                return ResourceManager.GetString("GetTables", resourceCulture);
+            }
+        }
+        
+        internal static string GithubDriverpackApi {
+            get {
+                return ResourceManager.GetString("GithubDriverpackApi", resourceCulture);
+            }
+        }
+        
+        internal static string GithubDriverpackDownload {
+            get {
+                return ResourceManager.GetString("GithubDriverpackDownload", resourceCulture);
+            }
+        }
+        
+        internal static string GithubLatestTagSha {
+            get {
+                return ResourceManager.GetString("GithubLatestTagSha", resourceCulture);
+            }
+        }
+        
+        internal static string GithubLatestTagShaTask {
+            get {
+                return ResourceManager.GetString("GithubLatestTagShaTask", resourceCulture);
+            }
+        }
+        
+        internal static string Information {
+            get {
+                return ResourceManager.GetString("Information", resourceCulture);
+            }
+        }
+        
+        internal static string InformationTitle {
+            get {
+                return ResourceManager.GetString("InformationTitle", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidDatabaseSelectedForTemplateDataTemplateSto {
+            get {
+                return ResourceManager.GetString("InvalidDatabaseSelectedForTemplateDataTemplateSto", resourceCulture);
+            }
+        }
+        
+        internal static string Invalidparameterins {
+            get {
+                return ResourceManager.GetString("Invalidparameterins", resourceCulture);
+            }
+        }
+        
+        internal static string IsNotADirectory {
+            get {
+                return ResourceManager.GetString("IsNotADirectory", resourceCulture);
+            }
+        }
+        
+        internal static string JavaCode {
+            get {
+                return ResourceManager.GetString("JavaCode", resourceCulture);
+            }
+        }
+        
+        internal static string Join_CloseParenthesis {
+            get {
+                return ResourceManager.GetString("Join_CloseParenthesis", resourceCulture);
+            }
+        }
+        
+        internal static string KotlinCode {
+            get {
+                return ResourceManager.GetString("KotlinCode", resourceCulture);
+            }
+        }
+        
+        internal static string ListkindArray {
+            get {
+                return ResourceManager.GetString("ListkindArray", resourceCulture);
+            }
+        }
+        
+        internal static string LongSql {
+            get {
+                return ResourceManager.GetString("LongSql", resourceCulture);
+            }
+        }
+        
+        internal static string Max {
+            get {
+                return ResourceManager.GetString("Max", resourceCulture);
+            }
+        }
+        
+        internal static string Mean {
+            get {
+                return ResourceManager.GetString("Mean", resourceCulture);
+            }
+        }
+        
+        internal static string Min {
+            get {
+                return ResourceManager.GetString("Min", resourceCulture);
+            }
+        }
+        
+        internal static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+        
+        internal static string NosqlfoundofcontrolN {
+            get {
+                return ResourceManager.GetString("NosqlfoundofcontrolN", resourceCulture);
+            }
+        }
+        
+        internal static string NotImageData {
+            get {
+                return ResourceManager.GetString("NotImageData", resourceCulture);
+            }
+        }
+        
+        internal static string Nullable {
+            get {
+                return ResourceManager.GetString("Nullable", resourceCulture);
+            }
+        }
+        
+        internal static string NumberOfRecordsCompletedTransfering {
+            get {
+                return ResourceManager.GetString("NumberOfRecordsCompletedTransfering", resourceCulture);
+            }
+        }
+        
+        internal static string Obj {
+            get {
+                return ResourceManager.GetString("Obj", resourceCulture);
+            }
+        }
+        
+        internal static string Odd {
+            get {
+                return ResourceManager.GetString("Odd", resourceCulture);
+            }
+        }
+        
+        internal static string OpenKeyboardSettings {
+            get {
+                return ResourceManager.GetString("OpenKeyboardSettings", resourceCulture);
+            }
+        }
+        
+        internal static string OpenParen {
+            get {
+                return ResourceManager.GetString("OpenParen", resourceCulture);
+            }
+        }
+        
+        internal static string OpenParenthesis {
+            get {
+                return ResourceManager.GetString("OpenParenthesis", resourceCulture);
+            }
+        }
+        
+        internal static string OpenParenthesisNewLine {
+            get {
+                return ResourceManager.GetString("OpenParenthesisNewLine", resourceCulture);
+            }
+        }
+        
+        internal static string Paramset {
+            get {
+                return ResourceManager.GetString("Paramset", resourceCulture);
+            }
+        }
+        
+        internal static string PathNotFound {
+            get {
+                return ResourceManager.GetString("PathNotFound", resourceCulture);
+            }
+        }
+        
+        internal static string Php5Code {
+            get {
+                return ResourceManager.GetString("Php5Code", resourceCulture);
+            }
+        }
+        
+        internal static string Pos {
+            get {
+                return ResourceManager.GetString("Pos", resourceCulture);
+            }
+        }
+        
+        internal static string Profile {
+            get {
+                return ResourceManager.GetString("Profile", resourceCulture);
+            }
+        }
+        
+        internal static string ProgramCanNotDownloadAndInstallTheDriversDu {
+            get {
+                return ResourceManager.GetString("ProgramCanNotDownloadAndInstallTheDriversDu", resourceCulture);
+            }
+        }
+        
+        internal static string QuestionTitle {
+            get {
+                return ResourceManager.GetString("QuestionTitle", resourceCulture);
+            }
+        }
+        
+        internal static string Ready {
+            get {
+                return ResourceManager.GetString("Ready", resourceCulture);
+            }
+        }
+        
+        internal static string RemoveableDriver {
+            get {
+                return ResourceManager.GetString("RemoveableDriver", resourceCulture);
+            }
+        }
+        
+        internal static string Removed {
+            get {
+                return ResourceManager.GetString("Removed", resourceCulture);
+            }
+        }
+        
+        internal static string RequestedFileNotExistsDueToRuntimeProblemWinsqlTasklist {
+            get {
+                return ResourceManager.GetString("RequestedFileNotExistsDueToRuntimeProblemWinsqlTasklist", resourceCulture);
+            }
+        }
+        
+        internal static string RtfSize {
+            get {
+                return ResourceManager.GetString("RtfSize", resourceCulture);
+            }
+        }
+        
+        internal static string SELECT {
+            get {
+                return ResourceManager.GetString("SELECT", resourceCulture);
+            }
+        }
+        
+        internal static string SQL {
+            get {
+                return ResourceManager.GetString("SQL", resourceCulture);
+            }
+        }
+        
+        internal static string SQLScriptFilter {
+            get {
+                return ResourceManager.GetString("SQLScriptFilter", resourceCulture);
+            }
+        }
+        
+        internal static string SampleDatabags {
+            get {
+                return ResourceManager.GetString("SampleDatabags", resourceCulture);
+            }
+        }
+        
+        internal static string SaveQueryFile {
+            get {
+                return ResourceManager.GetString("SaveQueryFile", resourceCulture);
+            }
+        }
+        
+        internal static string SchemaNameForWhereClause {
+            get {
+                return ResourceManager.GetString("SchemaNameForWhereClause", resourceCulture);
+            }
+        }
+        
+        internal static string SetupExe {
+            get {
+                return ResourceManager.GetString("SetupExe", resourceCulture);
+            }
+        }
+        
+        internal static string SimpleJbdcCode2 {
+            get {
+                return ResourceManager.GetString("SimpleJbdcCode2", resourceCulture);
+            }
+        }
+        
+        internal static string SqlMapper {
+            get {
+                return ResourceManager.GetString("SqlMapper", resourceCulture);
+            }
+        }
+        
+        internal static string SqlScriptDefaultExtension {
+            get {
+                return ResourceManager.GetString("SqlScriptDefaultExtension", resourceCulture);
+            }
+        }
+        
+        internal static string SuccessOperation {
+            get {
+                return ResourceManager.GetString("SuccessOperation", resourceCulture);
+            }
+        }
+        
+        internal static string Sum {
+            get {
+                return ResourceManager.GetString("Sum", resourceCulture);
+            }
+        }
+        
+        internal static string SwiftCode {
+            get {
+                return ResourceManager.GetString("SwiftCode", resourceCulture);
+            }
+        }
+        
+        internal static string TaskMgrShortCut {
+            get {
+                return ResourceManager.GetString("TaskMgrShortCut", resourceCulture);
+            }
+        }
+        
+        internal static string Text {
+            get {
+                return ResourceManager.GetString("Text", resourceCulture);
+            }
+        }
+        
+        internal static string TheExecutedScriptHasBeenChunkedByTheAbo {
+            get {
+                return ResourceManager.GetString("TheExecutedScriptHasBeenChunkedByTheAbo", resourceCulture);
+            }
+        }
+        
+        internal static string TheTargetExeFile {
+            get {
+                return ResourceManager.GetString("TheTargetExeFile", resourceCulture);
+            }
+        }
+        
+        internal static string ThereWasNoAnyInstrumentalSetupPowerfulEnough {
+            get {
+                return ResourceManager.GetString("ThereWasNoAnyInstrumentalSetupPowerfulEnough", resourceCulture);
+            }
+        }
+        
+        internal static string UnableToReadKeyboardSettings {
+            get {
+                return ResourceManager.GetString("UnableToReadKeyboardSettings", resourceCulture);
+            }
+        }
+        
+        internal static string Undefined {
+            get {
+                return ResourceManager.GetString("Undefined", resourceCulture);
+            }
+        }
+        
+        internal static string Unknown {
+            get {
+                return ResourceManager.GetString("Unknown", resourceCulture);
+            }
+        }
+        
+        internal static string Unspecified {
+            get {
+                return ResourceManager.GetString("Unspecified", resourceCulture);
+            }
+        }
+        
+        internal static string VBNETCode {
+            get {
+                return ResourceManager.GetString("VBNETCode", resourceCulture);
+            }
+        }
+        
+        internal static string Value {
+            get {
+                return ResourceManager.GetString("Value", resourceCulture);
+            }
+        }
+        
+        internal static string WHERE {
+            get {
+                return ResourceManager.GetString("WHERE", resourceCulture);
+            }
+        }
+        
+        internal static string WaitingForImportProcessCompletionHeresALittleInfo {
+            get {
+                return ResourceManager.GetString("WaitingForImportProcessCompletionHeresALittleInfo", resourceCulture);
+            }
+        }
+        
+        internal static string WasFound {
+            get {
+                return ResourceManager.GetString("WasFound", resourceCulture);
+            }
+        }
+        
+        internal static string WinSQLTemplateFileWsql {
+            get {
+                return ResourceManager.GetString("WinSQLTemplateFileWsql", resourceCulture);
+            }
+        }
+        
+        internal static string WinSQLTemplateFilesWsql {
+            get {
+                return ResourceManager.GetString("WinSQLTemplateFilesWsql", resourceCulture);
+            }
+        }
+        
+        internal static string YouslectedcolumnandcolumnFr {
+            get {
+                return ResourceManager.GetString("YouslectedcolumnandcolumnFr", resourceCulture);
+            }
+        }
+        
+        internal static string ZipFile {
+            get {
+                return ResourceManager.GetString("ZipFile", resourceCulture);
+            }
+        }
+        
+        internal static string kindSql {
+            get {
+                return ResourceManager.GetString("kindSql", resourceCulture);
+            }
+        }
+        
     }
 }
