@@ -120,7 +120,7 @@ namespace QueryEditor
             // Unless a non-user close (such as shutdown) has the skip-prompt option set, modified
             // query sets are offered for saving first; quiet mode always prompts. A true result
             // means the user chose to stay, so the close is cancelled before anything is disposed.
-            if (!(e.CloseReason != CloseReason.UserClosing && AppSettings.Current().Options().SkipPromptOnShutdown()) || CommandLineOptions.Instance().get_Quiet())
+            if (!(e.CloseReason != CloseReason.UserClosing && AppSettings.Current().Options().SkipPromptOnShutdown()) || CommandLineOptions.Instance().Quiet)
             {
                 if (SaveModifiedQuerySets())
                 {

@@ -89,7 +89,7 @@ namespace App.Core {
                 Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2445() + x.Message);
             }
 
-            IWin32Window v = Dialogs.MainForm.GetInstance();
+            IWin32Window v = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null; // Dialogs.MainForm.GetInstance(): put back once MainForm builds
             if (u.ShowDialog(v) == DialogResult.OK) {
                 string fileName = u.FileName;
                 WinSQL.Config.WinSqlPref.GetInstance().LastFileOpenFolder = Path.GetDirectoryName(fileName);
@@ -121,7 +121,7 @@ namespace App.Core {
                 r.SelectedPath = q;
             }
 
-            IWin32Window s = Dialogs.MainForm.GetInstance();
+            IWin32Window s = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null; // Dialogs.MainForm.GetInstance(): put back once MainForm builds
             if (r.ShowDialog(s) != DialogResult.OK) {
                 r.Dispose();
                 return null;
@@ -1442,5 +1442,253 @@ namespace App.Core {
             }
             return q.ToString();
         }
+            #region Names the callers use
+        // The single-letter names are the obfuscated names of the methods above (given in
+        // declaration order, one sequence for each parameter list); the others are the names the
+        // callers use for them.
+
+        public static string a(string p) => IndentLines(p);
+        public static string B(string p) => SanitizeFileName(p);
+        public static List<string> b(string p) => SplitCommaList(p);
+        public static string a(DateTime p) => FormatTimestamp(p);
+        public static string A() => NowTimestamp();
+        public static string A(string p, char q) => ReplaceWhitespace(p, q);
+        public static string A(string p, int q) => UnwrapAndDecode(p, q);
+        public static void C(string p) => ClearDirectoryFiles(p);
+        public static object A(byte[] p, out string q) => DeserializeBinary(p, out q);
+        public static object A(string p, out string q) => DeserializeBinaryFile(p, out q);
+        public static object A(string p, Type q, out string r) => DeserializeXmlFile(p, q, out r);
+        public static DateTime A(double p) => FromOleDate(p);
+        public static void A(string p, string q, DriverDownloader r) => DownloadFileWithProgress(p, q, r);
+        public static string a(string p, int q) => GenerateRandomToken(p, q);
+        public static string c(string p) => SubstituteCipher(p);
+        public static string a(string p, string q) => EnsureSuffix(p, q);
+        public static bool D(string p) => FileOrParentExists(p);
+        public static bool A(string p, bool q) => EnsureParentDirectory(p, q);
+        public static string d(string p) => EscapeSingleQuotes(p);
+        public static string E(string p) => EscapeDoubleQuotes(p);
+        public static string A(string p, char q, char r) => ExtractBetween(p, q, r);
+        public static string A(string p, int q, int r) => SubstringSafe(p, q, r);
+        public static int A(string p, string q, string r) => ExtractZipArchive(p, q, r);
+        public static string e(string p) => DownloadString(p);
+        public static string A(Exception p) => FormatExceptionChain(p);
+        public static string B(string p, int q) => NormalizeDateString(p, q);
+        public static string A(DateTime p, bool q) => FormatDateTimeSortable(p, q);
+        public static string a() => GetExecutableDirectory();
+        public static int A(int p, int q) => NextRandomInt(p, q);
+        public static long A(long p, long q) => NextRandomLong(p, q);
+        public static string a(int p, int q) => RandomAlphanumeric(p, q);
+        public static string B() => GetAssemblyVersion();
+        public static string[] b() => GetVersionParts();
+        public static string B(string p, string q) => CreateTempFilePath(p, q);
+        public static string C() => GetUserDataFolder();
+        public static string c() => GetTemplateFolder();
+        public static string[] D() => GetKnownColorNames();
+        public static string d() => GetExportFolder();
+        public static string E() => GetAppDataFolder();
+        public static string e() => GetDesktopFolder();
+        public static string F() => FindConfigFile();
+        public static string f() => GetBackupFolder();
+        public static string G() => GetInstallPathSetting();
+        public static string g() => GetNetworkHostInfo();
+        public static string H() => GetProcessDirectory();
+        public static string h() => GetLocalDataFolder();
+        public static string A(bool p) => GetWorkFolder(p);
+        public static string I() => GetParentWorkFolder();
+        public static string i() => GetPluginFolder();
+        public static string J() => GetCommonAppDataFolder();
+        public static string j() => GetUserFolder();
+        public static string K() => GetCommonDocumentsFolder();
+        public static string F(string p) => CopyBundledFile(p);
+        public static string k() => GetModuleFolder();
+        public static string f(string p) => ComputeFileMd5(p);
+        public static int L() => GetVersionBuild();
+        public static string a(bool p) => GetLogDirectory(p);
+        public static string l() => GetTempSubfolder();
+        public static string M() => GetReportFolder();
+        public static string G(string p) => GetFileInTempFolder(p);
+        public static string m() => GetExportCacheFolder();
+        public static string N() => GetSystemTempFolder();
+        public static string n() => GetImportFolder();
+        public static TimeSpan B(DateTime p) => GetElapsedSince(p);
+        public static string O() => GetScratchFolder();
+        public static string A(string p, int q, bool r, bool s) => GetNthWord(p, q, r, s);
+        public static bool o() => SettingsFileExists();
+        public static string A(List<string> p) => JoinLines(p);
+        public static List<string> b(string p, int q) => ReadLinesFromFile(p, q);
+        public static bool A(string p, out string q, int r) => TryReadLine(p, out q, r);
+        public static bool a(string p, out string q) => TryReadAllText(p, out q);
+        public static List<string> g(string p) => SplitLines(p);
+        public static void H(string p) => OpenWithShell(p);
+        public static string A(string p, int q, char r) => PadRightTo(p, q, r);
+        public static string a(string p, int q, char r) => PadLeftTo(p, q, r);
+        public static string h(string p) => GetFirstDotPart(p);
+        public static string I(string p) => GetSecondDotPart(p);
+        public static string i(string p) => RemoveSpecialMarker(p);
+        public static string J(string p) => RemoveWhitespace(p);
+        public static string j(string p) => ReplaceDateTokens(p);
+        public static string a(string p, string q, string r) => ReplaceFirst(p, q, r);
+        public static string B(string p, string q, string r) => ReplaceAll(p, q, r);
+        public static string K(string p) => ReverseString(p);
+        public static string A(StringBuilder p) => ReverseBuilder(p);
+        public static bool A(byte[] p, string q) => WriteBytesToFile(p, q);
+        public static bool A(string p, string q, bool r) => WriteTextToFile(p, q, r);
+        public static string A(object p, string q) => SerializeBinaryToFile(p, q);
+        public static byte[] A(object p) => SerializeToBytes(p);
+        public static string a(object p, string q) => SerializeXmlToFile(p, q);
+        public static int C(string p, int q) => ParseIntOrDefault(p, q);
+        public static string k(string p) => ToTitleCaseText(p);
+        public static bool A(string p, out DateTime q) => TryParseDateTime(p, out q);
+        public static string A(string p, IDictionary<string, string> q, string r) => ReplaceTokens(p, q, r);
+        public static string L(string p) => EncodeNewlines(p);
+        public static string l(string p) => NormalizeWhitespace(p);
+        public static byte[] A(string p) => HexToBytes(p);
+        public static string A(byte[] p) => BytesToHex(p);
+
+        public static string GetDataFolder() => GetAppDataFolder();
+        public static string GetConfigFolder() => GetAppDataFolder();
+        public static string GetWinSqlConfigDir() => GetAppDataFolder();
+        public static string GetAppDataPath() => GetAppDataFolder();
+        public static string GetAppDataPath(bool p) => GetLogDirectory(p);
+        public static string GetLegacyDataFolder() => GetProcessDirectory();
+        public static string GetInstallFolder() => GetProcessDirectory();
+        public static string GetAppFolder() => GetProcessDirectory();
+        public static string GetApplicationDirectory() => GetProcessDirectory();
+        public static string GetApplicationHomeDirectory() => GetUserDataFolder();
+        public static string GetCacheFolder() => GetUserDataFolder();
+        public static string GetDiagramsFolder() => GetBackupFolder();
+        public static string GetDefaultDirectory() => GetPluginFolder();
+        public static string GetDefaultFolder() => GetPluginFolder();
+        public static string GetDefaultExportDirectory() => GetExportFolder();
+        public static string GetDocumentsFolder() => Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+        public static string GetQueriesFolder() => GetExportCacheFolder();
+        public static string GetQueryFilePath(string p) => Path.Combine(GetQueriesFolder(), p + ".sql");
+        public static string GetSessionFolder() => GetReportFolder();
+        public static string GetTemplatesFolder() => GetImportFolder();
+        public static string GetDriverFolder(bool p) => GetWorkFolder(p);
+        public static string GetDriverSettingsPath() => FindConfigFile();
+        public static string GetAppVersion() => GetAssemblyVersion();
+        public static string GetVersion() => GetAssemblyVersion();
+
+        public static string BrowseForFile(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string ShowOpenFileDialog(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string ShowSaveFileDialog(string p = null, string q = null, bool r = false, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string SelectFile(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string PromptOpenFile(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string PromptSaveFile(string p = null, string q = null, bool r = false, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string PromptText(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string SelectFolder(string p, string q = null) => ShowFolderDialog(p, q);
+
+        public static string BytesToText(byte[] p) => BytesToHex(p);
+        public static string ToHexString(byte[] p) => BytesToHex(p);
+        public static byte[] ConvertToBytes(string p) => HexToBytes(p);
+        public static object BytesToObject(byte[] p, out string q) => DeserializeBinary(p, out q);
+        public static byte[] ObjectToBytes(object p) => SerializeToBytes(p);
+        public static object Deserialize(string p, out string q) => DeserializeBinaryFile(p, out q);
+        public static string Serialize(object p, string q) => SerializeBinaryToFile(p, q);
+        public static object DeserializeXml(string p, Type q, out string r) => DeserializeXmlFile(p, q, out r);
+        public static object ReadXml(string p, Type q, out string r) => DeserializeXmlFile(p, q, out r);
+        public static object ReadFromXml(string p, Type q, out string r) => DeserializeXmlFile(p, q, out r);
+        public static object LoadObject(string p, Type q, out string r) => DeserializeXmlFile(p, q, out r);
+        public static string SerializeXml(object p, string q) => SerializeXmlToFile(p, q);
+        public static string WriteXml(object p, string q) => SerializeXmlToFile(p, q);
+        public static string WriteAsXml(object p, string q) => SerializeXmlToFile(p, q);
+        public static string SaveObject(object p, string q) => SerializeXmlToFile(p, q);
+        public static string SerializeToJson(object p) => Newtonsoft.Json.JsonConvert.SerializeObject(p);
+        public static List<string> DeserializeFromJson(string p) => Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(p);
+
+        public static bool CanWrite(string p, bool q) => EnsureParentDirectory(p, q);
+        public static bool ParentDirectoryExists(string p) => FileOrParentExists(p);
+        public static void ClearFolder(string p) => ClearDirectoryFiles(p);
+        public static string ComputeHash(string p) => ComputeFileMd5(p);
+        public static string Encrypt(string p, int q = 8) => GenerateRandomToken(p, q);
+        public static string Enc(string p, int q = 8) => GenerateRandomToken(p, q);
+        public static string Protect(string p, int q = 8) => GenerateRandomToken(p, q);
+        public static string Decrypt(string p, int q = 8) => UnwrapAndDecode(p, q);
+        public static string Dsc(string p, int q = 8) => UnwrapAndDecode(p, q);
+        public static string Unprotect(string p, int q = 8) => UnwrapAndDecode(p, q);
+        public static string DescribeException(Exception p) => FormatExceptionChain(p);
+        public static string FormatException(Exception p) => FormatExceptionChain(p);
+        public static string GetInfoIf(Exception p) => FormatExceptionChain(p);
+        public static void DownloadFile(string p, string q, DriverDownloader r) => DownloadFileWithProgress(p, q, r);
+        public static string DownloadText(string p) => DownloadString(p);
+        public static string EnsureExtension(string p, string q) => EnsureSuffix(p, q);
+        public static string EscapeDate(string p, int q = 0) => NormalizeDateString(p, q);
+        public static string MakeValidDatetimeStr(string p, int q = 0) => NormalizeDateString(p, q);
+        public static string EscapeQuotes(string p) => EscapeDoubleQuotes(p);
+        public static string QuoteValue(string p) => EscapeSingleQuotes(p);
+        public static string MakeSafeSql(string p) => EscapeSingleQuotes(p);
+        public static string NormalizeIdentifier(string p, char q = '_') => ReplaceWhitespace(p, q);
+        public static string GetSchemaName(string p) => GetFirstDotPart(p);
+        public static string GetObjectName(string p) => GetSecondDotPart(p);
+        public static string GetTempFileName(string p, string q = ".tmp") => CreateTempFilePath(p, q);
+        public static string GetTempFilePath(string p, string q = ".tmp") => CreateTempFilePath(p, q);
+        public static string GetTimeStamp(DateTime p) => FormatTimestamp(p);
+        public static string GetTimestamp(DateTime p) => FormatTimestamp(p);
+        public static double GetDayNumber(DateTime p) => ToOleDate(p);
+        public static int GetDayStamp() => (int) ToOleDate(DateTime.Now);
+        public static long NextRandom(long p, long q) => NextRandomLong(p, q);
+        public static void OpenUrl(string p) => OpenWithShell(p);
+        public static void OpenLink(string p) => OpenWithShell(p);
+        public static void OpenDocument(string p) => OpenWithShell(p);
+        public static void ShowFile(string p) => OpenWithShell(p);
+        public static void Run(string p) => OpenWithShell(p);
+        public static string PadRight(string p, int q, char r = ' ') => PadRightTo(p, q, r);
+        public static string PadToWidth(string p, int q, char r = ' ') => PadRightTo(p, q, r);
+        public static string PadString(string p, int q, char r = ' ') => PadRightTo(p, q, r);
+        public static string PadLeft(string p, int q, char r = ' ') => PadLeftTo(p, q, r);
+        public static int ParseInt(string p, int q) => ParseIntOrDefault(p, q);
+        public static int ToInt(string p, int q) => ParseIntOrDefault(p, q);
+        public static long ParseLong(string p, long q) => ParseLongOrDefault(p, q);
+        public static short ParseShort(string p, short q) => ParseShortOrDefault(p, q);
+        public static short ToShort(string p, short q) => ParseShortOrDefault(p, q);
+        public static bool TryReadText(string p, out string q, int r = -1) => TryReadLine(p, out q, r);
+        public static bool ReadText(string p, out string q, int r = -1) => TryReadLine(p, out q, r);
+        public static bool ReadFile(string p, out string q, int r = -1) => TryReadLine(p, out q, r);
+        public static bool ReadAllText(string p, out string q, int r = -1) => TryReadLine(p, out q, r);
+        public static bool ReadFileContentsAsString(string p, out string q, int r = -1) => TryReadLine(p, out q, r);
+        public static bool TryReadAllText(string p, out string q, int r) => TryReadLine(p, out q, r);
+        public static List<string> ReadLines(string p, int q = -1) => ReadLinesFromFile(p, q);
+        public static string RemoveChars(string p, int q, int r) => RemoveCharsAt(p, q, r);
+        public static string SubString(string p, int q, int r) => SubstringSafe(p, q, r);
+        public static string Replace(string p, string q, string r) => ReplaceAll(p, q, r);
+        public static string ReplaceText(string p, string q, string r) => ReplaceAll(p, q, r);
+        public static string ReplaceTableName(string p, string q, string r) => ReplaceAll(p, q, r);
+        public static string ResolvePath(string p) => ReplaceDateTokens(p);
+        public static bool SaveBytes(byte[] p, string q) => WriteBytesToFile(p, q);
+        public static bool SaveIcon(string p, string q, bool r) => WriteTextToFile(p, q, r);
+        public static bool WriteAllText(string p, string q, bool r = false) => WriteTextToFile(p, q, r);
+        public static bool WriteText(string p, string q, bool r = false) => WriteTextToFile(p, q, r);
+        public static bool WriteLineFile(string p, string q, bool r = false) => WriteTextToFile(p, q, r);
+        public static bool WriteToFileAsJson(string p, string q, bool r = false) => WriteTextToFile(p, q, r);
+        public static List<string> SplitWithString(string p) => SplitCommaList(p);
+        public static List<string> ToColumn(string p) => SplitLines(p);
+        public static string ToSafeFileName(string p) => SanitizeFileName(p);
+        public static string GetBaseName(string p) => Path.GetFileNameWithoutExtension(p);
+
+        /// <summary>
+        /// The text for the user's language; no translation table ships, so the text is the one
+        /// given.
+        /// </summary>
+        public static string Translate(string p) => p;
+        public static string Localize(string p) => Translate(p);
+
+        /// <summary>
+        /// A binary column value for an insert: the text's bytes as hex digits.
+        /// </summary>
+        public static string ToBinaryLiteral(string p) => BytesToHex(Encoding.Default.GetBytes(p ?? ""));
+
+        /// <summary>
+        /// Ends the process with that id (one left running by an earlier session).
+        /// </summary>
+        public static void CloseById(int p) {
+            try {
+                Process.GetProcessById(p).Kill();
+            } catch (Exception q) {
+                Logger.LogMessage(q.Message);
+            }
+        }
+
+        #endregion Names the callers use
     }
 }

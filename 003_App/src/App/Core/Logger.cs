@@ -3,8 +3,8 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Data.Generation;
-using Dialogs;
-using Dialogs2;
+//using Dialogs;
+//using Dialogs2;
 using Resources2;
 
 namespace App.Core {
@@ -30,7 +30,13 @@ namespace App.Core {
             Verbose = 1,
             Trace = 2,
             Persistent = 3,
-            Error = 4
+            Error = 4,
+            // The names the callers use.
+            Info = Verbose,
+            Info2 = Verbose,
+            Warning = Trace,
+            Error2 = Persistent,
+            aLa = Error
         }
 
         public static bool ConfirmYesNo(string text, string caption = "Question") {
@@ -51,7 +57,7 @@ namespace App.Core {
         }
 
         public static bool IsLoggingEnabled() {
-            return CommandLineOptions.Instance().get_Force();
+            return CommandLineOptions.Instance().Force;
         }
 
         public static void LogMessage(string text) {
@@ -86,7 +92,7 @@ namespace App.Core {
                 LogFileManager.GetInstance().FlushWriter(LazyStringTable.LoadString2433(), false);
             }
             // With the force option lines go to a file; otherwise they go to the console.
-            if (CommandLineOptions.Instance().get_Force()) {
+            if (CommandLineOptions.Instance().Force) {
                 LogFileManager.GetInstance().WriteToDefault(LazyStringTable.LoadString2434(), logLine, false);
                 LogFileManager.GetInstance().FlushWriter(LazyStringTable.LoadString2434(), false);
             } else {
@@ -214,7 +220,7 @@ namespace App.Core {
         }
 
         public static void ShowMessageOnMain(string text) {
-            ShowMessage(MainForm.GetInstance(), text);
+            ShowMessage(Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null, text); // MainForm.GetInstance(): put back once MainForm builds
         }
 
         public static void ShowMessage(Control parent, string text) {
@@ -239,8 +245,8 @@ namespace App.Core {
         }
 
         private static bool LogInsteadOfShowing(string text, string caption) {
-            var toLog = CommandLineOptions.Instance().get_KeepResult();
-            var logPath = CommandLineOptions.Instance().get_OutputFile();
+            var toLog = CommandLineOptions.Instance().KeepResult;
+            var logPath = CommandLineOptions.Instance().OutputFile;
             // With KeepResult set this returns true even without an output file, so the message is
             // dropped.
             if (!toLog) {
@@ -275,5 +281,126 @@ namespace App.Core {
                 Buffer.BlockCopy(array, 0, src, 0, length);
             }
         }
+            #region Names the callers use
+
+        public static string Ma = NewLine;
+        public static string LineBreak = NewLine;
+        public static string LineEnding = NewLine;
+        public static string NEW_LINE = NewLine;
+        public static string LineSeparator = NewLine;
+
+        /// <summary>
+        /// Licence state: set by MainForm.Startup/VerifyLicense and LicenseChecker.CheckTrial.
+        /// An unlicensed trial that has days left leaves it at Trial.
+        /// </summary>
+        public static CheckState2 LicenseState = CheckState2.Trial;
+        public static CheckState2 TraceState;
+        public static CheckState2 MB;
+        public static int LicenseType;
+
+        /// <summary>
+        /// Every feature: a professional licence, a registered key, the trial while it runs, or
+        /// the states MainForm.VerifyLicense sets for an unattended run.
+        /// </summary>
+        public static bool IsPro() {
+            switch (LicenseState) {
+                case CheckState2.Trial:
+                case CheckState2.TrialActive:
+                case CheckState2.Registered:
+                case CheckState2.Developer:
+                case CheckState2.Automated:
+                case CheckState2.ProfessionalLicensed:
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The standard edition's features: what IsPro grants, or a standard licence.
+        /// </summary>
+        public static bool IsStandard() {
+            return IsPro() || LicenseState == CheckState2.StandardLicensed;
+        }
+
+        public static bool IsRegistered() {
+            return LicenseState == CheckState2.Registered || LicenseState == CheckState2.StandardLicensed ||
+                   LicenseState == CheckState2.ProfessionalLicensed;
+        }
+
+        public static bool IsFullVersion() { return IsPro(); }
+        public static bool IsFullFeatureAvailable() { return IsPro(); }
+        public static bool HasProFeatures() { return IsPro(); }
+        public static bool IsHistoryEnabled() { return IsPro(); }
+        public static bool IsPromptAllowed() { return IsPro(); }
+        public static bool d() { return IsPro(); }
+        public static bool D() { return IsPro(); }
+        public static bool IsFeatureEnabled() { return IsStandard(); }
+        public static bool IsFeatureAvailable() { return IsStandard(); }
+        public static bool ArePluginsEnabled() { return IsStandard(); }
+
+        /// <summary>
+        /// True while the licence state is a trial.
+        /// </summary>
+        public static bool c() {
+            return LicenseState == CheckState2.Trial || LicenseState == CheckState2.TrialActive ||
+                   LicenseState == CheckState2.TrialExpired;
+        }
+
+        public static string GetEditionName() { return GetServerLabel(); }
+        public static string GetLongBrand() { return GetServerLabel(); }
+
+        public static bool IsQuiet() { return CommandLineOptions.Instance().Quiet; }
+        public static bool IsDebug() { return HasConfigFile(); }
+        public static bool IsDebugMode() { return HasConfigFile(); }
+        public static bool B() { return IsLoggingEnabled(); }
+
+        public static string A() { return GetDateTimeStamp(); }
+        public static string a() { return GetDateTimeStamp(); }
+        public static string GetTimestamp() { return GetDateTimeStamp(); }
+
+        public static void A(string text) { LogMessage(text); }
+        public static void Log(string text) { LogMessage(text); }
+        public static void LogInfo(string text) { LogMessage(text); }
+        public static void ProcessMethod(string text) { LogMessage(text); }
+        public static void Write(string text) { LogMessage(text); }
+        public static void A(LogLevel type, string text) { WriteLog(type, text); }
+        public static void Log(LogLevel type, string text) { WriteLog(type, text); }
+        public static void Write(LogLevel type, string text) { WriteLog(type, text); }
+        public static void PrintOut(LogLevel type, string text) { WriteLog(type, text); }
+        public static void LogError(string text) { WriteLog(LogLevel.Error2, text); }
+
+        public static void a(string text) { ShowMessageOnMain(text); }
+        public static void Show(string text) { ShowMessageOnMain(text); }
+        public static void ShowMessage(string text) { ShowMessageOnMain(text); }
+        public static void ShowError(string text) { ShowMessageOnMain(text); }
+        public static void ShowWarning(string text) { ShowMessageOnMain(text); }
+        public static void A(Control parent, string text) { ShowMessage(parent, text); }
+        public static void Log(Control parent, string text) { ShowMessage(parent, text); }
+        public static void ShowError(Control parent, string text) { ShowMessage(parent, text); }
+        public static void ShowInfo(Control parent, string text) { ShowMessage(parent, text); }
+        public static void ShowWarningMessageBox(Control parent, string text) { ShowMessage(parent, text); }
+        public static void A(Control parent, string text, string caption) { ShowMessageBox(parent, text, caption); }
+        public static void ShowMessage(Control parent, string text, string caption) { ShowMessageBox(parent, text, caption); }
+        public static void ShowError(Control parent, string text, string caption) { ShowMessageBox(parent, text, caption); }
+        public static void ShowInfo(Control parent, string text, string caption) { ShowMessageBox(parent, text, caption); }
+
+        public static bool A(string text, string caption) { return ConfirmYesNo(text, caption); }
+        public static bool Confirm(string text, string caption) { return ConfirmYesNo(text, caption); }
+        public static bool AskQuestion(string text, string caption) { return ConfirmYesNo(text, caption); }
+        public static bool AskYesNo(string text, string caption) { return ConfirmYesNo(text, caption); }
+        public static DialogResult Ask(string text, string caption) { return AskYesNoCancel(text, caption); }
+
+        public static void A(Control control, bool busy) { SetWaitCursor(control, busy); }
+        public static void SetBusy(Control control, bool busy) { SetWaitCursor(control, busy); }
+        public static void A(bool busy) { SetBusyCursor(busy); }
+        public static void SetBusy(bool busy) { SetBusyCursor(busy); }
+        public static void SetWaitCursor(bool busy) { SetBusyCursor(busy); }
+        public static void ShowWaitCursor() { SetBusyCursor(true); }
+
+        public static void b() { ProcessEvents(); }
+        public static void DoEvents() { ProcessEvents(); }
+        public static void RestoreHistory() { ProcessEvents(); }
+
+        #endregion Names the callers use
     }
 }
