@@ -2,6 +2,7 @@ namespace App.History
 {
     using Data.Generation;
     using Resources2;
+    using ServerKind = Data.Generation.LicenseEdition;
 
     internal class ConnectionInfo
     {
