@@ -32,7 +32,7 @@ namespace App.Connections
         /// <param name = "paramName">Name of the param.</param>
         public QueryParameter(string paramName)
         {
-            var settings = AppSettings.Instance;
+            var settings = AppSettings.Instance();
             var paramToken = settings.GetQueryModel().ParamToken;
 
             var matcher = new RegexMatcher();

@@ -333,7 +333,7 @@ namespace App.Core {
         public static bool IsHistoryEnabled() { return IsPro(); }
         public static bool IsPromptAllowed() { return IsPro(); }
         public static bool d() { return IsPro(); }
-        public static bool D() { return IsPro(); }
+        public static bool D() { return IsStandard(); }
         public static bool IsFeatureEnabled() { return IsStandard(); }
         public static bool IsFeatureAvailable() { return IsStandard(); }
         public static bool ArePluginsEnabled() { return IsStandard(); }

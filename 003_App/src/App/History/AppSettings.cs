@@ -749,5 +749,70 @@ namespace App.History
 		{
 			settingsDocument.A().A(LazyStringTable.CachedString4965()).A(LazyStringTable.CachedString5032(), (object)(execJobs ? LazyStringTable.CachedText1788() : LazyStringTable.CachedText1787()));
 		}
+			#region Names the callers use
+
+		public static AppSettings Current() => GetInstance();
+		public static AppSettings Instance() => GetInstance();
+
+		public ConnectionInfo GetConnectionInfo() => GetServerParams();
+		public ConnectionInfo GetLicenseInfo() => GetServerParams();
+		public int GetLayoutFlags() => GetStartupFlags();
+		public int GetLayout() => GetStartupFlags();
+		public void SetIntegratedView(bool value) => SetFlagBit(value);
+		public void SetResultsInQueryTab(bool value) => SetDisplayFlag(value);
+		public void SetPlugin(string sDsn, string plugin) => SetSectionAlias(sDsn, plugin);
+		public bool MaximizeChildren() => LoadPreferences().MaximizeChildren();
+		public bool IsReadOnly => FileHelper.SettingsFileExists();
+		public string GetStatementDelimiter() => GetConnectionProfile().Text;
+		public string GetBatchSeparator() => GetConnectionProfile().Text;
+		public string ScriptDelimiter() => GetConnectionProfile().Text;
+		public DialectInfo GetEditorOptions() => GetConnectionProfile();
+		public DialectInfo GetScriptOptions() => GetConnectionProfile();
+		public DialectInfo GetQuerySettings() => GetConnectionProfile();
+
+		public FontSpec GetSettings() => LoadPreferences();
+		public FontSpec GetOptions() => LoadPreferences();
+		public FontSpec Options() => LoadPreferences();
+		public FontSpec GetPreferences() => LoadPreferences();
+		public FontSpec GetQueryOptions() => LoadPreferences();
+		public FontSpec GetLogOptions() => LoadPreferences();
+		public FontSpec GetGridSettings() => LoadPreferences();
+		public FontSpec GetFonts() => LoadPreferences();
+		public FontSpec GetQueryModel() => LoadPreferences();
+
+		public void GetDsnSettings(out string sDataSource, ref string sDsn, out string sUserId, out string sPassword,
+			out string sConnString, out bool bUseDsn, out bool bAutoReconnect, out bool bCacheCatalog, out bool bAutoCommit,
+			out bool bSavePassword)
+		{
+			ReadConnectionSettings(out sDataSource, ref sDsn, out sUserId, out sPassword, out sConnString, out bUseDsn,
+				out bAutoReconnect, out bCacheCatalog, out bAutoCommit, out bSavePassword);
+		}
+
+		public void LoadConnectionSettings(out string sDataSource, ref string sDsn, out string sUserId, out string sPassword,
+			out string sConnString, out bool bUseDsn, out bool bAutoReconnect, out bool bCacheCatalog, out bool bAutoCommit,
+			out bool bSavePassword)
+		{
+			ReadConnectionSettings(out sDataSource, ref sDsn, out sUserId, out sPassword, out sConnString, out bUseDsn,
+				out bAutoReconnect, out bCacheCatalog, out bAutoCommit, out bSavePassword);
+		}
+
+		public void GetWindowBounds(out int nHeight, out int nWidth, out int nLeft, out int nTop, out int nMaximized)
+		{
+			ReadWindowBounds(out nHeight, out nWidth, out nLeft, out nTop, out nMaximized);
+		}
+
+		// The obfuscated names of the methods above, given in declaration order.
+		public static AppSettings A() => GetInstance();
+		public bool B() => IsCachingEnabled();
+		public FontSpec b() => LoadPreferences();
+		public int C() => GetMaxCharSize();
+		public DialectInfo c() => GetConnectionProfile();
+		public int D() => GetStartupFlags();
+		public void d() => Save();
+		public ConnectionInfo e() => GetServerParams();
+		public void A(bool value) => SetFlagBit(value);
+		public void a(bool value) => SetDisplayFlag(value);
+
+		#endregion Names the callers use
 	}
 }

@@ -10,6 +10,11 @@ namespace App.History
         internal string UserName;
         internal string ServerAddress;
 
+        /// <summary>
+        /// The licensee: the name the licence key was issued to.
+        /// </summary>
+        internal string RegisteredUser => UserName;
+
         internal bool CanConnect()
         {
             if (string.IsNullOrEmpty(this.UserName) || string.IsNullOrEmpty(this.ServerAddress))

@@ -7,6 +7,11 @@ namespace App.History
         public bool PreserveCase;
         public bool IsValidated;
 
+        // The names other callers use for the delimiter text.
+        public string StatementSeparator => Text;
+        public string Separator => Text;
+        public string BatchSeparator => Text;
+
         public string GetNormalizedText()
         {
             if (!this.PreserveCase)

@@ -260,7 +260,29 @@ namespace App.History
         /// <summary>
         /// The prefix that marks a parameter in a script.
         /// </summary>
-        public string GetParameterPrefix() => l();
+        public string GetParameterPrefix() => C();
+
+        /// <summary>
+        /// The prefix that marks a parameter in a script.
+        /// </summary>
+        public string ParamToken => C();
+
+        // Names other callers use for some of the values above (OptionsForm's control names tell
+        // which: autoSaveSessionsCheck f, quickMathCheck aM, logQueriesCheck am, assignAliasesCheck
+        // aD, lookupCheck2 ad, drillDownCheck aN; IsMdiMode and MaximizeChildren are two of the
+        // general options whose controls have no telling name).
+        public bool KeepSessions() => f();
+        public bool QuickMathOnClick() => aM();
+        public bool IsSessionLogEnabled() => am();
+        public bool LogSqlMessages() => am();
+        public bool GetUseAliases() => aD();
+        public bool ForeignKeyLookup() => ad();
+        public bool ShowRelatedKeys() => aN();
+        public bool IsMdiMode() => K();
+        public bool MaximizeChildren() => L();
+        public Font ap() => CreateFont();
+        public Font GetOutputFont() => CreateFont();
+        public Font ResultFont() => CreateFont();
 
         /// <summary>
         /// The editor font of these preferences.

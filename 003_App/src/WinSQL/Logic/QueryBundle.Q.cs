@@ -67,7 +67,7 @@ namespace WinSQL.Logic
                 {
                 }
 
-                var settings = AppSettings.Instance;
+                var settings = AppSettings.Instance();
                 var paramToken = settings.GetQueryModel().ParamToken;
                 // When the token starts with the Pr() string, its first character is dropped
                 // before building the search text, as QueryParameter also strips one character
