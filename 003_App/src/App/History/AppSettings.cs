@@ -191,8 +191,8 @@ namespace App.History
 				}
 
 				LoadPreferences();
-				runtimeValues.Add(LazyStringTable.CachedString4960(), LazyStringTable.CachedString4961());
-				runtimeValues.Add(LazyStringTable.CachedString4962(), LazyStringTable.CachedString4963());
+				runtimeValues[LazyStringTable.CachedString4960()] = LazyStringTable.CachedString4961();
+				runtimeValues[LazyStringTable.CachedString4962()] = LazyStringTable.CachedString4963();
 			}
 		}
 

@@ -10,7 +10,10 @@ namespace App.History
         internal readonly List<SettingsSection> Items = new List<SettingsSection>();
 
         /// <summary>
-        /// The section of that name, or null when the document has none.
+        /// The section of that name. A name the document lacks gets an empty section, so its
+        /// values read as missing and writing them adds the section to the file. (AppSettings
+        /// expects its main section in the default file that Init writes; that file's text is a
+        /// hidden string and reads as blanks, so without this no setting could be read or kept.)
         /// </summary>
         public SettingsSection A(string name)
         {
@@ -21,7 +24,7 @@ namespace App.History
                     return section;
                 }
             }
-            return null;
+            return a(name);
         }
 
         /// <summary>
