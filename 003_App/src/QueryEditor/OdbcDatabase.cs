@@ -1860,7 +1860,7 @@ namespace QueryEditor
             }
 
             retValue = rValue.ToString();
-            gr.SetText(retValue);
+            gr.Value = retValue;
             gr.Succeeded = true;
             gr.IsBinary = true;
             return gr;
@@ -2049,7 +2049,7 @@ namespace QueryEditor
                 rValue.Length = char_limit;
             }
 
-            gr.SetText(rValue.ToString());
+            gr.Value = rValue.ToString();
             gr.Succeeded = true;
             return gr;
         }
@@ -2168,7 +2168,7 @@ namespace QueryEditor
             {
                 try
                 {
-                    string hexstr = gr.GetText();
+                    string hexstr = gr.Value;
                     StringBuilder sb = new StringBuilder();
                     // Pairs of hex digits become one char each. For example, "4142" gives the
                     // chars with codes 0x41 and 0x42. A trailing odd digit is ignored because the
@@ -2178,7 +2178,7 @@ namespace QueryEditor
                         string str = hexstr.Substring(i, 2);
                         sb.Append(Convert.ToChar(Convert.ToUInt32(str, 16)));
                     }
-                    gr.SetText(sb.ToString());
+                    gr.Value = sb.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -2235,7 +2235,7 @@ namespace QueryEditor
                 // a NULL value with empty text.
                 if (pColBuffer != null && pColBuffer[coldesc.ColumnNumber - 1] != null)
                 {
-                    gr.SetText(pColBuffer[coldesc.ColumnNumber - 1].ToString());
+                    gr.Value = pColBuffer[coldesc.ColumnNumber - 1].ToString();
                     // When the preference is on, hex text from a binary column is turned back into
                     // characters.
                     if (WinSqlPref.GetInstance().ConvertByteToStringWhenExporting)
@@ -2246,7 +2246,7 @@ namespace QueryEditor
                 else
                 {
                     gr.IsNull = true;
-                    gr.SetText(LazyStringTable.Empty());
+                    gr.Value = LazyStringTable.Empty();
                 }
                 return gr;
             }
@@ -2261,7 +2261,7 @@ namespace QueryEditor
                 {
                     Succeeded = false
                 };
-                gr.SetText(ex.Message);
+                gr.Value = ex.Message;
                 return gr;
             }
         }

@@ -1674,7 +1674,7 @@ namespace QueryEditor
                   // A binary cell counts as null only when the agent sends a length of exactly 12.
                   // Any other length, including 0, is kept as data.
                   cell.IsNull = (length == 12);
-                  cell.SetValue(FileHelper.BytesToText(data));
+                  cell.Value = FileHelper.BytesToText(data);
                   cell.IsBinary = true;
                   cell.BinaryData = data;
                }
@@ -1682,9 +1682,9 @@ namespace QueryEditor
                {
                   string text = ServerMessage.ReadString(activeClient.GetStream());
                   cell.IsNull = (text == null || text.Equals(LazyStringTable.NullMarker()));
-                  cell.SetValue(text);
+                  cell.Value = text;
                }
-               cell.IsFetched = true;
+               cell.Succeeded = true;
                cells[j] = cell;
             }
             rowBlock.Add(cells);
@@ -1746,7 +1746,7 @@ namespace QueryEditor
          catch (Exception ex)
          {
             CellValue cell = new CellValue();
-            cell.SetValue(ex.Message + LazyStringTable.BadCellAccess() + rowIndex.ToString() + LazyStringTable.ColumnText() + column.ColumnNumber.ToString());
+            cell.Value = ex.Message + LazyStringTable.BadCellAccess() + rowIndex.ToString() + LazyStringTable.ColumnText() + column.ColumnNumber.ToString();
             return cell;
          }
       }

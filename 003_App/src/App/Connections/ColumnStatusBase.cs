@@ -1,4 +1,3 @@
-using ScintillaNET;
 using System.Windows.Forms;
 using WinSQL.Logic;
 

@@ -164,7 +164,7 @@ namespace App.Connections
 
                     if (table.ParseDefinition(line))
                     {
-                        if (filter.Matches(table))
+                        if (filter.Accept(table))
                         {
                             objects.Add(table);
                         }

@@ -33,12 +33,12 @@ namespace App.Connections
 	public class CellValue
 	{
         private string value;
-        public bool IsHidden;
-        public bool IsLocked;
+        public bool IsNull;
+        public bool IsBinary;
 
-        public object Tag;
+        public object BinaryData;
 
-        public bool IsDirty;
+        public bool Succeeded;
 
         public string Value
         {

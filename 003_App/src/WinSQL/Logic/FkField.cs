@@ -1,36 +1,37 @@
 using System;
+using App.Connections;
 using Localization;
 
-namespace App
+namespace WinSQL.Logic
 {
     /// <summary>
     /// Value key compared field by field; instances are usable as dictionary keys as long as no
     /// property changes after insertion, since the hash is computed from all six properties.
     /// </summary>
     [global::System.Serializable]
-    public class CacheKey
+    public class FkField
     {
-        public string Schema { get; set; }
+        public string OtherTableOwner { get; set; }
 
-        public string Catalog { get; set; }
+        public string OtherTableName { get; set; }
 
-        public string Table { get; set; }
+        public string OtherFieldName { get; set; }
 
-        public string Name { get; set; }
+        public string ThisFieldName { get; set; }
 
-        public bool IsQuoted { get; set; }
+        public bool Parent { get; set; }
 
-        public bool IsTemporary { get; set; }
+        public bool OnlyInModel { get; set; }
 
         /// <summary>
         /// Determines whether the specified object is equal to the current object.
         /// </summary>
         /// <param name="other">The object to compare with the current object.</param>
-        protected bool IsSameAs(CacheKey other)
+        protected bool IsSameAs(FkField other)
         {
             // String comparison is ordinal and case-sensitive, and two null strings count as
             // equal, which matches the null-to-zero rule in GetHashCode.
-            return (((((string.Equals(this.Schema, other.Schema) && string.Equals(this.Catalog, other.Catalog)) && string.Equals(this.Table, other.Table)) && string.Equals(this.Name, other.Name)) && IsQuoted.Equals(other.IsQuoted)) && IsTemporary.Equals(other.IsTemporary));
+            return (((((string.Equals(this.OtherTableOwner, other.OtherTableOwner) && string.Equals(this.OtherTableName, other.OtherTableName)) && string.Equals(this.OtherFieldName, other.OtherFieldName)) && string.Equals(this.ThisFieldName, other.ThisFieldName)) && Parent.Equals(other.Parent)) && OnlyInModel.Equals(other.OnlyInModel));
         }
 
         /// <summary>
@@ -58,7 +59,7 @@ namespace App
                 return false;
             }
 
-            return this.IsSameAs((CacheKey)obj);
+            return this.IsSameAs((FkField)obj);
         }
 
         /// <summary>
@@ -69,14 +70,14 @@ namespace App
         {
             // Null strings hash as 0, so a null field and an empty string still hash differently
             // but both stay safe to combine.
-            int hash = (this.Schema != null) ? this.Schema.GetHashCode() : 0;
+            int hash = (this.OtherTableOwner != null) ? this.OtherTableOwner.GetHashCode() : 0;
             // Multiplying by the odd prime 397 before XOR keeps field order significant; swapping
             // Catalog and Table values changes the hash.
-            hash = (hash * 397) ^ ((this.Catalog != null) ? this.Catalog.GetHashCode() : 0);
-            hash = (hash * 397) ^ ((this.Table != null) ? this.Table.GetHashCode() : 0);
-            hash = (hash * 397) ^ ((this.Name != null) ? this.Name.GetHashCode() : 0);
-            hash = (hash * 397) ^ IsQuoted.GetHashCode();
-            hash = (hash * 397) ^ IsTemporary.GetHashCode();
+            hash = (hash * 397) ^ ((this.OtherTableName != null) ? this.OtherTableName.GetHashCode() : 0);
+            hash = (hash * 397) ^ ((this.OtherFieldName != null) ? this.OtherFieldName.GetHashCode() : 0);
+            hash = (hash * 397) ^ ((this.ThisFieldName != null) ? this.ThisFieldName.GetHashCode() : 0);
+            hash = (hash * 397) ^ Parent.GetHashCode();
+            hash = (hash * 397) ^ OnlyInModel.GetHashCode();
             return hash;
         }
 
@@ -84,30 +85,30 @@ namespace App
         /// Return display name
         /// </summary>
         /// <returns>string representation of the key</returns>
-        public string FormatQualified(DbTable table = null)
+        public string GetJoinTerm(TableInfo table = null)
         {
             // The order of Name, Catalog and Table in the output depends on IsQuoted; both
             // branches use the same two separators.
-            if (!IsQuoted)
+            if (!Parent)
             {
                 if (table != null)
                 {
-                    return table.TableName + StringTable.GetString276() + this.Name + StringTable.GetString255() + this.Catalog + StringTable.GetString276() + this.Table;
+                    return table.TableName + StringTable.GetString276() + this.ThisFieldName + StringTable.GetString255() + this.OtherTableName + StringTable.GetString276() + this.OtherFieldName;
                 }
                 else
                 {
-                    return this.Name + StringTable.GetString255() + this.Table;
+                    return this.ThisFieldName + StringTable.GetString255() + this.OtherFieldName;
                 }
             }
             else
             {
                 if (table != null)
                 {
-                    return this.Catalog + StringTable.GetString276() + this.Table + StringTable.GetString255() + table.TableName + StringTable.GetString276() + this.Name;
+                    return this.OtherTableName + StringTable.GetString276() + this.OtherFieldName + StringTable.GetString255() + table.TableName + StringTable.GetString276() + this.ThisFieldName;
                 }
                 else
                 {
-                    return this.Table + StringTable.GetString255() + this.Name;
+                    return this.OtherFieldName + StringTable.GetString255() + this.ThisFieldName;
                 }
             }
         }
@@ -118,17 +119,17 @@ namespace App
         /// <returns>
         /// Display name for the key
         /// </returns>
-        public string FormatLabel()
+        public string GetOtherTableFullName()
         {
             // An empty Schema as well as a null one falls back to Catalog alone, which may itself
             // be null.
-            if (string.IsNullOrEmpty(this.Schema))
+            if (string.IsNullOrEmpty(this.OtherTableOwner))
             {
-                return this.Catalog;
+                return this.OtherTableName;
             }
             else
             {
-                return this.Schema + StringTable.GetString276() + this.Catalog;
+                return this.OtherTableOwner + StringTable.GetString276() + this.OtherTableName;
             }
         }
 
@@ -139,18 +140,18 @@ namespace App
         /// <returns>
         /// Full description of the key
         /// </returns>
-        public string Describe(bool isLogical = true)
+        public string GetRelation(bool isLogical = true)
         {
             // The separator differs between the logical and the other form; the rest of the text
             // is built the same way.
             string separator = isLogical ? StringTable.GetString335() : StringTable.GetString43();
-            if (string.IsNullOrEmpty(this.Schema))
+            if (string.IsNullOrEmpty(this.OtherTableOwner))
             {
-                return this.Name + separator + StringTable.GetString268() + this.Catalog + StringTable.GetString276() + this.Table + StringTable.GetString251();
+                return this.ThisFieldName + separator + StringTable.GetString268() + this.OtherTableName + StringTable.GetString276() + this.OtherFieldName + StringTable.GetString251();
             }
             else
             {
-                return this.Name + separator + StringTable.GetString268() + this.Schema + StringTable.GetString276() + this.Catalog + StringTable.GetString276() + this.Table + StringTable.GetString251();
+                return this.ThisFieldName + separator + StringTable.GetString268() + this.OtherTableOwner + StringTable.GetString276() + this.OtherTableName + StringTable.GetString276() + this.OtherFieldName + StringTable.GetString251();
             }
         }
 
@@ -162,7 +163,7 @@ namespace App
         /// </returns>
         public override string ToString()
         {
-            return this.Describe(true);
+            return this.GetRelation(true);
         }
     }
 }
