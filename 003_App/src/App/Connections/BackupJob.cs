@@ -315,7 +315,7 @@ namespace App.Connections
 		/// </summary>
 		private Database3 ConnectDatabase(string logName, ConnectionContext context)
 		{
-			Database3 database = AppContext.A(AppContext.CachingMode.aKd);
+			Database3 database = AppContext.CreateDatabase(AppContext.CachingMode.aKd);
 			ColumnStatusBase status = database.A(context.ConnectionParams);
 			if (!status.IsAcceptable(true))
 			{

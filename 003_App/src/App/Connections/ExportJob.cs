@@ -41,19 +41,19 @@ namespace App.Connections
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1696());
 			database.A(table, connParams.Plugin);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1697() + filePath);
-			long num = stream.a(connParams.Dsn);
-			num += stream.a(connParams.Uid);
-			num += stream.a(FileHelper.ToOleDate(DateTime.Now).ToString() ?? Resources2.LazyStringTable.GetString8());
-			num += stream.a(database.E().BackendRdbmsName);
-			num += stream.a(table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
-			num += stream.a(table.BuildCreateTableScript(database, connParams.Plugin, false));
-			num += stream.b(table.Columns.Count);
+			long num = stream.WriteString(connParams.Dsn);
+			num += stream.WriteString(connParams.Uid);
+			num += stream.WriteString(FileHelper.ToOleDate(DateTime.Now).ToString() ?? Resources2.LazyStringTable.GetString8());
+			num += stream.WriteString(database.E().BackendRdbmsName);
+			num += stream.WriteString(table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
+			num += stream.WriteString(table.BuildCreateTableScript(database, connParams.Plugin, false));
+			num += stream.WriteInt(table.Columns.Count);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1698() + filePath);
 			// Cancellation is checked here only, before the columns. Once rows are being copied,
 			// stopping goes through the result set. The stream is finished on this path as well.
 			if (this.cancelRequested)
 			{
-				stream.A();
+				stream.Close();
 				return false;
 			}
 			foreach (DBColumn dbcolumn in table.Columns)
@@ -65,7 +65,7 @@ namespace App.Connections
 			this.rowTotal = table.CountRows(database, connParams.Plugin, true, false);
 			this.progress.Total = this.rowTotal;
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1700() + this.rowTotal.ToString());
-			num += stream.b((int)this.rowTotal);
+			num += stream.WriteInt((int)this.rowTotal);
 			string text = table.BuildInsertStatement(database, true, false, false);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1701() + text);
 			this.resultSet = new ImportRowWriter(stream, table.Columns.Count);
@@ -73,7 +73,7 @@ namespace App.Connections
 			ColumnStatusBase status = database.A(this.resultSet.C(), this.resultSet, null, limit);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1702() + filePath + Resources2.LazyStringTable.GetString1703() + status.IsAcceptable(true).ToString());
 			this.progress.Completed = true;
-			stream.A();
+			stream.Close();
 			if (!status.IsAcceptable(true))
 			{
 				this.errorMessage = status.GetDisplayName();
@@ -156,13 +156,13 @@ namespace App.Connections
 			{
 				FilePath = filePath
 			};
-			long num = stream.A(out this.loadedFile.DatabaseName);
-			num += stream.A(out this.loadedFile.Schema);
-			num += stream.A(out this.loadedFile.CreatedText);
-			num += stream.A(out this.loadedFile.Label);
-			num += stream.A(out this.loadedFile.TableName);
-			num += stream.A(out this.loadedFile.Charset);
-			num += stream.A(out this.loadedFile.ColumnCount);
+			long num = stream.ReadString(out this.loadedFile.DatabaseName);
+			num += stream.ReadString(out this.loadedFile.Schema);
+			num += stream.ReadString(out this.loadedFile.CreatedText);
+			num += stream.ReadString(out this.loadedFile.Label);
+			num += stream.ReadString(out this.loadedFile.TableName);
+			num += stream.ReadString(out this.loadedFile.Charset);
+			num += stream.ReadInt(out this.loadedFile.ColumnCount);
 			this.loadedFile.Table = new TableInfo(this.loadedFile.TableName);
 			List<DBColumn> list = new List<DBColumn>();
 			this.loadedFile.Table.Columns = list;
@@ -172,7 +172,7 @@ namespace App.Connections
 				num += dbcolumn.ReadFromFile(stream, database);
 				list.Add(dbcolumn);
 			}
-			num += stream.A(out this.loadedFile.RowCount);
+			num += stream.ReadInt(out this.loadedFile.RowCount);
 			ResultTable grid = this.loadedFile.GetValueGrid();
 			for (int j = 0; j < this.loadedFile.RowCount; j++)
 			{
@@ -191,12 +191,12 @@ namespace App.Connections
 						grid.SetHeader(list[(int)num2].ColumnName, num2);
 					}
 					string text;
-					stream.A(out text);
+					stream.ReadString(out text);
 					grid.SetCell((int)num2, j, text);
 				}
 			}
 			this.loadedFile.PayloadSize = num;
-			stream.A();
+			stream.Close();
 			return this.loadedFile;
 		}
 	}

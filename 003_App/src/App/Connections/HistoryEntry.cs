@@ -22,11 +22,11 @@ namespace App.Connections {
         public int Write(EntryStream stream) {
             var total = 0;
             var timeAsDouble = FileHelper.ToOleDate(Timestamp);
-            total += stream.a(FileName);
-            total += stream.A(timeAsDouble);
-            total += stream.b(PageCount);
-            total += stream.b(PageSize);
-            total += stream.b((int) Status);
+            total += stream.WriteString(FileName);
+            total += stream.WriteDouble(timeAsDouble);
+            total += stream.WriteInt(PageCount);
+            total += stream.WriteInt(PageSize);
+            total += stream.WriteInt((int) Status);
             return total;
         }
 
@@ -34,7 +34,7 @@ namespace App.Connections {
             var total = 0;
             try {
                 IsBusy = true;
-                total += stream.A(out FileName);
+                total += stream.ReadString(out FileName);
                 // Only the name result has been added so far, so this stops before any further
                 // reads. Later failures are caught by the summed check below.
                 if (total == -1) {
@@ -42,11 +42,11 @@ namespace App.Connections {
                     return -1;
                 }
 
-                total += stream.A(out double timeAsDouble);
+                total += stream.ReadDouble(out double timeAsDouble);
 
-                total += stream.A(out PageCount);
-                total += stream.A(out PageSize);
-                total += stream.A(out int intType);
+                total += stream.ReadInt(out PageCount);
+                total += stream.ReadInt(out PageSize);
+                total += stream.ReadInt(out int intType);
                 if (total < 0) {
                     IsBusy = false;
                     return -1;

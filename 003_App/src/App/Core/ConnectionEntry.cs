@@ -42,28 +42,28 @@ namespace App.Core
     {
       SocketClient client = new SocketClient(global::QueryEditor.OdbcMetadataConnection.GetConfiguredPort());
       ServerMessage request = new ServerMessage(35);
-      request.A(driverPath);
+      request.AddString(driverPath);
       ServerMessage response = client.Exchange(request);
       if (response == null)
       {
         error = Resources2.LazyStringTable.LoadString2567() + client.GetLastError();
         return (List<ConnectionEntry>) null;
       }
-      if (!response.C())
+      if (!response.IsSuccess())
       {
-        error = Resources2.LazyStringTable.LoadString2567() + response.a();
+        error = Resources2.LazyStringTable.LoadString2567() + response.GetErrorText();
         return (List<ConnectionEntry>) null;
       }
-      if (response.b() != request.b())
+      if (response.GetMessageType() != request.GetMessageType())
       {
-        error = Resources2.LazyStringTable.LoadString2568() + response.a();
+        error = Resources2.LazyStringTable.LoadString2568() + response.GetErrorText();
         return (List<ConnectionEntry>) null;
       }
       List<ConnectionEntry> entryList = new List<ConnectionEntry>();
-      int count = response.A().Count;
+      int count = response.GetArguments().Count;
       for (int index = 0; index < count; ++index)
       {
-        string str = response.B(index);
+        string str = response.GetString(index);
         char[] chArray = new char[1]{ '|' };
         string[] strArray = str.Split(chArray);
         if (strArray.Length != 3)

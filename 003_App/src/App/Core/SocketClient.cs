@@ -104,8 +104,8 @@ namespace App.Core
                         ServerMessage reply = ServerMessage.A((Stream)stream);
                         // Reply kinds 5, 6 and 7 carry error text as UTF-8 in their first part;
                         // the reply is still returned to the caller.
-                        if (reply.b() == 7 || reply.b() == 6 || reply.b() == 5)
-                            m_lastError = Encoding.UTF8.GetString(reply.A()[0]);
+                        if (reply.GetMessageType() == 7 || reply.GetMessageType() == 6 || reply.GetMessageType() == 5)
+                            m_lastError = Encoding.UTF8.GetString(reply.GetArguments()[0]);
                         return reply;
                     }
                 }
