@@ -10,11 +10,11 @@ using System.Windows.Forms;
 using WinSQL.Logic;
 using WinSQL.Config;
 using WinSQL.Properties;
-using Data2;
-using Diagnostics2;
+using App.Connections;
+using App.Core;
 using Dialogs2;
 using Controls;
-using Runtime2;
+using App.History;
 using App.Editing;
 using Resources2;
 
@@ -26,7 +26,7 @@ namespace QueryEditor
         public OdbcDatabase() //Constructor
         {
             AllocateEnvironment();
-            CurrentState = Data2.AppContext.CachingMode.Odbc;
+            CurrentState = App.Connections.AppContext.CachingMode.Odbc;
         }
         #endregion
 
