@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms;
 using Controls;
-using Data.Generation;
+using App.Core;
 using Dialogs2;
 using WinSQL.Logic;
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Data.Generation;
+using App.Core;
 
 namespace WinSQL.Logic {
     /// <summary>
