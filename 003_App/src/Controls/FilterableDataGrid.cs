@@ -525,13 +525,13 @@ namespace Controls {
                 return;
             }
             string oItemText = GetCellValue(e.ColumnIndex, e.RowIndex);
-            List<FkField> flist1 = ForeignKeyResolver.A(true, this, CurrentTable, ToDataIndex(e.ColumnIndex));
-            List<FkField> flist2 = ForeignKeyResolver.A(false, this, CurrentTable, ToDataIndex(e.ColumnIndex));
+            List<FkField> flist1 = ForeignKeyResolver.GetForeignKeyFields(true, this, CurrentTable, ToDataIndex(e.ColumnIndex));
+            List<FkField> flist2 = ForeignKeyResolver.GetForeignKeyFields(false, this, CurrentTable, ToDataIndex(e.ColumnIndex));
             if (isIncoming) {
                 if (flist2.Count == 1) {
                     string colName = flist2[0].OtherFieldName;
-                    TableInfo searchTable = ForeignKeyResolver.A(flist2[0].OtherTableOwner, flist2[0].OtherTableName, true);
-                    ForeignKeyResolver.A(this, CurrentTable, searchTable, colName, ToDataIndex(e.ColumnIndex), oItemText);
+                    TableInfo searchTable = ForeignKeyResolver.FindTable(flist2[0].OtherTableName, flist2[0].OtherTableOwner, true);
+                    ForeignKeyResolver.FilterByColumnValue(this, CurrentTable, searchTable, colName, ToDataIndex(e.ColumnIndex), oItemText);
                 } else if (flist2.Count == 0) {
                     Logger.A(LazyStringTable.aOv());
                 } else {
@@ -540,8 +540,8 @@ namespace Controls {
             } else {
                 if (flist1.Count == 1) {
                     string colName = flist1[0].OtherFieldName;
-                    TableInfo searchTable = ForeignKeyResolver.A(flist1[0].OtherTableOwner, flist1[0].OtherTableName, true);
-                    ForeignKeyResolver.A(this, CurrentTable, searchTable, colName, ToDataIndex(e.ColumnIndex), oItemText);
+                    TableInfo searchTable = ForeignKeyResolver.FindTable(flist1[0].OtherTableName, flist1[0].OtherTableOwner, true);
+                    ForeignKeyResolver.FilterByColumnValue(this, CurrentTable, searchTable, colName, ToDataIndex(e.ColumnIndex), oItemText);
                 } else if (flist1.Count == 0) {
                     Logger.A(LazyStringTable.aOW());
                 } else {
@@ -1002,8 +1002,8 @@ namespace Controls {
             if (cm != null) {
                 ForeignKeyMenuTag tag = cm.Tag as ForeignKeyMenuTag;
                 if (tag != null) {
-                    TableInfo table = ForeignKeyResolver.A(tag.ForeignKey.OtherTableOwner, tag.ForeignKey.OtherTableName, true);
-                    ForeignKeyResolver.A(this, CurrentTable, table, tag.ForeignKey.OtherFieldName, tag.ColumnIndex, tag.CellValue);
+                    TableInfo table = ForeignKeyResolver.FindTable(tag.ForeignKey.OtherTableName, tag.ForeignKey.OtherTableOwner, true);
+                    ForeignKeyResolver.FilterByColumnValue(this, CurrentTable, table, tag.ForeignKey.OtherFieldName, tag.ColumnIndex, tag.CellValue);
                 }
             }
         }
@@ -1387,7 +1387,7 @@ namespace Controls {
                     bool isTopLeftCorner = mouseLocation.Y > 1 && mouseLocation.Y < 16 && mouseLocation.X < 16;
                     string text = GetCellValue(e.ColumnIndex, e.RowIndex);
                     if (isTopLeftCorner && text != null && text.Length > MaxCellLength) {
-                        ForeignKeyResolver.A(this);
+                        ForeignKeyResolver.ShowObjectProperties(this);
                     }
                 }
             }

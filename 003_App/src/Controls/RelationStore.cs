@@ -62,7 +62,7 @@ namespace Controls
 
                     string l_CdTbl = FileHelper.h(l_Dn.OtherTable);
                     string l_CdScm = FileHelper.I(l_Dn.OtherTable);
-                    TableInfo bu = jC.A(l_CdTbl, l_CdScm, true);
+                    TableInfo bu = jC.FindTable(l_CdTbl, l_CdScm, true);
 
                     // When the other table cannot be found, the key added to the base table above
                     // stays, but no foreign key is added on either side.
@@ -71,7 +71,7 @@ namespace Controls
                     // The other table gets the parent-side entry pointing back to the base table,
                     // and the base table gets the child side, so both ends can see the join.
                     FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = baseparent.hp, OtherTableOwner = baseparent.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
-                    jC.B(bu);
+                    jC.WaitForTableLoad(bu);
                     bu.a(l_FkField);
 
                     l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.ThisColumn, Parent = false };
@@ -81,7 +81,7 @@ namespace Controls
                 {
                     string l_CdTbl = FileHelper.h(l_Dn.ThisTable);
                     string l_CdScm = FileHelper.I(l_Dn.ThisTable);
-                    TableInfo bu = jC.A(l_CdTbl, l_CdScm, true);
+                    TableInfo bu = jC.FindTable(l_CdTbl, l_CdScm, true);
 
                     // When the table cannot be found the join is skipped, and in this branch
                     // nothing has been added to the base table yet.
@@ -89,7 +89,7 @@ namespace Controls
 
                     // The table is passed to jC.B before any field is added to it, just as in the
                     // branch above.
-                    jC.B(bu);
+                    jC.WaitForTableLoad(bu);
                     FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
                     baseparent.a(l_FkField);
 

@@ -133,7 +133,7 @@ namespace Dialogs {
             string tableName = tableNamePanel.GetTableName();
             // A successful statement does not guarantee the table can be found under the typed
             // name; that case is reported as a failure.
-            TableInfo tableDef = connection.FindTable(tableName, out int index);
+            TableInfo tableDef = connection.ImportTableByName(tableName, out int index);
             if (tableDef != null) {
                 tableNamePanel.AddTable(tableDef);
                 tableNamePanel.SelectTable(tableDef.GetQualifiedName(LazyStringTable.EmptyText()));
@@ -417,19 +417,19 @@ namespace Dialogs {
             importRunner = new TextImportRunner(database) {
                 FirstRowIsHeader = delimiterPage.IsDelimited(),
                 FieldSeparator = formatPanel.GetSeparator(),
-                DataSourceName = connection.GetConnection().Dsn,
+                DataSourceName = connection.GetConnectionParams().Dsn,
                 SkipRows = previewPage.GetColumnCount(),
                 ExtraOptions = previewPage.BuildRowText(sampleData),
                 QuoteCharacter = tableNamesList,
                 RecordsPerBatch = formatPanel.HasHeaderRow() ? 1  : 0,
                 SkipFooterRows = delimiterPage.GetSkipLines(),
                 FormatName = exportOptions == null ? LazyStringTable.EmptyText() : exportOptions.GetFormatName(),
-                Password = connection.GetConnection().Pwd,
+                Password = connection.GetConnectionParams().Pwd,
                 ImportName = templateSourcePage.GetImportPath(),
                 TableName = tableNamePanel.GetTargetTableName(),
                 DatabaseName = database.GetDatabaseName(),
                 Description = sampleData == null ? formatPanel.GetQuoteCharacter() : LazyStringTable.EmptyText(),
-                UserId = connection.GetConnection().Uid,
+                UserId = connection.GetConnectionParams().Uid,
             };
 
             // When an existing template was loaded, its import file path, stored by LoadTemplate,

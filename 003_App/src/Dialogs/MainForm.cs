@@ -28,7 +28,7 @@ using Styling;
 
 namespace Dialogs
 {
-	public class MainForm : Form, ICatalogEvents
+	public class MainForm : Form, ICatalogEvents, El
 	{
 		public MainForm()
 		{

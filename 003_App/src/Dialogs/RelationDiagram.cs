@@ -90,7 +90,7 @@ namespace Dialogs
 			// throws IndexOutOfRange.
 			string[] parts = link.GetJoinTerm().Split(separators);
 			RelationLine relation = new RelationLine(link.GetFromTable().a(LazyStringTable.E()), parts[0].Trim(), link.GetToTable().a(LazyStringTable.E()), parts[1].Trim());
-			return this.Yl.A(relation, link.GetFromTable(), link.GetToTable());
+			return this.Yl.ApplyRelationshipChange(relation, link.GetFromTable(), link.GetToTable());
 		}
 		public void LoadRelations(IConnectionAware connection, TableInfo table, System.Collections.Generic.List<TableInfo> tables, System.Collections.Generic.List<TableInfo> otherTables)
 		{
@@ -124,7 +124,7 @@ namespace Dialogs
 			{
 				// From the tenth related table on, every node stacks on slot 9.
 				TableNode node = new TableNode(upperPositions[position > 9 ? 9 : position], relation.HY, this.YI);
-				connection.B(relation.HY);
+				connection.WaitForTableLoad(relation.HY);
 				this.YG.Add(node);
 				// Incoming links run from the related table to the center. Outgoing links below
 				// run from the center to the related table.
@@ -136,7 +136,7 @@ namespace Dialogs
 			foreach (RelationInfo relation in outgoing)
 			{
 				TableNode node = new TableNode(lowerPositions[position > 9 ? 9 : position], relation.HY, this.YI);
-				connection.B(relation.HY);
+				connection.WaitForTableLoad(relation.HY);
 				this.YG.Add(node);
 				this.Yg.Add(new LinkComparer(centerNode, node, relation.HX, relation.Hx));
 				position++;

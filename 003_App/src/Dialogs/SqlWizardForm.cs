@@ -303,7 +303,7 @@ namespace Dialogs
 
 			ctlTableBox.SetConnection(database, connectionParams);
             this.database.LoadColumns(clsTableObject, connectionParams.Plugin);
-			connectionAware.RegisterTable(clsTableObject);
+			connectionAware.ShowTableData(clsTableObject);
 
 			// Position is computed before the box joins the canvas, so it is placed to the right
 			// of every existing box.
@@ -393,7 +393,7 @@ namespace Dialogs
 
             if ( auBackup )
             {
-                connectionAware.RegisterTable( tableObject );
+                connectionAware.ShowTableData( tableObject );
             }
 
             List<FkField> otherTable = tableObject.ForeignKeys;

@@ -204,12 +204,12 @@ namespace Dialogs
                     return;
                 }
 
-                connection.OpenTable(selected);
+                connection.ShowAddTableDialog(selected);
 
             }
             else
             {
-                connection.OpenTable(this.table);
+                connection.ShowAddTableDialog(this.table);
             }
         }
 

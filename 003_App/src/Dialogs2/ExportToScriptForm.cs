@@ -264,7 +264,7 @@ namespace Dialogs2
                 // The table is prepared against the database and handed to the result set before
                 // its script is built.
                 queryTable.C(database);
-                resultSet.B(queryTable);
+                resultSet.WaitForTableLoad(queryTable);
                 // Read on every loop pass, so a change to this setting during the run applies to
                 // later tables.
                 bool ignoreBinaryAndUnicodeFieldsFromWithinDeclaration = Config.WinSqlPref.GetInstance().IgnoreBinaryFieldsWhenExportingCreateTableStmt;

@@ -218,7 +218,7 @@ namespace Dialogs2
 			}
 			// Loads columns and foreign keys on demand. Both can still be null afterwards, for
 			// example if loading fails.
-			connection.LoadTableDetails(table);
+			connection.WaitForTableLoad(table);
 			if (table.Columns == null && table.ForeignKeys == null)
 			{
 				return Resources2.LazyStringTable.GetEmptyText();
@@ -254,7 +254,7 @@ namespace Dialogs2
 			// then the keys from the candidate back to the new table.
 			foreach (App.Connections.TableInfo other in list)
 			{
-				connection.LoadTableDetails(other);
+				connection.WaitForTableLoad(other);
 				if (other.Columns != null)
 				{
 					foreach (WinSQL.Logic.FkField key in foreignKeys)

@@ -210,7 +210,7 @@ namespace App.DataBagWizard
             {
                 newTableName = newTableNameBox.Text;
                 int status;
-                table = tableSource.FindTable(newTableName, out status);
+                table = tableSource.ImportTableByName(newTableName, out status);
                 if (table != null)
                 {
                     tableList.AddItem(table, true);

@@ -15,7 +15,7 @@ namespace App.History
 		/// </summary>
 		protected override void DrawTable(PrintPageEventArgs e, TableInfo table)
 		{
-			new RelationStore().LoadRelations(model.options.GetConnectionInfo().Dsn, model.options, table);
+			new RelationStore().LoadRelations(model.options.GetConnectionParams().Dsn, model.options, table);
 			model.database.LoadTableDetails(table, model.settings);
 			RectangleF bounds = e.PageBounds;
 			// The diagram is laid out on the full page bounds, not the inset print area.

@@ -605,7 +605,12 @@ namespace Data.Generation {
 		}
 	}
 
-	public class SqlFormatter {
+}
+
+namespace App.Connections {
+	using Data.Generation;
+
+	public partial class SqlFormatter {
 		private readonly string identifierQuote;
 		private bool quotesReplaced;
 

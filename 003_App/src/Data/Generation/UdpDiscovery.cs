@@ -69,7 +69,7 @@ namespace Data.Generation
                 // The sender address is taken from remote, which EndReceive fills in.
                 byte[] data = udpClient.EndReceive(result, ref remote);
                 string message = Encoding.ASCII.GetString(data);
-                listener?.A(remote.Address.ToString(), message);
+                listener?.HandleRemoteMessage(remote.Address.ToString(), message);
                 ReceiveNext();
             }
             catch (Exception ex)
