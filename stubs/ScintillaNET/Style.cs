@@ -47,6 +47,11 @@ namespace ScintillaNET
             Underline = other.Underline;
         }
 
+        public int Index
+        {
+            get { return index; }
+        }
+
         public string Font
         {
             get { return font; }
