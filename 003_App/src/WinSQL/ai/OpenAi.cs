@@ -29,6 +29,11 @@ namespace WinSQL.ai
         protected const string GlEndpointUrl = "Endpoint URL";
         protected const string GlModel = "Model";
 
+        protected const string AI_ROL_SYSTEM = "system";
+        protected const string AI_ROL_USER = "user";
+        protected const string AI_ROL_ASSISTANT = "assistant";
+        protected const string Version = AiProviderFactory.PvOpenAi;
+
         protected readonly int _minimumRequestIntervalMs = 1000;
         protected DateTime _lastRequestTime = DateTime.MinValue;
         protected List<string> _availableModels;
@@ -359,7 +364,8 @@ namespace WinSQL.ai
 
         protected virtual string GetUrlToFetchModels()
         {
-            return "https://api.openai.com/v1/models";
+            // The model list lives beside the chat endpoint (".../v1/chat/completions" -> ".../v1/models").
+            return GetBaseUrl().Replace("/chat/completions", "/models");
         }
 
         /// <inheritdoc />
