@@ -238,7 +238,7 @@ namespace QueryEditor
                 object item = listBox.Items[listBox.SelectedIndex];
                 // The payload carries only the query name as text. The receiver looks the settings
                 // up by that name.
-                DragPayload payload = new DragPayload { xq = item.ToString(), xp = Dh.xO };
+                DragPayload payload = new DragPayload { ConnectionLabel = item.ToString(), Handler = SessionHandler.NamedQuery };
                 listBox.DoDragDrop(payload, DragDropEffects.Copy);
                 // The drag is disarmed after DoDragDrop returns, so further moves do not start a
                 // second drag.

@@ -1010,10 +1010,10 @@ namespace QueryEditor
 				// Reference equality on the connection parameters ignores objects dragged from
 				// this same connection. Only objects from another connection start the transfer
 				// wizard.
-				if (payload != null && !ReferenceEquals(payload.xo, connectionParams))
+				if (payload != null && !ReferenceEquals(payload.ConnectionParams, connectionParams))
 				{
 					ExportWizardForm wizard = new ExportWizardForm();
-					wizard.ShowWizard(this, payload.xo, payload.xP, payload.xo.Plugin, LazyStringTable.BSM() + payload.xQ.Text, tableList, connectionParams, EnsureConnection());
+					wizard.ShowWizard(this, payload.ConnectionParams, payload.Watcher, payload.ConnectionParams.Plugin, LazyStringTable.BSM() + payload.ServerNode.Text, tableList, connectionParams, EnsureConnection());
 				}
 			}
 		}
@@ -1026,13 +1026,13 @@ namespace QueryEditor
 			DragPayload payload = e.Data.GetData(typeof(DragPayload)) as DragPayload;
 			if (payload != null)
 			{
-				if (payload.xp == Dh.xn)
+				if (payload.Handler == SessionHandler.ObjectName)
 				{
-					InsertQueryText(payload.xq, true);
+					InsertQueryText(payload.ConnectionLabel, true);
 				}
-				else if (payload.xp == Dh.xO)
+				else if (payload.Handler == SessionHandler.NamedQuery)
 				{
-					string text = LazyStringTable.BTU() + payload.xq + LazyStringTable.BTu();
+					string text = LazyStringTable.BTU() + payload.ConnectionLabel + LazyStringTable.BTu();
 					InsertQueryText(text, false);
 				}
 			}

@@ -36,11 +36,11 @@ namespace QueryEditor
 			{
 				DragPayload value = new DragPayload
 				{
-					xo = this.connectionParams,
-					xq = nodeAt.Text,
-					xQ = nodeAt,
-					xp = Dh.xn,
-					xP = this.EnsureConnection()
+					ConnectionParams = this.connectionParams,
+					ConnectionLabel = nodeAt.Text,
+					ServerNode = nodeAt,
+					Handler = SessionHandler.ObjectName,
+					Watcher = this.EnsureConnection()
 				};
 				this.objectTree.DoDragDrop(value, DragDropEffects.Copy);
 			}
@@ -481,10 +481,10 @@ namespace QueryEditor
 			{
 				viewer.Dispose();
 			}
-			this.ResultSetViewer = new LookupForm(new cs(this.GetColumnsForTable));
+			this.ResultSetViewer = new LookupForm(new App.DataBagWizard.ColumnProvider(this.GetColumnsForTable));
 			// When the setting holds, no table list is passed as the object list.
 			List<TableInfo> objectList = AppSettings.A().b().aE() ? null : this.TableList;
-			this.ResultSetViewer.LoadItems(this, this.tableList, objectList, this.viewList, this.AllowedPrefixes, new cS(this.InsertCompletion));
+			this.ResultSetViewer.LoadItems(this, this.tableList, objectList, this.viewList, this.AllowedPrefixes, new App.DataBagWizard.SelectionCallback(this.InsertCompletion));
 		}
 
 		/// <summary>
@@ -871,7 +871,7 @@ namespace QueryEditor
 				return explicitRequest;
 			}
 			this.ResultSetViewer.SetMode(LookupForm.ViewMode.Default);
-			this.ResultSetViewer.SelectTab(cr.uS);
+			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 			this.ResultSetViewer.SetPrefixEnabled(false);
 			this.ResultSetViewer.dialect = tokenizer;
 			list = new ScriptParser().a(tokenizer.GetAliasText());
@@ -890,24 +890,24 @@ namespace QueryEditor
 				this.ResultSetViewer.SetMode(LookupForm.ViewMode.Reserved);
 				this.FillFromCaret(tokenizer);
 			}
-			if (this.ResultSetViewer.GetActiveTab() == cr.uS)
+			if (this.ResultSetViewer.GetActiveTab() == App.DataBagWizard.LookupTab.Tables)
 			{
 				this.ResultSetViewer.FilterItems(null);
 			}
 			// An empty column tab or an empty data tab means nothing to show, so the popup is
 			// suppressed.
-			if (this.ResultSetViewer.GetActiveTab() == cr.us && this.ResultSetViewer.GetFieldCount() == 0)
+			if (this.ResultSetViewer.GetActiveTab() == App.DataBagWizard.LookupTab.Fields && this.ResultSetViewer.GetFieldCount() == 0)
 			{
 				match = Strings.E();
 				return false;
 			}
-			if (this.ResultSetViewer.GetCurrentTab() == cr.uT && this.ResultSetViewer.GetDataCount() == 0)
+			if (this.ResultSetViewer.GetCurrentTab() == App.DataBagWizard.LookupTab.Data && this.ResultSetViewer.GetDataCount() == 0)
 			{
 				match = Strings.E();
 				return false;
 			}
 			match = Strings.E();
-			if (this.ResultSetViewer.GetActiveTab() == default(cr) || this.ResultSetViewer.GetActiveTab() == cr.us)
+			if (this.ResultSetViewer.GetActiveTab() == default(App.DataBagWizard.LookupTab) || this.ResultSetViewer.GetActiveTab() == App.DataBagWizard.LookupTab.Fields)
 			{
 				match = (this.ResultSetViewer.FindMatch(this.LastStatusMessage) ?? Strings.E());
 			}
@@ -927,7 +927,7 @@ namespace QueryEditor
 			}
 			if (this.IsJoinKeyword(this.LogBuffer.ToString()))
 			{
-				this.ResultSetViewer.SelectTab(cr.uT);
+				this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Data);
 				this.ResultSetViewer.SetJoinPairs(null);
 				return;
 			}
@@ -947,16 +947,16 @@ namespace QueryEditor
 			}
 			if (string.IsNullOrEmpty(text))
 			{
-				this.ResultSetViewer.SelectTab(cr.uS);
+				this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 				return;
 			}
-			this.ResultSetViewer.SelectTab(cr.us);
+			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
 			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
 			this.PopulateCompletionList(statements, this.ResultSetViewer.GetMode() == LookupForm.ViewMode.Simple);
 			// Falls back to the first tab when no table resolved to any column.
 			if (this.ResultSetViewer.chosenColumns.Count == 0)
 			{
-				this.ResultSetViewer.SelectTab(cr.uS);
+				this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 			}
 		}
 
@@ -966,11 +966,11 @@ namespace QueryEditor
 			this.ResultSetViewer.chosenColumns.Clear();
 			if (string.IsNullOrEmpty(text))
 			{
-				this.ResultSetViewer.SelectTab(cr.uS);
+				this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 				this.ResultSetViewer.SetPrefixEnabled(true);
 				return;
 			}
-			this.ResultSetViewer.SelectTab(cr.us);
+			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
 			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
 			this.PopulateCompletionList(statements, true);
 		}
@@ -982,7 +982,7 @@ namespace QueryEditor
 		/// </summary>
 		private void FillFromTokenList(SqlTokenizer tokenizer, bool addAllColumns)
 		{
-			this.ResultSetViewer.SelectTab(cr.us);
+			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
 			this.ResultSetViewer.chosenColumns.Clear();
 			string text = tokenizer.GetNameText();
 			if (string.IsNullOrEmpty(text))
@@ -1203,7 +1203,7 @@ namespace QueryEditor
 					Point point2 = this.sqlEditor.PointToScreen(point);
 					this.ActiveDatabaseInfo = new PopupPicker();
 					IEnumerable<EntityBase> templates = new TemplateRepository().LoadAll();
-					this.ActiveDatabaseInfo.A(this, templates, point2, new De(this.InsertCompletion), this.EnsureConnection());
+					this.ActiveDatabaseInfo.A(this, templates, point2, new App.DataBagWizard.SelectionCallback(this.InsertCompletion), this.EnsureConnection());
 				}
 			}
 			catch (Exception ex)
