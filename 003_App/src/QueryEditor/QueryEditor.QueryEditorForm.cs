@@ -396,18 +396,6 @@ else if (tstb.Tag.Equals(2))
 SaveWorkbook();
 }
 }
-[DebuggerStepThrough]
-[AsyncStateMachine(typeof(BlobEditStateMachine))]
-private void OnTabSelectedAsync(object sender, EventArgs e)
-{
-BlobEditStateMachine stateMachine = new BlobEditStateMachine();
-stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-stateMachine.Owner = this;
-stateMachine.Sender = sender;
-stateMachine.Args = e;
-stateMachine.State = -1;
-stateMachine.Builder.Start<BlobEditStateMachine>(ref stateMachine);
-}
 private void ExportResultGrid(object sender, EventArgs e)
 {
 FilterableDataGrid row = sender == null ? GetActiveGrid() : ClipboardActions.GetDataOwner(sender);
@@ -777,21 +765,19 @@ return false;
 }
 private TableInfo FindObjectByName(String tableName, bool includeViews)
 {
-FindObjectClosure closure = new FindObjectClosure();
-closure.name = tableName;
-closure.owner = this;
+String name = tableName;
 if (tableList == null)
 {
 return null;
 }
 // The name is normalized by the connection before matching. The second table list is searched only
 // when the setting check returns false.
-closure.name = EnsureConnection().C( closure.name );
+name = EnsureConnection().C( name );
 try
 {
 foreach (TableInfo table in tableList)
 {
-if (table.A(closure.name, EnsureConnection()))
+if (table.A(name, EnsureConnection()))
 {
 return table;
 }
@@ -800,7 +786,7 @@ if (!AppSettings.A().b().aE())
 {
 foreach (TableInfo table2 in TableList)
 {
-if (table2.A(closure.name, EnsureConnection()))
+if (table2.A(name, EnsureConnection()))
 {
 return table2;
 }
@@ -808,7 +794,7 @@ return table2;
 }
 if (includeViews)
 {
-return viewList.FirstOrDefault(closure.MatchesQuery);
+return viewList.FirstOrDefault(view => view.A(name, EnsureConnection()));
 }
 }
 catch (Exception e)
@@ -958,18 +944,15 @@ QuerySetStore.b(text);
 }
 private void LogMessage(String text)
 {
-KeyClosure closure = new KeyClosure();
-closure.owner = this;
-closure.name = text;
 // When called from a worker thread, the message is marshalled to the UI thread through the
 // closure.
 if (InvokeRequired)
 {
-Invoke(new Action(closure.Run));
+Invoke(new Action(() => ShowStatusText(text)));
 }
 else
 {
-ShowStatusText(closure.name);
+ShowStatusText(text);
 }
 }
 private void UpdateCaption()
@@ -1091,17 +1074,10 @@ if (aiChatTab != null && WinSqlPref.GetInstance().AiChatTabVisible)
 mainTabs.Controls.Add(aiChatTab);
 }
 }
-[DebuggerStepThrough]
-[AsyncStateMachine(typeof(AiChatAsyncState))]
+// BlinkTimer ticks once the connection is made (ShowFetchingMessage); finishing the connect switches it off.
 private void OnAiChatAsync(object sender, EventArgs e)
 {
-AiChatAsyncState stateMachine = new AiChatAsyncState();
-stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-stateMachine.Owner = this;
-stateMachine.Sender = sender;
-stateMachine.Args = e;
-stateMachine.State = -1;
-stateMachine.Builder.Start<AiChatAsyncState>(ref stateMachine);
+CompleteConnectAsync();
 }
 public void ToggleAutoCommit()
 {

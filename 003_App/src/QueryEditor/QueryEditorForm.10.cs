@@ -1164,18 +1164,15 @@ namespace QueryEditor
 
         private void ReloadEditorTextSafe(string text)
         {
-            var request = new ReconnectRequest();
-            request.owner = this;
-            request.text = text;
             Thread.Sleep(200);
             if (this.InvokeRequired)
             {
-                // request.Run is used to marshal the reload onto the UI thread.
-                this.Invoke(new MethodInvoker(request.Run));
+                // The reload is marshalled onto the UI thread.
+                this.Invoke(new MethodInvoker(() => ReloadEditorText(text)));
             }
             else
             {
-                ReloadEditorText(request.text);
+                ReloadEditorText(text);
             }
         }
 
@@ -1197,27 +1194,25 @@ namespace QueryEditor
 
         private void FetchCatalogAsync()
         {
-            var request = new CatalogFetchRequest();
-            request.owner = this;
             // Without a connection, neither the tree nor the filter lists are rebuilt, and no
             // worker thread is started.
             if (!isConnected) return;
             BuildObjectTree();
             RefreshFilterLists();
-            request.first = null;
-            // request.first is set only when a non-first font size entry is selected. An empty
-            // line box leaves request.second null.
+            string first = null;
+            // first is set only when a non-first font size entry is selected. An empty
+            // line box leaves second null.
             if (FontSizeCombo.SelectedIndex > 0)
             {
-                request.first = FontSizeCombo.Text;
+                first = FontSizeCombo.Text;
             }
-            request.second = String.IsNullOrEmpty(ToolbarLineBox.Text) ? null : ToolbarLineBox.Text + LazyStringTable.GetSchemaSuffix();
+            string second = String.IsNullOrEmpty(ToolbarLineBox.Text) ? null : ToolbarLineBox.Text + LazyStringTable.GetSchemaSuffix();
             QuerySetStore.SetStatus(Strings.FetchCatalogAsynchronously);
             IsClosing = false;
 
             // The catalog is fetched on a named background thread, so the UI stays responsive
             // while it loads.
-            Thread worker = new Thread(new ThreadStart(request.Run))
+            Thread worker = new Thread(new ThreadStart(() => FetchCatalog(first, second)))
             {
                 Name = LazyStringTable.GetCatalogThreadName()
             };

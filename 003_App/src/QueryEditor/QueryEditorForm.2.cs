@@ -766,10 +766,6 @@ namespace QueryEditor
 
         private void CopyDataToClipboard(object sender, EventArgs e)
         {
-            // The owner is set before the guard, but the state is simply dropped when the sender
-            // is not a menu item or has no grid.
-            CopyDataState state = new CopyDataState();
-            state.owner = this;
             FilterableDataGrid dgv = ClipboardActions.GetDataOwner(sender);
             ToolStripItem tsi = sender as ToolStripItem;
             if (tsi == null || dgv == null)
@@ -806,8 +802,21 @@ namespace QueryEditor
             Logger.ShowWaitCursor();
             // The selection is captured here on the UI thread. The background task then works only
             // from that capture and never touches the grid.
-            state.resultKey = dgv.CaptureSelection(copyMode);
-            Task.Run(new Action(state.Run));
+            FilterableDataGrid.GridSnapshot resultKey = dgv.CaptureSelection(copyMode);
+            Task.Run(() =>
+            {
+                string text = FilterableDataGrid.FormatSelection(resultKey).Text;
+                // The clipboard needs the UI thread.
+                Invoke(new MethodInvoker(() =>
+                {
+                    if (text.Length > 0)
+                    {
+                        Clipboard.SetData(DataFormats.Text, text);
+                    }
+                    StatusWindow.GetInstance().ShowMessage(LazyStringTable.E(), null);
+                    Cursor.Current = Cursors.Default;
+                }));
+            });
         }
 
         private void CopyComments(object sender, EventArgs e)

@@ -89,7 +89,7 @@ namespace QueryEditor
             menu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
             item = menu.Items.Add(WinSQL.Properties.Strings.ExportData + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.ExecuteIcon)); item.Click += new System.EventHandler(ShowTreeItemProperties);
             item = menu.Items.Add(WinSQL.Properties.Strings.OpenInMsExcel + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.ExcelIcon)); item.Click += new System.EventHandler(RouteEditorEvent);
-            item = menu.Items.Add(WinSQL.Properties.Strings.SaveColumnsToFiles + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SaveIcon)); item.Click += new System.EventHandler(OnTabSelectedAsync);
+            item = menu.Items.Add(WinSQL.Properties.Strings.SaveColumnsToFiles + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SaveIcon)); item.Click += new System.EventHandler(OnSaveColumnToFilesClick);
             menu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
             // Every copy item calls the same handler. The string in Tag tells the handler which
             // copy mode to use, so each Tag must stay distinct.

@@ -158,9 +158,9 @@ namespace QueryEditor
             }
             // Selection handlers are attached after the items are added, so building the toolbar
             // raises no selection events.
-            ResultTargetCombo.SelectedIndexChanged += OnRunClickAsync;
+            ResultTargetCombo.SelectedIndexChanged += OnConnectionBoxLeave;
             ToolbarLineBox.LostFocus += OnSaveFilter;
-            ToolbarLineBox.KeyUp += this.OnEditorKeyDownAsync;
+            ToolbarLineBox.KeyUp += this.OnFilterBoxKeyDown;
             ToolbarLineBox.ToolTipText = Strings.FilterTooltip;
             ToolbarLineBox.GotFocus += TrackFocusedTextBox;
         }
@@ -532,9 +532,8 @@ namespace QueryEditor
         {
             // The object for the node is resolved first on the UI thread; a node with no object
             // returns before any thread is created.
-            TreeBuildClosure closure = new TreeBuildClosure() { owner = this, node = node };
-            closure.info = GetObjectForNode(closure.node);
-            if (closure.info == null)
+            TableInfo info = GetObjectForNode(node);
+            if (info == null)
             {
                 return;
             }
@@ -551,7 +550,15 @@ namespace QueryEditor
             QuerySetStore.SetMessage(Strings.FetchingDataPleaseWait);
             // The closure carries the form, the node and its resolved object, so the worker needs
             // nothing else from this method.
-            System.Threading.Thread thread = new System.Threading.Thread(closure.Run);
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                RefreshNodeDetails(node, info);
+                BeginInvoke(new MethodInvoker(() =>
+                {
+                    Logger.SetBusy(this, false);
+                    QuerySetStore.SetMessage(LazyStringTable.E());
+                }));
+            });
             thread.Start();
         }
         private void ShowTableColumns(TreeNode node)

@@ -127,22 +127,16 @@ namespace QueryEditor
         /// not thrown.
         /// </summary>
         private void RefreshNodeDetails(TreeNode node, TableInfo table) {
-            var closure = new TreeNodeClosure();
-            closure.owner = this;
-            closure.node = node;
-            closure.info = table;
             if (connectionParams == null) return;
             try {
-                var tagClosure = new TypeTagClosure();
-                tagClosure.closure = closure;
-                tagClosure.tag = (NodeKind)tagClosure.closure.node.Tag;
+                NodeKind tag = (NodeKind)node.Tag;
 
-                GetActiveConnection().A(closure.info, connectionParams.Plugin);
+                GetActiveConnection().A(table, connectionParams.Plugin);
 
                 if (InvokeRequired) {
-                    Invoke(new MethodInvoker(tagClosure.Run));
+                    Invoke(new MethodInvoker(() => ShowObjectDetails(node, table, tag)));
                 } else {
-                    ShowObjectDetails(closure.node, closure.info, tagClosure.tag);
+                    ShowObjectDetails(node, table, tag);
                 }
             } catch (Exception ex) {
                 Logger.A(Logger.LogLevel.Error2, "Error occurred while loading module information. " + FileHelper.A(ex));
@@ -332,29 +326,28 @@ namespace QueryEditor
         /// opens a result tab, then fetches rows.
         /// </summary>
         private int ExecuteQuery(short columnCount, bool isFirst, QueryBundle bundle) {
-            var closure = new ColumnRefreshClosure();
-            closure.owner = this;
+            ResultTable node;
             // When the script contains this marker, the result is a fixed 5-column table whose
             // headers describe columns. At most 5 column descriptors are kept for display, while
             // the full descriptor list is passed to the row fetch.
             bool isScriptCommandSupported = ConfigParser.ContainsMarker(Strings.TheExecutedScriptHasBeenChunkedByTheAbo, bundle.ScriptWithoutParams);
             if (isScriptCommandSupported) {
-                closure.node = new ResultTable(5);
+                node = new ResultTable(5);
             } else {
                 if (AppSettings.A().b().aP()) {
-                    closure.node = new ExportableResult(columnCount);
+                    node = new ExportableResult(columnCount);
                 } else {
-                    closure.node = new ResultTable(columnCount);
+                    node = new ResultTable(columnCount);
                 }
             }
             if (ObjectList == null) {
                 ObjectList = new List<DataPair>();
             }
-            closure.node.SetQueryBundle(bundle);
-            closure.node.SetOptions(EnsureConnection());
+            node.SetQueryBundle(bundle);
+            node.SetOptions(EnsureConnection());
             QuerySet querySet = GetCurrentQuerySet();
-            querySet.ResultDataModels.Add(closure.node);
-            closure.columns = new List<DBColumn>(columnCount);
+            querySet.ResultDataModels.Add(node);
+            List<DBColumn> columns = new List<DBColumn>(columnCount);
             List<DBColumn> list = new List<DBColumn>(columnCount);
             for (ushort col = 0; col < columnCount; col += 1) {
                 // Stops at 5 so the display list matches the 5-column table made above.
@@ -362,8 +355,8 @@ namespace QueryEditor
                     break;
                 }
                 DBColumn column = EnsureConnection().A((ushort)(col + 1));
-                closure.columns.Add(column);
-                closure.node.SetHeader(column.ColumnName, col);
+                columns.Add(column);
+                node.SetHeader(column.ColumnName, col);
             }
             if (isScriptCommandSupported) {
                 for (ushort col2 = 0; col2 < columnCount; col2 += 1) {
@@ -371,34 +364,34 @@ namespace QueryEditor
                     list.Add(column2);
                 }
             }
-            closure.node.SetColumns(closure.columns);
-            querySet.ColumnsMetaList.Add(closure.columns);
+            node.SetColumns(columns);
+            querySet.ColumnsMetaList.Add(columns);
             if (isScriptCommandSupported) {
-                closure.node.SetHeader(Strings.FieldName, 0);
-                closure.node.SetHeader(Strings.Datatype, 1);
-                closure.node.SetHeader(Strings.ColumnNumber, 2);
-                closure.node.SetHeader(Strings.Size, 3);
-                closure.node.SetHeader(Strings.Nullable, 4);
+                node.SetHeader(Strings.FieldName, 0);
+                node.SetHeader(Strings.Datatype, 1);
+                node.SetHeader(Strings.ColumnNumber, 2);
+                node.SetHeader(Strings.Size, 3);
+                node.SetHeader(Strings.Nullable, 4);
             }
-            EnsureConnection().A(closure.columns);
+            EnsureConnection().A(columns);
             int displayRowsLimit = AppSettings.A().b().b();
             // The first result set and later ones use different tab builders. When the call comes
             // from a worker thread, both run on the UI thread through Invoke.
             if (isFirst) {
                 if (InvokeRequired) {
-                    Invoke(new MethodInvoker(closure.Run));
+                    Invoke(new MethodInvoker(() => AddResultTab2(node, columns)));
                 } else {
-                    AddResultTab2(closure.node, closure.columns);
+                    AddResultTab2(node, columns);
                 }
             } else {
                 if (InvokeRequired) {
-                    Invoke(new MethodInvoker(closure.RunAlternate));
+                    Invoke(new MethodInvoker(() => AddResultTab(node, columns)));
                 } else {
-                    AddResultTab(closure.node, closure.columns);
+                    AddResultTab(node, columns);
                 }
             }
             // Fetching starts only after the tab exists. The fetch limit is passed minus 1.
-            return FetchAndWriteRows(columnCount, displayRowsLimit, isScriptCommandSupported ? list : closure.columns, closure.node, FetchLimit - 1, isScriptCommandSupported);
+            return FetchAndWriteRows(columnCount, displayRowsLimit, isScriptCommandSupported ? list : columns, node, FetchLimit - 1, isScriptCommandSupported);
         }
 
 

@@ -459,7 +459,7 @@ namespace QueryEditor
             if (DiagramsNode.Nodes.Count > 0) return;
 
             List<DBDataType> sortedDataTypes = EnsureConnection().A(connectionParams.Plugin);
-            var sortedSimpleNodeList = sortedDataTypes.Select(ColumnSelectors.Instance.CreateTypeNode);
+            var sortedSimpleNodeList = sortedDataTypes.Select(dataType => new TreeNode(dataType.TypeName) { ImageIndex = 58, SelectedImageIndex = 58, Tag = NodeKind.DataTypesFolder });
             foreach (var custDataType in sortedSimpleNodeList)
             {
                 DiagramsNode.Nodes.Add(custDataType);
@@ -492,9 +492,6 @@ namespace QueryEditor
         /// </summary>
         private int FetchAndWriteRows(short columnSize, int rowCountLimit, List<DBColumn> columnsMetaList, IResultSet dataFeeder, int resultTabIndex, bool metaDataOnly)
         {
-            var delegateInfo = new ResultShowClosure();
-            delegateInfo.owner = this;
-            delegateInfo.index = resultTabIndex;
 
             int rowCount = 0;
             int maximumRows = AppSettings.A().b().b();
@@ -511,7 +508,7 @@ namespace QueryEditor
                 }
 
                 dataFeeder.a();
-                this.Invoke(new MethodInvoker(delegateInfo.RunShown));
+                this.Invoke(new MethodInvoker(() => RefreshResultAt(true, resultTabIndex)));
                 this.AppendOutputSafe(LazyStringTable.E());
                 return columnsMetaList.Count;
             }
@@ -568,7 +565,7 @@ namespace QueryEditor
                 // after the loop makes it visible however many rows arrived.
                 if (rowCount == 50)
                 {
-                    this.Invoke(new MethodInvoker(delegateInfo.RunHidden));
+                    this.Invoke(new MethodInvoker(() => RefreshResultAt(false, resultTabIndex)));
                 }
 
                 // rowsFetched accumulates over all result sets of the run, while rowCount counts
@@ -578,7 +575,7 @@ namespace QueryEditor
             }
 
             dataFeeder.a();
-            this.Invoke(new MethodInvoker(delegateInfo.RunVisible));
+            this.Invoke(new MethodInvoker(() => RefreshResultAt(true, resultTabIndex)));
             this.AppendOutputSafe(LazyStringTable.E());
 
             if (AutoClearResults)

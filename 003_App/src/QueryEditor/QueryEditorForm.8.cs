@@ -944,10 +944,6 @@ namespace QueryEditor
 
         private void OnEditorTextChanged(object sender, EventArgs e)
         {
-            // The worker is built before the early returns, so it is created even when no thread
-            // starts.
-            TextChangedWorker worker = new TextChangedWorker();
-            worker.owner = this;
             if (IsCleanUpPending)
                 return;
             if (sender == null || e == null)
@@ -955,8 +951,8 @@ namespace QueryEditor
 
             // The text is copied on the UI thread; the worker thread only sees this snapshot and
             // never reads the control.
-            worker.text = sqlEditor.Text;
-            Thread thread = new Thread(new ThreadStart(worker.Run));
+            string text = sqlEditor.Text;
+            Thread thread = new Thread(new ThreadStart(() => ReloadEditorTextSafe(text)));
             thread.Start();
         }
 

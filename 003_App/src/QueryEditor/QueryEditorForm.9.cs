@@ -226,12 +226,9 @@ namespace QueryEditor
 		/// </summary>
 		private void RefreshSafely(FilterableDataGrid grid)
 		{
-			ResultClosure closure = new ResultClosure();
-			closure.Bit = this;
-			closure.result = grid;
 			if (base.InvokeRequired)
 			{
-				base.Invoke(new MethodInvoker(closure.Run));
+				base.Invoke(new MethodInvoker(() => this.InvalidateControl(grid)));
 				return;
 			}
 			this.InvalidateControl(grid);

@@ -421,10 +421,7 @@ namespace QueryEditor
 		/// </summary>
 		public void WaitForTableLoad(TableInfo table)
 		{
-			PluginClosure closure = new PluginClosure();
-			closure.owner = this;
-			closure.info = table;
-			Task task = Task.Run(new Action(closure.Run));
+			Task task = Task.Run(() => EnsureConnection().A(table, connectionParams.Plugin));
 			task.Wait();
 		}
 
@@ -852,7 +849,7 @@ namespace QueryEditor
 			// The current set's editor state is captured first so that its unsaved edits count as
 			// modified.
 			CaptureQuerySetState(QuerySetCombo.SelectedIndex);
-			int modifiedCount = querySets.Count(ColumnSelectors.Instance.IsModified);
+			int modifiedCount = querySets.Count(querySet => querySet.Modified);
 			if (modifiedCount > 0)
 			{
 				string message = modifiedCount == 1 ? Strings.OneFileNeedsSaving : string.Format(Strings.MultipleFilesNeedsSaving, modifiedCount);
