@@ -426,7 +426,7 @@ if (string.IsNullOrEmpty(query))
 Logger.A(this, Strings.CannotSaveAnEmptyScriptForNamedQuery);
 return;
 }
-querysetSaveDetails.Description(ConfigParser.GetMarkerValue(LazyStringTable.BUH(), query));
+querysetSaveDetails.Description = ConfigParser.GetMarkerValue(LazyStringTable.BUH(), query);
 querysetSaveDetails.LoadFrom(connectionParams);
 SaveNamedQueryDialog saveAsQuerysetDialog = new SaveNamedQueryDialog();
 if (!saveAsQuerysetDialog.ShowForQuery(querysetSaveDetails))

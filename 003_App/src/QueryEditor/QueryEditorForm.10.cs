@@ -154,7 +154,7 @@ namespace QueryEditor
             if (String.IsNullOrEmpty(sqlEditor.Text.Trim()))
             {
                 suppressTextChanged = true;
-                sqlEditor.Text = settings.Database();
+                sqlEditor.Text = settings.Database;
                 suppressTextChanged = false;
                 QuerySet querySet = GetCurrentQuerySet();
                 querySet.Modified = false;
@@ -166,7 +166,7 @@ namespace QueryEditor
             {
                 this.OpenNewQueryTab();
                 suppressTextChanged = true;
-                sqlEditor.Text = settings.Database();
+                sqlEditor.Text = settings.Database;
                 suppressTextChanged = false;
             }
         }
