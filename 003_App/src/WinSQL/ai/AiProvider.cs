@@ -597,7 +597,7 @@ namespace WinSQL.ai
                 // Save the request body only when the development side tag file exists
                 if (File.Exists(Constants.WinSqlDevSideTag))
                 {
-                    FileHelper.WriteLineFile(Logger.LineSeparator() +
+                    FileHelper.WriteLineFile(Logger.LineSeparator +
                     Constants.DEV_SIDE_PREPROMPT + body + Constants.DEV_SIDE_POSTPROMPT, Constants.LogFilePrefix + fileName, true);
                 }
 
