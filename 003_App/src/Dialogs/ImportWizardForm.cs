@@ -491,8 +491,8 @@ namespace Dialogs {
                 return;
 
             try {
-                progressBar.Value = (int)importRunner.GetProgress().PercentComplete();
-                statusLabel.Text = LazyStringTable.ProgressRecordsPrefix() + importRunner.GetProgress().RecordCount + LazyStringTable.ProgressErrorsPrefix() + importRunner.GetProgress().ErrorCount;
+                progressBar.Value = (int)importRunner.GetProgress().GetPercentComplete();
+                statusLabel.Text = LazyStringTable.ProgressRecordsPrefix() + importRunner.GetProgress().RowsWritten + LazyStringTable.ProgressErrorsPrefix() + importRunner.GetProgress().ErrorCount;
 
                 // Once finished, the timer is stopped first so the completion message is shown
                 // only once.
@@ -502,7 +502,7 @@ namespace Dialogs {
                     string msg = importRunner.GetProgress().ErrorCount == 0
                         ? LazyStringTable.NoErrorsText()
                         : LazyStringTable.ErrorLogPrefix() + LogRecorder.GetInstance().GetPath(LazyStringTable.ErrorLogKey()) + LazyStringTable.ErrorLogSuffix();
-                    msg = LazyStringTable.ImportCompletedPrefix() + importRunner.GetProgress().RecordCount + LazyStringTable.ImportErrorsPrefix() + importRunner.GetProgress().ErrorCount +
+                    msg = LazyStringTable.ImportCompletedPrefix() + importRunner.GetProgress().RowsWritten + LazyStringTable.ImportErrorsPrefix() + importRunner.GetProgress().ErrorCount +
                             LazyStringTable.ImportSummarySeparator() + msg;
                     Logger.ShowMessage(this, msg, LazyStringTable.ImportCompletedCaption());
 

@@ -32,7 +32,7 @@ namespace Dialogs2
             cancelled = true;
         }
 
-        public void CloseCurrent()
+        public void Finish()
         {
             if (stream != null)
             {
@@ -43,7 +43,7 @@ namespace Dialogs2
         /// <summary>
         /// Returns null when the file exists, otherwise an error text naming the path.
         /// </summary>
-        public string ValidateFilePath()
+        public string GetError()
         {
             if (File.Exists(settings.gW))
             {
@@ -67,24 +67,24 @@ namespace Dialogs2
             }
             else
             {
-                // Byte count feeds progress against GetFileLength.
+                // Byte count feeds progress against GetRowCount.
                 bytesRead += length;
                 return fields;
             }
         }
 
-        public long GetBytesRead()
+        public long GetRowNumber()
         {
             return bytesRead;
         }
 
-        public long GetFileLength()
+        public long GetRowCount()
         {
             var info = new FileInfo(settings.gW);
             return info.Length;
         }
 
-        public string OpenFile()
+        public string GetMessage()
         {
             stream = new EntryStream(settings.gW, true);
             if (!stream.fM)

@@ -9,7 +9,6 @@ using WinSQL.Gui;
 using App.Editing;
 using WinSQL.Properties;
 using ScintillaNET;
-using WinSQL.Logic.BusinessLogic;
 using System.IO;
 using Dialogs;
 using Resources2;
@@ -182,10 +181,10 @@ namespace Dialogs2
 
             // Each radio button is set from an equality test. If the stored mode matches none, all
             // four end up unchecked, and Finish then falls back to UN.
-            rbCommentOutRow.Checked = templateDataObj.ExportOption == ExportMode.UN;
-            rbIgnoreTheRow.Checked = templateDataObj.ExportOption == ExportMode.Um;
-            rbPrintAsIs.Checked = templateDataObj.ExportOption == ExportMode.UM;
-            rbReplaceWithCharCharFunctions.Checked = templateDataObj.ExportOption == ExportMode.Ul;
+            rbCommentOutRow.Checked = templateDataObj.ExportOption == ExportMode.CommentOutRow;
+            rbIgnoreTheRow.Checked = templateDataObj.ExportOption == ExportMode.IgnoreRow;
+            rbPrintAsIs.Checked = templateDataObj.ExportOption == ExportMode.PrintAsIs;
+            rbReplaceWithCharCharFunctions.Checked = templateDataObj.ExportOption == ExportMode.ReplaceWithCharFunctions;
             chkGenerateCreateTableStmt.Checked = templateDataObj.GenerateCreateTableStmt;
             // The template's stored query replaces the query passed to ShowExportDialog.
             m_InputQuery = templateDataObj.InputQuery;
@@ -214,15 +213,15 @@ namespace Dialogs2
             // timer both read this instance.
             m_dataHolder = new ExportToScriptDataHolder();
             if (rbCommentOutRow.Checked)
-                m_dataHolder.ExportOption = ExportMode.UN;
+                m_dataHolder.ExportOption = ExportMode.CommentOutRow;
             else if (rbIgnoreTheRow.Checked)
-                m_dataHolder.ExportOption = ExportMode.Um;
+                m_dataHolder.ExportOption = ExportMode.IgnoreRow;
             else if (rbPrintAsIs.Checked)
-                m_dataHolder.ExportOption = ExportMode.UM;
+                m_dataHolder.ExportOption = ExportMode.PrintAsIs;
             else if (rbReplaceWithCharCharFunctions.Checked)
-                m_dataHolder.ExportOption = ExportMode.Ul;
+                m_dataHolder.ExportOption = ExportMode.ReplaceWithCharFunctions;
             else
-                m_dataHolder.ExportOption = ExportMode.UN;
+                m_dataHolder.ExportOption = ExportMode.CommentOutRow;
             m_dataHolder.GenerateCreateTableStmt = chkGenerateCreateTableStmt.Checked;
             m_dataHolder.InputQuery = m_InputQuery;
             m_dataHolder.PrintQueryTerminators = chkPrintQueryTerminators.Checked;
@@ -313,7 +312,7 @@ namespace Dialogs2
         /// </summary>
         void GenerateScript()
         {
-            string exportResult = m_ExportToInsertOption.A(m_dataHolder);
+            string exportResult = m_ExportToInsertOption.Export(m_dataHolder);
             // The export runs on a worker thread, so the result is marshalled back with Invoke
             // before StopTransfer and the editor touch any controls.
             Invoke(new MethodInvoker(delegate { ShowExportResult(exportResult); }));

@@ -174,7 +174,7 @@ namespace Dialogs2
                 btnExport.Enabled = false;
                 btnClose.Enabled = true;
 
-                exportTask.A();
+                exportTask.Cancel();
 
                 // The worker reads this flag only before each table, so the table in progress
                 // finishes before the loop stops.
@@ -274,14 +274,14 @@ namespace Dialogs2
                     InputQuery = queryTable.A(database, !ignoreBinaryAndUnicodeFieldsFromWithinDeclaration, false, false),
                     TargetFileName = Path.Combine(txtOutputDir.Text, queryTable.a(LazyStringTable.E()) + LazyStringTable.qC()),
                     TargetTableName = queryTable.a(LazyStringTable.E()),
-                    ExportOption = ExportMode.Ul,
+                    ExportOption = ExportMode.ReplaceWithCharFunctions,
                     TemplateFileName = null,
                     PrintQueryTerminators = true,
                     GenerateCreateTableStmt = chkIncludeCreateTableStmt.Checked
                 };
 
                 // Runs on this worker thread and blocks until this table's script is done.
-                exportTask.A(exportDataHolder);
+                exportTask.Export(exportDataHolder);
 
                 UpdateProgress(num);
             }

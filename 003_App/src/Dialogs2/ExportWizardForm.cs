@@ -102,7 +102,7 @@ namespace Dialogs2
 			return connected;
 		}
 
-        public bool IsScriptReady()
+        public bool IsCancelled()
         {
             return scriptPage.IsReady();
             
@@ -113,7 +113,7 @@ namespace Dialogs2
         /// touches controls, so from a non-UI thread it is sent through Invoke, which blocks the
         /// worker until the summary dialog has been dealt with.
         /// </summary>
-        public void NotifyFinished(long rows, long errors)
+        public void ReportFinished(long rows, long errors)
 		{
             // The counts are copied into a holder object so the parameterless MethodInvoker
             // delegate can carry them to the UI thread.
@@ -134,7 +134,7 @@ namespace Dialogs2
         /// May be called from the export thread. Any exception is logged here and not passed back
         /// to the exporter, so a failed progress update does not stop the export.
         /// </summary>
-        public void AppendProgress(long rows, long errors)
+        public void ReportProgress(long rows, long errors)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace Dialogs2
         /// Writes one per-row message to the export log. ShowFinished offers to open this log when
         /// errors &gt; 0.
         /// </summary>
-        public void LogMessage(long row, string message)
+        public void ReportError(long row, string message)
         {
             LogFileManager.GetInstance().WriteToDefault(logName, LazyStringTable.GetLogRowPrefix() + row + LazyStringTable.GetLogRowSeparator() + message, false);
         }
@@ -456,8 +456,8 @@ namespace Dialogs2
                 LogFileManager.GetInstance().Write(logName, LazyStringTable.GetExportStartedText(), LazyStringTable.GetExportCategory(), false, false, true);
 
                 // The export runs off the UI thread so the dialog stays responsive. Progress and
-                // the end of the run come back through AppendProgress, LogMessage and
-                // NotifyFinished.
+                // the end of the run come back through ReportProgress, ReportError and
+                // ReportFinished.
                 Thread worker = new Thread(new ThreadStart(RunExport));
                 worker.Start();
 

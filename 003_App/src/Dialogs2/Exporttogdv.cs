@@ -1043,7 +1043,7 @@ namespace Dialogs2 {
         /// Return whether the operation was aborted or not.
         /// </summary>
         /// <returns>if the operation has been aborted.</returns>
-        public bool IsCancelRequested() {
+        public bool IsCancelled() {
             // The exporter polls this flag from its worker thread. Setting it only requests a
             // stop.
             return this.aborted;
@@ -1054,7 +1054,7 @@ namespace Dialogs2 {
         /// </summary>
         /// <param name="tableCount">The total table count including the exported ones.</param>
         /// <param name="recordCount">The total record count.</param>
-        public void ReportProgress(long tableCount, long recordCount) {
+        public void ReportFinished(long tableCount, long recordCount) {
             // The listener callbacks arrive on the export thread. Invoke marshals them to the UI
             // thread and blocks the worker until the label is updated.
             if (InvokeRequired)
@@ -1079,7 +1079,7 @@ namespace Dialogs2 {
         /// </summary>
         /// <param name="recNum">The total record count.</param>
         /// <param name="curRow">The exported record count.</param>
-        public void ReportStatusText(long recNum, long curRow) {
+        public void ReportProgress(long recNum, long curRow) {
             // The text is built on the worker before marshaling, so the lambda captures only the
             // finished string.
             var a = recNum.ToString() + LazyStringTable.BDN() + curRow.ToString() + LazyStringTable.BDn();

@@ -162,7 +162,7 @@ namespace App.Connections
                     int column_UsedRange = int.Parse(this.InvokeXLApp(columns_UsedRange, LazyStringTable.CachedText1904()).ToString());
 
 
-                    SheetTable bZ = new SheetTable();
+                    Sheet bZ = new Sheet();
                     // The table must be sized before SetCell runs, or Cells is still null. Its
                     // size matches the used range, not the whole sheet.
                     bZ.Resize(row_UsedRange, column_UsedRange);
@@ -255,12 +255,12 @@ namespace App.Connections
 
     }
 
-    public class SheetTable
+    public class Sheet
     {
-        public int Columns;
+        public int ColumnCount;
         public string[,] Cells;
         public string Name;
-        public int Rows;
+        public int RowCount;
 
         /// <summary>
         /// This replaces any earlier cells.
@@ -268,20 +268,20 @@ namespace App.Connections
         public void Resize(int v1, int v2)
         {
             this.Cells =  new string[v1, v2];
-            this.Rows = v1;
-            this.Columns = v2;
+            this.RowCount = v1;
+            this.ColumnCount = v2;
         }
 
         public string ToText()
         {
             StringBuilder stringBuilder = new StringBuilder();
 
-            stringBuilder.Append(LazyStringTable.CachedText1911() + this.Name + LazyStringTable.CachedText1912() + this.Rows.ToString() + LazyStringTable.CachedText1913() + this.Columns.ToString());
+            stringBuilder.Append(LazyStringTable.CachedText1911() + this.Name + LazyStringTable.CachedText1912() + this.RowCount.ToString() + LazyStringTable.CachedText1913() + this.ColumnCount.ToString());
             stringBuilder.Append(LazyStringTable.GetString19());
 
-            for (int i = 0; i < this.Rows; i++)
+            for (int i = 0; i < this.RowCount; i++)
             {
-                for (int j = 0; j < this.Columns; j++)
+                for (int j = 0; j < this.ColumnCount; j++)
                 {
                     // Each cell is followed by the separator, including the last one. A 2×3 table
                     // gives two lines with three separators each. Cells that were never set add no

@@ -177,9 +177,9 @@ namespace App.DataBagWizard
         {
             if (importer == null) return;
 
-            progressPanel.ReportProgress(importer.GetProgress().GetPercentComplete(), @"Rows Inserted: " + importer.GetProgress().RowsInserted);
+            progressPanel.ReportProgress(importer.GetProgress().GetPercentComplete(), @"Rows Inserted: " + importer.GetProgress().RowsWritten);
 
-            if (importer.GetProgress().IsDone)
+            if (importer.GetProgress().IsFinished)
             {
                 // The timer is stopped first, so the completion message and the log prompt appear
                 // only once, even though the message box is modal.
@@ -193,7 +193,7 @@ namespace App.DataBagWizard
                       @" or may be found in your WinSQLSettings\Logs\ directory. Would you like to view it?";
 
                 Logger.ShowMessage(this,
-                    "Finished Migrating! Rows Inserted: " + importer.GetProgress().RowsInserted + @". Query Errors: " + importer.GetProgress().ErrorCount + @". " + message,
+                    "Finished Migrating! Rows Inserted: " + importer.GetProgress().RowsWritten + @". Query Errors: " + importer.GetProgress().ErrorCount + @". " + message,
                     "Query Done");
 
                 // The log file is opened only when at least one error was counted. With zero

@@ -37,22 +37,22 @@ namespace App.DataBagWizard
         }
 
         /// <summary>
-        /// The mode decides the first page: Direct opens output options, Tables2 opens the object
+        /// The mode decides the first page: PrintResults opens output options, ViewResults opens the object
         /// picker, and any other mode opens the mode page.
         /// </summary>
-        internal PrintChoice ShowPrintWizard(IWin32Window owner, string title, PrintChoice mode, List<TableInfo> tables, List<TableInfo> views, List<ProcedureInfo> procedures)
+        internal DialogAction ShowPrintWizard(IWin32Window owner, string title, DialogAction mode, List<TableInfo> tables, List<TableInfo> views, List<ProcedureInfo> procedures)
         {
             this.tables = tables;
             this.views = views;
             this.procedures = procedures;
             // The handler changes the button between Next and Print as the mode selection changes
             // on the mode page.
-            this.modeSelector.SetActionHandler(new ModeSelectedHandler(this.UpdateNextButton));
-            if (mode == PrintChoice.Direct)
+            this.modeSelector.SetActionHandler(new PrintActionHandler(this.UpdateNextButton));
+            if (mode == DialogAction.PrintResults)
             {
                 this.ShowPage(WizardPage.OutputPage);
             }
-            else if (mode == PrintChoice.Tables2)
+            else if (mode == DialogAction.ViewResults)
             {
                 this.ShowPage(WizardPage.TablesPage);
             }
@@ -68,7 +68,7 @@ namespace App.DataBagWizard
             // selector, even if the wizard started on a later page.
             if (base.ShowDialog(owner) == System.Windows.Forms.DialogResult.Cancel)
             {
-                return PrintChoice.Cancelled;
+                return DialogAction.Cancelled;
             }
             return this.modeSelector.GetSelectedAction();
         }
@@ -105,9 +105,9 @@ namespace App.DataBagWizard
             }
         }
 
-        internal void UpdateNextButton(PrintChoice mode)
+        internal void UpdateNextButton(DialogAction mode)
         {
-            this.btnNextPrint.Text = (mode == PrintChoice.Print2) ? this.printText : this.nextText;
+            this.btnNextPrint.Text = (mode == DialogAction.PrintQuery) ? this.printText : this.nextText;
             // The icon follows the button text, so the text comparison must keep using the same
             // string fields.
             this.btnNextPrint.Image = ImageCatalog.A().A(this.btnNextPrint.Text.Equals(this.nextText) ? ImageCatalog.ImageKey.NextStep : ImageCatalog.ImageKey.PrintAction);
@@ -140,9 +140,9 @@ namespace App.DataBagWizard
             }
             if (this.currentPage == WizardPage.ModePage)
             {
-                // After the mode page, Direct goes to output options and every other mode goes to
+                // After the mode page, PrintResults goes to output options and every other mode goes to
                 // the object picker.
-                this.ShowPage((this.modeSelector.GetSelectedAction() == PrintChoice.Direct) ? WizardPage.OutputPage : WizardPage.TablesPage);
+                this.ShowPage((this.modeSelector.GetSelectedAction() == DialogAction.PrintResults) ? WizardPage.OutputPage : WizardPage.TablesPage);
             }
         }
 

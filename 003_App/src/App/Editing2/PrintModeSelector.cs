@@ -44,21 +44,21 @@ namespace App.Editing2
                 buttonCurSQL.Checked = true;
                 buttonCatalog.Checked = false;
                 buttonResults.Checked = false;
-                wizardButtonClicked.Invoke(DialogAction.Ve);
+                wizardButtonClicked.Invoke(DialogAction.PrintQuery);
             }
             else if (sender == buttonCatalog)
             {
                 buttonCurSQL.Checked = false;
                 buttonCatalog.Checked = true;
                 buttonResults.Checked = false;
-                wizardButtonClicked.Invoke(DialogAction.VF);
+                wizardButtonClicked.Invoke(DialogAction.ViewResults);
             }
             else if (sender == buttonResults)
             {
                 buttonCurSQL.Checked = false;
                 buttonCatalog.Checked = false;
                 buttonResults.Checked = true;
-                wizardButtonClicked.Invoke(DialogAction.Vf);
+                wizardButtonClicked.Invoke(DialogAction.PrintResults);
             }
         }
 
@@ -69,11 +69,11 @@ namespace App.Editing2
         public DialogAction GetSelectedAction()
         {
             if (buttonCurSQL.Checked)
-                return DialogAction.Ve;
+                return DialogAction.PrintQuery;
             else if (buttonCatalog.Checked)
-                return DialogAction.VF;
+                return DialogAction.ViewResults;
             else
-                return DialogAction.Vf;
+                return DialogAction.PrintResults;
         }
 
         /// <summary>

@@ -42,19 +42,19 @@ namespace App.Editing2
                 maxWidth = 1;
             ExportOptions d = new ExportOptions
             {
-                IG = textBoxTitle.Text,
-                Ig = maxWidth * 100,
-                Ih = checkBox128Chars.Checked ? LazyStringTable.arI() : LazyStringTable.E(),
-                II = checkBoxAlternateColor.Checked
+                Title = textBoxTitle.Text,
+                MaxColumnWidth = maxWidth * 100,
+                Query = checkBox128Chars.Checked ? LazyStringTable.arI() : LazyStringTable.E(),
+                AlternateRows = checkBoxAlternateColor.Checked
             };
             // Landscape is the fallback, so it is returned whenever neither of the other two
             // buttons is checked.
             if (radioButtonPortrait.Checked)
-                d.IF = ReportFormat2.Ic;
+                d.Format = ReportFormat2.Grid;
             else if (radioButtonBestFit.Checked)
-                d.IF = ReportFormat2.ID;
+                d.Format = ReportFormat2.Cards;
             else
-                d.IF = ReportFormat2.Id;
+                d.Format = ReportFormat2.RecordPerPage;
 
             return d;
         }

@@ -336,12 +336,12 @@ namespace App.History {
 							// written to the failed-rows log and recorded, and reading moves on to
 							// the next row.
 							if (!status.IsAcceptable(true)) {
-								Progress.FailedRows++;
+								Progress.ErrorCount++;
 								failedCount++;
 								WriteFailedRow(rowNumber, columns, logName);
 								LogRecorder.GetInstance().Record(Resources2.LazyStringTable.GetRowInsertFailedPrefix() + rowNumber.ToString() + Resources2.LazyStringTable.GetInSeparator() + table.GetQualifiedName(Resources2.LazyStringTable.GetEmpty()) + Resources2.LazyStringTable.GetColonSeparator() + status.GetDisplayName(), LogRecorder.Severity.Error);
 							} else {
-								Progress.ImportedRows++;
+								Progress.RowsWritten++;
 							}
 						}
 					}

@@ -2,17 +2,17 @@ namespace Data.Generation
 {
     public class ExportResult
     {
-        public string Label;
-        public int Index;
-        public DataType Parent;
-        public long Offset;
+        public string Message;
+        public int WarningCount;
+        public ExportStatus Status;
+        public long RowCount;
 
         /// <summary>
-        /// Label stays null and Index and Offset stay zero until assigned.
+        /// Message stays null and WarningCount and RowCount stay zero until assigned.
         /// </summary>
-        public ExportResult(DataType parent)
+        public ExportResult(ExportStatus status)
         {
-            this.Parent = parent;
+            this.Status = status;
         }
     }
 }

@@ -1,0 +1,12 @@
+namespace App.DataBagWizard
+{
+    /// <summary>
+    /// Pages of the print wizard.
+    /// </summary>
+    internal enum WizardPage
+    {
+        ModePage,
+        TablesPage,
+        OutputPage
+    }
+}

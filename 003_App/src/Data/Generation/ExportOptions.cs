@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Xml;
+using Controls;
+using WinSQL.Logic;
+
+namespace Data.Generation
+{
+    /// <summary>
+    /// Options handed along with a connection or a print run. As a database plugin it holds the
+    /// settings read from a plugin file (name, key and further values) and the data types the
+    /// driver reported; as print options it holds the report title, layout, column widths and the
+    /// rows to print.
+    /// </summary>
+    public class ExportOptions
+    {
+        private readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        private List<DBDataType> dataTypes;
+
+        public string Title;
+        public string Query;
+        public int MaxColumnWidth = 400;
+        public bool AlternateRows;
+        public ReportFormat2 Format;
+        public int[] ColumnWidths;
+        public IResultSet DataSource;
+        public IWin32Window Owner;
+
+        /// <summary>
+        /// Reads a plugin file: every element of the document that holds only text becomes one
+        /// value, named by the element. Returns false when the file cannot be read.
+        /// </summary>
+        public bool Load(string fileName)
+        {
+            XmlDocument document = new XmlDocument();
+            document.XmlResolver = null;
+            document.Load(fileName);
+            values.Clear();
+            foreach (XmlElement element in document.GetElementsByTagName("*"))
+            {
+                if (element.HasChildNodes && element.ChildNodes.Count == 1 && element.FirstChild is XmlText)
+                {
+                    values[element.Name] = element.InnerText;
+                }
+            }
+            return values.Count > 0;
+        }
+
+        /// <summary>
+        /// A plugin needs a name and a key to be listed.
+        /// </summary>
+        public bool IsValid()
+        {
+            return !string.IsNullOrEmpty(GetName()) && !string.IsNullOrEmpty(GetKey());
+        }
+
+        /// <summary>
+        /// Returns the named value, or an empty string when the plugin has none.
+        /// </summary>
+        public string GetValue(string name)
+        {
+            string value;
+            return name != null && values.TryGetValue(name, out value) ? value : string.Empty;
+        }
+
+        public string GetName()
+        {
+            return GetValue("Name");
+        }
+
+        public string GetKey()
+        {
+            return GetValue("Key");
+        }
+
+        /// <summary>
+        /// The name an import template stores to find this plugin again.
+        /// </summary>
+        public string GetFormatName()
+        {
+            return GetKey();
+        }
+
+        public bool IsLimitedMode()
+        {
+            return GetValue("LimitedMode").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public void SetDataTypes(List<DBDataType> types)
+        {
+            dataTypes = types;
+        }
+    }
+}
