@@ -965,10 +965,10 @@ namespace Dialogs2
                 settings.Mode = ExportSettings.ExportMode.Simple;
                 settings.FileName = fileTargetPage.GetFileName();
                 settings.DelimiterName = fileTargetPage.GetDelimiterName();
-                settings.IncludeHeader(fileTargetPage.GetIncludeHeader());
-                settings.TrimValues(fileTargetPage.GetTrimValues());
-                settings.IncludeColumnNames(fileTargetPage.GetIncludeColumnNames());
-                settings.TextQualifier(fileTargetPage.GetTextQualifier());
+                settings.IncludeHeader = fileTargetPage.GetIncludeHeader();
+                settings.TrimValues = fileTargetPage.GetTrimValues();
+                settings.IncludeColumnNames = fileTargetPage.GetIncludeColumnNames();
+                settings.TextQualifier = fileTargetPage.GetTextQualifier();
                 settings.QuoteValues = fileTargetPage.GetQuoteValues();
             }
             else

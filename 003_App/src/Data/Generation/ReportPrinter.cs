@@ -50,7 +50,7 @@ namespace Data.Generation
             float width = 0;
             for (int column = 0; column < options.DataSource.GetColumnCount(); column++)
             {
-                SizeF size = graphics.MeasureString(options.DataSource.GetColumnName(column) + LazyStringTable.ValueSeparator(), labelFont);
+                SizeF size = graphics.MeasureString(options.DataSource.GetHeader(column) + LazyStringTable.ValueSeparator(), labelFont);
                 if (size.Width > width)
                 {
                     width = size.Width > options.MaxColumnWidth ? options.MaxColumnWidth : size.Width;
@@ -82,7 +82,7 @@ namespace Data.Generation
                         return height;
                     }
 
-                    string value = options.DataSource.GetValue(column, currentRecord, false);
+                    string value = options.DataSource.GetCell(column, currentRecord, false);
 
                     SizeF size = graphics.MeasureString(value, fixedFont, options.ColumnWidths[column]);
                     if (size.Height > height)
@@ -198,7 +198,7 @@ namespace Data.Generation
                 Console.WriteLine(LazyStringTable.ColumnWidthLabel() + (k + 1).ToString() + LazyStringTable.ValueSeparator() + options.ColumnWidths[k].ToString());
             }
 
-            for (int row = 0; row < options.DataSource.GetRowCount(); row++)
+            for (int row = 0; row < options.DataSource.RowCount(); row++)
             {
                 // Only the first rows are measured (row indexes 0 through 101), to bound the cost
                 // on large results.
@@ -209,7 +209,7 @@ namespace Data.Generation
 
                 for (int column = 0; column < options.ColumnWidths.Length; column++)
                 {
-                    string value = options.DataSource.GetValue(column, row, false);
+                    string value = options.DataSource.GetCell(column, row, false);
 
                     // Very long values are cut to 500 characters before measuring; past
                     // MaxColumnWidth the cap decides the width anyway.
@@ -324,7 +324,7 @@ namespace Data.Generation
                     y += lineHeight;
                     rect = new RectangleF(bounds.X, y, bounds.Width, lineHeight + 5);
 
-                    string title = LazyStringTable.RecordLabel() + (currentRecord + 1).ToString() + LazyStringTable.RecordCountSeparator() + options.DataSource.GetRowCount().ToString();
+                    string title = LazyStringTable.RecordLabel() + (currentRecord + 1).ToString() + LazyStringTable.RecordCountSeparator() + options.DataSource.RowCount().ToString();
 
                     e.Graphics.DrawString(title, recordTitleFont, Brushes.Black, rect);
 
@@ -337,7 +337,7 @@ namespace Data.Generation
                 {
                     if (GetColumnBounds(column, bounds, out float left, out float right))
                     {
-                        string value = options.DataSource.GetValue(column, currentRecord, false);
+                        string value = options.DataSource.GetCell(column, currentRecord, false);
 
                         // The last column on a visual line is stretched to the right margin.
                         if (IsLastInLine(column, left, bounds))
@@ -367,7 +367,7 @@ namespace Data.Generation
                             return;
                         }
 
-                        string name = options.DataSource.GetColumnName(column);
+                        string name = options.DataSource.GetHeader(column);
                         rect = new RectangleF(left, y, right - left, lineHeight);
                         e.Graphics.FillRectangle(Brushes.Gray, rect);
                         e.Graphics.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width, rect.Height);
@@ -392,7 +392,7 @@ namespace Data.Generation
 
                 // After the last record, the method returns without setting HasMorePages, which
                 // ends the job.
-                if (currentRecord + 1 >= options.DataSource.GetRowCount())
+                if (currentRecord + 1 >= options.DataSource.RowCount())
                 {
                     return;
                 }
@@ -462,7 +462,7 @@ namespace Data.Generation
 
             RectangleF rect = new RectangleF(bounds.X, y, bounds.Width, lineHeight + 5);
 
-            string title = LazyStringTable.RecordLabel() + (currentRecord + 1).ToString() + LazyStringTable.RecordCountSeparator() + options.DataSource.GetRowCount().ToString();
+            string title = LazyStringTable.RecordLabel() + (currentRecord + 1).ToString() + LazyStringTable.RecordCountSeparator() + options.DataSource.RowCount().ToString();
 
             e.Graphics.DrawString(title, recordTitleFont, Brushes.Black, rect);
 
@@ -473,9 +473,9 @@ namespace Data.Generation
             {
                 rect = new RectangleF(bounds.X, y, labelWidth, lineHeight);
 
-                e.Graphics.DrawString(options.DataSource.GetColumnName(column) + LazyStringTable.FieldLabelSuffix(), labelFont, Brushes.Black, rect, rightAlignFormat);
+                e.Graphics.DrawString(options.DataSource.GetHeader(column) + LazyStringTable.FieldLabelSuffix(), labelFont, Brushes.Black, rect, rightAlignFormat);
 
-                string value = options.DataSource.GetValue(column, currentRecord, false);
+                string value = options.DataSource.GetCell(column, currentRecord, false);
                 // Both null and the NullMarker text are printed as EmptyText.
                 if (value == null || value.Equals(LazyStringTable.NullMarker(), System.StringComparison.Ordinal))
                 {
@@ -515,7 +515,7 @@ namespace Data.Generation
             startColumn = 0;
             columnPage = 0;
 
-            if (currentRecord < options.DataSource.GetRowCount())
+            if (currentRecord < options.DataSource.RowCount())
             {
                 e.HasMorePages = true;
             }
@@ -561,7 +561,7 @@ namespace Data.Generation
             
             rect = new RectangleF(bounds.X, y, bounds.Width, 15);
             
-            string s = LazyStringTable.RowCountLabel() + options.DataSource.GetRowCount().ToString() + LazyStringTable.ColumnCountLabel() + options.ColumnWidths.Length.ToString();
+            string s = LazyStringTable.RowCountLabel() + options.DataSource.RowCount().ToString() + LazyStringTable.ColumnCountLabel() + options.ColumnWidths.Length.ToString();
             
             e.Graphics.DrawString(s, textFont, Brushes.Black, rect);
             y += 15;
@@ -629,7 +629,7 @@ namespace Data.Generation
             {
                 Trimming = StringTrimming.None
             };
-            int rowCount = options.DataSource.GetRowCount();
+            int rowCount = options.DataSource.RowCount();
             GetColumnRange(out int firstColumn, out int lastColumn, bounds, columnPage, options.ColumnWidths);
             
             for (int row = currentRecord; row < rowCount; row++)
@@ -661,7 +661,7 @@ namespace Data.Generation
                     e.Graphics.FillRectangle(Brushes.Black, new RectangleF(bounds.X, y, bounds.Width, lineHeight));
                     for (int column = firstColumn; column < lastColumn; column++)
                     {
-                        string name = options.DataSource.GetColumnName(column) ?? LazyStringTable.EmptyText();
+                        string name = options.DataSource.GetHeader(column) ?? LazyStringTable.EmptyText();
                         RectangleF cell = new RectangleF(x, y, options.ColumnWidths[column], lineHeight);
                         e.Graphics.DrawString(name, textFont, Brushes.White, cell, format);
                         x += options.ColumnWidths[column];
@@ -678,7 +678,7 @@ namespace Data.Generation
 
                 for (int column = firstColumn; column < lastColumn; column++)
                 {
-                    string value = options.DataSource.GetValue(column, row, false) ?? LazyStringTable.EmptyText();
+                    string value = options.DataSource.GetCell(column, row, false) ?? LazyStringTable.EmptyText();
                     if (value.Equals(LazyStringTable.NullMarker(), StringComparison.Ordinal))
                     {
                         value = LazyStringTable.EmptyText();
