@@ -537,7 +537,7 @@ namespace Dialogs {
                     // The reader skips SkipFooterRows plus RecordsPerBatch lines at the start.
                     // RecordsPerBatch is 1 when the header row option is on, so 2 skipped lines
                     // plus a header gives 3.
-                    importTask = new DelimitedFileReader(importRunner.ImportName, importRunner.FieldSeparator, importRunner.Description, importRunner.SkipFooterRows + importRunner.RecordsPerBatch);
+                    importTask = new DelimitedTextReader(importRunner.ImportName, importRunner.FieldSeparator, importRunner.Description, importRunner.SkipFooterRows + importRunner.RecordsPerBatch);
                 } else {
                     importTask = new FixedWidthFileReader(importRunner.ImportName, importRunner.QuoteCharacter, importRunner.SkipFooterRows + importRunner.RecordsPerBatch);
                 }

@@ -9,7 +9,7 @@ using App.Core;
 namespace Dialogs2
 {
     /// <summary>
-    /// Reads a delimited file as fixed-width rows of settings.gX fields, stopping after settings.gZ
+    /// Reads a delimited file as fixed-width rows of settings.ColumnCount fields, stopping after settings.RowCount
     /// rows or on cancel.
     /// </summary>
     public class DelimitedFileReader : IRecordReader
@@ -45,13 +45,13 @@ namespace Dialogs2
         /// </summary>
         public string GetError()
         {
-            if (File.Exists(settings.gW))
+            if (File.Exists(settings.FilePath))
             {
                 return null;
             }
             else
             {
-                return settings.gW + LazyStringTable.Td();
+                return settings.FilePath + LazyStringTable.Td();
             }
         }
 
@@ -80,22 +80,22 @@ namespace Dialogs2
 
         public long GetRowCount()
         {
-            var info = new FileInfo(settings.gW);
+            var info = new FileInfo(settings.FilePath);
             return info.Length;
         }
 
         public string GetMessage()
         {
-            stream = new EntryStream(settings.gW, true);
+            stream = new EntryStream(settings.FilePath, true);
             if (!stream.fM)
             {
-                errorMessage = LazyStringTable.Pw() + settings.gW + LazyStringTable.Qv() + stream.fl;
+                errorMessage = LazyStringTable.Pw() + settings.FilePath + LazyStringTable.Qv() + stream.fl;
                 return errorMessage;
             }
             else
             {
                 // Applied only after a successful open, so a failed stream is never configured.
-                stream.A(settings.HB);
+                stream.A(settings.PayloadSize);
                 return null;
             }
         }
@@ -113,16 +113,16 @@ namespace Dialogs2
                 errorMessage = LazyStringTable.ayd();
                 return null;
             }
-            else if (rowsRead >= settings.gZ)
+            else if (rowsRead >= settings.RowCount)
             {
                 length = -2;
                 return null;
             }
             else
             {
-                var fields = new List<string>(settings.gX);
+                var fields = new List<string>(settings.ColumnCount);
                 int total = 0;
-                for (ushort column = 0; column < settings.gX; column++)
+                for (ushort column = 0; column < settings.ColumnCount; column++)
                 {
                     string field;
                     int read = stream.A(out field);
