@@ -96,24 +96,24 @@ namespace Dialogs2
             if (btnExport.Text.Equals(abortText))
             {
                 // Only sets the runner's flag; the timer notices the stop and resets the buttons.
-                exportRunner.akE = true;
+                exportRunner.CancelRequested = true;
             }
             else
             {
                 DialectOption exportConfig = new DialectOption()
                                     {
                                         Description = txtFilePath.Text,
-                                        Mode = cmbDelimiter.SelectedIndex == 0 ? DialectOption.ModeKind.HO : DialectOption.ModeKind.Ia,
+                                        Mode = cmbDelimiter.SelectedIndex == 0 ? DialectOption.ModeKind.Primary : DialectOption.ModeKind.Secondary,
                                         IsEnabled = chkIncludeTitles.Checked
                                     };
 
                 // A new runner for each run, so counters from an earlier run are never shown.
                 exportRunner = new ExportRunner();
-                exportRunner.A(source, database, exportConfig);
+                exportRunner.Prepare(source, database, exportConfig);
                 state = ExportState.Running;
                 SetRunning(true);
                 // Started after SetRunning, so the timer is already on when the runner begins.
-                exportRunner.a();
+                exportRunner.Start();
             }
         }
 
@@ -190,11 +190,11 @@ namespace Dialogs2
             }
 
             // Finished is checked before failed, so a runner reporting both shows as completed.
-            if (exportRunner.A())
+            if (exportRunner.IsSucceeded())
             {
                 state = ExportState.Completed;
             }
-            else if (exportRunner.ake)
+            else if (exportRunner.IsDone)
             {
                 state = ExportState.Failed;
             }
@@ -204,22 +204,22 @@ namespace Dialogs2
             if (state == ExportState.Running)
             {
                 string statusMessage =  LazyStringTable.aZS() 
-                                        + exportRunner.akg.ToString()
+                                        + exportRunner.RowsExported.ToString()
                                         + LazyStringTable.BDo()
-                                        + exportRunner.akf.ToString()
+                                        + exportRunner.ErrorCount.ToString()
                                         + LazyStringTable.aEm();
 
                 lblStatus.Text = statusMessage;
             }
             else if (state == ExportState.Completed)
             {
-                string lastMessage = LazyStringTable.BEB() + exportRunner.akH.ToString() + LazyStringTable.BDo() + exportRunner.akf.ToString() + LazyStringTable.aEm();
+                string lastMessage = LazyStringTable.BEB() + exportRunner.TotalRows.ToString() + LazyStringTable.BDo() + exportRunner.ErrorCount.ToString() + LazyStringTable.aEm();
                 lblStatus.Text = lastMessage;
                 SetRunning(false);
             }
             else if (state == ExportState.Failed)
             {
-                string pipeFailedMessage = LazyStringTable.BEb() + exportRunner.akH.ToString() + LazyStringTable.BDo() + exportRunner.akf.ToString() + LazyStringTable.aEm();
+                string pipeFailedMessage = LazyStringTable.BEb() + exportRunner.TotalRows.ToString() + LazyStringTable.BDo() + exportRunner.ErrorCount.ToString() + LazyStringTable.aEm();
                 lblStatus.Text = pipeFailedMessage;
                 SetRunning(false);
             }

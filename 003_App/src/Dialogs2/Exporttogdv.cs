@@ -604,7 +604,7 @@ namespace Dialogs2 {
             else {
                 // Any caption other than the export title means a worker is running. This flag is
                 // left for the runner to notice; the click does not wait for it.
-                this.runner.akE = true;
+                this.runner.CancelRequested = true;
             }
         }
 
@@ -659,7 +659,7 @@ namespace Dialogs2 {
                 this.UpdateProgressBar();
                 // This flag is also set by RunExport when the runner throws, so a failed export
                 // still ends polling here and re-enables Close.
-                if (this.runner.ake) {
+                if (this.runner.IsDone) {
                     this.exportButton.Text = this.exportTitle;
                     // Export stays disabled after completion, so a second run needs the dialog
                     // reopened.
@@ -680,8 +680,8 @@ namespace Dialogs2 {
 
                 }
                 else
-                    this.statusLabel.Text = LazyStringTable.adz() + runner.akd + LazyStringTable.BDF() + runner.akg.ToString()
-                                              + LazyStringTable.BDf() + runner.akf.ToString() + LazyStringTable.aEm();
+                    this.statusLabel.Text = LazyStringTable.adz() + runner.CurrentTable + LazyStringTable.BDF() + runner.RowsExported.ToString()
+                                              + LazyStringTable.BDf() + runner.ErrorCount.ToString() + LazyStringTable.aEm();
             }
         }
 
@@ -690,14 +690,14 @@ namespace Dialogs2 {
         /// </summary>
         private void UpdateProgressBar() {
             // A zero total returns early, which keeps the division below from dividing by zero.
-            if (this.runner == null || this.runner.akh == 0)
+            if (this.runner == null || this.runner.TotalTables == 0)
                 this.progressBar.Value = 0;
             else {
-                if (this.runner.ake)
+                if (this.runner.IsDone)
                     this.progressBar.Value = 100;
                 else {
-                    var max = this.runner.akh;
-                    var cur = this.runner.akF;
+                    var max = this.runner.TotalTables;
+                    var cur = this.runner.TablesDone;
                     if (cur < max) {
                         // Integer percent, for example 37 of 200 gives 3700 / 200 = 18. The range
                         // check matters because setting Value outside Minimum..Maximum (0..100
@@ -718,7 +718,7 @@ namespace Dialogs2 {
 
             if (this.exportButton.Text.Equals(this.abortTitle)) {
                 if (this.runner != null)
-                    this.runner.akE = true;
+                    this.runner.CancelRequested = true;
             }
             else {
                 // An empty folder path is rejected before any list is built or thread is started.
@@ -763,7 +763,7 @@ namespace Dialogs2 {
                     // width. The folder path travels in Description and the titles option in
                     // IsEnabled.
                     this.exportOption = new DialectOption {
-                        Mode = this.exportTypeCombo.SelectedIndex == 0 ? DialectOption.ModeKind.Delimited : DialectOption.ModeKind.FixedWidth,
+                        Mode = this.exportTypeCombo.SelectedIndex == 0 ? DialectOption.ModeKind.Primary : DialectOption.ModeKind.Secondary,
                         Description = this.folderTextBox.Text,
                         IsEnabled = this.includeTitlesCheckBox.Checked
                     };
@@ -789,13 +789,13 @@ namespace Dialogs2 {
             try {
                 // This runs on a background thread. It must not touch controls; the UI reads
                 // progress only through the timer.
-                this.runner.A(this.database, this.exportOption, this.tablesToExport, this.viewsToExport);
+                this.runner.ExportAll(this.database, this.exportOption, this.tablesToExport, this.viewsToExport);
             }
             catch (Exception ex) {
                 // Exceptions are caught here because an unhandled one on this thread would end the
                 // process.
                 Logger.A(Logger.LogLevel.Error2, LazyStringTable.aZX() + ex.Message);
-                this.runner.ake = true;
+                this.runner.IsDone = true;
             }
         }
 
