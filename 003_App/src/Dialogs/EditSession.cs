@@ -1,0 +1,10 @@
+namespace Dialogs
+{
+	/// <summary>
+	/// A designer that takes the tables chosen in the table selection window.
+	/// </summary>
+	public interface EditSession
+	{
+		void InsertTable();
+	}
+}
