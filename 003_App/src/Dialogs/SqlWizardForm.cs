@@ -285,7 +285,7 @@ namespace Dialogs
             InitializeControls();
         }
 
-        public void RequestRefresh()
+        public void OnChanged()
         {
             QueueSqlRefresh();
         }

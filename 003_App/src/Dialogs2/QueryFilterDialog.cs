@@ -130,7 +130,7 @@ namespace Dialogs2
     /// <summary>
     /// Replaces the editor text with the WHERE clause built from the criteria grid.
     /// </summary>
-    public void LoadFilterText()
+    public void OnChanged()
     {
       this.editor.Text = this.queryGrid.BuildWhereClause();
     }
