@@ -107,7 +107,7 @@ namespace App.Editing2
             if (objectListItem != null)
             {
                 DatabaseObject obj = objectListItem.GetTag() as DatabaseObject;
-                _state.a().A(obj);
+                _state.a().ItemFileExists(obj);
                 ImportTable objectExplore = new ImportTable();
                 objectExplore.A(obj);
                 string str;
@@ -177,7 +177,7 @@ namespace App.Editing2
         /// </summary>
         public void LoadObjects()
         {
-            if ((!(_state).a().A()) || _firstExecuted)
+            if ((!(_state).a().IsBusy) || _firstExecuted)
                 return;
             _firstExecuted = true;
             _objectListbox.Items.Clear();
@@ -199,9 +199,9 @@ namespace App.Editing2
         void Populate()
         {
             _objectListbox.Items.Clear();
-            foreach (DatabaseObject o in _state.a().C())
+            foreach (DatabaseObject o in _state.a().GetProjectItems())
             {
-                string n = DbLanguage.K + BackupJob.A(o.Je) + DbLanguage.k;
+                string n = DbLanguage.K + BackupJob.GetCodeLabelFromText(o.Je) + DbLanguage.k;
                 // Objects with no type code or a type starting with 'R' are never listed.
                 if (string.IsNullOrEmpty(o.Je) || o.Je[0] == 'R')
                 {
