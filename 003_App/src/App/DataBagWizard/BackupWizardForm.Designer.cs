@@ -67,8 +67,8 @@ namespace App.DataBagWizard{
 
         private void SetStack(List<TableInfo> sPs, List<TableInfo> sPs1, List<ProcedureInfo> sPs2){
             backupJob = new BackupJob();
-            backupJob.Execute(database, connParams, sPs, sPs1, sPs2, fileNameTextBox.Text, triggersCheckBox.Checked);
-            backupJob.Finished = true;
+            backupJob.ExportObjects(database, connParams, sPs, sPs1, sPs2, fileNameTextBox.Text, triggersCheckBox.Checked);
+            backupJob.WasCancelled = true;
         }
 
         private string GenerateDefaultFile(string dbName){
@@ -168,7 +168,7 @@ namespace App.DataBagWizard{
                 Process();
             }
             else{
-                backupJob.Cancelled = true;
+                backupJob.CancelRequested = true;
             }
         }
 
@@ -194,7 +194,7 @@ namespace App.DataBagWizard{
         }
 
         private void RefreshStatus(object s, EventArgs e){
-            if (backupJob.Finished){
+            if (backupJob.WasCancelled){
                 string logFile = Properties.Strings.OfflineBackupWizard + LogRecorder.GetInstance().GetDepth().ToString() + Properties.Strings.Log;
                 statusTimer.Enabled = false;
                 statusLabel.Text = logFile;
@@ -215,25 +215,23 @@ namespace App.DataBagWizard{
                 LogRecorder.GetInstance().SetEnabled(false);
             }
 
-            progressBar.Value = backupJob.Progress;
-            statusLabel.Text = Properties.Strings.Working + backupJob.CurrentItem;
+            progressBar.Value = backupJob.ProcessedCount;
+            statusLabel.Text = Properties.Strings.Working + backupJob.currentItemName;
         }
 
         private void Process(){
-            BackupJobRunner export = new BackupJobRunner();
-            export.Owner = this;
             if (string.IsNullOrEmpty(fileNameTextBox.Text)){
                 Logger.ShowError(Properties.Strings.OutputFileCannotBeLeftBlank);
                 fileNameTextBox.Focus();
             }
             else{
-                export.Tables = new List<TableInfo>();
-                export.Views = new List<TableInfo>();
-                export.Procedures = new List<ProcedureInfo>();
+                List<TableInfo> exportTables = new List<TableInfo>();
+                List<TableInfo> exportViews = new List<TableInfo>();
+                List<ProcedureInfo> exportProcedures = new List<ProcedureInfo>();
                 if (allObjectsRadio.Checked){
-                    if (tables != null) export.Tables = tables;
-                    if (views != null) export.Views = views;
-                    if (procedures != null) export.Procedures = procedures;
+                    if (tables != null) exportTables = tables;
+                    if (views != null) exportViews = views;
+                    if (procedures != null) exportProcedures = procedures;
                 }
                 else{
                     foreach (object item in objectList.CheckedItems){
@@ -241,23 +239,23 @@ namespace App.DataBagWizard{
                         if (ds == null) continue;
                         TableInfo bu = ds.GetTag() as TableInfo;
                         if (bu != null && bu.ObjectType.Equals(Properties.Strings.Table, StringComparison.OrdinalIgnoreCase))
-                            export.Tables.Add(bu);
+                            exportTables.Add(bu);
                         else if (bu != null && bu.ObjectType.Equals(Properties.Strings.View, StringComparison.OrdinalIgnoreCase))
-                            export.Views.Add(bu);
+                            exportViews.Add(bu);
                         else{
                             ProcedureInfo bu2 = ds.GetTag() as ProcedureInfo;
-                            if (bu2 != null) export.Procedures.Add(bu2);
+                            if (bu2 != null) exportProcedures.Add(bu2);
                         }
                     }
                 }
 
                 statusTimer.Enabled = true;
                 Logger.SetWaitCursor(this, true);
-                progressBar.Maximum = export.Tables.Count + export.Views.Count + export.Procedures.Count + 2;
+                progressBar.Maximum = exportTables.Count + exportViews.Count + exportProcedures.Count + 2;
                 Switch(true);
                 LogRecorder.GetInstance().SetEnabled(true);
                 LogRecorder.GetInstance().Reset();
-                Thread test = new Thread(export.Run);
+                Thread test = new Thread(() => SetStack(exportTables, exportViews, exportProcedures));
                 test.Start();
             }
         }
@@ -580,17 +578,6 @@ namespace App.DataBagWizard{
             this.buttonPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private sealed class BackupJobRunner{
-            public BackupWizardForm Owner;
-            public List<TableInfo> Tables;
-            public List<TableInfo> Views;
-            public List<ProcedureInfo> Procedures;
-
-            internal void Run(){
-                Owner.SetStack(Tables, Views, Procedures);
-            }
         }
     }
 }
