@@ -46,14 +46,14 @@ namespace App.DataBagWizard
         private BorderedPanel footerPanel;
         private TransparentImageButton closeButton;
         private TransparentImageButton exportButton;
-        private CheckedItemList tableList;
+        private ImageCheckedListBox tableList;
         private ToolStripProgressBar progressBar;
         private ToolStripStatusLabel statusLabel;
         public DataBagExportForm()
         {
             this.InitializeComponent();
             this.ApplyLocalizedTexts();
-            tableList.SetImageList(ImageCatalog.GetInstance().GetImageList());
+            tableList.Images = ImageCatalog.GetInstance().GetImageList();
             closeButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.CancelIcon);
             exportButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.ExportIcon);
             browseButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.FolderIcon);
@@ -304,7 +304,7 @@ namespace App.DataBagWizard
             this.footerPanel = new BorderedPanel();
             this.closeButton = new TransparentImageButton();
             this.exportButton = new TransparentImageButton();
-            this.tableList = new CheckedItemList();
+            this.tableList = new ImageCheckedListBox();
             this.progressBar = new ToolStripProgressBar();
             this.statusLabel = new ToolStripStatusLabel();
             this.statusStrip.SuspendLayout();
@@ -426,7 +426,7 @@ namespace App.DataBagWizard
             this.exportButton.Click += new EventHandler(this.ExportButton_Click);
             this.tableList.Dock = DockStyle.Fill;
             this.tableList.FormattingEnabled = true;
-            this.tableList.SetImageList(null);
+            this.tableList.Images = null;
             this.tableList.Location = new Point(0, 184);
             this.tableList.Name = LazyStringTable.GetTableListName();
             this.tableList.Size = new Size(417, 193);
