@@ -36,7 +36,7 @@ namespace Controls
             executor.Open(FilePath);
             // The result of Open is ignored. What gets counted for a file that will not open
             // depends on CountBatches.
-            LineCount = executor.CountBatches(AppSettings.GetInstance().GetBatchSeparator());
+            LineCount = executor.CountLines(AppSettings.GetInstance().GetConnectionProfile());
             // Notifies the host from the counting thread. The host marshals the call to the UI
             // thread.
             host.RefreshFileList();

@@ -182,7 +182,7 @@ namespace Dialogs
                             LogFileManager.GetInstance().WriteToDefault(logName, LazyStringTable.BGZ() + job.FilePath + LazyStringTable.BGz(), false);
                             break;
                         }
-                        string str = executor.ReadNextBatch();
+                        string str = executor.ReadNextLine();
                         if (str == null)
                         {
                             break;
