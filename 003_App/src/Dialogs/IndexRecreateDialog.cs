@@ -84,7 +84,7 @@ namespace Dialogs
 			int succeeded;
 			string error;
 			Logger.SetWaitCursor(this, true);
-			int total = database.A(scriptBox.Text, out succeeded, out error, true, messages);
+			int total = database.ExecuteScriptBlocks(scriptBox.Text, out succeeded, out error, true, messages);
 			Logger.SetWaitCursor(this, false);
 			if (total != succeeded)
 			{

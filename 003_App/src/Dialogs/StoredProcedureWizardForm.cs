@@ -96,7 +96,7 @@ namespace Dialogs
 				parameter.IsNullable = parameter.Handle == null;
 			}
 			Logger.SetWaitCursor(this, true);
-			ColumnStatusBase status = database.A(procedure.BuildSql(database), parameters, false);
+			ColumnStatusBase status = database.ExecuteStatement(procedure.BuildSql(database), parameters, false);
 			Logger.SetWaitCursor(this, false);
 			statusLabel.Text = status.GetDisplayName();
 			if (!status.IsAcceptable(true))

@@ -220,7 +220,7 @@ namespace App.DataBagWizard
 		bool DatabaseContext.A()
 		{
 			return filePage != null && job.IsBusy && sourceRdbms != null
-				&& sourceRdbms.Equals(database.E().BackendRdbmsName, StringComparison.OrdinalIgnoreCase);
+				&& sourceRdbms.Equals(database.GetConnectionInfo().BackendRdbmsName, StringComparison.OrdinalIgnoreCase);
 		}
 
 		public Database3 D()
@@ -259,7 +259,7 @@ namespace App.DataBagWizard
 				return null;
 			}
 			sourceRdbms = summary.Label;
-			return new BackupRestoreInfo(summary.CreatedOn, summary.ItemCount, summary.Label, database.E().BackendRdbmsName);
+			return new BackupRestoreInfo(summary.CreatedOn, summary.ItemCount, summary.Label, database.GetConnectionInfo().BackendRdbmsName);
 		}
 	}
 }
