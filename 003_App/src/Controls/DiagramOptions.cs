@@ -3,13 +3,13 @@ namespace Controls
     public class DiagramOptions
     {
         /// <summary>
-        /// Set separately from IsEnabled; nothing keeps the two consistent.
+        /// Set separately from YP; nothing keeps the two consistent.
         /// </summary>
-        public bool IsDisabled = false;
-        public bool IsVisible = true;
-        public bool IsEnabled = true;
-        public bool HasChanges = false;
-        public bool IsActive = true;
-        public bool IsEditable = true;
+        public bool YR = false;
+        public bool Yp = true;
+        public bool YP = true;
+        public bool FromBottomRight = false;
+        public bool ToBottomRight = true;
+        public bool AsInjected = true;
     }
 }
