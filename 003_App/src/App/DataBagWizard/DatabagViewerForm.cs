@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Threading;
 using Controls;
 using App.Editing;
-using b;
+using Resources2;
 using App.Connections;
 using App.Core;
 using WinSQL.Logic;
@@ -177,7 +177,7 @@ namespace App.DataBagWizard
 			// always uses the last selected databag.
 			exportJob = new ExportJob();
 			ImportSettings settings = exportJob.A(database,item.GetItemValue().ToString());
-			creationDateValueLabel.Text = settings.A().ToString(b.DF.qi());
+			creationDateValueLabel.Text = settings.A().ToString(LazyStringTable.qi());
 			fileNameValueLabel.Text = settings.a();
 			dataSourceValueLabel.Text = settings.gy;
 			dbmsNameValueLabel.Text = settings.gY;
