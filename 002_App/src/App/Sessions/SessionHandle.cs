@@ -1,0 +1,9 @@
+namespace App.Sessions
+{
+    /// <summary>
+    /// The session an IDatabaseContext is bound to.
+    /// </summary>
+    public class SessionHandle
+    {
+    }
+}
