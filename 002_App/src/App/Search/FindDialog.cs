@@ -1,19 +1,19 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using App.Dialogs;
 using App;
+using Controls;
 using Localization;
 
-namespace App.Search
+namespace Dialogs
 {
     /// <summary>
     /// Modeless find box that searches the grid passed to ShowFor; closing by the user only hides
     /// it so it can be shown again.
     /// </summary>
-    public class SearchDialog : BaseForm
+    public class FindDialog : BaseForm
     {
-        private ResultGrid grid;
+        private FilterableDataGrid grid;
         private Label findLabel;
         private ComboBox findComboBox;
         private Label columnsLabel;
@@ -29,11 +29,11 @@ namespace App.Search
         private TransparentImageButton findButton;
         private System.ComponentModel.IContainer components = null;
 
-        public SearchDialog()
+        public FindDialog()
         {
             InitializeComponent();
             InitControls();
-            FormClosing += new FormClosingEventHandler(SearchDialog_FormClosing);
+            FormClosing += new FormClosingEventHandler(FindDialog_FormClosing);
 
             columnsListBox.Enabled = false;
         }
@@ -42,7 +42,7 @@ namespace App.Search
         /// Hides first, then cancels only user closes; closes for other reasons (shutdown, owner
         /// closing) still go through.
         /// </summary>
-        private void SearchDialog_FormClosing(object sender, FormClosingEventArgs e)
+        private void FindDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             Hide();
             if (e.CloseReason == CloseReason.UserClosing)
@@ -66,8 +66,8 @@ namespace App.Search
         }
 		private void InitControls()
 		{
-			closeButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.Close);
-			findButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.Find);
+			closeButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.CloseIcon);
+			findButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.FindIcon);
 			closeButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			findButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		}
@@ -75,7 +75,7 @@ namespace App.Search
         /// The grid is replaced on every call and the column list is rebuilt from its visible
         /// headers each time.
         /// </summary>
-        public void ShowFor(ResultGrid resultGrid, IWin32Window owner)
+        public void ShowForGrid(FilterableDataGrid resultGrid, IWin32Window owner)
         {
             grid = resultGrid;
             LoadColumns();
@@ -145,7 +145,7 @@ namespace App.Search
                     {                        
                         continue;
                     }
-                    string fieldString = grid.GetCellText(nColIndex, nRowIndex);
+                    string fieldString = grid.GetCellValue(nColIndex, nRowIndex);
                     bool found = false;
                     
                     if ( wholeMatchCheckBox.Checked )
