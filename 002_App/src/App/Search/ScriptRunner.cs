@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using App.Dialogs;
-using App.Sessions;
+using App.Connections;
+using App.Core;
+using Data.Generation;
 using Localization;
 using WinSQL.Logic;
 
@@ -16,7 +17,7 @@ namespace App.Search
     internal class ScriptRunner : IRangeTracker
     {
         public const string TaskNamePrefix = "-- Task name: ";
-        private ICatalog catalog;
+        private Database3 catalog;
         private string jobLogName = "Regular_job_file.sql";
 
         public bool HasRange()
@@ -28,12 +29,12 @@ namespace App.Search
         {
             // Notices are dropped while the execution log is disabled, so timings are only
             // recorded during ExecuteScript.
-            ExecutionLog.GetInstance().AppendEntry("--Cost time " + time + " milliseconds, total cost " + tot_cost, ExecutionLog.MessageKind.Notice);
+            LogRecorder.GetInstance().Record("--Cost time " + time + " milliseconds, total cost " + tot_cost, LogRecorder.Severity.Info);
         }
 
         public void Extend(long time, string msg)
         {
-            ExecutionLog.GetInstance().AppendEntry("--Total cost " + time + " milliseconds, " + msg, ExecutionLog.MessageKind.Notice);
+            LogRecorder.GetInstance().Record("--Total cost " + time + " milliseconds, " + msg, LogRecorder.Severity.Info);
         }
 
         public void Shrink(long time, long tot_cost)
@@ -46,7 +47,7 @@ namespace App.Search
         /// </summary>
         private String GetTaskName(string SQL)
         {
-            List<string> lines = Serializer.f(SQL);
+            List<string> lines = FileHelper.SplitLines(SQL);
             foreach (String line in lines)
             {
                 if (line.StartsWith(TaskNamePrefix))
@@ -55,13 +56,13 @@ namespace App.Search
             return null;
         }
 
-        private void HandleConnect(ScriptCommand command)
+        private void HandleConnect(ScriptCall command)
         {
             // CONN and CL take exactly three arguments, in the order DSN, user and password.
-            if (command.BK.Count != 3)
+            if (command.Arguments.Count != 3)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1319() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1319() + command.Arguments.Count);
             }
             else
             {
@@ -69,89 +70,89 @@ namespace App.Search
                 // second CONN starts from a fresh store.
                 if (catalog != null)
                     catalog.Initialize();
-                catalog = StoreFactory.CreateStore(StoreFactory.StoreKind.Memory);
-                ConnParamHolder cph = new ConnParamHolder { Dsn = command.BK[0], Uid = command.BK[1], Pwd = command.BK[2] };
+                catalog = AppContext.CreateDatabase(CachingMode.Odbc);
+                ConnParamHolder cph = new ConnParamHolder { Dsn = command.Arguments[0], Uid = command.Arguments[1], Pwd = command.Arguments[2] };
                 // This comparison is case-sensitive, so a lower-case "cl" reaches here through
                 // Dispatch but keeps its password as written.
-                if (command.Bj.Equals("CL"))
+                if (command.Name.Equals("CL"))
                 {
-                    Helpers.LogMessage("Decrypted Login password.");
-                    cph.Pwd = Serializer.A(cph.Pwd, 8);
+                    Logger.LogMessage("Decrypted Login password.");
+                    cph.Pwd = FileHelper.UnwrapAndDecode(cph.Pwd, 8);
                 }
-                OperationResult ErrorCode = catalog.OpenCatalog(cph);
+                ColumnStatusBase ErrorCode = catalog.Connect(cph);
                 // A failed connection is only logged as an error; later commands still run against
                 // the new catalog.
                 if (ErrorCode.IsAcceptable(true))
                 {
-                    Helpers.LogMessage("LOGIN operation: Establish connection OK!");
-                    ExecutionLog.GetInstance().AppendEntry(" Connect to SQL server OK! ", ExecutionLog.MessageKind.Notice);
+                    Logger.LogMessage("LOGIN operation: Establish connection OK!");
+                    LogRecorder.GetInstance().Record(" Connect to SQL server OK! ", LogRecorder.Severity.Info);
                 }
                 else
                 {
-                    ExecutionLog.GetInstance().AppendEntry("Connect to SQL server FAIL! -" + ErrorCode.GetDescription(), ExecutionLog.MessageKind.Error);
+                    LogRecorder.GetInstance().Record("Connect to SQL server FAIL! -" + ErrorCode.GetDisplayName(), LogRecorder.Severity.Error);
                 }
             }
         }
 
-        private void HandleParse(ScriptCommand command)
+        private void HandleParse(ScriptCall command)
         {
             // PARSE takes no arguments.
-            if (command.BK.Count != 0)
+            if (command.Arguments.Count != 0)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1325() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1325() + command.Arguments.Count);
             }
             else
             {
-                Helpers.LogMessage("Exitting WinSQL-HTMLReporter!");
+                Logger.LogMessage("Exitting WinSQL-HTMLReporter!");
                 try
                 {
                     // The exit code is the error count kept in Indent, so a run with no logged
                     // errors exits with 0.
-                    System.Environment.ExitCode = ExecutionLog.GetInstance().Indent;
+                    System.Environment.ExitCode = LogRecorder.GetInstance().GetDepth();
                 }
                 catch (Exception e)
                 {
-                    Helpers.WriteLog(Helpers.LogLevel.Error, "Set ExitCode failed:" + e.Message);
+                    Logger.WriteLog(Logger.LogLevel.Error, "Set ExitCode failed:" + e.Message);
                 }
-                Helpers.LogMessage("---------------------------------------------------------------------------");
+                Logger.LogMessage("---------------------------------------------------------------------------");
             }
         }
 
-        private void HandleProject(ScriptCommand command)
+        private void HandleProject(ScriptCall command)
         {
-            if (command.BK.Count != 1)
+            if (command.Arguments.Count != 1)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1329() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1329() + command.Arguments.Count);
             }
         }
 
-        private void HandleChangeDirectory(ScriptCommand command)
+        private void HandleChangeDirectory(ScriptCall command)
         {
-            if (command.BK.Count != 1)
+            if (command.Arguments.Count != 1)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1329() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1329() + command.Arguments.Count);
             }
         }
 
-        private void HandleConnectString(ScriptCommand command)
+        private void HandleConnectString(ScriptCall command)
         {
-            if (command.BK.Count != 5)
+            if (command.Arguments.Count != 5)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1330() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1330() + command.Arguments.Count);
             }
             else
             {
-                ConnParamHolder cph = new ConnParamHolder { Dsn = command.BK[1], Uid = command.BK[2], Pwd = command.BK[3] };
+                ConnParamHolder cph = new ConnParamHolder { Dsn = command.Arguments[1], Uid = command.Arguments[2], Pwd = command.Arguments[3] };
             }
         }
 
-        private void HandleErrorExit(ScriptCommand command)
+        private void HandleErrorExit(ScriptCall command)
         {
-            Helpers.LogMessage("Exiting WinSQL-HTMLReporter with Error! " + command.Bj);
+            Logger.LogMessage("Exiting WinSQL-HTMLReporter with Error! " + command.Name);
         }
 
         public string ExecuteScript(string SQL)
@@ -160,140 +161,140 @@ namespace App.Search
             string s;
             // A zero result returns the input unchanged and nothing is dispatched; any other
             // result runs the commands the parser collected.
-            int ret = ri.A(SQL, out s);
+            int ret = ri.ExtractCalls(SQL, out s);
             if (ret == 0)
                 return SQL;
 
-            Helpers.LogMessage("HTMLReporter XML grammar with error, cannot be alhpaed :" + ret);
-            LogManager.GetInstance().WriteMessage(jobLogName, "HTMLReporter XML grammar with error, cannot be alhpaed :" + ret, true);
+            Logger.LogMessage("HTMLReporter XML grammar with error, cannot be alhpaed :" + ret);
+            LogFileManager.GetInstance().WriteToDefault(jobLogName, "HTMLReporter XML grammar with error, cannot be alhpaed :" + ret, true);
             // The execution log is enabled only while commands run, so AppendEntry records nothing
             // outside this block.
-            ExecutionLog.GetInstance().IsEnabled = true;
+            LogRecorder.GetInstance().SetEnabled(true);
 
             String filenamewithoutext = this.GetTaskName(SQL);
 
-            List<ScriptCommand> l = ri.A();
+            List<ScriptCall> l = ri.GetCalls();
             foreach (var ai in l)
             {
-                LogManager.GetInstance().WriteMessage(jobLogName, "Ready to parse: " + ai.Bj, true);
+                LogFileManager.GetInstance().WriteToDefault(jobLogName, "Ready to parse: " + ai.Name, true);
                 // Commands run in script order; a failing command does not stop later ones.
                 Dispatch(ai, filenamewithoutext);
             }
-            LogManager.GetInstance().WriteMessage(jobLogName, "Parsing XML completed.", true);
+            LogFileManager.GetInstance().WriteToDefault(jobLogName, "Parsing XML completed.", true);
             // The job log is flushed and closed at the end so the next WriteMessage for this name
             // opens the file again in append mode.
-            LogManager.GetInstance().FlushWriter(jobLogName, false);
-            LogManager.GetInstance().CloseWriter(jobLogName);
-            ExecutionLog.GetInstance().IsEnabled = false;
+            LogFileManager.GetInstance().FlushWriter(jobLogName, false);
+            LogFileManager.GetInstance().CloseWriter(jobLogName);
+            LogRecorder.GetInstance().SetEnabled(false);
             return s;
         }
 
-        private void Dispatch(ScriptCommand ai, String baseDir)
+        private void Dispatch(ScriptCall ai, String baseDir)
         {
-            Helpers.LogMessage("Ready to parse: " + ai.Bj);
+            Logger.LogMessage("Ready to parse: " + ai.Name);
             // Only CONN and CL match case-insensitively; every other command name must be upper
             // case or it is silently ignored.
-            if (ai.Bj.Equals("CONN", StringComparison.OrdinalIgnoreCase) || ai.Bj.Equals("CL", StringComparison.OrdinalIgnoreCase))
+            if (ai.Name.Equals("CONN", StringComparison.OrdinalIgnoreCase) || ai.Name.Equals("CL", StringComparison.OrdinalIgnoreCase))
                 HandleConnect(ai);
-            if (ai.Bj.Equals("PARSE"))
+            if (ai.Name.Equals("PARSE"))
                 HandleParse(ai);
-            if (ai.Bj.Equals("PROJ"))
+            if (ai.Name.Equals("PROJ"))
                 HandleProject(ai);
-            if (ai.Bj.Equals("CD"))
+            if (ai.Name.Equals("CD"))
                 HandleChangeDirectory(ai);
-            if (ai.Bj.Equals("QUIT"))
+            if (ai.Name.Equals("QUIT"))
                 HandleQuit(ai);
-            if (ai.Bj.Equals("CO"))
+            if (ai.Name.Equals("CO"))
                 HandleErrorExit(ai);
-            if (ai.Bj.Equals("CLOSE"))
+            if (ai.Name.Equals("CLOSE"))
                 HandleCopy(ai);
-            if (ai.Bj.Equals("PS"))
+            if (ai.Name.Equals("PS"))
                 HandlePrintSettings(ai);
-            if (ai.Bj.Equals("REPT"))
+            if (ai.Name.Equals("REPT"))
                 HandleReport(ai, baseDir);
-            if (ai.Bj.Equals("?"))
+            if (ai.Name.Equals("?"))
                 HandleHelp(ai);
-            if (ai.Bj.Equals("CS"))
+            if (ai.Name.Equals("CS"))
                 HandleConnectString(ai);
-            if (ai.Bj.Equals("ECHO"))
+            if (ai.Name.Equals("ECHO"))
                 HandleEcho(ai);
         }
 
-        private void HandleHelp(ScriptCommand command)
+        private void HandleHelp(ScriptCall command)
         {
-            if (command.BK.Count == -1)
+            if (command.Arguments.Count == -1)
                 Console.WriteLine("Please specify XML file as the parameter of this program to generate the HTML web page!");
         }
 
-        private void HandleCopy(ScriptCommand command)
+        private void HandleCopy(ScriptCall command)
         {
             // CLOSE takes two arguments: a file to read, and an output file that is used only when
             // not empty.
-            if (command.BK.Count != 2)
+            if (command.Arguments.Count != 2)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + " has wrong parameters:" + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + " has wrong parameters:" + command.Arguments.Count);
             }
             else
             {
-                Helpers.LogMessage("It is to copy " + command.BK[0]);
+                Logger.LogMessage("It is to copy " + command.Arguments[0]);
                 string sqlfile;
                 // The file is read into sqlfile; when reading fails the command does nothing more
                 // and logs no error.
-                if (Serializer.a(command.BK[0], out sqlfile))
+                if (FileHelper.TryReadAllText(command.Arguments[0], out sqlfile))
                 {
-                    if (!string.IsNullOrEmpty(command.BK[1]))
-                        catalog.GetConnectionParams().OutputFile = command.BK[1];
+                    if (!string.IsNullOrEmpty(command.Arguments[1]))
+                        catalog.GetConnParams().OutputFile = command.Arguments[1];
                     StringBuilder ReturnMessage = new StringBuilder();
-                    Helpers.LogMessage("It is about to execute " + sqlfile);
+                    Logger.LogMessage("It is about to execute " + sqlfile);
                     int aiRowsReturned;
                     string returnedmessage;
                     // This uses the catalog opened by CONN or CL, so CLOSE must come after a
                     // connect command.
-                    catalog.Parse(sqlfile, out aiRowsReturned, out returnedmessage, false, ReturnMessage);
+                    catalog.ExecuteScriptBlocks(sqlfile, out aiRowsReturned, out returnedmessage, false, ReturnMessage);
                     // Failure is detected from the text collected in ReturnMessage, not from a
                     // return value.
                     if (ReturnMessage.Length > 0)
                     {
-                        Helpers.LogMessage("String returned from ExecuteTrans():" + ReturnMessage);
-                        ExecutionLog.GetInstance().AppendEntry("Fails to execute, reason：" + ReturnMessage,
-                                   ExecutionLog.MessageKind.Error);
+                        Logger.LogMessage("String returned from ExecuteTrans():" + ReturnMessage);
+                        LogRecorder.GetInstance().Record("Fails to execute, reason：" + ReturnMessage,
+                                   LogRecorder.Severity.Error);
                     }
                     else
                     {
-                        Helpers.LogMessage("Copy completed...");
+                        Logger.LogMessage("Copy completed...");
                     }
                 }
             }
         }
 
-        private void HandlePrintSettings(ScriptCommand command)
+        private void HandlePrintSettings(ScriptCall command)
         {
-            if (command.BK.Count != 1)
+            if (command.Arguments.Count != 1)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1329() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1329() + command.Arguments.Count);
             }
         }
 
-        private void HandleReport(ScriptCommand command, String baseDir)
+        private void HandleReport(ScriptCall command, String baseDir)
         {
             // REPT takes either two arguments (file, SQL) or five (file, SQL, format, title,
             // footer).
-            if (command.BK.Count != 2 && command.BK.Count != 5)
+            if (command.Arguments.Count != 2 && command.Arguments.Count != 5)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + " has wrong parameters:" + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + " has wrong parameters:" + command.Arguments.Count);
             }
             else
             {
-                String filename = command.BK[0];
-                String sql = command.BK[1];
+                String filename = command.Arguments[0];
+                String sql = command.Arguments[1];
                 // With two arguments the format, title and footer are empty strings, and an empty
                 // format takes the configured default.
-                String formatname = command.BK.Count > 2 ? command.BK[2] : "";
-                String title = command.BK.Count > 2 ? command.BK[3] : "";
-                String footer = command.BK.Count > 2 ? command.BK[4] : "";
+                String formatname = command.Arguments.Count > 2 ? command.Arguments[2] : "";
+                String title = command.Arguments.Count > 2 ? command.Arguments[3] : "";
+                String footer = command.Arguments.Count > 2 ? command.Arguments[4] : "";
                 if (filename.Equals("CONTINUOUS", StringComparison.OrdinalIgnoreCase))
                     return;
                 if (string.IsNullOrEmpty(formatname))
@@ -303,7 +304,7 @@ namespace App.Search
                 bool bRet1;
                 // INIT always proceeds, APPEND only when no error has been logged, and TERM only
                 // after at least one error; any other name, CONTINUOUS excepted, stops here.
-                if (filename.Equals("INIT", StringComparison.Ordinal)||(filename.Equals("APPEND", StringComparison.Ordinal) && ExecutionLog.GetInstance().Indent == 0)||(filename.Equals("TERM", StringComparison.Ordinal) && ExecutionLog.GetInstance().Indent > 0))
+                if (filename.Equals("INIT", StringComparison.Ordinal)||(filename.Equals("APPEND", StringComparison.Ordinal) && LogRecorder.GetInstance().GetDepth() == 0)||(filename.Equals("TERM", StringComparison.Ordinal) && LogRecorder.GetInstance().GetDepth() > 0))
                 {
                     bRet1 = true;
                 }
@@ -314,70 +315,70 @@ namespace App.Search
 
                 if (bRet1 == false)
                 {
-                    Helpers.LogMessage("Error occurs, MsgsTable[IO_ERR_IR].Errors = " + ExecutionLog.GetInstance().Indent);
+                    Logger.LogMessage("Error occurs, MsgsTable[IO_ERR_IR].Errors = " + LogRecorder.GetInstance().GetDepth());
                     return;
                 } 
 
                 if (!string.IsNullOrEmpty(sql))
                 {
                     if (sql.IndexOf("$SQLFILE", StringComparison.InvariantCultureIgnoreCase) >= 0)
-                        sql = Serializer.A(sql, "$SQLFILE", ExecutionLog.GetInstance().replacements[1]);
+                        sql = FileHelper.ReplaceAll(sql, "$SQLFILE", LogRecorder.GetInstance().slots[1]);
                 }
 
                 // The SQL template depends on whether errors were logged, and its @@SQL@@ marker
                 // is replaced with the task name.
-                string bugSQL = ExecutionLog.GetInstance().Indent > 0 ? AppContext.A().A("SQLB.DIR") : AppContext.A().A("SQLB.DIR.REV");
+                string bugSQL = LogRecorder.GetInstance().GetDepth() > 0 ? AppContext.A().A("SQLB.DIR") : AppContext.A().A("SQLB.DIR.REV");
                 if (bugSQL.IndexOf("@@SQL@@", StringComparison.OrdinalIgnoreCase) >= 0)
-                    bugSQL = Serializer.A(bugSQL, "@@SQL@@", baseDir);
+                    bugSQL = FileHelper.ReplaceAll(bugSQL, "@@SQL@@", baseDir);
 
                 String executionStatus;
-                string finalreportDir = "Execution log:" + Helpers.LineBreak + Helpers.LineBreak + ExecutionLog.GetInstance().GetSessionLog();
-                string configFile = Path.Combine(Serializer.G(), "WEBREPORT.CFG");
+                string finalreportDir = "Execution log:" + Logger.NewLine + Logger.NewLine + LogRecorder.GetInstance().GetLog();
+                string configFile = Path.Combine(FileHelper.GetExecutableDirectory(), "WEBREPORT.CFG");
                 // If WEBREPORT.CFG cannot be read, the status text falls back to the session log
                 // with a heading.
                 if (File.Exists(configFile))
                 {
-                    if (!Serializer.a(configFile, out executionStatus))
+                    if (!FileHelper.TryReadAllText(configFile, out executionStatus))
                     {
-                        Helpers.WriteLog(Helpers.LogLevel.Error, "Cannot get Executed text from WEBREPROT.CFG.");
+                        Logger.WriteLog(Logger.LogLevel.Error, "Cannot get Executed text from WEBREPROT.CFG.");
                         executionStatus = finalreportDir;
                     }
                     else
-                        executionStatus = Serializer.A(executionStatus, "@@OUTPUTDIR@@", ExecutionLog.GetInstance().GetSessionLog());
+                        executionStatus = FileHelper.ReplaceAll(executionStatus, "@@OUTPUTDIR@@", LogRecorder.GetInstance().GetLog());
                 }
                 else
                     executionStatus = finalreportDir;
             }
         }
 
-        private void HandleEcho(ScriptCommand command)
+        private void HandleEcho(ScriptCall command)
         {
-            if (command.BK.Count != 1)
+            if (command.Arguments.Count != 1)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1329() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1329() + command.Arguments.Count);
             }
             else
             {
                 // An empty argument is logged as a notice rather than an error, so it does not
                 // raise the exit code.
-                if (string.IsNullOrEmpty(command.BK[0]))
-                    ExecutionLog.GetInstance().AppendEntry("No parameter specified in ECHO task : ", ExecutionLog.MessageKind.Notice);
+                if (string.IsNullOrEmpty(command.Arguments[0]))
+                    LogRecorder.GetInstance().Record("No parameter specified in ECHO task : ", LogRecorder.Severity.Info);
                 else
                 {
-                    OperationResult s = catalog.GetTable(command.BK[0]);
+                    ColumnStatusBase s = catalog.ExecuteScript(command.Arguments[0]);
                     if (!s.IsAcceptable(true))
-                        ExecutionLog.GetInstance().AppendEntry("Execute statement failed:" + s.GetDescription(), ExecutionLog.MessageKind.Error);
+                        LogRecorder.GetInstance().Record("Execute statement failed:" + s.GetDisplayName(), LogRecorder.Severity.Error);
                 }
             }
         }
 
-        private void HandleQuit(ScriptCommand command)
+        private void HandleQuit(ScriptCall command)
         {
-            if (command.BK.Count != 1)
+            if (command.Arguments.Count != 1)
             {
-                ExecutionLog.GetInstance().AppendEntry(StringTable.CachedString1317() + command.Bj, ExecutionLog.MessageKind.Error);
-                Helpers.LogMessage("Parse " + command.Bj + StringTable.CachedString1329() + command.BK.Count);
+                LogRecorder.GetInstance().Record(StringTable.CachedString1317() + command.Name, LogRecorder.Severity.Error);
+                Logger.LogMessage("Parse " + command.Name + StringTable.CachedString1329() + command.Arguments.Count);
             }
         }
 
@@ -385,11 +386,11 @@ namespace App.Search
         {
             string ret;
             // On a read failure this returns null and leaves the job log name unchanged.
-            if (Serializer.a(SQL, out ret))
+            if (FileHelper.TryReadAllText(SQL, out ret))
             {
                 // Later job log entries go to a file keyed by the script's file name.
                 jobLogName = Path.GetFileName(SQL);
-                LogManager.GetInstance().WriteEntry(jobLogName, "Regular_job_file.sql", StringTable.GetString431(), false, true);
+                LogFileManager.GetInstance().Write(jobLogName, "Regular_job_file.sql", StringTable.GetString431(), false, true);
                 return ret;
             }
             return null;

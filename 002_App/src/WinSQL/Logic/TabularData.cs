@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using App;
-using App.Dialogs;
+using App.Core;
 using Localization;
-using ST = App.Helpers.LogLevel;
+using ST = App.Core.Logger.LogLevel;
 
 namespace WinSQL.Logic
 {
@@ -49,7 +49,7 @@ namespace WinSQL.Logic
 			}
 			catch (Exception TheException)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString338() + TheException.Message);
+				Logger.WriteLog(ST.Error, StringTable.GetString338() + TheException.Message);
 				Ready = false;
 			}
 		}
@@ -70,7 +70,7 @@ namespace WinSQL.Logic
 			}
 			catch (Exception e)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString339() + DataFileName + StringTable.GetString340() + IndexFileName + StringTable.GetString161() + e.Message);
+				Logger.WriteLog(ST.Error, StringTable.GetString339() + DataFileName + StringTable.GetString340() + IndexFileName + StringTable.GetString161() + e.Message);
 			}
 		}
 
@@ -130,8 +130,8 @@ namespace WinSQL.Logic
 		{
 			DataFileHandle.Flush();
 			IndexFileHandle.Flush();
-			FileFlusher.A(DataFileHandle);
-			FileFlusher.A(IndexFileHandle);
+			FileFlusher.FlushStream(DataFileHandle);
+			FileFlusher.FlushStream(IndexFileHandle);
 			// Rows up to this number are now visible to the separate reader streams.
 			LastFlushedRow = CurrentRowNumberForWriting;
 		}
@@ -203,10 +203,10 @@ namespace WinSQL.Logic
 		{
 			var tTabularMetaHolder = new TabularMetaHolder();
 			string message;
-			var deserializedObject = Serializer.A(metaFile, tTabularMetaHolder.GetType(), out message) as TabularMetaHolder;
+			var deserializedObject = FileHelper.DeserializeXmlFile(metaFile, tTabularMetaHolder.GetType(), out message) as TabularMetaHolder;
 			if (deserializedObject == null)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString353() + message);
+				Logger.WriteLog(ST.Error, StringTable.GetString353() + message);
 				return false;
 			}
 			qBundle.CopyFrom(deserializedObject.QBundle);
@@ -221,7 +221,7 @@ namespace WinSQL.Logic
 		{
 			if (IndexReaderHandle == null)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString354());
+				Logger.WriteLog(ST.Error, StringTable.GetString354());
 				return;
 			}
 			int tRowLength = ColCount * 8;
@@ -229,7 +229,7 @@ namespace WinSQL.Logic
 			long seekResult = IndexReaderHandle.Seek(row * tRowLength, SeekOrigin.Begin);
 			if (seekResult == -1)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString355());
+				Logger.WriteLog(ST.Error, StringTable.GetString355());
 				return;
 			}
 			var buffer = new byte[tRowLength];
@@ -257,13 +257,13 @@ namespace WinSQL.Logic
 			}
 			catch (Exception TheException)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString356() + row + StringTable.GetString161() + TheException.Message);
+				Logger.WriteLog(ST.Error, StringTable.GetString356() + row + StringTable.GetString161() + TheException.Message);
 				return StringTable.GetString43();
 			}
 			Debug.Assert(seekResult >= 0, StringTable.GetString357());
 			if (seekResult == -1)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString358());
+				Logger.WriteLog(ST.Error, StringTable.GetString358());
 				return StringTable.GetString43();
 			}
 			int tOffset;
@@ -280,7 +280,7 @@ namespace WinSQL.Logic
 					int numInt32ReadIn = IndexReaderHandle.Read(tempIndexBuffer, 0, 8);
 					if (numInt32ReadIn != 8)
 					{
-						Helpers.LogMessage(StringTable.GetString359() + col + StringTable.GetString360() + row + StringTable.GetString361() +
+						Logger.LogMessage(StringTable.GetString359() + col + StringTable.GetString360() + row + StringTable.GetString361() +
 						     IndexFileName);
 					}
 					CurrentRowData[countTwo].Load(tempIndexBuffer, 0);
@@ -295,7 +295,7 @@ namespace WinSQL.Logic
 						// Here DataOffset holds the byte count.
 						var tStringBuffer = new byte[CurrentRowData[q].DataOffset];
 						DataReaderHandle.Read(tStringBuffer, 0, CurrentRowData[q].DataOffset);
-						TheCache.SetValue(q, row + tOffset, Helpers.BytesToString(tStringBuffer));
+						TheCache.SetValue(q, row + tOffset, Logger.BytesToString(tStringBuffer));
 					}
 					else
 					{
@@ -317,7 +317,7 @@ namespace WinSQL.Logic
 		string SaveMetaFile(QueryBundle qBundle, string metaFile, List<string> columnHeaderList)
 		{
 			var tTabularMetaHolder = new TabularMetaHolder {QBundle = qBundle, ColCount = ColCount, RowCount = GetRowCount(), ColumnHeaders = columnHeaderList};
-			return Serializer.a(tTabularMetaHolder, metaFile);
+			return FileHelper.SerializeXmlToFile(tTabularMetaHolder, metaFile);
 		}
 
 		public bool SerializeToDisk(QueryBundle qBundle, string fileName, List<string> columnHeadersList)
@@ -333,13 +333,13 @@ namespace WinSQL.Logic
 				string tError = SaveMetaFile(qBundle, metaFile, columnHeadersList);
 				if (tError != null)
 				{
-					Helpers.WriteLog(ST.Error, tError);
+					Logger.WriteLog(ST.Error, tError);
 					return false;
 				}
 			}
 			catch (Exception TheException)
 			{
-				Helpers.WriteLog(ST.Error, StringTable.GetString362() + TheException.Message);
+				Logger.WriteLog(ST.Error, StringTable.GetString362() + TheException.Message);
 				return false;
 			}
 			return true;
@@ -373,7 +373,7 @@ namespace WinSQL.Logic
 				ReadRow(row);
 				CurrentRowNumberForWriting = row;
 			}
-			byte[] stringBuffer = Helpers.ToUnicodeBytes(data);
+			byte[] stringBuffer = Logger.StringToUnicodeBytes(data);
 			TheCache.SetValue(col, row, data);
 			IndexEntry tIndividualData = CurrentRowData[col];
 			// Every write appends, so an overwritten cell leaves its old bytes in the file.
