@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using App;
+using App.Core;
 using Controls;
 using Localization;
 
@@ -197,7 +197,7 @@ namespace Dialogs
         {
             if (!FindNext())
             {
-                Helpers.ShowMessageBox(this, StringTable.GetString1385(), StringTable.GetString1386());
+                Logger.ShowMessageBox(this, StringTable.GetString1385(), StringTable.GetString1386());
             }
         }
 
