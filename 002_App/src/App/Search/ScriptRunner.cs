@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using App.Connections;
 using App.Core;
+using App.History;
 using Data.Generation;
 using Localization;
 using WinSQL.Logic;
@@ -70,7 +71,7 @@ namespace App.Search
                 // second CONN starts from a fresh store.
                 if (catalog != null)
                     catalog.Initialize();
-                catalog = AppContext.CreateDatabase(CachingMode.Odbc);
+                catalog = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
                 ConnParamHolder cph = new ConnParamHolder { Dsn = command.Arguments[0], Uid = command.Arguments[1], Pwd = command.Arguments[2] };
                 // This comparison is case-sensitive, so a lower-case "cl" reaches here through
                 // Dispatch but keeps its password as written.
@@ -298,7 +299,7 @@ namespace App.Search
                 if (filename.Equals("CONTINUOUS", StringComparison.OrdinalIgnoreCase))
                     return;
                 if (string.IsNullOrEmpty(formatname))
-                    formatname = AppContext.A().b().ak();
+                    formatname = AppSettings.GetInstance().LoadPreferences().ak();
 
 
                 bool bRet1;
@@ -327,7 +328,7 @@ namespace App.Search
 
                 // The SQL template depends on whether errors were logged, and its @@SQL@@ marker
                 // is replaced with the task name.
-                string bugSQL = LogRecorder.GetInstance().GetDepth() > 0 ? AppContext.A().A("SQLB.DIR") : AppContext.A().A("SQLB.DIR.REV");
+                string bugSQL = LogRecorder.GetInstance().GetDepth() > 0 ? AppSettings.GetInstance().GetRuntimeValue("SQLB.DIR") : AppSettings.GetInstance().GetRuntimeValue("SQLB.DIR.REV");
                 if (bugSQL.IndexOf("@@SQL@@", StringComparison.OrdinalIgnoreCase) >= 0)
                     bugSQL = FileHelper.ReplaceAll(bugSQL, "@@SQL@@", baseDir);
 
