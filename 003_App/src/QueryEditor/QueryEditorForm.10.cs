@@ -511,7 +511,7 @@ namespace QueryEditor
                     // dropped.
                     if (grid == null) return;
 
-                    global::Data.Generation.ExportOptions reportData = wizard.GetOutputSettings();
+                    ExportOptions reportData = wizard.GetOutputSettings();
                     reportData.Owner = this;
                     // One width per grid column, copied in column order. For example, three
                     // columns of 80, 120 and 60 give ColumnWidths {80, 120, 60}.

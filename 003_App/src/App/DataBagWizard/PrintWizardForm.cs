@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using App.Connections;
 using App.Editing2;
 using Controls;
+using App.Core;
 using Data.Generation;
 using Resources2;
 using WinSQL.Properties;

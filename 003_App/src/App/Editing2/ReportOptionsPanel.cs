@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using App.Editing;
+using App.Core;
 using Data.Generation;
 using Resources2;
 

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using Controls;
+using Data.Generation;
 using WinSQL.Logic;
 
-namespace Data.Generation
+namespace App.Core
 {
     /// <summary>
     /// Options handed along with a connection or a print run. As a database plugin it holds the
