@@ -140,8 +140,8 @@ namespace App.Core
                 // takes effect on the next poll.
                 SocketClient cSocket = new SocketClient(this._port);
 
-                Packet cPck = new Packet(2);
-                Packet cPckRet = cSocket.Exchange(cPck);
+                ServerMessage cPck = new ServerMessage(2);
+                ServerMessage cPckRet = cSocket.Exchange(cPck);
 
                 //服务无反应
                 if (cPckRet == null)
@@ -159,13 +159,13 @@ namespace App.Core
                         // Each value is expected as "key:number"; the part after the first colon
                         // is parsed. A missing colon or a non-number jumps to the catch and keeps
                         // the earlier values.
-                        string[] split = cPckRet.GetValue(3).Split(":".ToCharArray());
+                        string[] split = cPckRet.GetString(3).Split(":".ToCharArray());
                         this._userCount = int.Parse(split[1]);
 
-                        split = cPckRet.GetValue(4).Split(":".ToCharArray());
+                        split = cPckRet.GetString(4).Split(":".ToCharArray());
                         this._maxUsers = int.Parse(split[1]);
 
-                        split = cPckRet.GetValue(1).Split(":".ToCharArray());
+                        split = cPckRet.GetString(1).Split(":".ToCharArray());
                         // Uptime is parsed as int, so values above int.MaxValue fail even though
                         // the field is long.
                         this._uptimeSeconds = int.Parse(split[1]);
