@@ -25,6 +25,7 @@ using Dialogs2;
 using QueryEditor;
 using Resources2;
 using Styling;
+using ServerKind = Data.Generation.LicenseEdition;
 
 namespace Dialogs
 {
@@ -480,7 +481,7 @@ namespace Dialogs
 			};
 			if (!string.IsNullOrEmpty(pluginName))
 			{
-				connParamHolder.Plugin = PluginRegistry.GetInstance().Find(pluginName);
+				connParamHolder.Plugin = PluginRegistry.Instance().Find(pluginName);
 			}
 			if (option1)
 			{
@@ -1670,7 +1671,7 @@ namespace Dialogs
 				Logger.Log(LazyStringTable.Bie());
 				return false;
 			}
-			string text = App.Connections.ConnectionInfo.GetIndexPath();
+			string text = App.Connections.ConnectionInfo.GetSessionFilePath();
 			if (!File.Exists(text))
 			{
 				Logger.Log(LazyStringTable.BiF());
@@ -1760,7 +1761,7 @@ namespace Dialogs
 			foreach (Form form in base.MdiChildren)
 			{
 				QueryEditorForm editor = form as QueryEditorForm;
-				if (editor != null && editor.IsSameConnection(settings.DataSourceName(), settings.Uid()))
+				if (editor != null && editor.IsSameConnection(settings.DataSourceName, settings.Uid))
 				{
 					editor.LoadTextSource(settings);
 					editor.BringToFront();
@@ -1768,7 +1769,7 @@ namespace Dialogs
 				}
 			}
 			ConnParamHolder connParams = settings.ToConnParamHolder();
-			connParams.StartingScript = settings.Database();
+			connParams.StartingScript = settings.Database;
 			this.OpenQueryEditor(connParams, true, null);
 		}
 
@@ -1931,7 +1932,7 @@ namespace Dialogs
 			winSqlSessions.SavedDuration = DateTime.Now - now;
 			winSqlSessions.TotalChildren = base.MdiChildren.Length;
 			winSqlSessions.ActiveIndex = activeIndex;
-			FileHelper.SerializeXml(winSqlSessions, App.Connections.ConnectionInfo.GetIndexPath());
+			FileHelper.SerializeXml(winSqlSessions, App.Connections.ConnectionInfo.GetSessionFilePath());
 			foreach (Form form2 in base.MdiChildren)
 			{
 				QueryEditorForm editor2 = form2 as QueryEditorForm;
