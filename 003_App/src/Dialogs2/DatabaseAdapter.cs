@@ -128,7 +128,7 @@ namespace Dialogs2
 
 				ObjectCacheStore catalogCache = new ObjectCacheStore();
 				// Passing null to Load disables persistent catalog caching for this connection.
-				catalogCache.Load(connParamHolder.IsCatalogCachingEnabled() ? connParamHolder.GetDsnOrFriendlyName() : null);
+				catalogCache.SetFolder(connParamHolder.IsCatalogCachingEnabled() ? connParamHolder.GetDsnOrFriendlyName() : null);
 				this.SetCatalogCache(catalogCache);
 			}
 			return t2;
@@ -517,31 +517,31 @@ namespace Dialogs2
 			// The result is a bit set: 1 means names were resolved, 2 means columns, 4 means
 			// primary keys, and 8 means indexes were loaded. 16 alone means no matching table was
 			// found.
-			if (!t.IsResolved) {
-				List<TableInfo> lstT = this.FindTables(null, t.Schema, t.Name, t.TableType, null);
+			if (!t.IsParsed) {
+				List<TableInfo> lstT = this.FindTables(null, t.OwnerName, t.TableName, t.ObjectKind, null);
 				if (lstT == null || lstT.Count == 0) {
 					return 16;
 				}
 				// When several objects match, the first one wins and a warning is logged.
 				if(lstT.Count>1) {
-					Logger.Log (Logger.LogLevel.Warning, "More than one meta object (table/view) found for '" + t.Schema + "." + t.Name);
+					Logger.Log (Logger.LogLevel.Warning, "More than one meta object (table/view) found for '" + t.OwnerName + "." + t.TableName);
 				}
 				
 				{
 					t.Catalog = lstT[0].Catalog;
-					t.Schema = lstT[0].Schema;
-					t.Name = lstT[0].Name;
-					t.TableType = lstT[0].TableType;
-					t.QualifiedName = lstT[0].QualifiedName;
-					t.IsResolved = true;
+					t.OwnerName = lstT[0].OwnerName;
+					t.TableName = lstT[0].TableName;
+					t.ObjectKind = lstT[0].ObjectKind;
+					t.Remarks = lstT[0].Remarks;
+					t.IsParsed = true;
 				}
 				result = result | 1;
 			}
 		
 			// Cache restore flags 1, 2 and 4 map to result bits 2, 4 and 8. A successful restore
 			// returns early, so nothing is reloaded from the database.
-			if (ObjectCache != null && ObjectCache.Contains(t.TableType)) {
-				int res = ObjectCache.Restore(t);
+			if (ObjectCache != null && ObjectCache.ValidateFile(t.ObjectKind)) {
+				int res = ObjectCache.LoadSchema(t);
 				if (res > 0) {
 					if ((res & 1) == 1) {
 						result |= 2;
@@ -554,8 +554,8 @@ namespace Dialogs2
 					{
 						result |= 8;
 					}
-					t.CopyValues();
-					t.CacheFlags = res;
+					t.MarkColumnFlags();
+					t.DependencyFlags = res;
 					return result;
 				}
 			}
@@ -565,17 +565,17 @@ namespace Dialogs2
 			}
 			// Tables whose type matches this marker skip primary key and index loading but are
 			// still stored in the cache.
-			if (t.TableType.Equals(LazyStringTable.GetPkNullMarker()))
+			if (t.ObjectKind.Equals(LazyStringTable.GetPkNullMarker()))
 			{
-				if(ObjectCache!=null) ObjectCache.Store(t);
+				if(ObjectCache!=null) ObjectCache.SaveTable(t);
 				return result;
 			} else 
 			{
 			if (t.PrimaryKeys == null) {
-				t.LoadPrimaryKeys(this);
+				t.EnsurePrimaryKeys(this);
 				result = result | 4;
 			}
-			if (t.Indexes == null) {
+			if (t.ForeignKeys == null) {
 
 				bool fncIdxLookingupStage = Logger.IsDebugMode();
 				bool prsIdxLookingupStage = Logger.IsDebugMode();
@@ -600,8 +600,8 @@ namespace Dialogs2
 				this.SetTableOptions(t, fncIdxLookingupStage, prsIdxLookingupStage);
 				result = result | 8;
 			}
-			t.CopyValues();
-			if(ObjectCache!=null) ObjectCache.Store(t);
+			t.MarkColumnFlags();
+			if(ObjectCache!=null) ObjectCache.SaveTable(t);
 
 			return result;
 			}
@@ -641,7 +641,7 @@ namespace Dialogs2
 		{
 			StringBuilder s = new StringBuilder();
 			StringBuilder s2 = new StringBuilder();
-			s.Append("INSERT INTO ").Append(t.GetQualifiedName(schemaApplied)).Append(" (");
+			s.Append("INSERT INTO ").Append(t.QuoteQualifiedName(schemaApplied)).Append(" (");
 			s2.Append("VALUES (");
 			string str2 = this.GetConnectionInfo().IdentifierQuoteChar;
 			bool b = true;
@@ -690,7 +690,7 @@ namespace Dialogs2
 			int num = 0;
 			foreach (TableInfo current in a)
 			{
-				stringBuilder.Append(current.ToSchemaText(this, null, false));
+				stringBuilder.Append(current.BuildCreateTableScript(this, null, false));
 				stringBuilder.Append(LazyStringTable.GetSchemaEntryTerminator()).Append(Logger.NewLine);
 				num++;
 				// Output stops after maxObjs tables. The table that reaches the limit is still
@@ -698,7 +698,7 @@ namespace Dialogs2
 				// used.
 				if (num >= maxObjs)
 				{
-					Logger.Log(Logger.LogLevel.Warning, LazyStringTable.GetSchemaTruncatedText() + current.GetQualifiedName(""));
+					Logger.Log(Logger.LogLevel.Warning, LazyStringTable.GetSchemaTruncatedText() + current.QuoteQualifiedName(""));
 					break;
 				}
 			}
@@ -1061,7 +1061,7 @@ namespace Dialogs2
 					CellValue bS = GetCellValue(list[(int)num3]);
 					// Null cells are written as GetDefaultValue text, not as a null reference, so
 					// the grid always receives a string.
-					dv.SetCell((int)num3, num2, bS.IsNull ? GetDefaultValue() : bS.GetText());
+					dv.SetCell((int)num3, num2, bS.IsNull ? GetDefaultValue() : bS.Value);
 				}
 				num2++;
 			}
@@ -1140,7 +1140,7 @@ namespace Dialogs2
 				{
 					CellValue bS = GetCellValue(l[num4]);
 					string s;
-					if (bS.HasValue)
+					if (bS.Succeeded)
 					{
 						if (bS.IsNull)
 						{
@@ -1150,13 +1150,13 @@ namespace Dialogs2
 						{
 							// Values longer than the column width are cut to the width rather than
 							// wrapped, so each output row stays on one line.
-							if (bS.GetText().Length > list2[num4].Width)
+							if (bS.Value.Length > list2[num4].Width)
 							{
-								s = bS.GetText().Substring(0, (int)list2[num4].Width);
+								s = bS.Value.Substring(0, (int)list2[num4].Width);
 							}
 							else
 							{
-								s = bS.GetText();
+								s = bS.Value;
 							}
 						}
 					}

@@ -298,8 +298,8 @@ namespace QueryEditor
                 List<TableInfo> tablesList = FindTables(LazyStringTable.Wildcard(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), null);
                 catalog_name_list.AddRange(
                     from o in tablesList
-                    where !string.IsNullOrEmpty(o.CatalogName)
-                    select o.CatalogName);
+                    where !string.IsNullOrEmpty(o.Catalog)
+                    select o.Catalog);
             }
             catch (OdbcException ex)
             {
@@ -317,8 +317,8 @@ namespace QueryEditor
                 List<TableInfo> tbls = FindTables(LazyStringTable.Empty(), LazyStringTable.Wildcard(), LazyStringTable.Empty(), LazyStringTable.Empty(), null);
                 schemaNmLst.AddRange(
                     from o in tbls
-                    where !string.IsNullOrEmpty(o.SchemaName)
-                    select o.SchemaName);
+                    where !string.IsNullOrEmpty(o.OwnerName)
+                    select o.OwnerName);
             }
             catch (Exception ex)
             {
@@ -331,7 +331,7 @@ namespace QueryEditor
         public override List<string> ListTableTypes()
         {
             List<TableInfo> tablesLst = FindTables(LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Wildcard(), null);
-            List<string> tblnmLst = tablesLst.Select(o => o.TableType).ToList();
+            List<string> tblnmLst = tablesLst.Select(o => o.ObjectKind).ToList();
             // When the driver lists no table types, three defaults are offered instead.
             if (tblnmLst.Count == 0)
             {
@@ -360,9 +360,9 @@ namespace QueryEditor
                 List<DataSourceEntry> lst = ListInstalledDrivers();
                 foreach (DataSourceEntry p in lst)
                 {
-                    if (p.GetName().Equals(cph.Dsn, StringComparison.OrdinalIgnoreCase))
+                    if (p.Name().Equals(cph.Dsn, StringComparison.OrdinalIgnoreCase))
                     {
-                        cph.DriverName = p.GetDriver();
+                        cph.DriverName = p.Text();
                         break;
                     }
                 }
@@ -605,7 +605,7 @@ namespace QueryEditor
             }
             catch (Exception e)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.ForeignKeysFailed() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + e.Message);
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.ForeignKeysFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + e.Message);
             }
         }
 
@@ -620,11 +620,11 @@ namespace QueryEditor
             short lret;
             if (isImportedKey)
             {
-                lret = OdbcApi.ForeignKeysByName(hstmt, null, null, null, mainTable.CatalogName, mainTable.SchemaName, mainTable.TableName);
+                lret = OdbcApi.ForeignKeysByName(hstmt, null, null, null, mainTable.Catalog, mainTable.OwnerName, mainTable.TableName);
             }
             else
             {
-                lret = OdbcApi.ForeignKeysByName(hstmt, mainTable.CatalogName, mainTable.SchemaName, mainTable.TableName, null, null, null);
+                lret = OdbcApi.ForeignKeysByName(hstmt, mainTable.Catalog, mainTable.OwnerName, mainTable.TableName, null, null, null);
             }
 
             ObjectNameFilter ret = new ObjectNameFilter(lret);
@@ -719,7 +719,7 @@ namespace QueryEditor
             }
 
             nint hstmt = AllocateStatement(hDbc);
-            short lret = OdbcApi.PrimaryKeysByName(hstmt, mainTable.CatalogName, mainTable.SchemaName, mainTable.TableName);
+            short lret = OdbcApi.PrimaryKeysByName(hstmt, mainTable.Catalog, mainTable.OwnerName, mainTable.TableName);
             ObjectNameFilter ret = new ObjectNameFilter(lret);
             if (!ret.IsAcceptable(true))
             {
@@ -777,7 +777,7 @@ namespace QueryEditor
         public override List<DbColumnInfo> ReadParameters(ProcedureInfo procedure)
         {
             nint hstmt = AllocateStatement(hDbc);
-            short lret = OdbcApi.ProcedureColumnsByName(hstmt, null, procedure.SchemaName, procedure.ProcedureName, null);
+            short lret = OdbcApi.ProcedureColumnsByName(hstmt, null, procedure.SchemaName, procedure.TableName, null);
             ObjectNameFilter queryResults = new ObjectNameFilter(lret);
             if (!queryResults.IsAcceptable(true))
             {
@@ -859,7 +859,7 @@ namespace QueryEditor
                 desc.Scale = szDesc[6] == -1 ? 0 : int.Parse(rslt[6]);
                 desc.DefaultValue = rslt[7];
                 desc.ColumnLabel = desc.ColumnName;
-                desc.BaseTableName = procedure.ProcedureName;
+                desc.BaseTableName = procedure.TableName;
                 desc.ColumnNumber = Column_No++;
                 desc.CatalogName = LazyStringTable.Empty();
                 desc.Updateble = 1;
@@ -930,8 +930,8 @@ namespace QueryEditor
                     ProcedureInfo mt = new ProcedureInfo
                     {
                         SchemaName = pcbBuffer[0],
-                        ProcedureName = StripTrailingFlag(pcbBuffer[1]),
-                        Kind = (ProcedureInfo.TableKind)int.Parse(pcbBuffer[2])
+                        TableName = StripTrailingFlag(pcbBuffer[1]),
+                        Mode = (ProcedureInfo.TableKind)int.Parse(pcbBuffer[2])
                     };
                     if (filter == null || filter.Accept(mt))
                     {
@@ -952,9 +952,9 @@ namespace QueryEditor
         {
             List<DBColumn> descs = new List<DBColumn>();
 
-            string qry = LazyStringTable.SelectKeyword() + QuoteIdentifiers(mainTable.GetQualifiedName(LazyStringTable.Empty()), false) + LazyStringTable.FromClause();
+            string qry = LazyStringTable.SelectKeyword() + QuoteIdentifiers(mainTable.QuoteQualifiedName(LazyStringTable.Empty()), false) + LazyStringTable.FromClause();
             string statement = string.IsNullOrEmpty(columnFilter) ? LazyStringTable.SelectAllFrom() + qry : LazyStringTable.SelectPrefix() + columnFilter + qry;
-            Logger.Log(LazyStringTable.ColumnQueryPrefix() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.ColumnQueryInfix() + statement);
+            Logger.Log(LazyStringTable.ColumnQueryPrefix() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.ColumnQueryInfix() + statement);
 
             ColumnStatusBase qret = ExecuteBundle(new QueryBundle(statement, (List<QueryParameter>)null));
             if (!qret.IsAcceptable(true))
@@ -967,7 +967,7 @@ namespace QueryEditor
             Logger.Log(LazyStringTable.ResultColumnCount() + numofResultCols);
             if (!(numofResultCols > 0))
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.NoColumnsForTable() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.NoColumnsSuffix());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.NoColumnsForTable() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.NoColumnsSuffix());
                 return descs;
             }
 
@@ -1039,7 +1039,7 @@ namespace QueryEditor
         private List<DBColumn> ReadColumnsViaCatalog(TableInfo tb, string columnFilter)
         {
             nint hstmt = AllocateStatement(hDbc);
-            string catalogName = tb.CatalogName;
+            string catalogName = tb.Catalog;
             // When the driver calls its catalog a directory, the catalog name is dropped from the
             // columns call unless the preference asks to keep it.
             if ((m_OdbcConnInfo.CatalogTerm != null) && m_OdbcConnInfo.CatalogTerm.Equals(LazyStringTable.DirectoryCatalogTerm(), StringComparison.OrdinalIgnoreCase)
@@ -1048,7 +1048,7 @@ namespace QueryEditor
                 catalogName = null;
             }
 
-            short lret = OdbcApi.ColumnsByName(hstmt, catalogName, tb.SchemaName, tb.TableName, columnFilter);
+            short lret = OdbcApi.ColumnsByName(hstmt, catalogName, tb.OwnerName, tb.TableName, columnFilter);
             ObjectNameFilter queryResults = new ObjectNameFilter(lret);
             if (!queryResults.IsAcceptable(true))
             {
@@ -1125,7 +1125,7 @@ namespace QueryEditor
                 desc.ColumnLabel = desc.ColumnName;
                 desc.BaseTableName = tb.TableName;
                 desc.ColumnNumber = Column_No++;
-                desc.CatalogName = tb.CatalogName;
+                desc.CatalogName = tb.Catalog;
                 // The display size is clamped to int.MaxValue so that very long columns still fit
                 // a positive int.
                 desc.DisplaySize = desc.ColumnLength > 0x7fffffff ? 0x7fffffff : (uint)desc.ColumnLength;
@@ -1152,18 +1152,18 @@ namespace QueryEditor
             {
                 return null;
             }
-            List<DBIndex> list = mainTable.GetIndexes();
+            List<DBIndex> list = mainTable.CreateIndexList();
             int bitmap = WinSqlPref.GetInstance().SqlStatisticBitmap;
 
             nint hstmt = AllocateStatement(hDbc);
-            short lret = OdbcApi.StatisticsByName(hstmt, mainTable.CatalogName, mainTable.SchemaName, mainTable.TableName);
+            short lret = OdbcApi.StatisticsByName(hstmt, mainTable.Catalog, mainTable.OwnerName, mainTable.TableName);
 
             ObjectNameFilter ret = new ObjectNameFilter(lret);
             if (!ret.IsAcceptable(true))
             {
                 CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                 FreeStatement(hstmt);
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.StatisticsFailed() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.StatisticsFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
                 return list;
             }
 
@@ -1219,7 +1219,7 @@ namespace QueryEditor
                     {
                         CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                         FreeStatement(hstmt);
-                        throw new OdbcException(LazyStringTable.StatisticsFailed() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
+                        throw new OdbcException(LazyStringTable.StatisticsFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
                     }
 
                     // execution_PC records the last step reached. If anything in the row throws,
@@ -1238,8 +1238,8 @@ namespace QueryEditor
                     // page counts go to the table, and the row is not added as an index.
                     if (type == SQL_TABLE_STAT)
                     {
-                        _ = long.TryParse(buffer[7] ?? LazyStringTable.Zero(), out mainTable.NumberOfRows);
-                        _ = long.TryParse(buffer[8] ?? LazyStringTable.Zero(), out mainTable.NumberOfPages);
+                        _ = long.TryParse(buffer[7] ?? LazyStringTable.Zero(), out mainTable.RowCount);
+                        _ = long.TryParse(buffer[8] ?? LazyStringTable.Zero(), out mainTable.StoredSize);
                         continue;
                     }
 
@@ -1286,7 +1286,7 @@ namespace QueryEditor
             }
             catch (Exception ee)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.IndexReadFailed() + mainTable.GetQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ee.Message + LazyStringTable.IndexReadStep() + execution_PC.ToString());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.IndexReadFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ee.Message + LazyStringTable.IndexReadStep() + execution_PC.ToString());
             }
 
             FreeStatement(hstmt);
@@ -1368,12 +1368,12 @@ namespace QueryEditor
 
                 TableInfo mt = new TableInfo
                 {
-                    CatalogName = buffer[0],
-                    SchemaName = buffer[1],
+                    Catalog = buffer[0],
+                    OwnerName = buffer[1],
                     TableName = buffer[2],
-                    TableType = buffer[3],
+                    ObjectKind = buffer[3],
                     Remarks = buffer[4],
-                    IsTable = true
+                    IsParsed = true
                 };
 
                 if (filter == null)
@@ -1448,7 +1448,7 @@ namespace QueryEditor
 
         private void AddPrimaryKeysFromUniqueIndexes(TableInfo mainTable)
         {
-            List<DBIndex> indexList = mainTable.LoadIndexes(this);
+            List<DBIndex> indexList = mainTable.EnsureIndexes(this);
             if (indexList == null || indexList.Count == 0)
             {
                 return;
@@ -2104,9 +2104,9 @@ namespace QueryEditor
                 List<DataSourceEntry> lst = ListInstalledDrivers();
                 foreach (DataSourceEntry p in lst)
                 {
-                    if (p.GetName().Equals(dsnName, StringComparison.OrdinalIgnoreCase))
+                    if (p.Name().Equals(dsnName, StringComparison.OrdinalIgnoreCase))
                     {
-                        ConnParams.DriverName = p.GetDriver();
+                        ConnParams.DriverName = p.Text();
                         return ConnParams.DriverName;
                     }
                 }

@@ -150,8 +150,8 @@ namespace App.Connections
 				}
 				else
 				{
-					doCorrelations.LocalColumns = doCorrelations.LocalColumns + Resources2.LazyStringTable.GetString1545() + g.QuoteName(field.ThisFieldName, false);
-					doCorrelations.ReferencedColumns = doCorrelations.ReferencedColumns + Resources2.LazyStringTable.GetString1545() + g.QuoteName(field.OtherFieldName, false);
+					doCorrelations.LocalColumns = doCorrelations.LocalColumns + Resources2.LazyStringTable.GetString1545() + g.QuoteIdentifiers(field.ThisFieldName, false);
+					doCorrelations.ReferencedColumns = doCorrelations.ReferencedColumns + Resources2.LazyStringTable.GetString1545() + g.QuoteIdentifiers(field.OtherFieldName, false);
 					// append new key/value to ones already there
 					otherTables.Remove(field.GetOtherTableFullName());
 				}
@@ -176,8 +176,8 @@ namespace App.Connections
 
 				query.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine);
 
-				query.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Logger.NewLine);
-				query.Append(Resources2.LazyStringTable.CachedText1805()).Append(thisValue.LocalColumns).Append(Resources2.LazyStringTable.CachedText1806()).Append(g.QuoteName(thisKey, false)).Append(Resources2.LazyStringTable.GetString1544()).Append(thisValue.ReferencedColumns).Append(Resources2.LazyStringTable.GetString1695());
+				query.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Logger.NewLine);
+				query.Append(Resources2.LazyStringTable.CachedText1805()).Append(thisValue.LocalColumns).Append(Resources2.LazyStringTable.CachedText1806()).Append(g.QuoteIdentifiers(thisKey, false)).Append(Resources2.LazyStringTable.GetString1544()).Append(thisValue.ReferencedColumns).Append(Resources2.LazyStringTable.GetString1695());
 			}
 
 			// only return string if we actually have to perform correlation updates 
@@ -296,8 +296,8 @@ namespace App.Connections
 			{
 				// The header embeds DateTime.Now, so two scripts for the same table never compare
 				// equal as text.
-				createSql.Append(Resources2.LazyStringTable.CachedText1815()).Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1816()).Append(DateTime.Now).Append(Logger.NewLine);
-				createSql.Append(Resources2.LazyStringTable.GetString1693()).Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1783()).Append(Logger.NewLine);
+				createSql.Append(Resources2.LazyStringTable.CachedText1815()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1816()).Append(DateTime.Now).Append(Logger.NewLine);
+				createSql.Append(Resources2.LazyStringTable.GetString1693()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1783()).Append(Logger.NewLine);
 
 				List<DBColumn> columnsForCreateTable = LoadColumns(g);
 
@@ -339,7 +339,7 @@ namespace App.Connections
 				{
 					StringBuilder sb = new StringBuilder();
 					sb.Append(Resources2.LazyStringTable.CachedText1818()).Append(Logger.NewLine);
-					sb.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1819()).Append(BuildPrimaryKeyList(g)).Append(Resources2.LazyStringTable.GetString1695());
+					sb.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1819()).Append(BuildPrimaryKeyList(g)).Append(Resources2.LazyStringTable.GetString1695());
 
 					createSql.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine).Append(sb);
 				}
@@ -414,7 +414,7 @@ namespace App.Connections
 
 			IndexDefinition ooo = oo;
 
-			string generatedSql = e.CreateTableTemplate.Generator.Generate(ooo, null, g.GetTemplateContext(e));
+			string generatedSql = e.CreateTableTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
 			string generatedWithHeader = e.CreateTableTemplate.Generator.AddHeader(g, generatedSql, e.CreateTableTemplate.Generator.GetHeaderMode());
 
 			if (forExport)
@@ -450,7 +450,7 @@ namespace App.Connections
 
 			var ooo = oo;
 
-			string generatedSql = e.AlterTableTemplate.Generator.Generate(ooo, null, g.GetTemplateContext(e));
+			string generatedSql = e.AlterTableTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
 			int preservedMode = e.AlterTableTemplate.Generator.GetHeaderMode();
 			// A header mode below 1 is raised to 1, so this path always asks for a header.
 			if (preservedMode < 1)
@@ -465,7 +465,7 @@ namespace App.Connections
 		/// </summary>
 		public string GetQualifiedName(Database3 g, bool prefix = false)
 		{
-			string drop = Resources2.LazyStringTable.CachedText1822() + g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
+			string drop = Resources2.LazyStringTable.CachedText1822() + g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
 			if (!prefix)
 				return drop;
 
@@ -480,7 +480,7 @@ namespace App.Connections
 			if (g == null)
 				return Resources2.LazyStringTable.CachedText1823() + QuoteQualifiedName(Resources2.LazyStringTable.GetString8());
 
-			return Resources2.LazyStringTable.CachedText1823() + g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
+			return Resources2.LazyStringTable.CachedText1823() + g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
 		}
 
 		/// <summary>
@@ -508,7 +508,7 @@ namespace App.Connections
 				sb.Append(Resources2.LazyStringTable.CachedText1825());
 			}
 
-			sb.Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Resources2.LazyStringTable.CachedText1783()).Append(BuildColumnNames(g, i, true, false, k)).Append(Resources2.LazyStringTable.GetString1695()).Append(Logger.NewLine);
+			sb.Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Resources2.LazyStringTable.CachedText1783()).Append(BuildColumnNames(g, i, true, false, k)).Append(Resources2.LazyStringTable.GetString1695()).Append(Logger.NewLine);
 
 			sb.Append(Resources2.LazyStringTable.CachedText1826());
 
@@ -575,7 +575,7 @@ namespace App.Connections
 			if (string.IsNullOrEmpty(cols))
 				cols = Resources2.LazyStringTable.CachedText1828();
 
-			string select = Resources2.LazyStringTable.CachedText1829() + cols + Logger.NewLine + Resources2.LazyStringTable.CachedText1830() + g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
+			string select = Resources2.LazyStringTable.CachedText1829() + cols + Logger.NewLine + Resources2.LazyStringTable.CachedText1830() + g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
 			if (!j)
 				return select;
 
@@ -602,11 +602,11 @@ namespace App.Connections
 					{
 						cols.Append(Resources2.LazyStringTable.GetString1545());
 					}
-					cols.Append(g.QuoteName(h[curVal], false));
+					cols.Append(g.QuoteIdentifiers(h[curVal], false));
 				}
 			}
 
-			string select = Resources2.LazyStringTable.CachedText1829() + cols + Logger.NewLine + Resources2.LazyStringTable.CachedText1830() + g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
+			string select = Resources2.LazyStringTable.CachedText1829() + cols + Logger.NewLine + Resources2.LazyStringTable.CachedText1830() + g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false);
 			if (!i)
 				return select;
 
@@ -617,7 +617,7 @@ namespace App.Connections
 		{
 			StringBuilder updateStatement = new StringBuilder();
 
-			updateStatement.Append(Resources2.LazyStringTable.CachedText1831()).Append(g.QuoteName(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Logger.NewLine);
+			updateStatement.Append(Resources2.LazyStringTable.CachedText1831()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Logger.NewLine);
 			updateStatement.Append(Resources2.LazyStringTable.CachedText1832()).Append(Logger.NewLine);
 			updateStatement.Append(BuildPrimaryKeyClause(true));
 
@@ -703,7 +703,7 @@ namespace App.Connections
 				return Columns;
 			}
 
-			Columns = g.GetColumns(this);
+			Columns = g.ReadColumns(this);
 			return Columns;
 		}
 
@@ -854,7 +854,7 @@ namespace App.Connections
 		{
 			if (Indexes == null)
 			{
-				g.LoadIndexes(this);
+				g.ReadIndexes(this);
 				EnsurePrimaryKeys(g);
 				MarkPrimaryKeyIndexes(g);
 			}
@@ -928,7 +928,7 @@ namespace App.Connections
 				{
 					sb.Append(Resources2.LazyStringTable.GetString1545());
 				}
-				sb.Append(g.QuoteName(field.FieldName, false));
+				sb.Append(g.QuoteIdentifiers(field.FieldName, false));
 			}
 
 			return sb.ToString();
@@ -947,7 +947,7 @@ namespace App.Connections
 			// we haven't set pkey yet??!?!?
 			try
 			{
-				g.LoadPrimaryKeys(this);
+				g.RefreshTable(this);
 			}
 			catch (Exception e)
 			{
@@ -990,7 +990,7 @@ namespace App.Connections
 					oo.Name(OwnerName);
 
 					IndexDefinition ooo = oo;
-					generatedSql = e.RowCountTemplate.Generator.Generate(ooo, null, g.GetTemplateContext(e));
+					generatedSql = e.RowCountTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
 				}
 			}
 
@@ -1001,8 +1001,8 @@ namespace App.Connections
 
 			IResultSet runThis = new ResultTable();
 			List<DBColumn> l = new List<DBColumn>();
-			runThis.SetQuery(new QueryBundle(generatedSql, null));
-			ColumnStatusBase m = g.RunQuery(runThis.GetQuery(), runThis, l, -1);
+			runThis.SetQueryBundle(new QueryBundle(generatedSql, null));
+			ColumnStatusBase m = g.ExecuteAndFill(runThis.GetQueryBundle(), runThis, l, -1);
 			if (!m.IsAcceptable(true))
 			{
 				return -1;
@@ -1060,13 +1060,13 @@ namespace App.Connections
 
 				if (cols.Length == 0)
 				{
-					cols.Append(g.QuoteName(col.ColumnName, false));
-					wordWrap.Append(g.QuoteName(col.ColumnName, false));
+					cols.Append(g.QuoteIdentifiers(col.ColumnName, false));
+					wordWrap.Append(g.QuoteIdentifiers(col.ColumnName, false));
 				}
 				else
 				{
-					cols.Append(Resources2.LazyStringTable.GetString1545()).Append(g.QuoteName(col.ColumnName, false));
-					wordWrap.Append(Resources2.LazyStringTable.GetString1545()).Append(g.QuoteName(col.ColumnName, false));
+					cols.Append(Resources2.LazyStringTable.GetString1545()).Append(g.QuoteIdentifiers(col.ColumnName, false));
+					wordWrap.Append(Resources2.LazyStringTable.GetString1545()).Append(g.QuoteIdentifiers(col.ColumnName, false));
 				}
 
 				if (wordWrap.Length > 80)
@@ -1099,15 +1099,15 @@ namespace App.Connections
 			Triggers = new List<DbTrigger>();
 
 			IndexDefinition analyzed = new IndexDefinition(this);
-			string generated = e.TriggerTemplate.Generator.Generate(analyzed, null, g.GetTemplateContext(e));
+			string generated = e.TriggerTemplate.Generator.Generate(analyzed, null, g.LoadDataTypes(e));
 			if (string.IsNullOrEmpty(generated))
 				return Triggers;
 
 			IResultSet runThis = new ResultTable();
 			List<DBColumn> l = new List<DBColumn>();
 
-			runThis.SetQuery(new QueryBundle(generated, null));
-			ColumnStatusBase m = g.RunQuery(runThis.GetQuery(), runThis, l, -1);
+			runThis.SetQueryBundle(new QueryBundle(generated, null));
+			ColumnStatusBase m = g.ExecuteAndFill(runThis.GetQueryBundle(), runThis, l, -1);
 
 			if (!m.IsAcceptable(true))
 			{
@@ -1151,6 +1151,16 @@ namespace App.Connections
 				return false;
 
 			return Columns.Any(o => o.IsAutoIncrement());
+		}
+
+		/// <summary>
+		/// True when the column is loaded and the driver reported it as nullable. Unknown columns
+		/// count as not nullable.
+		/// </summary>
+		public bool IsColumnNullable(string columnName)
+		{
+			DBColumn column = FindColumn(columnName.Trim());
+			return column != null && column.Nullable == 1;
 		}
 
 		public bool HasPrimaryKeyField(string columnNameSource)
@@ -1201,8 +1211,8 @@ namespace App.Connections
 
 		public bool MatchesNameInDialect(string b, Database3 g)
 		{
-			string jo = g.GetTableNamePart(b);
-			string own = g.GetOwnerNamePart(b);
+			string jo = g.GetCatalogPart(b);
+			string own = g.GetSchemaPart(b);
 			return MatchesOwnerAndName(own, jo);
 		}
 

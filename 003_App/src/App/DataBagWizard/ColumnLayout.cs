@@ -3,11 +3,11 @@ using System.Windows.Forms;
 namespace App.DataBagWizard
 {
     /// <summary>
-    /// Fields are public and start at 0 and false on construction.
+    /// The print width of one result column and whether it is right-aligned; 0 and false on construction.
     /// </summary>
     class ColumnLayout
     {
-        public long Timestamp;
-        public bool IsModified;
+        public long Width;
+        public bool RightAlign;
     }
 }

@@ -183,7 +183,7 @@ namespace WinSQL.Logic {
             string defaultPart = string.IsNullOrEmpty(defaultStr)
                 ? LazyStringTable.BlankValue()
                 : LazyStringTable.DefaultClause() + defaultStr;
-            return LazyStringTable.LinePrefix() + dbConn.AddHardBracket(ColumnName, true) + LazyStringTable.HardSpace() + datatypeValue + nullable + primaryKey +
+            return LazyStringTable.LinePrefix() + dbConn.QuoteIdentifiers(ColumnName, true) + LazyStringTable.HardSpace() + datatypeValue + nullable + primaryKey +
                    defaultPart;
         }
 
@@ -392,9 +392,9 @@ namespace WinSQL.Logic {
             ColumnLabel = ColumnName;
             // Falls back to a character type and clears the default when the target connection has
             // no matching type.
-            ActualDataType = targetDbConn.FindTypeByName(DatatypeName, Datatype);
+            ActualDataType = targetDbConn.FindDataType(DatatypeName, Datatype);
             if (ActualDataType == null) {
-                ActualDataType = targetDbConn.FindTypeByName(DataTypeFamily.DtfChar, null);
+                ActualDataType = targetDbConn.FindDataTypeForFamily(DataTypeFamily.DtfChar, null);
                 DefaultValue = LazyStringTable.BlankValue();
             }
             return (len);

@@ -42,7 +42,7 @@ namespace WinSQL.Logic {
                         ht.SetIndexName(Name);
                         ht.SetCatalog(theTable.Catalog);
                         ht.SetSchema(theTable.Schema);
-                        oflyAdds = plugin.SqlForDropIndex.Template.Fetch(ht, null, dbConn.HavePlugin(plugin));
+                        oflyAdds = plugin.SqlForDropIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
                     }
                 }
                 if (plugin.SqlForCreateIndex != null && plugin.SqlForCreateIndex.Inited) {
@@ -51,7 +51,7 @@ namespace WinSQL.Logic {
                     ht.SetIndexName(Name);
                     ht.SetCatalog(theTable.Catalog);
                     ht.SetSchema(theTable.Schema);
-                    var beforesql = plugin.SqlForCreateIndex.Template.Fetch(ht, null, dbConn.HavePlugin(plugin));
+                    var beforesql = plugin.SqlForCreateIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
                     beforesql = SqlFormatter.GetInstance().ApplyParams(null, dbConn, beforesql, null, null);
                     string ens;
                     if (plugin.SqlForCreateIndex.Template.TryPrepare(dbConn, beforesql, out ens, 1)) {
@@ -68,12 +68,12 @@ namespace WinSQL.Logic {
             // the built-in drop is used instead.
             buf = new StringBuilder();
             if (includeDropIndex) {
-                buf.Append(LazyStringTable.DropIndexPrefix()).Append(dbConn.AddHardBracket(theTable.GetFullName(LazyStringTable.BlankValue()), false))
-                    .Append(LazyStringTable.DropIndexOn()).Append(dbConn.AddHardBracket(Name, false))
+                buf.Append(LazyStringTable.DropIndexPrefix()).Append(dbConn.QuoteIdentifiers(theTable.GetFullName(LazyStringTable.BlankValue()), false))
+                    .Append(LazyStringTable.DropIndexOn()).Append(dbConn.QuoteIdentifiers(Name, false))
                     .Append(Logger.LineSeparator).Append(AppSettings.GetInstance().GetQuerySettings().BatchSeparator).Append(Logger.LineSeparator);
             }
-            buf.Append(LazyStringTable.CreateIndexPrefix()).Append(dbConn.AddHardBracket(Name, false))
-                .Append(LazyStringTable.CreateIndexOn()).Append(dbConn.AddHardBracket(theTable.GetFullName(LazyStringTable.BlankValue()), false))
+            buf.Append(LazyStringTable.CreateIndexPrefix()).Append(dbConn.QuoteIdentifiers(Name, false))
+                .Append(LazyStringTable.CreateIndexOn()).Append(dbConn.QuoteIdentifiers(theTable.GetFullName(LazyStringTable.BlankValue()), false))
                 .Append(LazyStringTable.OpenParen()).Append(QuotedColNames).Append(LazyStringTable.CloseParen());
             return (buf.ToString());
         }
