@@ -775,11 +775,11 @@ namespace Dialogs2
 		{
 			BatchExecutor dataBatchHolder = new BatchExecutor();
 			StringBuilder returnedData = new StringBuilder();
-			nrOfQueries = dataBatchHolder.Split(str,AppSettings.GetInstance().GetStatementDelimiter());
+			nrOfQueries = dataBatchHolder.FindMatches(str,AppSettings.GetInstance().GetConnectionProfile());
 			int num = 0;
 			for (int i = 0; i < nrOfQueries; i++)
 			{
-				string query = dataBatchHolder.GetStatement(i);
+				string query = dataBatchHolder.GetSegment(i);
 
 				if (AppSettings.GetInstance().GetPreferences().FormatBeforeExecute())
 				{

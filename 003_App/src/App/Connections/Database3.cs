@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text;
 using System.Windows.Forms;
-using System.Windows.Forms;
 using Controls;
 using App.Core;
 using Dialogs2;

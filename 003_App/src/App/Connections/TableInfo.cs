@@ -174,7 +174,7 @@ namespace App.Connections
 				if (query.Length == 0)
 					query.Append(Logger.NewLine).Append(Resources2.LazyStringTable.CachedText1803());
 
-				query.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine);
+				query.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().Text).Append(Logger.NewLine);
 
 				query.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), false)).Append(Logger.NewLine);
 				query.Append(Resources2.LazyStringTable.CachedText1805()).Append(thisValue.LocalColumns).Append(Resources2.LazyStringTable.CachedText1806()).Append(g.QuoteIdentifiers(thisKey, false)).Append(Resources2.LazyStringTable.GetString1544()).Append(thisValue.ReferencedColumns).Append(Resources2.LazyStringTable.GetString1695());
@@ -341,7 +341,7 @@ namespace App.Connections
 					sb.Append(Resources2.LazyStringTable.CachedText1818()).Append(Logger.NewLine);
 					sb.Append(Resources2.LazyStringTable.CachedText1804()).Append(g.QuoteIdentifiers(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), true)).Append(Resources2.LazyStringTable.CachedText1819()).Append(BuildPrimaryKeyList(g)).Append(Resources2.LazyStringTable.GetString1695());
 
-					createSql.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine).Append(sb);
+					createSql.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().Text).Append(Logger.NewLine).Append(sb);
 				}
 
 				// build foreign keys
@@ -356,7 +356,7 @@ namespace App.Connections
 				// --------------------------------------
 				if (includeIndexes)
 				{
-					createSql.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine);
+					createSql.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().Text).Append(Logger.NewLine);
 					createSql.Append(BuildIndexScript(g, e));
 				}
 			}
@@ -396,7 +396,7 @@ namespace App.Connections
 				}
 				else
 				{
-					sb.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().BatchSeparator).Append(Logger.NewLine);
+					sb.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().Text).Append(Logger.NewLine);
 				}
 
 				sb.Append(index.GenerateCreateIndexStatement(g, this, e, false));
