@@ -1349,7 +1349,7 @@ namespace QueryEditor
                 // the limit.
                 if (max_objs_cnt_in_catalog > 0 && obj_cnt >= max_objs_cnt_in_catalog)
                 {
-                    Logger.Log(Logger.LogLevel.Warning2, LazyStringTable.MaxObjectsPrefix() + max_objs_cnt_in_catalog + LazyStringTable.MaxObjectsSuffix() + TableTypePattern);
+                    Logger.Log(Logger.LogLevel.Warning, LazyStringTable.MaxObjectsPrefix() + max_objs_cnt_in_catalog + LazyStringTable.MaxObjectsSuffix() + TableTypePattern);
                     break;
                 }
                 else if (queryResults.StatusCode == -2)
@@ -1965,7 +1965,7 @@ namespace QueryEditor
             short res = OdbcApi.GetDataText(hStmt, coldesc.ColumnNumber, charsetsetting, buffer, out int cbValueLen);
             if (SqlMsgLogEnabled)
             {
-                Logger.Log(Logger.LogLevel.Verbose2, LazyStringTable.GetDataRound() + round_count++ + LazyStringTable.GetDataResult() + res + LazyStringTable.GetDataLength() +
+                Logger.Log(Logger.LogLevel.Verbose, LazyStringTable.GetDataRound() + round_count++ + LazyStringTable.GetDataResult() + res + LazyStringTable.GetDataLength() +
                     cbValueLen + LazyStringTable.GetDataBufferLength() + buffer.Length);
             }
 
@@ -1992,7 +1992,7 @@ namespace QueryEditor
                         res = OdbcApi.GetDataText(hStmt, coldesc.ColumnNumber, charsetsetting, buffer, out cbValueLen);
                         if (SqlMsgLogEnabled)
                         {
-                            Logger.Log(Logger.LogLevel.Verbose2, LazyStringTable.GetDataRound() + round_count++ + LazyStringTable.GetDataResult() + res + LazyStringTable.GetDataLength() +
+                            Logger.Log(Logger.LogLevel.Verbose, LazyStringTable.GetDataRound() + round_count++ + LazyStringTable.GetDataResult() + res + LazyStringTable.GetDataLength() +
                                 cbValueLen + LazyStringTable.GetDataBufferLength() + buffer.Length);
                         }
 
@@ -2767,7 +2767,7 @@ namespace QueryEditor
         private void ApplyDriverSpecificAttributes(ConnParamHolder cph)
         {
             // These attributes are applied only while logging is enabled.
-            if (!Logger.IsEnabled())
+            if (!Logger.IsLoggingEnabled())
             {
                 return;
             }

@@ -18,6 +18,7 @@ using App.History;
 using Controls;
 using Dialogs2;
 using Resources2;
+using LogLevel = App.Core.Logger.LogLevel;
 
 namespace QueryEditor
 {
@@ -145,7 +146,7 @@ namespace QueryEditor
             {
                StatusCode = -1,
                DisplayName = reply.GetString(0),
-               Details = reply.GetString(2)
+               Items = reply.GetString(2)
             };
          }
          if (reply.GetArguments() != null && reply.GetArguments().Count > 0)
@@ -171,7 +172,7 @@ namespace QueryEditor
          ConnParams = holder;
          // The registry loaded with true is searched first. If the DSN is not found there, the one
          // loaded with false is searched.
-         DatabaseSettings settings = DataSourceRegistry.Load(true).FindByDsn(holder.Dsn) ?? DataSourceRegistry.Load(false).FindByDsn(holder.Dsn);
+         DatabaseSettings settings = DataSourceRegistry.Load(true).FindDataSource(holder.Dsn) ?? DataSourceRegistry.Load(false).FindDataSource(holder.Dsn);
          // Option bit 64 allows connecting without a registered data source, using the friendly
          // name as the URL. Without that bit, a DSN found in either registry is required.
          bool flag = (holder.Options & 64) == 64;
@@ -597,7 +598,7 @@ namespace QueryEditor
          }
          catch (Exception ex)
          {
-            Logger.Log(LogLevel.Error2, LazyStringTable.ForeignKeyGetErrorForTable() + table.GetFullName(LazyStringTable.Empty()) + LazyStringTable.MessageSeparator() + ex.Message);
+            Logger.Log(LogLevel.Error2, LazyStringTable.ForeignKeyGetErrorForTable() + table.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.MessageSeparator() + ex.Message);
          }
       }
 
@@ -609,8 +610,8 @@ namespace QueryEditor
          ServerMessage request = new ServerMessage(33);
          request.SetSessionId(sessionId);
          request.AddString(table.Catalog);
-         request.AddString(table.Schema);
-         request.AddString(table.Name);
+         request.AddString(table.OwnerName);
+         request.AddString(table.TableName);
          request.AddString(imported ? LazyStringTable.YesFlag() : LazyStringTable.NoFlag());
          SocketClient client = new SocketClient(GetConfiguredPort());
          NetworkStream networkStream = client.Connect();
@@ -697,8 +698,8 @@ namespace QueryEditor
          ServerMessage request = new ServerMessage(32);
          request.SetSessionId(sessionId);
          request.AddString(table.Catalog);
-         request.AddString(table.Schema);
-         request.AddString(table.Name);
+         request.AddString(table.OwnerName);
+         request.AddString(table.TableName);
          SocketClient client = new SocketClient(GetConfiguredPort());
          NetworkStream networkStream = client.Connect();
          if (networkStream == null)
@@ -776,8 +777,8 @@ namespace QueryEditor
          ServerMessage request = new ServerMessage(31);
          request.SetSessionId(sessionId);
          request.AddString(null);
-         request.AddString(procedure.Schema);
-         request.AddString(procedure.Name);
+         request.AddString(procedure.SchemaName);
+         request.AddString(procedure.TableName);
          SocketClient client = new SocketClient(GetConfiguredPort());
          NetworkStream networkStream = client.Connect();
          if (networkStream == null)
@@ -845,7 +846,7 @@ namespace QueryEditor
             info.Remarks = row[12];
             info.DefaultValue = row[13];
             info.ColumnLabel = info.ColumnName;
-            info.BaseTableName = procedure.Name;
+            info.BaseTableName = procedure.TableName;
             // The column number comes from the row number the agent sends and is truncated to 16
             // bits.
             info.ColumnNumber = (ushort)rowNumber;
@@ -929,9 +930,9 @@ namespace QueryEditor
             List<string> row = this.ReadRow(9, fieldCount, networkStream);
             ProcedureInfo procedure = new ProcedureInfo
             {
-               Schema = row[1],
-               Name = this.StripTrailingFlag(row[2]),
-               Kind = (ProcedureInfo.TableKind)FileHelper.ParseInt(row[7], 1)
+               SchemaName = row[1],
+               TableName = this.StripTrailingFlag(row[2]),
+               Mode = (ProcedureInfo.TableKind)FileHelper.ParseInt(row[7], 1)
             };
             if (filter == null || filter.Accept(procedure))
             {
@@ -977,8 +978,8 @@ namespace QueryEditor
          ServerMessage request = new ServerMessage(29);
          request.SetSessionId(sessionId);
          request.AddString(null);
-         request.AddString(table.Schema);
-         request.AddString(table.Name);
+         request.AddString(table.OwnerName);
+         request.AddString(table.TableName);
          request.AddString(null);
          SocketClient client = new SocketClient(GetConfiguredPort());
          NetworkStream networkStream = client.Connect();
@@ -1075,8 +1076,8 @@ namespace QueryEditor
          ServerMessage request = new ServerMessage(30);
          request.SetSessionId(sessionId);
          request.AddString(table.Catalog);
-         request.AddString(table.Schema);
-         request.AddString(table.Name);
+         request.AddString(table.OwnerName);
+         request.AddString(table.TableName);
          SocketClient client = new SocketClient(GetConfiguredPort());
          NetworkStream networkStream = client.Connect();
          if (networkStream == null)
@@ -1091,7 +1092,7 @@ namespace QueryEditor
          }
          // New indexes are added to the table's own list, which is returned to the caller, so
          // earlier entries found by name are reused.
-         List<DBIndex> list = table.GetIndexes();
+         List<DBIndex> list = table.CreateIndexList();
          ServerMessage reply = client.Receive();
          if (reply == null)
          {
@@ -1153,7 +1154,7 @@ namespace QueryEditor
             if (indexType.Equals(LazyStringTable.StatisticIndexType()))
             {
                table.RowCount = dBIndex.NumUniqueValues;
-               table.PageCount = dBIndex.Pages;
+               table.StoredSize = dBIndex.Pages;
             }
             // Rows sharing an index name add their column to the index found by name on the table,
             // keeping the columns in the order they arrive.
@@ -1243,11 +1244,11 @@ namespace QueryEditor
             TableInfo item = new TableInfo
             {
                Catalog = row[0],
-               Schema = row[1],
-               Name = row[2],
-               TableType = row[3],
+               OwnerName = row[1],
+               TableName = row[2],
+               ObjectKind = row[3],
                Remarks = row[4],
-               Loaded = true
+               IsParsed = true
             };
             // The limit is checked before the filter, so it counts only accepted rows, and reading
             // stops once the limit is hit. A limit of 0 or less means no limit.
@@ -1309,7 +1310,7 @@ namespace QueryEditor
       /// </summary>
       private void RepairPrimaryKeys(TableInfo table)
       {
-         List<DBIndex> list = table.LoadIndexes(this);
+         List<DBIndex> list = table.EnsureIndexes(this);
          if (list == null || list.Count == 0)
          {
             return;
@@ -1330,7 +1331,7 @@ namespace QueryEditor
                }, StringSplitOptions.RemoveEmptyEntries);
                for (int i = 0; i < array.Length; i++)
                {
-                  if (table.IsPrimaryKeyField(array[i]))
+                  if (table.HasPrimaryKeyField(array[i]))
                   {
                      continue;
                   }
@@ -1454,7 +1455,7 @@ namespace QueryEditor
          DataSourceRegistry registry = DataSourceRegistry.Load(userSources);
          if (registry != null)
          {
-            foreach (DatabaseSettings settings in registry.Entries)
+            foreach (DatabaseSettings settings in registry.DataSources)
             {
                if (hashSet.Contains(settings.DriverName))
                {
@@ -2049,13 +2050,13 @@ namespace QueryEditor
                dBColumn.Searchable = (ServerMessage.ReadString(this.activeClient.GetStream()).Equals(LazyStringTable.YesFlag(), StringComparison.CurrentCultureIgnoreCase) ? 1 : 0);
             }
          }
-         resultSet.SetColumnCount(columnCount);
+         resultSet.Initialize(columnCount);
          resultSet.SetColumns(list);
          if (columnCount > 0)
          {
             for (int k = 0; k < columnCount; k++)
             {
-               resultSet.SetColumnLabel(list[k].ColumnLabel, (ushort)k);
+               resultSet.SetHeader(list[k].ColumnLabel, (ushort)k);
             }
          }
          Logger.Log(LazyStringTable.ResultsInAnotherResultSet() + resultCount.ToString() + LazyStringTable.MessageLabel() + text);
@@ -2251,14 +2252,14 @@ namespace QueryEditor
             {
                control.Invoke(callback, new object[]
                {
-                  result.ContainsName(LazyStringTable.GeneralWarning()) ? 100 : 2,
+                  result.ContainsItem(LazyStringTable.GeneralWarning()) ? 100 : 2,
                   result.DisplayName,
                   result.GetShortName()
                });
             }
             else
             {
-               callback(result.ContainsName(LazyStringTable.GeneralWarning()) ? 100 : 2, result.GetDisplayName(), result.GetShortName());
+               callback(result.ContainsItem(LazyStringTable.GeneralWarning()) ? 100 : 2, result.GetDisplayName(), result.GetShortName());
             }
          }
          return result;

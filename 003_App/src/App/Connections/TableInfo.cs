@@ -408,9 +408,9 @@ namespace App.Connections
 		private string RenderCreateTemplate(Database3 g, ExportOptions e, bool forExport)
 		{
 			IndexDefinition oo = new IndexDefinition();
-			oo.Remark(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
-			oo.Subject(TableName);
-			oo.Name(OwnerName);
+			oo.Remark = QuoteQualifiedName(Resources2.LazyStringTable.GetString8());
+			oo.Subject = TableName;
+			oo.Name = OwnerName;
 
 			IndexDefinition ooo = oo;
 
@@ -444,9 +444,9 @@ namespace App.Connections
 			}
 
 			IndexDefinition oo = new IndexDefinition();
-			oo.Remark(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
-			oo.Subject(TableName);
-			oo.Name(OwnerName);
+			oo.Remark = QuoteQualifiedName(Resources2.LazyStringTable.GetString8());
+			oo.Subject = TableName;
+			oo.Name = OwnerName;
 
 			var ooo = oo;
 
@@ -984,10 +984,10 @@ namespace App.Connections
 				if (e.RowCountTemplate != null)
 				{
 					IndexDefinition oo = new IndexDefinition();
-					oo.Remark(QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
-					oo.Owner(Resources2.LazyStringTable.GetString8());
-					oo.Subject(TableName);
-					oo.Name(OwnerName);
+					oo.Remark = QuoteQualifiedName(Resources2.LazyStringTable.GetString8());
+					oo.Owner = Resources2.LazyStringTable.GetString8();
+					oo.Subject = TableName;
+					oo.Name = OwnerName;
 
 					IndexDefinition ooo = oo;
 					generatedSql = e.RowCountTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));

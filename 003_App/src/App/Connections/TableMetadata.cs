@@ -120,7 +120,7 @@ namespace App.Connections {
             // if so init bitmask
             PackageFile zipper = new PackageFile(info);
             string path = FileHelper.N();
-            List<DatabaseObject> entries = zipper.A(path, true);
+            List<DatabaseObject> entries = zipper.ExtractAll(path, true);
             foreach (DatabaseObject entry in entries) {
                 string f = Path.Combine(path, entry.JF);
 
@@ -157,30 +157,30 @@ namespace App.Connections {
         /// </summary>
         internal void Save(string staticPath, TableInfo tableInfo) {
             string info = GetArchivePath(staticPath,
-                tableInfo.a(LazyStringTable.E()), tableInfo.hT);
+                tableInfo.QuoteQualifiedName(LazyStringTable.E()), tableInfo.ObjectKind);
             PackageFile zipper = new PackageFile(info);
 
             // set columns
-            columns.Columns = tableInfo.hn;
+            columns.Columns = tableInfo.Columns;
 
             // set fk fields
-            fkFields.FkFields = tableInfo.hO;
+            fkFields.FkFields = tableInfo.ForeignKeys;
 
             // set pk fields
-            pkFields.PkFields = tableInfo.hq;
+            pkFields.PkFields = tableInfo.PrimaryKeys;
 
             string error;
             if (columns.Columns != null) {
                 // The list name stands in for the user here, so each list gets its own file name
                 // within the same directory.
                 string file = GetArchivePath(staticPath,
-                    tableInfo.a(LazyStringTable.E()),
+                    tableInfo.QuoteQualifiedName(LazyStringTable.E()),
                     LazyStringTable.po());
 
                 if ((error = FileHelper.a(columns, file)) == null) {
                     // A list is packaged only when writing its file succeeded; a failure is logged
                     // and the other lists are still saved.
-                    zipper.A(file, 'C', LazyStringTable.E());
+                    zipper.AddFile(file, 'C', LazyStringTable.E());
                 }
                 else {
                     Logger.A(LazyStringTable.pQ() + error);
@@ -188,13 +188,13 @@ namespace App.Connections {
             }
 
             // Foreign keys are stored only when the table's user equals aF.
-            if (tableInfo.hT.Equals(LazyStringTable.aF()) && fkFields.FkFields != null) {
+            if (tableInfo.ObjectKind.Equals(LazyStringTable.aF()) && fkFields.FkFields != null) {
                 string file = GetArchivePath(staticPath,
-                    tableInfo.a(LazyStringTable.E()),
+                    tableInfo.QuoteQualifiedName(LazyStringTable.E()),
                     LazyStringTable.pp());
 
                 if ((error = FileHelper.a(fkFields, file)) == null) {
-                    zipper.A(file, 'F', LazyStringTable.E());
+                    zipper.AddFile(file, 'F', LazyStringTable.E());
                 }
                 else {
                     Logger.A(LazyStringTable.pq() + error);
@@ -203,11 +203,11 @@ namespace App.Connections {
 
             if (pkFields.PkFields != null) {
                 string file = GetArchivePath(staticPath,
-                    tableInfo.a(LazyStringTable.E()),
+                    tableInfo.QuoteQualifiedName(LazyStringTable.E()),
                     LazyStringTable.pP());
 
                 if ((error = FileHelper.a(pkFields, file)) == null) {
-                    zipper.A(file, 'P', LazyStringTable.E());
+                    zipper.AddFile(file, 'P', LazyStringTable.E());
                 }
                 else {
                     Logger.A(LazyStringTable.pq() + error);
@@ -216,12 +216,12 @@ namespace App.Connections {
             else {
                 Logger.A(Logger.LogLevel.Info2,
                     LazyStringTable.pR() +
-                    tableInfo.a(LazyStringTable.E()));
+                    tableInfo.QuoteQualifiedName(LazyStringTable.E()));
             }
 
             // Runs after all lists are added, even when some writes failed.
-            zipper.D();
-            zipper.c();
+            zipper.Commit();
+            zipper.Close();
         }
 
 #endregion

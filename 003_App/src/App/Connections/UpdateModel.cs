@@ -14,46 +14,6 @@ using Resources2;
 
 namespace App.Connections
 {
-	class ConnectionContext
-	{
-		internal bool IsReadOnly;
-		internal WinSQL.Logic.ConnParamHolder ConnectionParams;
-		internal bool IsConnected;
-		internal List<ImportTable> ColumnDefinitions;
-		internal string ServerName;
-		internal string DatabaseName;
-	}
-	public class RelationInfo
-	{
-		public string Alias;
-		public bool IsQuoted;
-		public TableInfo OwnerTable;
-	}
-
-	public class CellValue
-	{
-        private string value;
-        public bool IsNull;
-        public bool IsBinary;
-
-        public object BinaryData;
-
-        public bool Succeeded;
-
-        public string Value
-        {
-            get { return this.value; }
-            // Every assignment passes through RemoveSpecialMarker, so the stored text never keeps
-            // that marker.
-            set { this.value = FileHelper.RemoveSpecialMarker(value); }
-        }
-
-        public byte[] GetBytes()
-        {
-            return FileHelper.HexToBytes(this.Value);
-        }
-	}
-
 	public class ProcedureInfo
 	{
 		public List<DbColumnInfo> Columns;
@@ -98,7 +58,7 @@ namespace App.Connections
 
             // The quote character comes from the dialect, and GetQualifiedName applies it only to
             // names that need it.
-            string quote = sqlExec.GetDialect().IdentifierQuoteChar;
+            string quote = sqlExec.GetConnectionInfo().IdentifierQuoteChar;
 
             return LazyStringTable.CachedText1795() + identityColName + LazyStringTable.CachedText1796() + this.GetQualifiedName(quote) + LazyStringTable.GetString1544() + nonIdentityColNames + LazyStringTable.CachedText1797();
         }
@@ -112,7 +72,7 @@ namespace App.Connections
                 return this.Columns;
             }
 
-            List<DbColumnInfo> listCols = sqlExec.ReadColumns(this);
+            List<DbColumnInfo> listCols = sqlExec.ReadParameters(this);
 
             // Move the identity column to the front
             int colIxIdentity = -1;
@@ -199,7 +159,7 @@ namespace App.Connections
                 Name = SchemaName
             };
 
-            string whereFilter = changes.Scope.Filter.BuildWhere(dstTable, null, sqlExec.GetFilterColumns(changes));
+            string whereFilter = changes.Scope.Filter.BuildWhere(dstTable, null, sqlExec.LoadDataTypes(changes));
 
             // A limit of zero or less falls back to 1, so a limit of 0 fetches one row and a limit
             // of 5 fetches five.
@@ -226,7 +186,7 @@ namespace App.Connections
 
             // The cached columns are copied before binding, so Handle is set only on the copies
             // and the cache stays unchanged.
-            List<DbColumnInfo> colClones = sqlExec.CreateColumns(colList.Count, null);
+            List<DbColumnInfo> colClones = sqlExec.CreateParameters(colList.Count, null);
 
             for (int i = 0; i < colClones.Count; i++)
             {
@@ -243,13 +203,13 @@ namespace App.Connections
         {
             string tableRef = this.BuildSql(sqlExec);
 
-            ColumnStatusBase result = sqlExec.PrepareQuery(tableRef, where, false);
+            ColumnStatusBase result = sqlExec.ExecuteStatement(tableRef, where, false);
 
             if (result.IsAcceptable(true))
             {
                 // The query runs only if preparing it succeeded, and a failure at either step
                 // returns null with the status name in output.
-                result = sqlExec.RunQuery(database, where);
+                result = sqlExec.ExecuteWithParams(database, where);
 
                 if (!result.IsAcceptable(true))
                 {

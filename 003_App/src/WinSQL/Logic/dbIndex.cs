@@ -38,19 +38,19 @@ namespace WinSQL.Logic {
                     // SqlForCreateIndex.
                     if (plugin.SqlForDropIndex.Inited) {
                         var ht = new IndexDefinition();
-                        ht.SetTableName(theTable.GetFullName(LazyStringTable.BlankValue()));
-                        ht.SetIndexName(Name);
-                        ht.SetCatalog(theTable.Catalog);
-                        ht.SetSchema(theTable.Schema);
+                        ht.Subject = theTable.QuoteQualifiedName(LazyStringTable.BlankValue());
+                        ht.Title = Name;
+                        ht.Owner = theTable.Catalog;
+                        ht.Name = theTable.OwnerName;
                         oflyAdds = plugin.SqlForDropIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
                     }
                 }
                 if (plugin.SqlForCreateIndex != null && plugin.SqlForCreateIndex.Inited) {
                     IndexDefinition ht = new IndexDefinition();
-                    ht.SetTableName(theTable.GetFullName(LazyStringTable.BlankValue()));
-                    ht.SetIndexName(Name);
-                    ht.SetCatalog(theTable.Catalog);
-                    ht.SetSchema(theTable.Schema);
+                    ht.Subject = theTable.QuoteQualifiedName(LazyStringTable.BlankValue());
+                    ht.Title = Name;
+                    ht.Owner = theTable.Catalog;
+                    ht.Name = theTable.OwnerName;
                     var beforesql = plugin.SqlForCreateIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
                     beforesql = SqlFormatter.GetInstance().ApplyParams(null, dbConn, beforesql, null, null);
                     string ens;
@@ -68,12 +68,12 @@ namespace WinSQL.Logic {
             // the built-in drop is used instead.
             buf = new StringBuilder();
             if (includeDropIndex) {
-                buf.Append(LazyStringTable.DropIndexPrefix()).Append(dbConn.QuoteIdentifiers(theTable.GetFullName(LazyStringTable.BlankValue()), false))
+                buf.Append(LazyStringTable.DropIndexPrefix()).Append(dbConn.QuoteIdentifiers(theTable.QuoteQualifiedName(LazyStringTable.BlankValue()), false))
                     .Append(LazyStringTable.DropIndexOn()).Append(dbConn.QuoteIdentifiers(Name, false))
                     .Append(Logger.LineSeparator).Append(AppSettings.GetInstance().GetQuerySettings().BatchSeparator).Append(Logger.LineSeparator);
             }
             buf.Append(LazyStringTable.CreateIndexPrefix()).Append(dbConn.QuoteIdentifiers(Name, false))
-                .Append(LazyStringTable.CreateIndexOn()).Append(dbConn.QuoteIdentifiers(theTable.GetFullName(LazyStringTable.BlankValue()), false))
+                .Append(LazyStringTable.CreateIndexOn()).Append(dbConn.QuoteIdentifiers(theTable.QuoteQualifiedName(LazyStringTable.BlankValue()), false))
                 .Append(LazyStringTable.OpenParen()).Append(QuotedColNames).Append(LazyStringTable.CloseParen());
             return (buf.ToString());
         }
