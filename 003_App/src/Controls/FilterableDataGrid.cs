@@ -809,7 +809,7 @@ namespace Controls {
                 templateTitle = LazyStringTable.E();
             } else {
                 try {
-                    string scriptText = list[0].Text.Trim();
+                    string scriptText = list[0].Gw.Trim();
                     scriptText = scriptText.Substring(LazyStringTable.aob().Length);
                     scriptText = scriptText.Substring(0, scriptText.Length - 3);
                     templateTitle = LazyStringTable.aoC() + scriptText.Trim() + LazyStringTable.l();

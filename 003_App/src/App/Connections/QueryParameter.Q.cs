@@ -32,7 +32,7 @@ namespace App.Connections
         /// <param name = "paramName">Name of the param.</param>
         public QueryParameter(string paramName)
         {
-            var settings = AppSettings.GetInstance();
+            var settings = AppSettings.Instance;
             var paramToken = settings.GetQueryModel().ParamToken;
 
             var matcher = new RegexMatcher();
@@ -51,14 +51,14 @@ namespace App.Connections
             {
                 if (paramToken.StartsWith(LazyStringTable.Pr()))
                 {
-                    // The token is stripped only when the match starts at index 0 (Index is the match
+                    // The token is stripped only when the match starts at index 0 (GW is the match
                     // index). The pattern's length is removed, not the matched text's; with a Pr()
                     // prefix one character fewer is removed, e.g. a 3-character token removes 2.
-                    ParamName = paramMatch.Index == 0 ? paramName.Substring(paramToken.Length - 1) : paramName;
+                    ParamName = paramMatch.GW == 0 ? paramName.Substring(paramToken.Length - 1) : paramName;
                 }
                 else
                 {
-                    ParamName = paramMatch.Index == 0 ? paramName.Substring(paramToken.Length) : paramName;
+                    ParamName = paramMatch.GW == 0 ? paramName.Substring(paramToken.Length) : paramName;
                 }
             }
         }
