@@ -82,7 +82,7 @@ namespace App.Editing
                 // Each call adds another handler, so applying styles twice to one editor runs the
                 // indent logic twice.
                 editor.InsertCheck += OnInsertCheck;
-                if (AppSettings.A().b().aa())
+                if (AppSettings.GetInstance().LoadPreferences().aa())
                 {
                     editor.WrapMode = ScintillaNET.WrapMode.Word;
                 }
