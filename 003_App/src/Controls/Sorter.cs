@@ -17,9 +17,9 @@ namespace Controls {
 				return 0;
 			}
 			if (ascending) {
-				return global::System.String.Compare(g.ZO, h.ZO, global::System.StringComparison.OrdinalIgnoreCase);
+				return global::System.String.Compare(g.Label, h.Label, global::System.StringComparison.OrdinalIgnoreCase);
 			}
-			return global::System.String.Compare(h.ZO, g.ZO, global::System.StringComparison.OrdinalIgnoreCase);
+			return global::System.String.Compare(h.Label, g.Label, global::System.StringComparison.OrdinalIgnoreCase);
 		}
 	}
 	/// <summary>
@@ -38,8 +38,8 @@ namespace Controls {
 			}
 			// Parsed with invariant culture, so "1.5" is a number and "1,5" is not; if either
 			// value fails to parse, the pair counts as equal.
-			if (double.TryParse(g.ZO, NumberStyles.Float, CultureInfo.InvariantCulture,
-				out double i) && double.TryParse(h.ZO, NumberStyles.Float, CultureInfo.InvariantCulture,
+			if (double.TryParse(g.Label, NumberStyles.Float, CultureInfo.InvariantCulture,
+				out double i) && double.TryParse(h.Label, NumberStyles.Float, CultureInfo.InvariantCulture,
 				out double j)) {
 				if (i.Equals(j)) {
 					return 0;

@@ -188,7 +188,7 @@ namespace Dialogs
             }
         }
 
-        private List<string> RowOf(SortKey g) => rows[g.Zo];
+        private List<string> RowOf(SortKey g) => rows[g.Amount];
 
         #endregion
     }
