@@ -147,10 +147,10 @@ namespace Controls {
             InitializeGrid();
         }
 
-        public FilterableDataGrid(int columnCount, int rowCount, string[] headers) {
+        public FilterableDataGrid(int columnCount, int rowCount, params string[] headers) {
             GridDataSource = new ResultTable(columnCount, rowCount);
             for (ushort k = 0; k < headers.Length; k++) {
-                GridDataSource.A(headers[k], k);
+                GridDataSource.SetHeader(headers[k], k);
             }
             InitializeGrid();
         }
@@ -175,7 +175,7 @@ namespace Controls {
                         if (row >= 50) {
                             break;
                         }
-                        string val = GridDataSource.A(ColWidth, row, false);
+                        string val = GridDataSource.GetCell(ColWidth, row, false);
                         if (string.IsNullOrEmpty(val)) {
                             continue;
                         }
@@ -216,15 +216,15 @@ namespace Controls {
             if (ForceRangeSelect) {
                 mode = 3;
             }
-            int colCount = GridDataSource.c();
-            int rowCount = GridDataSource.D();
+            int colCount = GridDataSource.GetColumnCount();
+            int rowCount = GridDataSource.RowCount();
             bool[] hiddenColumns = new bool[colCount];
             for (int i = 0; i < colCount; i++) {
                 hiddenColumns[i] = HiddenColumnMarks[i] == 'Y';
             }
             string[] colLabels = new string[colCount];
             for (int i = 0; i < colCount; i++) {
-                colLabels[i] = GridDataSource.A(i);
+                colLabels[i] = GridDataSource.GetHeader(i);
             }
             Point[] rng = GetSelectionBounds();
             Point cs = rng[0];
@@ -246,7 +246,7 @@ namespace Controls {
                 int absRow = rs + r;
                 rows[r] = new string[colCount];
                 for (int i = 0; i < colCount; i++) {
-                    rows[r][i] = GridDataSource.A(i, absRow, true);
+                    rows[r][i] = GridDataSource.GetCell(i, absRow, true);
                 }
             }
             string[] formatted = null;
@@ -254,7 +254,7 @@ namespace Controls {
             // colCount + ci stays empty for hidden columns and columns outside the selection; with
             // 4 columns, row 2 of the selection and column 1 land in slot 9.
             if ((mode & ExportWithHeaders) == ExportWithHeaders) {
-                List<DBColumn> cols = GridDataSource.B();
+                List<DBColumn> cols = GridDataSource.GetColumns();
                 // Sized from the selection height, not from the captured row count, so this block
                 // works whatever rows were captured above.
                 int selRowCount = ce.Y - cs.Y + 1;
@@ -265,7 +265,7 @@ namespace Controls {
                         if (hiddenColumns[ci]) {
                             continue;
                         }
-                        string v = GridDataSource.A(ci, r, true);
+                        string v = GridDataSource.GetCell(ci, r, true);
                         formatted[rowIdx * colCount + ci] = cols[ci].FormatFieldValue(v);
                     }
                 }
@@ -492,7 +492,7 @@ namespace Controls {
             if (HiddenColumnMarks == null) {
                 return;
             }
-            int oColumns = GridDataSource.c();
+            int oColumns = GridDataSource.GetColumnCount();
             bool containsHidden = false;
             for (short i = 0; i < oColumns; i++) {
                 if (HiddenColumnMarks[i] == 'Y') {
@@ -512,7 +512,7 @@ namespace Controls {
             HiddenColumnMarks = newFieldHiddenFlags;
             Columns.Clear();
             for (int i = 0; i < oColumns; i++) {
-                DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn { HeaderText = GridDataSource.A(i) };
+                DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn { HeaderText = GridDataSource.GetHeader(i) };
                 Columns.Add(col);
             }
             RefreshRowCount();
@@ -660,7 +660,7 @@ namespace Controls {
             StringBuilder sb = new StringBuilder();
             sb.Append(LazyStringTable.rD());
             for (ushort k = 0; k < columnCount; k++) {
-                string val = GridDataSource.A(k, row, false);
+                string val = GridDataSource.GetCell(k, row, false);
                 if (k > 0) {
                     sb.Append(LazyStringTable.os());
                 }
@@ -679,7 +679,7 @@ namespace Controls {
         /// If no column matches, displayIndex is returned unchanged.
         /// </summary>
         protected int ToDataIndex(int displayIndex) {
-            int colCount = GridDataSource.c();
+            int colCount = GridDataSource.GetColumnCount();
             int j = -1;
             for (int i = 0; i < colCount; i++) {
                 if (HiddenColumnMarks[i] == 'N') {
@@ -694,23 +694,23 @@ namespace Controls {
 
         public string GetCellValue(int column, int row) {
             column = ToDataIndex(column);
-            return GridDataSource.A(column, row, false);
+            return GridDataSource.GetCell(column, row, false);
         }
 
         public List<string> GetVisibleHeaders() {
             List<string> fieldList = new List<string>();
-            for (int i = 0; i < GridDataSource.c(); i++) {
+            for (int i = 0; i < GridDataSource.GetColumnCount(); i++) {
                 if (HiddenColumnMarks[i] == 'Y') {
                     continue;
                 }
-                fieldList.Add(GridDataSource.A(i));
+                fieldList.Add(GridDataSource.GetHeader(i));
             }
             return fieldList;
         }
 
         public string GetCurrentCellValue() {
             int column = ToDataIndex(CurrentCell.ColumnIndex);
-            return GridDataSource.A(column, CurrentCell.RowIndex, false);
+            return GridDataSource.GetCell(column, CurrentCell.RowIndex, false);
         }
 
         public IResultSet GetDataSource() => GridDataSource;
@@ -784,7 +784,7 @@ namespace Controls {
             return oResult;
         }
 
-        public string GetScriptText() => GridDataSource.C().ScriptWithoutParams;
+        public string GetScriptText() => GridDataSource.GetQueryBundle().ScriptWithoutParams;
 
         /// <summary>
         /// Reads the export template from a file in the FileHelper folder, writing a default
@@ -809,7 +809,7 @@ namespace Controls {
                 templateTitle = LazyStringTable.E();
             } else {
                 try {
-                    string scriptText = list[0].Gw.Trim();
+                    string scriptText = list[0].Label.Trim();
                     scriptText = scriptText.Substring(LazyStringTable.aob().Length);
                     scriptText = scriptText.Substring(0, scriptText.Length - 3);
                     templateTitle = LazyStringTable.aoC() + scriptText.Trim() + LazyStringTable.l();
@@ -827,14 +827,14 @@ namespace Controls {
         /// </summary>
         string JoinVisibleHeaders(string separator, string prefix, string suffix) {
             StringBuilder sb = new StringBuilder();
-            for (int c = 0; c < GridDataSource.c(); c++) {
+            for (int c = 0; c < GridDataSource.GetColumnCount(); c++) {
                 if (HiddenColumnMarks[c] == 'Y') {
                     continue;
                 }
                 if (c > 0) {
                     sb.Append(separator);
                 }
-                sb.Append(prefix).Append(GridDataSource.A(c)).Append(suffix);
+                sb.Append(prefix).Append(GridDataSource.GetHeader(c)).Append(suffix);
             }
             return sb.ToString();
         }
@@ -852,7 +852,7 @@ namespace Controls {
                     oCol++;
                 }
             }
-            int numberOfColumnsListedInResultset = GridDataSource.c();
+            int numberOfColumnsListedInResultset = GridDataSource.GetColumnCount();
             HiddenColumnMarks[oCol] = 'Y';
             short j = -1;
             // Rebuilds the display-to-data map from the visible columns in order; entries past the
@@ -971,14 +971,14 @@ namespace Controls {
         string JoinRowValues(int row, string separator, string prefix, string suffix) {
             StringBuilder sb = new StringBuilder();
             bool wrapStrings = prefix.Equals(LazyStringTable.l(), StringComparison.InvariantCulture);
-            for (int c = 0; c < GridDataSource.c(); c++) {
+            for (int c = 0; c < GridDataSource.GetColumnCount(); c++) {
                 if (HiddenColumnMarks[c] == 'Y') {
                     continue;
                 }
                 if (c > 0) {
                     sb.Append(separator);
                 }
-                string value = GridDataSource.A(c, row, true);
+                string value = GridDataSource.GetCell(c, row, true);
                 if (wrapStrings) {
                     value = FileHelper.E(value);
                 }
@@ -1010,13 +1010,13 @@ namespace Controls {
 
         string BuildInsertHeader(string tableName, ushort columnCount) {
             StringBuilder sb = new StringBuilder();
-            sb.Append(LazyStringTable.rc() + GridDataSource.b().A(tableName, false) + LazyStringTable.Rh());
+            sb.Append(LazyStringTable.rc() + GridDataSource.GetOptions().QuoteIdentifiers(tableName, false) + LazyStringTable.Rh());
             for (ushort k = 0; k < columnCount; k++) {
-                DBColumn col = GridDataSource.B()[k];
+                DBColumn col = GridDataSource.GetColumns()[k];
                 if (k > 0) {
                     sb.Append(LazyStringTable.os());
                 }
-                sb.Append(GridDataSource.b().A(col.ColumnName, false));
+                sb.Append(GridDataSource.GetOptions().QuoteIdentifiers(col.ColumnName, false));
             }
             sb.Append(LazyStringTable.Qp());
             return sb.ToString();
@@ -1028,7 +1028,7 @@ namespace Controls {
         /// longer apply.
         /// </summary>
         public void SetDataSource(IResultSet dataSource) {
-            GridDataSource?.A();
+            GridDataSource?.Reset();
             ColumnFlags = null;
             GridDataSource = dataSource;
             FocusedColumn = -1;
@@ -1072,7 +1072,7 @@ namespace Controls {
                 writer.WriteLine(JoinVisibleHeaders(LazyStringTable.E(), LazyStringTable.aIQ(), LazyStringTable.aIq()));
             }
             writer.WriteLine(LazyStringTable.aOq());
-            for (int j = 0; j < GridDataSource.D(); j++) {
+            for (int j = 0; j < GridDataSource.RowCount(); j++) {
                 writer.WriteLine(LazyStringTable.aOQ());
                 if (withRowNumbers) {
                     writer.WriteLine(LazyStringTable.aOR() + (j + 1) + LazyStringTable.aOr() + JoinRowValues(j, LazyStringTable.E(), LazyStringTable.aOR(), LazyStringTable.aOr()));
@@ -1116,7 +1116,7 @@ namespace Controls {
         /// its own INSERT header and value list followed by the statement terminator from settings.
         /// </summary>
         bool WriteInsertScript(string tableName, string fileName) {
-            if (GridDataSource.b() == null) {
+            if (GridDataSource.GetOptions() == null) {
                 Logger.A(Logger.LogLevel.Error2, LazyStringTable.aoF());
                 return false;
             }
@@ -1125,10 +1125,10 @@ namespace Controls {
             }
             TextFileWriter writer = new TextFileWriter(fileName, true);
             try {
-                TableInfo forEditSqlStatement = new TableInfo { hn = GridDataSource.B(), hp = tableName };
-                string editStatement = forEditSqlStatement.A(GridDataSource.b(), null, false);
+                TableInfo forEditSqlStatement = new TableInfo { Columns = GridDataSource.GetColumns(), TableName = tableName };
+                string editStatement = forEditSqlStatement.BuildCreateTableScript(GridDataSource.GetOptions(), null, false);
                 writer.WriteLine(editStatement);
-                ushort cols = (ushort)GridDataSource.B().Count;
+                ushort cols = (ushort)GridDataSource.GetColumns().Count;
                 string comment = LazyStringTable.aof() + DateTime.Now + Logger.Ma;
                 string columnHeading = BuildInsertHeader(tableName, cols);
                 string EOS = AppSettings.A().c().agW;
@@ -1136,9 +1136,9 @@ namespace Controls {
                 writer.WriteLine(comment);
                 // The column list is repeated for every row, since each INSERT is written as a
                 // separate statement.
-                for (int row = 0; row < GridDataSource.D(); row++) {
+                for (int row = 0; row < GridDataSource.RowCount(); row++) {
                     writer.WriteLine(columnHeading);
-                    writer.WriteLine(BuildInsertValues(cols, row, GridDataSource.B()));
+                    writer.WriteLine(BuildInsertValues(cols, row, GridDataSource.GetColumns()));
                     writer.WriteLine(EOS);
                 }
                 return true;
@@ -1159,7 +1159,7 @@ namespace Controls {
             } else {
                 writer.WriteLine(JoinVisibleHeaders(delimiter, textDelim, textDelim));
             }
-            for (int row = 0; row < GridDataSource.D(); row++) {
+            for (int row = 0; row < GridDataSource.RowCount(); row++) {
                 if (withRowNumbers) {
                     writer.WriteLine(textDelim + (row + 1) + textDelim + delimiter + JoinRowValues(row, delimiter, textDelim, textDelim));
                 } else {
@@ -1188,11 +1188,11 @@ namespace Controls {
         /// virtual mode can trigger painting and value requests that index into them.
         /// </summary>
         protected void BuildColumns() {
-            int oColumns = GridDataSource.c();
+            int oColumns = GridDataSource.GetColumnCount();
             ResizeHiddenMarks(oColumns);
             ResizeColumnFlags(oColumns);
             for (int i = 0; i < oColumns; i++) {
-                string text = GridDataSource.A(i);
+                string text = GridDataSource.GetHeader(i);
                 if (text.StartsWith(LazyStringTable.aoH())) {
                     DataGridViewButtonColumn buttonColumn = new DataGridViewButtonColumn {
                         Text = Strings.StringValue
@@ -1246,7 +1246,7 @@ namespace Controls {
             } else {
                 SortDescending2 = !SortDescending2;
             }
-            GridDataSource.A(column, !SortDescending2, secondaryFlag);
+            GridDataSource.SortByColumn(column, !SortDescending2, secondaryFlag);
             Invalidate();
         }
 
@@ -1262,7 +1262,7 @@ namespace Controls {
         /// A negative record count from the data source is treated as zero rows.
         /// </summary>
         public void RefreshRowCount() {
-            int numberOfRecords = GridDataSource.D();
+            int numberOfRecords = GridDataSource.RowCount();
             int totalCount = numberOfRecords < 0 ? 0 : numberOfRecords;
             RowCount = totalCount;
         }
@@ -1341,11 +1341,11 @@ namespace Controls {
             int colIndex = e.ColumnIndex;
             int translatedCol = ColumnMap[colIndex];
             Debug.Assert(translatedCol >= 0);
-            if (translatedCol >= GridDataSource.c()) {
+            if (translatedCol >= GridDataSource.GetColumnCount()) {
                 e.Value = LazyStringTable.E();
                 return;
             }
-            lock (this) { e.Value = GridDataSource.A(translatedCol, e.RowIndex, false); }
+            lock (this) { e.Value = GridDataSource.GetCell(translatedCol, e.RowIndex, false); }
         }
 
         /// <summary>

@@ -141,7 +141,7 @@ namespace Controls {
 				// Parsed only once; later calls reuse the cached result, so changing the bundle
 				// afterwards does not refresh it.
 				ScriptParser script = new ScriptParser(GetQueryBundle().ScriptWithoutParams);
-				scriptState = script.a() ? 1 : 0;
+				scriptState = script.HasSingleTable() ? 1 : 0;
 				return scriptState == 1;
 			}
 		}

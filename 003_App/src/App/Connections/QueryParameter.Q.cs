@@ -54,11 +54,11 @@ namespace App.Connections
                     // The token is stripped only when the match starts at index 0 (GW is the match
                     // index). The pattern's length is removed, not the matched text's; with a Pr()
                     // prefix one character fewer is removed, e.g. a 3-character token removes 2.
-                    ParamName = paramMatch.GW == 0 ? paramName.Substring(paramToken.Length - 1) : paramName;
+                    ParamName = paramMatch.Priority == 0 ? paramName.Substring(paramToken.Length - 1) : paramName;
                 }
                 else
                 {
-                    ParamName = paramMatch.GW == 0 ? paramName.Substring(paramToken.Length) : paramName;
+                    ParamName = paramMatch.Priority == 0 ? paramName.Substring(paramToken.Length) : paramName;
                 }
             }
         }

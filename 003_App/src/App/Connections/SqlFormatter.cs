@@ -175,7 +175,7 @@ namespace App.Connections
             script = Replace(script, CodeTemplate2.TokenBeginOfYear, FileHelper.A(new DateTime(now.Year, 1, 1), true));
             script = Replace(script, CodeTemplate2.TokenEndOfMonth, FileHelper.A(endOfMonth, true));
             script = Replace(script, CodeTemplate2.TokenEndOfYear, FileHelper.A(new DateTime(now.Year, 12, 31), true));
-            string user = database != null && database.E() != null ? database.E().ConnectedUserName : connParams?.Uid;
+            string user = database != null && database.GetConnectionInfo() != null ? database.GetConnectionInfo().ConnectedUserName : connParams?.Uid;
             if (user != null)
             {
                 script = Replace(script, CodeTemplate2.TokenUserId, user);
