@@ -245,9 +245,9 @@ namespace QueryEditor
 			{
 				return;
 			}
-			using (cC dialog = new cC())
+			using (DatabagViewerForm dialog = new DatabagViewerForm())
 			{
-				dialog.A(this, this.connectionParams, this.GetActiveConnection(), this.tableList);
+				dialog.ShowDatabagViewer(this, this.connectionParams, this.GetActiveConnection(), this.tableList);
 			}
 		}
 
@@ -1215,7 +1215,7 @@ namespace QueryEditor
 			{
 				return;
 			}
-			Dd dialog = new Dd(this.GetActiveConnection(), this.tableList, null, this.connectionParams, true);
+			CodeGenForm dialog = new CodeGenForm(this.GetActiveConnection(), this.tableList, this.connectionParams);
 			dialog.ShowDialog(this);
 		}
 
