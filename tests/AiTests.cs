@@ -1,0 +1,143 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using WinSQL.ai;
+using Xunit;
+
+namespace App.Tests
+{
+    // The stand-in model server (stubs/AiServer/ai_server.py) on 127.0.0.1, one per test class.
+    public sealed class AiServerFixture : IDisposable
+    {
+        private readonly Process process;
+
+        public AiServerFixture()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "AiServer", "ai_server.py")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "AiServer", "ai_server.py") + "\" --port 0")
+                                    {
+                                        UseShellExecute = false,
+                                        RedirectStandardOutput = true,
+                                        RedirectStandardError = true,
+                                    });
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginErrorReadLine();
+            string first = process.StandardOutput.ReadLine();
+            Url = "http://127.0.0.1:" + first.Split(' ')[1];
+        }
+
+        public string Url { get; }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.Dispose();
+        }
+    }
+
+    public class AiTests : IClassFixture<AiServerFixture>
+    {
+        private readonly string url;
+
+        public AiTests(AiServerFixture server)
+        {
+            url = server.Url;
+        }
+
+        // Ollama: the model list comes from the server's /api/tags and a question comes back answered through /api/chat,
+        // with the system prompt about the connected database in front of the conversation.
+        [Fact]
+        public void OllamaListsModelsAndAnswers()
+        {
+            OllamaAi ai = (OllamaAi)new AiProviderFactory().CreateProvider(AiProviderFactory.PvOllama);
+            ai.AddConfigParameter(OllamaAi.OllamaUrlConfigKey, url);
+            ai.AddConfigParameter(OllamaAi.OllamaModelConfigKey, "standin-echo");
+            Assert.Equal(new[] { "standin-echo", "standin-echo-large" }, ai.FetchAvailableModelNames(null));
+            Assert.Null(ai.ValidateConnection());
+
+            ai.StartNewChatSession();
+            ai.AssignSystemPrompt("PostgreSQL", "16", "psqlODBC", "16.0", true, null);
+            AiResponse response = ai.SubmitRequest(null, "How many rows has table t?", 200, 0.1f, true);
+
+            Assert.False(response.IsError, response.ErrorMessage);
+            Assert.Equal("Stand-in answer (model standin-echo, 2 messages): How many rows has table t?", response.Response);
+            Assert.Equal(2, ai.GetConversationHistoryCount());
+        }
+
+        // The OpenAI-style providers (OpenAI, Azure OpenAI, Gemini, Llama) speak to the endpoint in their settings:
+        // the models come from .../models beside the chat URL, the answer from .../chat/completions.
+        [Theory]
+        [InlineData(AiProviderFactory.PvOpenAi)]
+        [InlineData(AiProviderFactory.PvAzureOpenAi)]
+        [InlineData(AiProviderFactory.PvGoogle)]
+        [InlineData(AiProviderFactory.PvMetaLlama)]
+        public void OpenAiStyleProvidersListModelsAndAnswer(string providerName)
+        {
+            OpenAi ai = (OpenAi)new AiProviderFactory().CreateProvider(providerName);
+            Assert.Equal(providerName, ai.GetProviderName());
+            ai.AddConfigParameter(OpenAi.OpenAiApiKeyConfigKey, "test-key");
+            ai.AddConfigParameter(OpenAi.OpenAiBaseUrlConfigKey, url + "/v1/chat/completions");
+            ai.AddConfigParameter(OpenAi.OpenAiModelConfigKey, "standin-echo");
+
+            Assert.Equal(new[] { "standin-echo", "standin-echo-large" }, ai.FetchAvailableModelNamesFromProvider(out string errors));
+            Assert.Equal(string.Empty, errors);
+
+            ai.StartNewChatSession();
+            AiResponse response = ai.SubmitRequest("You explain SQL.", "What is a join?", 200, 0.1f, true);
+            Assert.False(response.IsError, response.ErrorMessage);
+            Assert.Equal("Stand-in answer (model standin-echo, 2 messages): What is a join?", response.Response);
+        }
+
+        // A reply the server marks as an error is reported as an error, and a saved chat keeps the question without an answer.
+        [Fact]
+        public void OllamaErrorReplyIsReportedAndNotAnswered()
+        {
+            OllamaAi ai = new OllamaAi();
+            ai.AddConfigParameter(OllamaAi.OllamaUrlConfigKey, url);
+            ai.AddConfigParameter(OllamaAi.OllamaModelConfigKey, "no-such-model");
+            ai.StartNewChatSession();
+            ai.AssignSystemPrompt("PostgreSQL", "16", "psqlODBC", "16.0", true, null);
+
+            AiResponse response = ai.SubmitRequest(null, "Hello?", 200, 0.1f, true);
+
+            Assert.True(response.IsError);
+            Assert.Contains("no-such-model", response.ErrorMessage);
+            Assert.Equal(1, ai.GetConversationHistoryCount());
+        }
+
+        // Without an API key nothing is sent; a one-off request (saveChat false) leaves no trace in the conversation.
+        [Fact]
+        public void OpenAiNeedsKeyAndOneOffRequestsLeaveNoHistory()
+        {
+            OpenAi ai = new OpenAi();
+            ai.StartNewChatSession();
+            Assert.True(ai.SubmitRequest("s", "q", 10, 0.1f, true).IsError);
+            Assert.Equal(0, ai.GetConversationHistoryCount());
+
+            ai.AddConfigParameter(OpenAi.OpenAiApiKeyConfigKey, "test-key");
+            ai.AddConfigParameter(OpenAi.OpenAiBaseUrlConfigKey, url + "/v1/chat/completions");
+            Assert.False(ai.SubmitRequest("s", "q", 10, 0.1f, false).IsError);
+            Assert.Equal(0, ai.GetConversationHistoryCount());
+        }
+
+        // The chosen provider's settings survive in the encrypted AI configuration file.
+        [Fact]
+        public void ConfigurationIsSavedEncryptedAndReadBack()
+        {
+            Directory.CreateDirectory(App.Core.FileHelper.GetWinSqlConfigDir());
+            OllamaAi ai = new OllamaAi();
+            ai.AddConfigParameter(OllamaAi.OllamaUrlConfigKey, url);
+            ai.AddConfigParameter(OllamaAi.OllamaModelConfigKey, "standin-echo-large");
+            Assert.True(ai.SaveConfiguration());
+
+            OllamaAi again = new OllamaAi();
+            Assert.True(again.ReadProvider());
+            Assert.Contains("standin-echo-large", again.PrintConfiguration());
+        }
+    }
+}
