@@ -17,7 +17,7 @@ namespace Controls
 
         public IResultSet RowSet;
 
-        public BW sqlGenerator;
+        public Database3 sqlGenerator;
 
         public List<DBColumn> columns;
 

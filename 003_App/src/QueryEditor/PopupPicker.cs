@@ -19,7 +19,7 @@ namespace QueryEditor
 
         private SelectionCallback callback;
 
-        private BW connection;
+        private Database3 connection;
 
         public PopupPicker()
         {
@@ -33,7 +33,7 @@ namespace QueryEditor
             Controls.Add(list);
         }
 
-        public void A(QueryEditorForm owner, IEnumerable<EntityBase> templates, Point location, SelectionCallback onSelected, BW database)
+        public void A(QueryEditorForm owner, IEnumerable<EntityBase> templates, Point location, SelectionCallback onSelected, Database3 database)
         {
             callback = onSelected;
             connection = database;

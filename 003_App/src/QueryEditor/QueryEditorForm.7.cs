@@ -326,7 +326,7 @@ namespace QueryEditor
 			return connectionParams == null ? LazyStringTable.BTk() + index.ToString() : connectionParams.GetDsnOrFriendlyName();
 		}
 
-		private BW GetActiveConnection()
+		private Database3 GetActiveConnection()
 		{
 			return PreviousDatabase ?? EnsureConnection();
 		}
@@ -334,7 +334,7 @@ namespace QueryEditor
 		/// <summary>
 		/// 没有连接时建立连接
 		/// </summary>
-		private BW EnsureConnection()
+		private Database3 EnsureConnection()
 		{
 			// A connection is made only when none exists. With no saved parameters, or when the
 			// password failed last time, the user is asked through the dialog. If that dialog is
