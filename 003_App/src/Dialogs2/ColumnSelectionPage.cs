@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using App.Connections;
+using App.Core;
 using Data.Generation;
 using WinSQL.Logic;
 using WinSQL.Properties;

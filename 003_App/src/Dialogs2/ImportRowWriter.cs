@@ -28,12 +28,12 @@ namespace Dialogs2
             columns = new List<DBColumn>(columnCount);
         }
 
-        public void Flush()
+        public void ClearRows()
         {
 
         }
 
-        public string FormatColumnValue(string value, List<DBColumn> columnList)
+        public string LookupValue(string value, List<DBColumn> columnList)
         {
             return LazyStringTable.E();
         }
@@ -43,13 +43,13 @@ namespace Dialogs2
 
         }
 
-        public string GetValue(int index)
+        public string GetHeader(int index)
         {
             // Out-of-range indexes return the table's empty value instead of throwing.
             return index < columnCount ? values[index] : LazyStringTable.E();
         }
 
-        public int ColumnCount()
+        public int GetColumnCount()
         {
             return columnCount;
         }
@@ -64,17 +64,17 @@ namespace Dialogs2
             return LazyStringTable.E();
         }
 
-        public void Truncate(int length)
+        public void TrimRows(int length)
         {
 
         }
 
-        public bool IsNullValue(string value)
+        public bool IsKnownColumn(string value)
         {
             return false;
         }
 
-        public void SetValueAt(string value, ushort index)
+        public void SetHeader(string value, ushort index)
         {
             // Writes past the column count are dropped silently rather than growing the array.
             if (index < columnCount)
@@ -83,13 +83,13 @@ namespace Dialogs2
             }
         }
 
-        public void SetWidth(int width)
+        public void Initialize(int width)
         {
-            // Overwrites the row count, which WriteCell then only ever raises.
+            // Overwrites the row count, which SetCell then only ever raises.
             rowCount = width;
         }
 
-        public void WriteCell(int column, int row, string value)
+        public void SetCell(int column, int row, string value)
         {
             // Row count tracks the highest row index seen plus one, so rows written out of order
             // still count; row 4 gives a count of 5.
@@ -113,13 +113,13 @@ namespace Dialogs2
             }
         }
 
-        public void ReportDiagnostic(int code, Boolean first, Boolean second)
+        public void SortByColumn(int code, Boolean first, Boolean second)
         {
 
             Logger.A(Logger.LogLevel.Error2, LazyStringTable.ayD());
         }
 
-        public void SkipCell(int column, int row, string value)
+        public void SetCellValue(int column, int row, string value)
         {
 
         }

@@ -116,9 +116,9 @@ namespace App.Editing2
         /// </summary>
         private void InitializeComponent()
         {
-            this.buttonCatalog = new Dialogs.ToggleButton();
-            this.buttonCurSQL = new Dialogs.ToggleButton();
-            this.buttonResults = new Dialogs.ToggleButton();
+            this.buttonCatalog = new global::Dialogs.ToggleButton();
+            this.buttonCurSQL = new global::Dialogs.ToggleButton();
+            this.buttonResults = new global::Dialogs.ToggleButton();
             this.labelCatalogTitle = new System.Windows.Forms.Label();
             this.labelCatalogText = new System.Windows.Forms.Label();
             this.labelResultsText = new System.Windows.Forms.Label();
@@ -241,9 +241,9 @@ namespace App.Editing2
 
         #endregion
 
-        private Dialogs.ToggleButton buttonCatalog;
-        private Dialogs.ToggleButton buttonCurSQL;
-        private Dialogs.ToggleButton buttonResults;
+        private global::Dialogs.ToggleButton buttonCatalog;
+        private global::Dialogs.ToggleButton buttonCurSQL;
+        private global::Dialogs.ToggleButton buttonResults;
         private System.Windows.Forms.Label labelCatalogTitle;
         private System.Windows.Forms.Label labelCatalogText;
         private System.Windows.Forms.Label labelResultsText;

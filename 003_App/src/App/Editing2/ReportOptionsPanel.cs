@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
+using App.Core;
 using App.Editing;
 using Data.Generation;
 using Resources2;

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using Controls;
+using Data.Generation;
 using WinSQL.Logic;
 
-namespace Data.Generation
+namespace App.Core
 {
     /// <summary>
     /// Options handed along with a connection or a print run. As a database plugin it holds the
@@ -27,9 +28,19 @@ namespace Data.Generation
         public IResultSet DataSource;
         public IWin32Window Owner;
 
+        public ScriptOptions CreateTableTemplate;
+        public ScriptOptions AlterTableTemplate;
+        public ScriptOptions RowCountTemplate;
+        public ScriptOptions TriggerTemplate;
+        public ScriptOptions SqlForCreateIndex;
+        public ScriptOptions SqlForDropIndex;
+        public ScriptOptions Scope;
+
         /// <summary>
         /// Reads a plugin file: every element of the document that holds only text becomes one
-        /// value, named by the element. Returns false when the file cannot be read.
+        /// value, named by the element. The SQL templates are the values named like the fields
+        /// that hold them; a template missing from the file stays disabled. Returns false when the
+        /// file holds no values.
         /// </summary>
         public bool Load(string fileName)
         {
@@ -44,6 +55,13 @@ namespace Data.Generation
                     values[element.Name] = element.InnerText;
                 }
             }
+            CreateTableTemplate = LoadTemplate(nameof(CreateTableTemplate));
+            AlterTableTemplate = LoadTemplate(nameof(AlterTableTemplate));
+            RowCountTemplate = LoadTemplate(nameof(RowCountTemplate));
+            TriggerTemplate = LoadTemplate(nameof(TriggerTemplate));
+            SqlForCreateIndex = LoadTemplate(nameof(SqlForCreateIndex));
+            SqlForDropIndex = LoadTemplate(nameof(SqlForDropIndex));
+            Scope = LoadTemplate(nameof(Scope));
             return values.Count > 0;
         }
 
@@ -90,6 +108,25 @@ namespace Data.Generation
         public void SetDataTypes(List<DBDataType> types)
         {
             dataTypes = types;
+        }
+
+        /// <summary>
+        /// The data types the driver reported, which the templates use to write literals; null
+        /// until SetDataTypes ran.
+        /// </summary>
+        public List<DBDataType> GetDataTypes()
+        {
+            return dataTypes;
+        }
+
+        private ScriptOptions LoadTemplate(string name)
+        {
+            string text = GetValue(name);
+            return new ScriptOptions
+            {
+                IsEnabled = !string.IsNullOrEmpty(text),
+                Generator = new ScriptBuilder { Template = text }
+            };
         }
     }
 }
