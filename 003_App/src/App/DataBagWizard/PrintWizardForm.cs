@@ -5,6 +5,7 @@ using App.Connections;
 using App.Core;
 using App.Editing2;
 using Controls;
+using App.Core;
 using Data.Generation;
 using Resources2;
 using WinSQL.Properties;

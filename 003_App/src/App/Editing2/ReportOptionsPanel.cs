@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using App.Core;
 using App.Editing;
+using App.Core;
 using Data.Generation;
 using Resources2;
 
