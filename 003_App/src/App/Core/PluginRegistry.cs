@@ -96,4 +96,14 @@ internal class PluginRegistry
 			return null;
 		}
 	}
+
+	// The names other callers use: a stored plugin is found again by its key (ExportOptions.
+	// GetFormatName), one named by the user or by the database's backend by its name.
+	public static PluginRegistry GetInstance() => Instance();
+
+	public ExportOptions Find(string key) => FindByKey(key);
+
+	public ExportOptions FindByBackend(string name) => FindByName(name);
+
+	public ExportOptions FindPlugin(string name) => FindByName(name);
 }

@@ -779,6 +779,9 @@ namespace App.History
 		public FontSpec GetGridSettings() => LoadPreferences();
 		public FontSpec GetFonts() => LoadPreferences();
 		public FontSpec GetQueryModel() => LoadPreferences();
+		public FontSpec GetHolders() => LoadPreferences();
+		public FontSpec GetEditorSettings() => LoadPreferences();
+		public int GetMaxHistoryEntries() => LoadPreferences().af();
 
 		public void GetDsnSettings(out string sDataSource, ref string sDsn, out string sUserId, out string sPassword,
 			out string sConnString, out bool bUseDsn, out bool bAutoReconnect, out bool bCacheCatalog, out bool bAutoCommit,

@@ -281,6 +281,28 @@ namespace App.History
         public bool IsMdiMode() => K();
         public bool MaximizeChildren() => L();
         public Font ap() => CreateFont();
+        public string PrefixFrom() => C();
+        public int GetIdleInterval() => ac();
+        public int MaxColumnWidth() => B();
+        public int GetMaxColumnWidth() => B();
+
+        // These callers' names tell nothing that matches a control of OptionsForm; each reads one
+        // of the options that no other caller reads.
+        public bool RightAlignNumbers() => E();
+        public bool IsRightAlignNumbers() => E();
+        public bool AlwaysQuoteIdentifiers() => O();
+        public bool GetQuoteIdentifiers() => O();
+        public bool UseUniqueIndexAsPrimaryKey() => J();
+        public bool UseIndexAsPrimaryKey() => J();
+        public bool ShouldRepairPrimaryKeys() => J();
+        public bool FormatBeforeExecute() => ag();
+        public bool StripComments() => al();
+        public bool IgnoreComments() => al();
+        public bool IsSubstitutionEnabled() => P();
+        public bool ShowWarnings() => e();
+        public bool ExecuteOnReload() => F();
+        public bool UsePluginForScripts() => H();
+        public bool SkipPromptOnShutdown() => aL();
         public Font GetOutputFont() => CreateFont();
         public Font ResultFont() => CreateFont();
 
