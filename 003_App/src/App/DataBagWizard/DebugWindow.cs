@@ -51,7 +51,7 @@ namespace App.DataBagWizard {
             if (!debugEnabled) return;
 
             // Shown on first use with the main form as its owner.
-            if (!Visible) Show(MainForm.GetInstance());
+            if (!Visible) Show(global::Dialogs.MainForm.GetInstance());
             // Marshalled to the UI thread so worker threads can log; Invoke waits until the text
             // has been added.
             if (this.InvokeRequired) this.Invoke(new MethodInvoker(() => this.AppendLog(text, level)));
@@ -66,7 +66,7 @@ namespace App.DataBagWizard {
         public void LogDebugInfo(DebugInfo info) {
             if (!debugEnabled) return;
 
-            if (!Visible) Show(MainForm.GetInstance());
+            if (!Visible) Show(global::Dialogs.MainForm.GetInstance());
             if (this.InvokeRequired) this.Invoke(new MethodInvoker(() => this.ShowDebugInfo(info)));
             else ShowDebugInfo(info);
         }

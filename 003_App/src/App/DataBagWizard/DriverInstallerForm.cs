@@ -452,7 +452,7 @@ namespace App.DataBagWizard {
 					lblHint.Text = WinSQL.Properties.Strings.FollowingOdbcDriversWereFoundOnYourSystem;
 
 					var ArrangedOM = new ImageListBox(){ Dock = DockStyle.Fill };
-					ArrangedOM.Images(ImageCatalog.Default().GetImageList());
+					ArrangedOM.Images = ImageCatalog.Default().GetImageList();
 					this.driverList = ArrangedOM;
 
 					pnlMain.Controls.Add(driverList);
@@ -470,7 +470,7 @@ namespace App.DataBagWizard {
 					btnRemove.Text = unregisterText;
 
 					var ArrangedOM = new ImageCheckedListBox(){ Dock = DockStyle.Fill };
-					ArrangedOM.Images(ImageCatalog.Default().GetImageList());
+					ArrangedOM.Images = ImageCatalog.Default().GetImageList();
 					this.checkedList = ArrangedOM;
 					checkedList.CreateContextMenu();
 

@@ -781,7 +781,7 @@ namespace App.History
 		public FontSpec GetQueryModel() => LoadPreferences();
 		public FontSpec GetHolders() => LoadPreferences();
 		public FontSpec GetEditorSettings() => LoadPreferences();
-		public int GetMaxHistoryEntries() => LoadPreferences().af();
+		public int GetMaxHistoryEntries() => LoadPreferences().ao();
 
 		public void GetDsnSettings(out string sDataSource, ref string sDsn, out string sUserId, out string sPassword,
 			out string sConnString, out bool bUseDsn, out bool bAutoReconnect, out bool bCacheCatalog, out bool bAutoCommit,
@@ -815,6 +815,7 @@ namespace App.History
 		public ConnectionInfo e() => GetServerParams();
 		public void A(bool value) => SetFlagBit(value);
 		public void a(bool value) => SetDisplayFlag(value);
+		public void A(string sSenderName, string sSenderAddress, string sReceiverAddress) => SetServerParams(sSenderName, sSenderAddress, sReceiverAddress);
 
 		#endregion Names the callers use
 	}

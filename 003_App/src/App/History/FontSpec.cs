@@ -267,44 +267,47 @@ namespace App.History
         /// </summary>
         public string ParamToken => C();
 
-        // Names other callers use for some of the values above (OptionsForm's control names tell
-        // which: autoSaveSessionsCheck f, quickMathCheck aM, logQueriesCheck am, assignAliasesCheck
-        // aD, lookupCheck2 ad, drillDownCheck aN; IsMdiMode and MaximizeChildren are two of the
-        // general options whose controls have no telling name).
+        // Names other callers use for some of the values above. OptionsForm's captions tell which
+        // value is which: AutoSaveSessions f, EnableQuickMath aM, LogQueriesAndResult am,
+        // AssignAliasesInFromClause aD, ForceQuotedIdentifiers ad, EnableDrillDownResults aN,
+        // RightAlignNumericValues j, ShowWarningMessages K, ParseCommentsLocally k,
+        // PreferPluginForDdl J, ConsiderUniqueIndexWhileBrowsing al, ParameterString C,
+        // DisplayDelayTimeInMilliseconds ac, MaxSizeForGridCell an, RecordCountInHistoryTab ao,
+        // EnableDisableDataLookup ae (a combo, 0 = off).
         public bool KeepSessions() => f();
         public bool QuickMathOnClick() => aM();
         public bool IsSessionLogEnabled() => am();
         public bool LogSqlMessages() => am();
         public bool GetUseAliases() => aD();
-        public bool ForeignKeyLookup() => ad();
+        public bool AlwaysQuoteIdentifiers() => ad();
+        public bool GetQuoteIdentifiers() => ad();
         public bool ShowRelatedKeys() => aN();
-        public bool IsMdiMode() => K();
-        public bool MaximizeChildren() => L();
-        public Font ap() => CreateFont();
+        public bool RightAlignNumbers() => j();
+        public bool IsRightAlignNumbers() => j();
+        public bool ShowWarnings() => K();
+        public bool StripComments() => k();
+        public bool IgnoreComments() => k();
+        public bool UsePluginForScripts() => J();
+        public bool UseUniqueIndexAsPrimaryKey() => al();
+        public bool UseIndexAsPrimaryKey() => al();
+        public bool ShouldRepairPrimaryKeys() => al();
+        public bool ForeignKeyLookup() => ae() != 0;
         public string PrefixFrom() => C();
         public int GetIdleInterval() => ac();
-        public int MaxColumnWidth() => B();
-        public int GetMaxColumnWidth() => B();
-
-        // These callers' names tell nothing that matches a control of OptionsForm; each reads one
-        // of the options that no other caller reads.
-        public bool RightAlignNumbers() => E();
-        public bool IsRightAlignNumbers() => E();
-        public bool AlwaysQuoteIdentifiers() => O();
-        public bool GetQuoteIdentifiers() => O();
-        public bool UseUniqueIndexAsPrimaryKey() => J();
-        public bool UseIndexAsPrimaryKey() => J();
-        public bool ShouldRepairPrimaryKeys() => J();
-        public bool FormatBeforeExecute() => ag();
-        public bool StripComments() => al();
-        public bool IgnoreComments() => al();
-        public bool IsSubstitutionEnabled() => P();
-        public bool ShowWarnings() => e();
-        public bool ExecuteOnReload() => F();
-        public bool UsePluginForScripts() => H();
-        public bool SkipPromptOnShutdown() => aL();
+        public int MaxColumnWidth() => an();
+        public int GetMaxColumnWidth() => an();
+        public Font ap() => CreateFont();
         public Font GetOutputFont() => CreateFont();
         public Font ResultFont() => CreateFont();
+
+        // No caption of OptionsForm matches these callers' names; each reads one of the two
+        // values the dialog does not show (ag) or one whose caption comes nearest.
+        public bool IsMdiMode() => ag();
+        public bool MaximizeChildren() => ag();
+        public bool SkipPromptOnShutdown() => o();
+        public bool ExecuteOnReload() => F();
+        public bool FormatBeforeExecute() => E();
+        public bool IsSubstitutionEnabled() => P();
 
         /// <summary>
         /// The editor font of these preferences.
