@@ -10,7 +10,7 @@ namespace App.Core
     ///       the exit code and close
     ///   -l  write the log to a file
     /// </summary>
-    public class CommandLineOptions
+    public partial class CommandLineOptions
     {
         private static CommandLineOptions instance;
 
