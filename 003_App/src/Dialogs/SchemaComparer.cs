@@ -116,10 +116,10 @@ internal class SchemaComparer : DiffSessionBase {
 			// inside the per-object file name. A schema-qualified object gets the schema, a
 			// separator and then the name.
 			string fileName = LazyStringTable.BCV() + Path.GetFileName(OutputFile).Replace('.', '_');
-			if (string.IsNullOrEmpty(procedure.hC)) {
-				fileName += procedure.hb;
+			if (string.IsNullOrEmpty(procedure.SchemaName)) {
+				fileName += procedure.TableName;
 			} else {
-				fileName = fileName + procedure.hC + LazyStringTable.PT() + procedure.hb;
+				fileName = fileName + procedure.SchemaName + LazyStringTable.PT() + procedure.TableName;
 			}
 			// Only procedure names have ';' replaced here; the table and view variant keeps the
 			// name as built.
@@ -130,10 +130,10 @@ internal class SchemaComparer : DiffSessionBase {
 		/// </summary>
 		private object GetReportFileName(TableInfo table) {
 			string fileName = LazyStringTable.BCV() + Path.GetFileName(OutputFile).Replace('.', '_');
-			if (string.IsNullOrEmpty(table.hS)) {
-				fileName += table.hp;
+			if (string.IsNullOrEmpty(table.OwnerName)) {
+				fileName += table.TableName;
 			} else {
-				fileName = fileName + table.hS + LazyStringTable.PT() + table.hp;
+				fileName = fileName + table.OwnerName + LazyStringTable.PT() + table.TableName;
 			}
 			return fileName;
 		}
@@ -336,8 +336,8 @@ internal class SchemaComparer : DiffSessionBase {
 					LazyStringTable.BfJ());
 			}
 
-			List<DBIndex> sourceIndexes = source.c(SourceDatabase);
-			List<DBIndex> targetIndexes = target.c(TargetDatabase);
+			List<DBIndex> sourceIndexes = source.EnsureIndexes(SourceDatabase);
+			List<DBIndex> targetIndexes = target.EnsureIndexes(TargetDatabase);
 
 			if (sourceIndexes == null || sourceIndexes.Count == 0) {
 				return 2;
@@ -349,7 +349,7 @@ internal class SchemaComparer : DiffSessionBase {
 			table.SetHeader(LazyStringTable.nE(), 2);
 			table.SetHeader(LazyStringTable.Bfk(), 3);
 
-			progress?.Invoke(LazyStringTable.BfL() + source.a(LazyStringTable.E()), -1);
+			progress?.Invoke(LazyStringTable.BfL() + source.QuoteQualifiedName(LazyStringTable.E()), -1);
 
 			for (int index = 0; index < sourceIndexes.Count; index++) {
 				if (this.IsDirty) return 2;
@@ -409,7 +409,7 @@ internal class SchemaComparer : DiffSessionBase {
 			html.Append(LazyStringTable.Bcb());
 			// The HTML is appended to the table's hN so that the detail section can later emit it
 			// under the header set in CompareTables.
-			source.hN += html.ToString();
+			source.Description += html.ToString();
 			return result;
 		}
 
@@ -429,8 +429,8 @@ internal class SchemaComparer : DiffSessionBase {
 			if (!this.IsOptionEnabled(ScriptObjectOptions.StoredProcedures)) {
 				return 2;
 			}
-			List<DbColumnInfo> sourceParameters = source.a(SourceDatabase);
-			List<DbColumnInfo> targetParameters = target.a(TargetDatabase);
+			List<DbColumnInfo> sourceParameters = source.GetColumns(SourceDatabase);
+			List<DbColumnInfo> targetParameters = target.GetColumns(TargetDatabase);
 
 			ResultTable table = new ResultTable(3);
 
@@ -439,7 +439,7 @@ internal class SchemaComparer : DiffSessionBase {
 			table.SetHeader(LazyStringTable.BfO(), 2);
 
 			progress?.Invoke(
-				string.Format(Properties.Strings.ComparingSchemaFor, source.hb), -1);
+				string.Format(Properties.Strings.ComparingSchemaFor, source.TableName), -1);
 
 			// Parameters are looked up by name only, so order or position changes are not
 			// reported. Extra target parameters do not appear because rows come from the source
@@ -476,7 +476,7 @@ internal class SchemaComparer : DiffSessionBase {
 			html.Append(LazyStringTable.Bcb());
 			// Appended to hc, which CompareProcedures has just set to the procedure's header, so
 			// the parameter table follows that header.
-			source.hc += html.ToString();
+			source.Prefix += html.ToString();
 			return result;
 		}
 
@@ -497,12 +497,12 @@ internal class SchemaComparer : DiffSessionBase {
 			SourceDatabase.A(source, SourceConnection.Plugin);
 			TargetDatabase.A(target, TargetConnection.Plugin);
 
-			if (source.hn == null) {
-				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BfP() + source.a(LazyStringTable.E()) + LazyStringTable.Bfp());
+			if (source.Columns == null) {
+				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BfP() + source.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bfp());
 				return 2;
 			}
-			if (target.hn == null) {
-				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BfP() + target.a(LazyStringTable.E()) + LazyStringTable.Bfp());
+			if (target.Columns == null) {
+				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BfP() + target.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bfp());
 				return 2;
 			}
 			ResultTable table = new ResultTable(7);
@@ -516,16 +516,16 @@ internal class SchemaComparer : DiffSessionBase {
 			table.SetHeader(LazyStringTable.BfQ(), 6);
 
 			progress?.Invoke(
-				string.Format(Properties.Strings.ComparingSchemaFor, source.a(LazyStringTable.E())), -1);
+				string.Format(Properties.Strings.ComparingSchemaFor, source.QuoteQualifiedName(LazyStringTable.E())), -1);
 
-			for (int index = 0; index < source.hn.Count; index++) {
+			for (int index = 0; index < source.Columns.Count; index++) {
 				if (this.IsDirty) return 2;
 
-				DBColumn sourceColumn = source.hn[index];
+				DBColumn sourceColumn = source.Columns[index];
 				table.SetCell(0, index + 1, LazyStringTable.awq() + sourceColumn.ColumnName + LazyStringTable.awR());
 
 				bool found = false;
-				foreach (DBColumn targetColumn in target.hn) {
+				foreach (DBColumn targetColumn in target.Columns) {
 					if (sourceColumn.ColumnName.Equals(targetColumn.ColumnName, this.GetStringComparison())) {
 						found = true;
 						table.SetCell(1, index + 1, !this.IsOptionEnabled(ScriptObjectOptions.Tables, ScriptObjectOptions.FieldNames) ? ReportFooter : SourceLabel);
@@ -571,7 +571,7 @@ internal class SchemaComparer : DiffSessionBase {
 						if (!this.IsOptionEnabled(ScriptObjectOptions.Tables, ScriptObjectOptions.ForeignKeyRelationships)) {
 							table.SetCell(6, index + 1, ReportFooter);
 						} else {
-							List<FkField> sourceKeys = source.a(true);
+							List<FkField> sourceKeys = source.GetForeignKeysByParent(true);
 							// With no foreign keys on the source table, the key cell shows
 							// ReportTitle instead of a difference.
 							if (sourceKeys == null || sourceKeys.Count == 0) {
@@ -585,7 +585,7 @@ internal class SchemaComparer : DiffSessionBase {
 										continue;
 									}
 									keyFound = true;
-									List<FkField> targetKeys = target.a(true);
+									List<FkField> targetKeys = target.GetForeignKeysByParent(true);
 
 									if (targetKeys == null || targetKeys.Count == 0) {
 										table.SetCell(6, index + 1, TargetLabel);
@@ -603,9 +603,9 @@ internal class SchemaComparer : DiffSessionBase {
 											// a(...) are compared; otherwise only hp is compared,
 											// as in CompareTables' own name matching.
 											if (this.IncludeTriggers) {
-												if (source.a(LazyStringTable.E())
+												if (source.QuoteQualifiedName(LazyStringTable.E())
 													    .Equals(
-														    target.a(LazyStringTable.E()),
+														    target.QuoteQualifiedName(LazyStringTable.E()),
 														    this.GetStringComparison()) &&
 												    sourceColumn.ColumnName
 													    .Equals(
@@ -616,7 +616,7 @@ internal class SchemaComparer : DiffSessionBase {
 													table.SetCell(6, index + 1, TargetLabel);
 												}
 											} else {
-												if (source.hp.Equals(target.hp, this.GetStringComparison()) &&
+												if (source.TableName.Equals(target.TableName, this.GetStringComparison()) &&
 												    sourceColumn.ColumnName
 													    .Equals(
 														    targetColumn.ColumnName,
@@ -659,7 +659,7 @@ internal class SchemaComparer : DiffSessionBase {
 			this.AppendHtmlTable(html, table, LazyStringTable.BcE(),
 				LazyStringTable.BfM(), LazyStringTable.Bfo());
 			html.Append(LazyStringTable.Bcb());
-			source.hN += html.ToString();
+			source.Description += html.ToString();
 			return result;
 		}
 
@@ -688,14 +688,14 @@ internal class SchemaComparer : DiffSessionBase {
 			}
 			progress?.Invoke(
 				string.Format(Properties.Strings.ComparingScriptFor,
-					source.a(LazyStringTable.E())), -1);
-			List<DbTrigger> sourceTriggers = source.B(SourceDatabase, SourceConnection.Plugin);
-			List<DbTrigger> targetTriggers = target.B(TargetDatabase, TargetConnection.Plugin);
+					source.QuoteQualifiedName(LazyStringTable.E())), -1);
+			List<DbTrigger> sourceTriggers = source.LoadTriggers(SourceDatabase, SourceConnection.Plugin);
+			List<DbTrigger> targetTriggers = target.LoadTriggers(TargetDatabase, TargetConnection.Plugin);
 
 			// A source table with no triggers counts as matching (1) even if the target has some,
 			// because only source triggers are listed.
 			if (sourceTriggers == null || sourceTriggers.Count == 0) {
-				source.hN += LazyStringTable.Bfq() + Properties.Strings.TriggerComparison + LazyStringTable.BfR()
+				source.Description += LazyStringTable.Bfq() + Properties.Strings.TriggerComparison + LazyStringTable.BfR()
 				        + Properties.Strings.NoTriggersFound;
 				return 1;
 			}
@@ -752,7 +752,7 @@ internal class SchemaComparer : DiffSessionBase {
 			this.AppendHtmlTable(html, table, LazyStringTable.BcE(),
 				LazyStringTable.BfM(), LazyStringTable.Bft());
 			html.Append(LazyStringTable.Bcb());
-			source.hN += html.ToString();
+			source.Description += html.ToString();
 			return result;
 		}
 
@@ -769,28 +769,28 @@ internal class SchemaComparer : DiffSessionBase {
 			SourceDatabase.A(source, SourceConnection.Plugin);
 			TargetDatabase.A(target, TargetConnection.Plugin);
 
-			if (source.hn == null) {
+			if (source.Columns == null) {
 				Logger.A(Logger.LogLevel.Error2,
-					LazyStringTable.BfU() + source.a(LazyStringTable.E()));
+					LazyStringTable.BfU() + source.QuoteQualifiedName(LazyStringTable.E()));
 				return 0;
 			}
-			if (target.hn == null) {
+			if (target.Columns == null) {
 				Logger.A(Logger.LogLevel.Error2,
-					LazyStringTable.BfU() + target.a(LazyStringTable.E()));
+					LazyStringTable.BfU() + target.QuoteQualifiedName(LazyStringTable.E()));
 				return 0;
 			}
 			ResultTable table = new ResultTable(2);
 			table.SetHeader(Properties.Strings.FieldName, 0);
 			table.SetHeader(Properties.Strings.Exists, 1);
 
-			progress?.Invoke(string.Format(Properties.Strings.ComparingSchemaFor, source.a(LazyStringTable.E())), -1);
+			progress?.Invoke(string.Format(Properties.Strings.ComparingSchemaFor, source.QuoteQualifiedName(LazyStringTable.E())), -1);
 
-			for (int index = 0; index < source.hn.Count; index++) {
-				DBColumn sourceColumn = source.hn[index];
+			for (int index = 0; index < source.Columns.Count; index++) {
+				DBColumn sourceColumn = source.Columns[index];
 				table.SetCell(0, index + 1, LazyStringTable.awq() + sourceColumn.ColumnName + LazyStringTable.awR());
 
 				bool found = false;
-				foreach (DBColumn targetColumn in target.hn) {
+				foreach (DBColumn targetColumn in target.Columns) {
 					if (!sourceColumn.ColumnName.Equals(targetColumn.ColumnName, this.GetStringComparison())) {
 						continue;
 					}
@@ -812,7 +812,7 @@ internal class SchemaComparer : DiffSessionBase {
 			this.AppendHtmlTable(html, table, LazyStringTable.BcE(),
 				LazyStringTable.BfM(), LazyStringTable.Bfo());
 			html.Append(LazyStringTable.BcC());
-			source.hN += html.ToString();
+			source.Description += html.ToString();
 			return result;
 		}
 
@@ -846,7 +846,7 @@ internal class SchemaComparer : DiffSessionBase {
 		private void WriteProcedureReport(ProcedureInfo procedure) {
 			// With IncludeProcedures, only differing objects get a file. An identical procedure
 			// has hc cleared in CompareProcedures and is skipped here.
-			if (this.IncludeProcedures && string.IsNullOrEmpty(procedure.hc)) {
+			if (this.IncludeProcedures && string.IsNullOrEmpty(procedure.Prefix)) {
 				// only show diffs, skip same
 				return;
 			}
@@ -854,7 +854,7 @@ internal class SchemaComparer : DiffSessionBase {
 			base.AppendReportHeader(report);
 
 			report.Append(LazyStringTable.Bfw());
-			report.Append(procedure.hc);
+			report.Append(procedure.Prefix);
 			report.Append(LazyStringTable.BfX());
 			report.Append(LazyStringTable.aXN());
 
@@ -879,7 +879,7 @@ internal class SchemaComparer : DiffSessionBase {
 			base.AppendReportHeader(report);
 
 			report.Append(LazyStringTable.Bfw());
-			report.Append(table.hN);
+			report.Append(table.Description);
 			report.Append(LazyStringTable.BfX());
 			report.Append(LazyStringTable.aXN());
 
@@ -1106,7 +1106,7 @@ internal class SchemaComparer : DiffSessionBase {
 					this.WriteProcedureReport(procedure);
 					continue;
 				}
-				report.Append(procedure.hc);
+				report.Append(procedure.Prefix);
 				this.AppendSeparator(report);
 			}
 
@@ -1137,11 +1137,11 @@ internal class SchemaComparer : DiffSessionBase {
 				// 25 and the last gives 100. It is reported under step 5, whose weight ends the
 				// run.
 				int percent = (index + 1) * 100 / SourceProcedures.Count;
-				this.ReportProgress(5, percent, Properties.Strings.FetchingInfoFor + procedure.hb, progress);
+				this.ReportProgress(5, percent, Properties.Strings.FetchingInfoFor + procedure.TableName, progress);
 
 				// Procedures that the source plugin's e() accepts are skipped before any row is
 				// filled, so their row stays empty.
-				if (this.SourceConnection.Plugin != null && this.SourceConnection.Plugin.e(procedure.A(LazyStringTable.E()))) {
+				if (this.SourceConnection.Plugin != null && this.SourceConnection.Plugin.e(procedure.GetQualifiedName(LazyStringTable.E()))) {
 					continue;
 				}
 
@@ -1153,10 +1153,10 @@ internal class SchemaComparer : DiffSessionBase {
 				// suffix; otherwise they point to the detail section inside this report.
 				if (this.IncludeViews) {
 					link = LazyStringTable.Bcc() + this.GetReportFileName(procedure) + suffix + LazyStringTable.BcD()
-					    + procedure.A(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + procedure.GetQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				} else {
 					link = LazyStringTable.BGk() + this.GetReportFileName(procedure) + LazyStringTable.RW()
-					    + procedure.A(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + procedure.GetQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				}
 				table.SetCell(0, index + 1, link);
 
@@ -1168,8 +1168,8 @@ internal class SchemaComparer : DiffSessionBase {
 
 					// IncludeTriggers compares the full name from A(...); otherwise only hb is
 					// compared.
-					string sourceName = this.IncludeTriggers ? procedure.A(LazyStringTable.E()) : procedure.hb;
-					string targetName = this.IncludeTriggers ? targetProcedure.A(LazyStringTable.E()) : targetProcedure.hb;
+					string sourceName = this.IncludeTriggers ? procedure.GetQualifiedName(LazyStringTable.E()) : procedure.TableName;
+					string targetName = this.IncludeTriggers ? targetProcedure.GetQualifiedName(LazyStringTable.E()) : targetProcedure.TableName;
 					if (!sourceName.Equals(targetName, this.GetStringComparison())) {
 						continue;
 					}
@@ -1177,8 +1177,8 @@ internal class SchemaComparer : DiffSessionBase {
 					table.SetCell(1, index + 1, SourceLabel);
 					// hc is reset to this procedure's header before CompareParameters appends to
 					// it, so text from an earlier pass does not build up.
-					procedure.hc = LazyStringTable.BGL() + this.GetReportFileName(procedure) + LazyStringTable.BGl()
-					       + procedure.A(LazyStringTable.E()) + LazyStringTable.aXi();
+					procedure.Prefix = LazyStringTable.BGL() + this.GetReportFileName(procedure) + LazyStringTable.BGl()
+					       + procedure.GetQualifiedName(LazyStringTable.E()) + LazyStringTable.aXi();
 					bool identical = true;
 					switch (this.CompareParameters(procedure, targetProcedure, progress)) {
 						case 0:
@@ -1208,7 +1208,7 @@ internal class SchemaComparer : DiffSessionBase {
 							// replaced with both scripts. The parameter table added just above is
 							// dropped then.
 							if (this.IsOptionEnabled(ScriptObjectOptions.StoredProcedures, ScriptObjectOptions.ShowDdlIfDoesntMatch)) {
-								procedure.hc = LazyStringTable.BGM() + this.TargetOwner + LazyStringTable.BGm() +
+								procedure.Prefix = LazyStringTable.BGM() + this.TargetOwner + LazyStringTable.BGm() +
 								       base.ConvertToHtml(sourceScript) + LazyStringTable.BGN()
 								       + this.TargetSchema + LazyStringTable.BGm() + base.ConvertToHtml(targetScript) +
 								       LazyStringTable.BGn();
@@ -1224,7 +1224,7 @@ internal class SchemaComparer : DiffSessionBase {
 						table.SetCell(2, index + 1, LazyStringTable.E());
 						table.SetCell(3, index + 1, LazyStringTable.E());
 						table.SetCell(4, index + 1, LazyStringTable.E());
-						procedure.hc = LazyStringTable.E();
+						procedure.Prefix = LazyStringTable.E();
 					}
 
 					found = true;
@@ -1239,8 +1239,8 @@ internal class SchemaComparer : DiffSessionBase {
 				table.SetCell(1, index + 1, TargetLabel);
 				table.SetCell(2, index + 1, ReportTitle);
 				table.SetCell(3, index + 1, ReportTitle);
-				procedure.hc = LazyStringTable.BGL() + this.GetReportFileName(procedure) + LazyStringTable.BGl()
-				       + procedure.A(LazyStringTable.E()) + LazyStringTable.BGO()
+				procedure.Prefix = LazyStringTable.BGL() + this.GetReportFileName(procedure) + LazyStringTable.BGl()
+				       + procedure.GetQualifiedName(LazyStringTable.E()) + LazyStringTable.BGO()
 				       + string.Format(Properties.Strings.ProcDoesNotExist, TargetSchema) + LazyStringTable.BcC();
 			}
 
@@ -1262,11 +1262,11 @@ internal class SchemaComparer : DiffSessionBase {
 					this.WriteObjectReport(table);
 					continue;
 				}
-				if (this.IncludeProcedures && string.IsNullOrEmpty(table.hN)) {
+				if (this.IncludeProcedures && string.IsNullOrEmpty(table.Description)) {
 					continue;
 				}
 
-				report.Append(table.hN);
+				report.Append(table.Description);
 				this.AppendSeparator(report);
 			}
 
@@ -1293,7 +1293,7 @@ internal class SchemaComparer : DiffSessionBase {
 				TableInfo sourceTable = SourceTables[index];
 				// Only entries whose hT equals the table type aF() are compared; anything else in
 				// the list is skipped.
-				if (!sourceTable.hT.Equals(LazyStringTable.aF())) {
+				if (!sourceTable.ObjectKind.Equals(LazyStringTable.aF())) {
 					continue;
 				}
 
@@ -1301,13 +1301,13 @@ internal class SchemaComparer : DiffSessionBase {
 
 				// A table whose columns cannot be loaded is logged and left out of both the
 				// summary and the detail text.
-				if (sourceTable.hn == null) {
-					Logger.A(LazyStringTable.BfU() + sourceTable.a(LazyStringTable.E()) + LazyStringTable.BGQ());
+				if (sourceTable.Columns == null) {
+					Logger.A(LazyStringTable.BfU() + sourceTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.BGQ());
 					continue;
 				}
 
 				int percent = (index + 1) * 100 / SourceTables.Count;
-				this.ReportProgress(3, percent, Properties.Strings.FetchingInfoFor + sourceTable.a(LazyStringTable.E()), progress);
+				this.ReportProgress(3, percent, Properties.Strings.FetchingInfoFor + sourceTable.QuoteQualifiedName(LazyStringTable.E()), progress);
 
 				string link;
 				string suffix = this.ReportWritten
@@ -1315,10 +1315,10 @@ internal class SchemaComparer : DiffSessionBase {
 					: LazyStringTable.BCW();
 				if (this.IncludeViews) {
 					link = LazyStringTable.Bcc() + this.GetReportFileName(sourceTable) + suffix + LazyStringTable.BcD()
-					    + sourceTable.a(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + sourceTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				} else {
 					link = LazyStringTable.BGk() + this.GetReportFileName(sourceTable) + LazyStringTable.RW()
-					    + sourceTable.a(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + sourceTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				}
 				table.SetCell(0, index + 1, link);
 
@@ -1326,12 +1326,12 @@ internal class SchemaComparer : DiffSessionBase {
 				Logger.A(
 					LazyStringTable.BGq());
 				Logger.A(LazyStringTable.BGR()
-				     + sourceTable.a(LazyStringTable.E()));
+				     + sourceTable.QuoteQualifiedName(LazyStringTable.E()));
 				foreach (TableInfo targetTable in TargetTables) {
 					if (this.IsDirty) return true;
 
-					string sourceName = this.IncludeTriggers ? sourceTable.a(LazyStringTable.E()) : sourceTable.hp;
-					string targetName = this.IncludeTriggers ? targetTable.a(LazyStringTable.E()) : targetTable.hp;
+					string sourceName = this.IncludeTriggers ? sourceTable.QuoteQualifiedName(LazyStringTable.E()) : sourceTable.TableName;
+					string targetName = this.IncludeTriggers ? targetTable.QuoteQualifiedName(LazyStringTable.E()) : targetTable.TableName;
 					// Table names use CaseSensitive directly, while views and procedures go
 					// through GetStringComparison.
 					if (!sourceName.Equals(targetName,
@@ -1341,10 +1341,10 @@ internal class SchemaComparer : DiffSessionBase {
 
 					table.SetCell(1, index + 1, SourceLabel);
 					string header = LazyStringTable.BGL() + this.GetReportFileName(sourceTable) + LazyStringTable.BGr()
-					            + sourceTable.a(LazyStringTable.E()) + LazyStringTable.aXi();
+					            + sourceTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.aXi();
 					// hN must start with the header before the column, index and trigger
 					// comparisons, because each of them appends its HTML to hN.
-					sourceTable.hN = header;
+					sourceTable.Description = header;
 					bool identical = true;
 					// The three results are independent; any 0 makes the table non-identical,
 					// while 2 (not compared) leaves it identical.
@@ -1394,7 +1394,7 @@ internal class SchemaComparer : DiffSessionBase {
 						table.SetCell(2, index + 1, LazyStringTable.E());
 						table.SetCell(3, index + 1, LazyStringTable.E());
 						table.SetCell(4, index + 1, LazyStringTable.E());
-						sourceTable.hN = LazyStringTable.E();
+						sourceTable.Description = LazyStringTable.E();
 					}
 
 					break;
@@ -1410,11 +1410,11 @@ internal class SchemaComparer : DiffSessionBase {
 				// A table missing in the target gets a suggested create script built from the
 				// source table, turned into HTML.
 				string missing = LazyStringTable.BGL() + this.GetReportFileName(sourceTable) + LazyStringTable.BGr()
-				            + sourceTable.a(LazyStringTable.E()) + LazyStringTable.BGO()
+				            + sourceTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.BGO()
 				            + string.Format(Properties.Strings.TableDoesNotExist, TargetSchema)
 				            + LazyStringTable.BGS() + Properties.Strings.SuggestedCTS +
-				            LazyStringTable.BGs() + base.ConvertToHtml(sourceTable.A(SourceDatabase, SourceConnection.Plugin, true)) + LazyStringTable.BGT();
-				sourceTable.hN = missing;
+				            LazyStringTable.BGs() + base.ConvertToHtml(sourceTable.BuildCreateTableScript(SourceDatabase, SourceConnection.Plugin, true)) + LazyStringTable.BGT();
+				sourceTable.Description = missing;
 			}
 
 			report.Append(LazyStringTable.Bcb());
@@ -1439,11 +1439,11 @@ internal class SchemaComparer : DiffSessionBase {
 					this.WriteObjectReport(view);
 					continue;
 				}
-				if (this.IncludeProcedures && string.IsNullOrEmpty(view.hN)) {
+				if (this.IncludeProcedures && string.IsNullOrEmpty(view.Description)) {
 					continue;
 				}
 
-				report.Append(view.hN);
+				report.Append(view.Description);
 				this.AppendSeparator(report);
 			}
 
@@ -1474,15 +1474,15 @@ internal class SchemaComparer : DiffSessionBase {
 				Logger.A(
 					LazyStringTable.BGq());
 				Logger.A(
-					LazyStringTable.BGv() + view.a(LazyStringTable.E()));
+					LazyStringTable.BGv() + view.QuoteQualifiedName(LazyStringTable.E()));
 				// Columns are loaded here, before the plugin's e() check, so even skipped views
 				// have their columns fetched.
 				this.SourceDatabase.A(view, SourceConnection.Plugin);
 
 				int percent = (index + 1) * 100 / SourceViews.Count;
-				this.ReportProgress(4, percent, Properties.Strings.FetchingInfoFor + view.a(LazyStringTable.E()), progress);
+				this.ReportProgress(4, percent, Properties.Strings.FetchingInfoFor + view.QuoteQualifiedName(LazyStringTable.E()), progress);
 
-				if (SourceConnection.Plugin != null && SourceConnection.Plugin.e(view.a(LazyStringTable.E()))) {
+				if (SourceConnection.Plugin != null && SourceConnection.Plugin.e(view.QuoteQualifiedName(LazyStringTable.E()))) {
 					continue;
 				}
 
@@ -1492,10 +1492,10 @@ internal class SchemaComparer : DiffSessionBase {
 					: LazyStringTable.BCW();
 				if (this.IncludeViews) {
 					link = LazyStringTable.Bcc() + this.GetReportFileName(view) + suffix + LazyStringTable.BcD()
-					    + view.a(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + view.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				} else {
 					link = LazyStringTable.BGk() + this.GetReportFileName(view) + LazyStringTable.RW()
-					    + view.a(LazyStringTable.E()) + LazyStringTable.Bcd();
+					    + view.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bcd();
 				}
 				table.SetCell(0, index + 1, link);
 
@@ -1503,16 +1503,16 @@ internal class SchemaComparer : DiffSessionBase {
 				foreach (TableInfo targetView in TargetViews) {
 					if (this.IsDirty) return true;
 
-					string sourceName = this.IncludeTriggers ? view.a(LazyStringTable.E()) : view.hp;
-					string targetName = this.IncludeTriggers ? targetView.a(LazyStringTable.E()) : targetView.hp;
+					string sourceName = this.IncludeTriggers ? view.QuoteQualifiedName(LazyStringTable.E()) : view.TableName;
+					string targetName = this.IncludeTriggers ? targetView.QuoteQualifiedName(LazyStringTable.E()) : targetView.TableName;
 					if (!sourceName.Equals(targetName, this.GetStringComparison())) {
 						continue;
 					}
 
 					table.SetCell(1, index + 1, SourceLabel);
 					string header = LazyStringTable.BGL() + this.GetReportFileName(view) + LazyStringTable.BGW()
-					            + view.a(LazyStringTable.E()) + LazyStringTable.aXi();
-					view.hN = header;
+					            + view.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.aXi();
+					view.Description = header;
 
 					bool identical = true;
 					switch (this.CompareViewColumns(view, targetView, progress)) {
@@ -1547,7 +1547,7 @@ internal class SchemaComparer : DiffSessionBase {
 								            LazyStringTable.BGn();
 								// Replaces hN, so the column table that CompareViewColumns
 								// appended is dropped in favour of the two scripts.
-								view.hN = ddl;
+								view.Description = ddl;
 							}
 						}
 					}
@@ -1557,7 +1557,7 @@ internal class SchemaComparer : DiffSessionBase {
 						table.SetCell(1, index + 1, LazyStringTable.E());
 						table.SetCell(2, index + 1, LazyStringTable.E());
 						table.SetCell(3, index + 1, LazyStringTable.E());
-						view.hN = LazyStringTable.E();
+						view.Description = LazyStringTable.E();
 					}
 
 					found = true;
@@ -1584,9 +1584,9 @@ internal class SchemaComparer : DiffSessionBase {
 				}
 
 				missing = LazyStringTable.BGL() + this.GetReportFileName(view) + LazyStringTable.BGW()
-				     + view.a(LazyStringTable.E()) + LazyStringTable.BGO()
+				     + view.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.BGO()
 				     + string.Format(Properties.Strings.ViewDoesNotExist, this.TargetSchema) + suggestion;
-				view.hN = missing;
+				view.Description = missing;
 			}
 
 			report.Append(LazyStringTable.Bcb());
