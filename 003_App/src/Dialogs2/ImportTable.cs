@@ -167,7 +167,7 @@ namespace Dialogs2
                     return tableName;
                 }
                 ExportJob job = new ExportJob();
-                ImportSettings settings = job.A(database, Path.Combine(Jf, JF));
+                ImportSettings settings = job.LoadFile(database, Path.Combine(Jf, JF));
                 if (settings == null)
                 {
                     Logger.A(Logger.LogLevel.Error2, LazyStringTable.ayf() + JF);
@@ -175,8 +175,8 @@ namespace Dialogs2
                 }
                 // sourceTableName is set only here, so GetQuotedTableName needs a prior successful
                 // resolve.
-                tableName = settings.A(database, placeholder);
-                sourceTableName = FileHelper.I(settings.HA);
+                tableName = settings.BuildCreateScript(database, placeholder);
+                sourceTableName = FileHelper.I(settings.TableName);
             }
             catch (Exception ex)
             {
@@ -191,6 +191,18 @@ namespace Dialogs2
 
         public ImportTable()
         {
+        }
+
+        /// <summary>
+        /// Takes over the package entry's kind, file name, folder and columns.
+        /// </summary>
+        internal void A(DatabaseObject entry)
+        {
+            Je = entry.Je;
+            JF = entry.JF;
+            Jf = entry.Jf;
+            Jd = entry.Jd;
+            sortKey = entry.sortKey;
         }
     }
 }

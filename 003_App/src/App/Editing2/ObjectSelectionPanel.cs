@@ -114,11 +114,11 @@ namespace App.Editing2
                 if (objectExplore.GetKind() == ObjectKind.HF)
                 {
                     ExportJob scriptObject = new ExportJob();
-                    ImportSettings databaseObject = scriptObject.A(_state.D(), objectExplore.GetFullPath());
-                    str = LazyStringTable.apZ() + databaseObject.HA + Logger.Ma +
-                          DbLanguage.Hx + databaseObject.gX + Logger.Ma +
-                          DbLanguage.Wf + databaseObject.gZ + Logger.Ma +
-                          Logger.Ma + databaseObject.gz;
+                    ImportSettings databaseObject = scriptObject.LoadFile(_state.D(), objectExplore.GetFullPath());
+                    str = LazyStringTable.apZ() + databaseObject.TableName + Logger.Ma +
+                          DbLanguage.Hx + databaseObject.DatabaseName + Logger.Ma +
+                          DbLanguage.Wf + databaseObject.Label + Logger.Ma +
+                          Logger.Ma + databaseObject.Charset;
                 }
                 else
                 {
