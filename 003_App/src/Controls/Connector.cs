@@ -366,19 +366,19 @@ namespace Controls
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.anm());
-            l_Table.InnerText = fromNode.Table.hp;
+            l_Table.InnerText = fromNode.Table.TableName;
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.anN());
-            l_Table.InnerText = fromNode.Table.hS;
+            l_Table.InnerText = fromNode.Table.OwnerName;
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.ann());
-            l_Table.InnerText = toNode.Table.hp;
+            l_Table.InnerText = toNode.Table.TableName;
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.anO());
-            l_Table.InnerText = toNode.Table.hS;
+            l_Table.InnerText = toNode.Table.OwnerName;
             xmlNode.AppendChild(l_Table);
         }
     }

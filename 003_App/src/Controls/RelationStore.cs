@@ -70,11 +70,11 @@ namespace Controls
 
                     // The other table gets the parent-side entry pointing back to the base table,
                     // and the base table gets the child side, so both ends can see the join.
-                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = baseparent.hp, OtherTableOwner = baseparent.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
+                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = baseparent.TableName, OtherTableOwner = baseparent.OwnerName, ThisFieldName = l_Dn.OtherColumn, Parent = true };
                     jC.WaitForTableLoad(bu);
                     bu.a(l_FkField);
 
-                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.ThisColumn, Parent = false };
+                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = bu.TableName, OtherTableOwner = bu.OwnerName, ThisFieldName = l_Dn.ThisColumn, Parent = false };
                     baseparent.a(l_FkField);
                 }
                 else if (baseparent.a(LazyStringTable.E()).Equals(l_Dn.OtherTable))
@@ -90,13 +90,13 @@ namespace Controls
                     // The table is passed to jC.B before any field is added to it, just as in the
                     // branch above.
                     jC.WaitForTableLoad(bu);
-                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
+                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = bu.TableName, OtherTableOwner = bu.OwnerName, ThisFieldName = l_Dn.OtherColumn, Parent = true };
                     baseparent.a(l_FkField);
 
                     PkField l_PkField = new PkField() { FieldName = l_Dn.ThisColumn, OnlyInModel = true, FieldNumInTable = -1 };
                     bu.a(l_PkField);
 
-                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = baseparent.hp, OtherTableOwner = baseparent.hS, ThisFieldName = l_Dn.ThisColumn, Parent = false };
+                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = baseparent.TableName, OtherTableOwner = baseparent.OwnerName, ThisFieldName = l_Dn.ThisColumn, Parent = false };
                     bu.a(l_FkField);
                 }
             }

@@ -52,7 +52,7 @@ namespace Controls
             ReloadColumns();
 
             // Name
-            var namesize = g.MeasureString(Table.hp, GraphicsResources.RegularFont);
+            var namesize = g.MeasureString(Table.TableName, GraphicsResources.RegularFont);
             // Width and height are taken together from whichever text is widest, so the row height
             // follows that text and not the tallest one.
             if (cellSize.Width < namesize.Width)
@@ -177,15 +177,15 @@ namespace Controls
             // Name
             if (IsSelected && options.Yr)
             {
-                SizeF db_Size = g.MeasureString(Table.hp, GraphicsResources.RegularFont);
+                SizeF db_Size = g.MeasureString(Table.TableName, GraphicsResources.RegularFont);
                 Rectangle db_Rect = new Rectangle(l_Rect.X, l_Rect.Y - 20, (int)db_Size.Width, 20);
 
                 g.FillRectangle(GraphicsResources.BlackBrush, db_Rect);
-                g.DrawString(Table.hp, GraphicsResources.RegularFont, GraphicsResources.WhiteBrush, l_Rect.X, l_Rect.Y - 20);
+                g.DrawString(Table.TableName, GraphicsResources.RegularFont, GraphicsResources.WhiteBrush, l_Rect.X, l_Rect.Y - 20);
             }
             else
             {
-                g.DrawString(Table.hp, GraphicsResources.RegularFont, GraphicsResources.BlackBrush, l_Rect.X, l_Rect.Y - 20);
+                g.DrawString(Table.TableName, GraphicsResources.RegularFont, GraphicsResources.BlackBrush, l_Rect.X, l_Rect.Y - 20);
             }
 
             // No fields
@@ -283,7 +283,7 @@ namespace Controls
 
             // Only the first matching foreign key is returned, so a second join between the same
             // two tables is never used.
-            foreach (FkField l_Fk in Table.hO)
+            foreach (FkField l_Fk in Table.ForeignKeys)
             {
                 if (ds.Table.A(l_Fk.OtherTableOwner, l_Fk.OtherTableName))
                 {
@@ -313,17 +313,17 @@ namespace Controls
             if (Table == null)
                 return true;
 
-            return (Table.hO == null || Table.hO.Count == 0) && (Table.hq == null || Table.hq.Count == 0);
+            return (Table.ForeignKeys == null || Table.ForeignKeys.Count == 0) && (Table.PrimaryKeys == null || Table.PrimaryKeys.Count == 0);
         }
 
         public void SaveTo(XmlDocument xmlDocument, XmlNode xmlNode)
         {
             XmlNode l_Table = xmlDocument.CreateElement(LazyStringTable.GetCachedString1283());
-            l_Table.InnerText = Table.hp;
+            l_Table.InnerText = Table.TableName;
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.anQ());
-            l_Table.InnerText = Table.hS;
+            l_Table.InnerText = Table.OwnerName;
             xmlNode.AppendChild(l_Table);
 
             l_Table = xmlDocument.CreateElement(LazyStringTable.anq());
@@ -358,9 +358,9 @@ namespace Controls
             }
             else
             {
-                if (Table.hn != null)
+                if (Table.Columns != null)
                 {
-                    columns.AddRange(Table.hn);
+                    columns.AddRange(Table.Columns);
                 }
             }
 

@@ -83,9 +83,9 @@ namespace Dialogs2
 		private void FillColumnComboBox(TableInfo dbTable, string currentFKColumnName)
 		{
 			int selectedFKColumnIndex = 0;
-			for (int i = 0; i < dbTable.hn.Count; i++)
+			for (int i = 0; i < dbTable.Columns.Count; i++)
 			{
-				DBColumn column = dbTable.hn[i];
+				DBColumn column = dbTable.Columns[i];
 				int img;
 
 				if (column.IsPartOfPk())

@@ -57,7 +57,7 @@ namespace Data.Generation
             status.GeneratedCount = 0;
 
             // The table description must have loaded columns, or no field can be matched below.
-            Debug.Assert(table.hn != null && table.hn.Count > 0);
+            Debug.Assert(table.Columns != null && table.Columns.Count > 0);
             List<DbColumnInfo> columns = new List<DbColumnInfo>();
             foreach (WinSQL.Logic.TdFieldInfo fieldInfo in testData.FieldInfoList)
             {
