@@ -148,11 +148,11 @@ namespace Controls
             // between the same tables match whatever their join.
             if (d_Ds1.joinTerm == null || d_Ds2.joinTerm == null)
             {
-                return d_Ds1.toNode.Table.a(LazyStringTable.E()).Equals(d_Ds2.toNode.Table.a(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.fromNode.Table.a(LazyStringTable.E()).Equals(d_Ds2.fromNode.Table.a(LazyStringTable.E()), System.StringComparison.Ordinal);
+                return d_Ds1.toNode.Table.QuoteQualifiedName(LazyStringTable.E()).Equals(d_Ds2.toNode.Table.QuoteQualifiedName(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.fromNode.Table.QuoteQualifiedName(LazyStringTable.E()).Equals(d_Ds2.fromNode.Table.QuoteQualifiedName(LazyStringTable.E()), System.StringComparison.Ordinal);
             }
 
             // The direction matters: A to B does not equal B to A.
-            return d_Ds1.toNode.Table.a(LazyStringTable.E()).Equals(d_Ds2.toNode.Table.a(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.fromNode.Table.a(LazyStringTable.E()).Equals(d_Ds2.fromNode.Table.a(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.joinTerm.Equals(d_Ds2.joinTerm, System.StringComparison.Ordinal);
+            return d_Ds1.toNode.Table.QuoteQualifiedName(LazyStringTable.E()).Equals(d_Ds2.toNode.Table.QuoteQualifiedName(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.fromNode.Table.QuoteQualifiedName(LazyStringTable.E()).Equals(d_Ds2.fromNode.Table.QuoteQualifiedName(LazyStringTable.E()), System.StringComparison.Ordinal) && d_Ds1.joinTerm.Equals(d_Ds2.joinTerm, System.StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Controls
         /// </summary>
         public int GetHashCode(LinkComparer d_Ds)
         {
-            var l_Ref = d_Ds.fromNode.Table.a(LazyStringTable.E()) + d_Ds.toNode.Table.a(LazyStringTable.E());
+            var l_Ref = d_Ds.fromNode.Table.QuoteQualifiedName(LazyStringTable.E()) + d_Ds.toNode.Table.QuoteQualifiedName(LazyStringTable.E());
 
             return l_Ref.GetHashCode();
         }

@@ -285,7 +285,7 @@ namespace Controls
             // two tables is never used.
             foreach (FkField l_Fk in Table.ForeignKeys)
             {
-                if (ds.Table.A(l_Fk.OtherTableOwner, l_Fk.OtherTableName))
+                if (ds.Table.MatchesOwnerAndName(l_Fk.OtherTableOwner, l_Fk.OtherTableName))
                 {
                     return l_Fk;
                 }
@@ -345,8 +345,8 @@ namespace Controls
                 var columnList = new List<DBColumn>();
                 // Both column lists are merged and a column that appears in both is kept once,
                 // using DBColumn's Equals.
-                columnList.AddRange(Table.b());
-                columnList.AddRange(Table.B());
+                columnList.AddRange(Table.GetPrimaryKeyColumns());
+                columnList.AddRange(Table.GetForeignKeyColumns());
 
                 foreach (DBColumn l_Col in columnList)
                 {

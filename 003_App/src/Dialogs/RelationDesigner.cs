@@ -342,7 +342,7 @@ namespace Dialogs
             {
                 // The owner comes first and the name second, matching the order used in
                 // GetForeignKeyTo.
-                if (j.Table.A(cs, ct))
+                if (j.Table.MatchesOwnerAndName(cs, ct))
                 {
                     return j;
                 }

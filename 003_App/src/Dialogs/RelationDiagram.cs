@@ -89,7 +89,7 @@ namespace Dialogs
 			// The join term is expected in the form "left = right". Without an '=', parts[1]
 			// throws IndexOutOfRange.
 			string[] parts = link.GetJoinTerm().Split(separators);
-			RelationLine relation = new RelationLine(link.GetFromTable().a(LazyStringTable.E()), parts[0].Trim(), link.GetToTable().a(LazyStringTable.E()), parts[1].Trim());
+			RelationLine relation = new RelationLine(link.GetFromTable().QuoteQualifiedName(LazyStringTable.E()), parts[0].Trim(), link.GetToTable().QuoteQualifiedName(LazyStringTable.E()), parts[1].Trim());
 			return this.Yl.ApplyRelationshipChange(relation, link.GetFromTable(), link.GetToTable());
 		}
 		public void LoadRelations(IConnectionAware connection, TableInfo table, System.Collections.Generic.List<TableInfo> tables, System.Collections.Generic.List<TableInfo> otherTables)
@@ -103,10 +103,10 @@ namespace Dialogs
 			// Slot 0 is the center of the diagram and is the same in both position sets.
 			TableNode centerNode = new TableNode(upperPositions[0], table, this.YI);
 			this.YG.Add(centerNode);
-			System.Collections.Generic.List<RelationInfo> incoming = table.A(true, tables);
-			System.Collections.Generic.List<RelationInfo> incomingOther = table.A(true, otherTables);
-			System.Collections.Generic.List<RelationInfo> outgoing = table.A(false, tables);
-			System.Collections.Generic.List<RelationInfo> outgoingOther = table.A(false, otherTables);
+			System.Collections.Generic.List<RelationInfo> incoming = table.FindRelatedLinks(true, tables);
+			System.Collections.Generic.List<RelationInfo> incomingOther = table.FindRelatedLinks(true, otherTables);
+			System.Collections.Generic.List<RelationInfo> outgoing = table.FindRelatedLinks(false, tables);
+			System.Collections.Generic.List<RelationInfo> outgoingOther = table.FindRelatedLinks(false, otherTables);
 
 			// When the incoming list is null, the outgoing ones are not drawn either; only the
 			// center node is shown.
