@@ -123,22 +123,22 @@ namespace Dialogs
 			foreach (RelationInfo relation in incoming)
 			{
 				// From the tenth related table on, every node stacks on slot 9.
-				TableNode node = new TableNode(upperPositions[position > 9 ? 9 : position], relation.HY, this.YI);
-				connection.WaitForTableLoad(relation.HY);
+				TableNode node = new TableNode(upperPositions[position > 9 ? 9 : position], relation.OwnerTable, this.YI);
+				connection.WaitForTableLoad(relation.OwnerTable);
 				this.YG.Add(node);
 				// Incoming links run from the related table to the center. Outgoing links below
 				// run from the center to the related table.
-				this.Yg.Add(new LinkComparer(node, centerNode, relation.HX, relation.Hx));
+				this.Yg.Add(new LinkComparer(node, centerNode, relation.Alias, relation.IsQuoted));
 				position++;
 				this.YL++;
 			}
 			position = 1;
 			foreach (RelationInfo relation in outgoing)
 			{
-				TableNode node = new TableNode(lowerPositions[position > 9 ? 9 : position], relation.HY, this.YI);
-				connection.WaitForTableLoad(relation.HY);
+				TableNode node = new TableNode(lowerPositions[position > 9 ? 9 : position], relation.OwnerTable, this.YI);
+				connection.WaitForTableLoad(relation.OwnerTable);
 				this.YG.Add(node);
-				this.Yg.Add(new LinkComparer(centerNode, node, relation.HX, relation.Hx));
+				this.Yg.Add(new LinkComparer(centerNode, node, relation.Alias, relation.IsQuoted));
 				position++;
 				this.YL++;
 			}
