@@ -49,8 +49,8 @@ namespace Dialogs
                     return;
             }
 
-            Yl.B(table);
-            Yl.b(table);
+            Yl.WaitForTableLoad(table);
+            Yl.ShowTableData(table);
 
             // Add to reference views on the View.
             Point l_PosTab = GetNextTablePosition();
@@ -171,10 +171,10 @@ namespace Dialogs
                     // A missing element or a number that does not parse throws here, and the catch
                     // below reports it and returns false.
                     Point point = new Point(int.Parse(table.SelectSingleNode(LazyStringTable.anq()).InnerText), int.Parse(table.SelectSingleNode(LazyStringTable.anR()).InnerText));
-                    TableInfo schemaTable = Yl.A(table.SelectSingleNode(LazyStringTable.anQ()).InnerText, table.SelectSingleNode(LazyStringTable.GetCachedString1283()).InnerText, true);
+                    TableInfo schemaTable = Yl.FindTable(table.SelectSingleNode(LazyStringTable.anQ()).InnerText, table.SelectSingleNode(LazyStringTable.GetCachedString1283()).InnerText, true);
                     // Nodes already added stay in YG after a later failure; they are cleared only
                     // in the branch where joins is null.
-                    Yl.B(schemaTable);
+                    Yl.WaitForTableLoad(schemaTable);
 
                     YG.Add(new TableNode(point, schemaTable, YI));
                 }
