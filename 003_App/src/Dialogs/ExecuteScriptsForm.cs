@@ -308,7 +308,7 @@ namespace Dialogs
                 return;
             }
             StringBuilder stringBuilder = new StringBuilder();
-            if (database.Execute(statement, stringBuilder))
+            if (database.ExecuteSingleStatement(statement, stringBuilder))
             {
                 successCount++;
                 return;

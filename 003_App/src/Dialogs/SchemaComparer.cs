@@ -158,8 +158,8 @@ internal class SchemaComparer : DiffSessionBase {
 			try {
 				// Each side applies its own filter, TargetFilter for the source and TargetPath for
 				// the target; an empty filter is passed as null rather than as an empty string.
-				SourceProcedures = SourceDatabase.A(!string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, null);
-				TargetProcedures = TargetDatabase.A(!string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, null);
+				SourceProcedures = SourceDatabase.FindProcedures(!string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, null);
+				TargetProcedures = TargetDatabase.FindProcedures(!string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, null);
 			} catch (Exception ex) {
 				// Failures are recorded in ErrorMessage but not returned, so BuildReport goes on
 				// with whatever procedure lists were loaded, possibly null.
@@ -173,9 +173,9 @@ internal class SchemaComparer : DiffSessionBase {
 		private bool LoadTables() {
 			try {
 				this.SourceTables =
-					SourceDatabase.A(null, !string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, LazyStringTable.aF(), null);
+					SourceDatabase.FindTables(null, !string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, LazyStringTable.aF(), null);
 				TargetTables =
-					TargetDatabase.A(null, !string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, LazyStringTable.aF(), null);
+					TargetDatabase.FindTables(null, !string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, LazyStringTable.aF(), null);
                 return true;
 			} catch (Exception ex) {
 				ErrorMessage = LazyStringTable.BfF() + ex.Message;
@@ -189,9 +189,9 @@ internal class SchemaComparer : DiffSessionBase {
 		private void LoadViews() {
 			try {
 				SourceViews =
-					SourceDatabase.A(null, !string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, LazyStringTable.aP(), null);
+					SourceDatabase.FindTables(null, !string.IsNullOrEmpty(TargetFilter) ? TargetFilter : null, null, LazyStringTable.aP(), null);
 				TargetViews =
-					TargetDatabase.A(null, !string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, LazyStringTable.aP(), null);
+					TargetDatabase.FindTables(null, !string.IsNullOrEmpty(TargetPath) ? TargetPath : null, null, LazyStringTable.aP(), null);
 			} catch (Exception ex) {
 				// View load errors are logged only; SourceViews may stay null, and CompareViews
 				// and AppendViewDetails then treat that as nothing to compare.
@@ -494,8 +494,8 @@ internal class SchemaComparer : DiffSessionBase {
 			}
 			// Column lists are loaded into hn here. A null hn afterwards means loading failed for
 			// that side.
-			SourceDatabase.A(source, SourceConnection.Plugin);
-			TargetDatabase.A(target, TargetConnection.Plugin);
+			SourceDatabase.ResolveTable(source, SourceConnection.Plugin);
+			TargetDatabase.ResolveTable(target, TargetConnection.Plugin);
 
 			if (source.Columns == null) {
 				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BfP() + source.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.Bfp());
@@ -766,8 +766,8 @@ internal class SchemaComparer : DiffSessionBase {
 			if (!this.IsOptionEnabled(ScriptObjectOptions.Views)) {
 				return 2;
 			}
-			SourceDatabase.A(source, SourceConnection.Plugin);
-			TargetDatabase.A(target, TargetConnection.Plugin);
+			SourceDatabase.ResolveTable(source, SourceConnection.Plugin);
+			TargetDatabase.ResolveTable(target, TargetConnection.Plugin);
 
 			if (source.Columns == null) {
 				Logger.A(Logger.LogLevel.Error2,
@@ -1297,7 +1297,7 @@ internal class SchemaComparer : DiffSessionBase {
 					continue;
 				}
 
-				this.SourceDatabase.A(sourceTable, SourceConnection.Plugin);
+				this.SourceDatabase.ResolveTable(sourceTable, SourceConnection.Plugin);
 
 				// A table whose columns cannot be loaded is logged and left out of both the
 				// summary and the detail text.
@@ -1477,7 +1477,7 @@ internal class SchemaComparer : DiffSessionBase {
 					LazyStringTable.BGv() + view.QuoteQualifiedName(LazyStringTable.E()));
 				// Columns are loaded here, before the plugin's e() check, so even skipped views
 				// have their columns fetched.
-				this.SourceDatabase.A(view, SourceConnection.Plugin);
+				this.SourceDatabase.ResolveTable(view, SourceConnection.Plugin);
 
 				int percent = (index + 1) * 100 / SourceViews.Count;
 				this.ReportProgress(4, percent, Properties.Strings.FetchingInfoFor + view.QuoteQualifiedName(LazyStringTable.E()), progress);

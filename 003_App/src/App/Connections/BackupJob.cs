@@ -56,9 +56,9 @@ namespace App.Connections
 		/// </summary>
 		public bool ExportAll(Database3 database, ConnParamHolder connParams, string projectFile)
 		{
-			List<TableInfo> list = database.A(null, null, null, Resources2.LazyStringTable.GetString62(), null);
-			List<TableInfo> list2 = database.A(null, null, null, Resources2.LazyStringTable.GetString82(), null);
-			List<ProcedureInfo> list3 = database.A(null, null, null);
+			List<TableInfo> list = database.FindTables(null, null, null, Resources2.LazyStringTable.GetString62(), null);
+			List<TableInfo> list2 = database.FindTables(null, null, null, Resources2.LazyStringTable.GetString82(), null);
+			List<ProcedureInfo> list3 = database.FindProcedures(null, null, null);
 			return this.ExportObjects(database, connParams, list, list2, list3, projectFile, true);
 		}
 
@@ -166,7 +166,7 @@ namespace App.Connections
 					return;
 				}
 			}
-			database.A(table, connParams.Plugin);
+			database.ResolveTable(table, connParams.Plugin);
 			try
 			{
 				ExportJob job = new ExportJob();
@@ -316,7 +316,7 @@ namespace App.Connections
 		private Database3 ConnectDatabase(string logName, ConnectionContext context)
 		{
 			Database3 database = AppContext.CreateDatabase(AppContext.CachingMode.aKd);
-			ColumnStatusBase status = database.A(context.ConnectionParams);
+			ColumnStatusBase status = database.Connect(context.ConnectionParams);
 			if (!status.IsAcceptable(true))
 			{
 				string text = Resources2.LazyStringTable.GetString1727() + status.GetDisplayName();
@@ -517,8 +517,8 @@ namespace App.Connections
 			}
 			TableInfo table = new TableInfo
 			{
-				OwnerName = database.B(item.sourceTableName),
-				TableName = database.b(item.sourceTableName)
+				OwnerName = database.GetSchemaPart(item.sourceTableName),
+				TableName = database.GetCatalogPart(item.sourceTableName)
 			};
 			item.ResolveTableName(database, item.GetDisplayName(true));
 			if (context.IsConnected && BackupJob.ExecuteScript(context, database, logName, table.GetDropStatement(database)) == 2)
@@ -526,7 +526,7 @@ namespace App.Connections
 				LogFileManager.GetInstance().WriteToDefault(logName, Resources2.LazyStringTable.GetString1737() + item.GetDisplayName(true), false);
 				return false;
 			}
-			if ((database.A(table, connParams.Plugin) & 1) != 1)
+			if ((database.ResolveTable(table, connParams.Plugin) & 1) != 1)
 			{
 				if (BackupJob.ExecuteScript(context, database, logName, item.GetQuotedTableName()) == 2)
 				{
@@ -534,7 +534,7 @@ namespace App.Connections
 					LogFileManager.GetInstance().WriteToDefault(logName, Resources2.LazyStringTable.GetString1738() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()) + Logger.NewLine + item.GetQuotedTableName(), false);
 					return false;
 				}
-				database.A(table, connParams.Plugin);
+				database.ResolveTable(table, connParams.Plugin);
 			}
 			ImportSettings settings = new ExportJob().LoadFile(database, item.GetFullPath());
 			// SkipRows takes the column count, matching the definitions stored ahead of the rows.
@@ -588,7 +588,7 @@ namespace App.Connections
 			int num;
 			int num2;
 			string text;
-			if ((num = database.A(script, out num2, out text, context.IsReadOnly, stringBuilder)) != num2)
+			if ((num = database.ExecuteScriptBlocks(script, out num2, out text, context.IsReadOnly, stringBuilder)) != num2)
 			{
 				LogFileManager logManager = LogFileManager.GetInstance();
 				string text2 = logName;

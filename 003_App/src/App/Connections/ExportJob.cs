@@ -39,12 +39,12 @@ namespace App.Connections
 		{
 			EntryStream stream = new EntryStream(filePath, false);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1696());
-			database.A(table, connParams.Plugin);
+			database.ResolveTable(table, connParams.Plugin);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1697() + filePath);
 			long num = stream.WriteString(connParams.Dsn);
 			num += stream.WriteString(connParams.Uid);
 			num += stream.WriteString(FileHelper.ToOleDate(DateTime.Now).ToString() ?? Resources2.LazyStringTable.GetString8());
-			num += stream.WriteString(database.E().BackendRdbmsName);
+			num += stream.WriteString(database.GetConnectionInfo().BackendRdbmsName);
 			num += stream.WriteString(table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
 			num += stream.WriteString(table.BuildCreateTableScript(database, connParams.Plugin, false));
 			num += stream.WriteInt(table.Columns.Count);
@@ -70,7 +70,7 @@ namespace App.Connections
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1701() + text);
 			this.resultSet = new ImportRowWriter(stream, table.Columns.Count);
 			this.resultSet.A(new QueryBundle(text, null));
-			ColumnStatusBase status = database.A(this.resultSet.C(), this.resultSet, null, limit);
+			ColumnStatusBase status = database.ExecuteAndFill(this.resultSet.C(), this.resultSet, null, limit);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1702() + filePath + Resources2.LazyStringTable.GetString1703() + status.IsAcceptable(true).ToString());
 			this.progress.Completed = true;
 			stream.Close();

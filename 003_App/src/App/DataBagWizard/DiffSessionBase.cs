@@ -307,7 +307,7 @@ namespace App.DataBagWizard
 			// The source is connected first. If it fails, the target is not attempted and
 			// TargetDatabase keeps its previous value. SourceDatabase stays assigned even on
 			// failure, so CloseConnections still disposes it.
-			SourceDatabase = AppContext.Create(AppContext.GetProviderFromPlugin(SourceConnection.Dsn));
+			SourceDatabase = AppContext.CreateDatabase(AppContext.GetModeForDsn(SourceConnection.Dsn));
 			ColumnStatusBase cns = SourceDatabase.Connect(SourceConnection);
 			if (!cns.IsAcceptable(true))
 			{
@@ -316,7 +316,7 @@ namespace App.DataBagWizard
 			}
 
 			// Requires both connections to be set. HasConnections can be checked beforehand.
-			TargetDatabase = AppContext.Create(AppContext.GetProviderFromPlugin(TargetConnection.Dsn));
+			TargetDatabase = AppContext.CreateDatabase(AppContext.GetModeForDsn(TargetConnection.Dsn));
 			cns = TargetDatabase.Connect(TargetConnection);
 			if (!cns.IsAcceptable(true))
 			{

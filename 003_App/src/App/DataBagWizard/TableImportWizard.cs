@@ -198,7 +198,7 @@ namespace App.DataBagWizard
             string newTableName;
             TableInfo table;
             string message;
-            succeeded = database.ExecuteScript(script, out total, out message, true, errors);
+            succeeded = database.ExecuteScriptBlocks(script, out total, out message, true, errors);
             // Success requires every statement in the script to succeed. A partial run is reported
             // with the collected error text.
             if (succeeded != total)

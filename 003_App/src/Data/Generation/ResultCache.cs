@@ -107,7 +107,7 @@ namespace Data.Generation
                 ExportableResult result = new ExportableResult();
                 System.Collections.Generic.List<WinSQL.Logic.DBColumn> columns = new System.Collections.Generic.List<WinSQL.Logic.DBColumn>();
                 result.SetQueryBundle(new WinSQL.Logic.QueryBundle(sql, null));
-                ColumnStatusBase status = database.A(result.GetQueryBundle(), result, columns, -1);
+                ColumnStatusBase status = database.ExecuteAndFill(result.GetQueryBundle(), result, columns, -1);
                 if (status.IsAcceptable(true))
                 {
                     // Add throws if the table is already cached, so ClearCache must run before a

@@ -43,16 +43,16 @@ namespace Data.Generation
             host?.A(status, false);
 
             // Switches catalog only when one is given and differs from the current one.
-            if (!string.IsNullOrEmpty(testData.CatalogName) && !database.f().Equals(testData.CatalogName))
+            if (!string.IsNullOrEmpty(testData.CatalogName) && !database.GetDatabaseName().Equals(testData.CatalogName))
             {
-                database.c(testData.CatalogName);
+                database.ExecuteScript(testData.CatalogName);
             }
             if (testData.UseTransaction)
             {
-                database.a(false);
+                database.FetchRows(false);
             }
             TableInfo table = new TableInfo(testData.TableName);
-            database.A(table, null);
+            database.ResolveTable(table, null);
 
             status.GeneratedCount = 0;
 
@@ -98,7 +98,7 @@ namespace Data.Generation
             // Must run before the first row so table-based fields find their lookup data; its
             // error text is not checked here.
             ResultCache.GetInstance().ExecutePending(database);
-            ColumnStatusBase createStatus = database.A(testData.GenerateCreateTableStatement(LazyStringTable.E()), columns, false);
+            ColumnStatusBase createStatus = database.ExecuteStatement(testData.GenerateCreateTableStatement(LazyStringTable.E()), columns, false);
             if (!createStatus.IsAcceptable(true))
             {
                 status.ErrorMessage = LazyStringTable.Up() + createStatus.GetDisplayName();
@@ -143,7 +143,7 @@ namespace Data.Generation
                     index++;
                 }
 
-                ColumnStatusBase insertStatus = database.A(null, columns);
+                ColumnStatusBase insertStatus = database.ExecuteWithParams(null, columns);
                 if (!insertStatus.IsAcceptable(true))
                 {
                     LogFileManager.GetInstance().WriteToDefault(LazyStringTable.UN(), LazyStringTable.UQ() + ((rowNumber + 1).ToString()) + LazyStringTable.PK() + insertStatus.GetDisplayName(), false);
@@ -169,8 +169,8 @@ namespace Data.Generation
         /// </summary>
         private bool Connect(GenerationStatus status)
         {
-            database = App.Connections.AppContext.A(App.Connections.AppContext.A(testData.GetConnParamHolder().Dsn));
-            ColumnStatusBase connectStatus = database.A(testData.GetConnParamHolder());
+            database = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(testData.GetConnParamHolder().Dsn));
+            ColumnStatusBase connectStatus = database.Connect(testData.GetConnParamHolder());
             if (!connectStatus.IsAcceptable(true))
             {
                 status.ErrorMessage = LazyStringTable.Uq() + connectStatus.GetDisplayName();
