@@ -160,6 +160,11 @@ namespace Data.Generation
                     host?.A(status, false);
                 }
             }
+            // With auto-commit turned off above, the rows are kept only once committed.
+            if (testData.UseTransaction)
+            {
+                database.CommitChanges();
+            }
             return status;
         }
 
