@@ -133,11 +133,11 @@ namespace Dialogs2
 			for (int i = 0; i < dbTablesList.Count; i++)
 			{
 				TableInfo dbtable = dbTablesList[i];
-				ListItem value = new ListItem(dbtable.a(LazyStringTable.E()), 57, dbtable);
+				ListItem value = new ListItem(dbtable.QuoteQualifiedName(LazyStringTable.E()), 57, dbtable);
 				secondaryTableComboBox.Items.Add(value);
 				// Only the first list is searched for the requested table; tables from the second
 				// list can be picked by hand but never preselected.
-				if (!string.IsNullOrEmpty(currentFKTableName) && dbtable.c(currentFKTableName))
+				if (!string.IsNullOrEmpty(currentFKTableName) && dbtable.MatchesQualifiedName(currentFKTableName))
 				{
 					num = i;
 				}
@@ -147,7 +147,7 @@ namespace Dialogs2
 			// indexes run on past the first list.
 			foreach (TableInfo dbtable in dbOtherTablesList)
 			{
-				ListItem value = new ListItem(dbtable.a(LazyStringTable.E()), 192, dbtable);
+				ListItem value = new ListItem(dbtable.QuoteQualifiedName(LazyStringTable.E()), 192, dbtable);
 				secondaryTableComboBox.Items.Add(value);
 			}
 
@@ -198,10 +198,10 @@ namespace Dialogs2
 			parentTable = table;
 			// The description labels and title are set here, over the placeholder text set in the
 			// constructor, because they need the table name.
-			oneToManyDescriptionLabel.Text = table.a(LazyStringTable.E()) + LazyStringTable.BFj();
-			manyToOneDescriptionLabel.Text = table.a(LazyStringTable.E()) + LazyStringTable.BFK();
-			columnLabel.Text = LazyStringTable.BFk() + table.a(LazyStringTable.E());
-			titleLabel.Text = LazyStringTable.BFL() + table.a(LazyStringTable.E());
+			oneToManyDescriptionLabel.Text = table.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.BFj();
+			manyToOneDescriptionLabel.Text = table.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.BFK();
+			columnLabel.Text = LazyStringTable.BFk() + table.QuoteQualifiedName(LazyStringTable.E());
+			titleLabel.Text = LazyStringTable.BFL() + table.QuoteQualifiedName(LazyStringTable.E());
 			secondaryTableComboBox.Images = ImageCatalog.A().a();
 			secondaryColumnComboBox.Images = ImageCatalog.A().a();
 			columnComboBox.Images = ImageCatalog.A().a();

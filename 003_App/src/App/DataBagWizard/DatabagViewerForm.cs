@@ -100,11 +100,11 @@ namespace App.DataBagWizard
 		    statusLabel.Text = String.Empty;
 			Logger.A(this,false);
 			TableImportWizard wizard = new TableImportWizard();
-		    string rdbmsName = database.E().BackendRdbmsName;
+		    string rdbmsName = database.GetConnectionInfo().BackendRdbmsName;
 			string insertStatement = previewGrid.BuildInsertStatement(Strings.Undefined,rdbmsName,null);
 			// The insert statement comes from the grid of the most recently selected databag,
 			// which also set exportJob.
-			wizard.OpenForTable(this,connectionAware,connParams,database,tables,exportJob.a(),insertStatement);
+			wizard.OpenForTable(this,connectionAware,connParams,database,tables,exportJob.GetLoadedFile(),insertStatement);
 			wizard.Dispose();
         }
 		public void ShowDatabagViewer(IWin32Window owner,ConnParamHolder connParamHolder,Database3 targetDatabase,List<TableInfo> tableList)
@@ -128,8 +128,8 @@ namespace App.DataBagWizard
 		{
 			foreach(TableInfo table in tables)
 			{
-				currentTableName = table.a(String.Empty);
-				database.A(table, connParams.Plugin);
+				currentTableName = table.QuoteQualifiedName(String.Empty);
+				database.ResolveTable(table, connParams.Plugin);
 			}
 			importFinished = true;
 		}
@@ -176,19 +176,19 @@ namespace App.DataBagWizard
 			// Each selection replaces the job, the detail labels and the preview grid, so Import
 			// always uses the last selected databag.
 			exportJob = new ExportJob();
-			ImportSettings settings = exportJob.A(database,item.GetItemValue().ToString());
-			creationDateValueLabel.Text = settings.A().ToString(LazyStringTable.qi());
-			fileNameValueLabel.Text = settings.a();
-			dataSourceValueLabel.Text = settings.gy;
-			dbmsNameValueLabel.Text = settings.gY;
-			columnCountValueLabel.Text = settings.gX.ToString() ?? String.Empty;
-			recordCountValueLabel.Text = settings.gZ.ToString() ?? String.Empty;
-			tableNameValueLabel.Text = settings.HA;
-			designEditor.Text = settings.gz;
+			ImportSettings settings = exportJob.LoadFile(database,item.GetItemValue().ToString());
+			creationDateValueLabel.Text = settings.GetCreatedDate().ToString(LazyStringTable.qi());
+			fileNameValueLabel.Text = settings.GetFileName();
+			dataSourceValueLabel.Text = settings.DatabaseName;
+			dbmsNameValueLabel.Text = settings.Label;
+			columnCountValueLabel.Text = settings.ColumnCount.ToString() ?? String.Empty;
+			recordCountValueLabel.Text = settings.RowCount.ToString() ?? String.Empty;
+			tableNameValueLabel.Text = settings.TableName;
+			designEditor.Text = settings.Charset;
 			// Removes the previous preview grid before the new one is added.
 			previewTabPage.Controls.Clear();
 			previewGrid = new VirtualDataGrid{Dock = DockStyle.Fill};
-			previewGrid.BindDataSource(settings.B());
+			previewGrid.BindDataSource(settings.GetValueGrid());
 			previewTabPage.Controls.Add(previewGrid);
 		}
 	    

@@ -116,8 +116,8 @@ namespace App.Editing2
                     ExportJob scriptObject = new ExportJob();
                     ImportSettings databaseObject = scriptObject.LoadFile(_state.D(), objectExplore.GetFullPath());
                     str = LazyStringTable.apZ() + databaseObject.TableName + Logger.Ma +
-                          DbLanguage.Hx + databaseObject.DatabaseName + Logger.Ma +
-                          DbLanguage.Wf + databaseObject.Label + Logger.Ma +
+                          DbLanguage.Hx + databaseObject.ColumnCount + Logger.Ma +
+                          DbLanguage.Wf + databaseObject.RowCount + Logger.Ma +
                           Logger.Ma + databaseObject.Charset;
                 }
                 else
