@@ -44,7 +44,7 @@ namespace Dialogs
             btnCancel.DialogResult = DialogResult.Cancel;
             // The grid gets the type list for the connection's plugin, so the Type column offers
             // only that plugin's types.
-            dgvColumns = new DataTypeGrid(sqlGenerator.A(connection.Plugin));
+            dgvColumns = new DataTypeGrid(sqlGenerator.LoadDataTypes(connection.Plugin));
             dgvColumns.Dock = DockStyle.Fill;
             dgvColumns.MultiSelect = false;
             pnlGridContainer.Controls.Add(dgvColumns);
@@ -89,7 +89,7 @@ namespace Dialogs
                     col.IsPrimaryKey = primaryKey.Value.Equals(LazyStringTable.P());
                 if (dgvColumns.Rows[j].Cells[7] is DataGridViewCheckBoxCell autoIncrement && autoIncrement.Value != null)
                     col.IsAutoIncrement = autoIncrement.Value.Equals(LazyStringTable.P());
-                if (col.ValidateAgainstTypes(sqlGenerator.A(connection.Plugin)))
+                if (col.ValidateAgainstTypes(sqlGenerator.LoadDataTypes(connection.Plugin)))
                     output.Add(col);
             }
             return output;
@@ -158,7 +158,7 @@ namespace Dialogs
             StringBuilder pk = new StringBuilder();
             // With no valid columns nothing is appended, the preview ends up empty and Create is
             // disabled.
-            if (columns.Count > 0) preview.Append(LazyStringTable.Qo()).Append(sqlGenerator.A(txtTableName.Text, false)).Append(LazyStringTable.BFW());
+            if (columns.Count > 0) preview.Append(LazyStringTable.Qo()).Append(sqlGenerator.QuoteIdentifiers(txtTableName.Text, false)).Append(LazyStringTable.BFW());
             // Primary-key columns are counted before fragments are built, because the count
             // decides whether a key is marked inline or as a separate clause.
             int primaryKeyCounter = 0;
@@ -166,7 +166,7 @@ namespace Dialogs
                 if (column.IsPrimaryKey)
                 {
                     if (primaryKeyCounter > 0) pk.Append(LazyStringTable.os());
-                    pk.Append(sqlGenerator.A(column.ColumnName, false));
+                    pk.Append(sqlGenerator.QuoteIdentifiers(column.ColumnName, false));
                     primaryKeyCounter++;
                 }
             int counter = 0;
@@ -191,7 +191,7 @@ namespace Dialogs
             StringBuilder errors = new StringBuilder();
             // The generator returns false and fills the error buffer on failure; the dialog then
             // stays open so the user can correct the text.
-            if (!sqlGenerator.A(txtPreview.Text, errors))
+            if (!sqlGenerator.ExecuteSingleStatement(txtPreview.Text, errors))
             {
                 Logger.A(this, errors.ToString());
                 return;
