@@ -387,7 +387,7 @@ namespace Dialogs
             /// </summary>
             public string BuildSqlFragment(Database3 sqlGenerator, int UnitCounter)
             {
-                string output = sqlGenerator.A(ColumnName, false) + LazyStringTable.L() + DataType;
+                string output = sqlGenerator.QuoteIdentifiers(ColumnName, false) + LazyStringTable.L() + DataType;
                 if (Length > 0) output += LazyStringTable.oS() + Length.ToString() + LazyStringTable.Qp();
                 if (Precision > 0 && Scale > 0) output += LazyStringTable.oS() + Precision.ToString() + LazyStringTable.os() + Scale.ToString() + LazyStringTable.Qp();
                 else if (Precision <= 0 && Scale > 0) output += LazyStringTable.oS() + Scale.ToString() + LazyStringTable.Qp();
@@ -414,7 +414,7 @@ namespace Dialogs
             /// </summary>
             public DBDataType ResolveDataType(Database3 sqlGenerator)
             {
-                List<DBDataType> list = sqlGenerator.A((ExportOptions)null);
+                List<DBDataType> list = sqlGenerator.LoadDataTypes((ExportOptions)null);
                 foreach (DBDataType type in list)
                     if (type.TypeName.Equals(DataType, StringComparison.CurrentCultureIgnoreCase))
                         return type;
