@@ -14,8 +14,8 @@ namespace App.Connections
     public class RegexMatcher
     {
         /// <summary>
-        /// Returns 1 on a match, else 0. On failure only GX is reset; the other fields keep earlier
-        /// values. Gv is the exclusive end: a match at 4 of length 3 gives Gv 7. An invalid pattern
+        /// Returns 1 on a match, else 0. On failure only IsEnabled is reset; the other fields keep earlier
+        /// values. Limit is the exclusive end: a match at 4 of length 3 gives Limit 7. An invalid pattern
         /// is not caught here.
         /// </summary>
         public int MatchFirst(string query, string regexPattern, ParamMatch paramMatch)
@@ -23,14 +23,14 @@ namespace App.Connections
             var match = Regex.Match(query, regexPattern, RegexOptions.IgnoreCase);
             if (!match.Success)
             {
-                paramMatch.GX = false;
+                paramMatch.IsEnabled = false;
                 return 0;
             }
 
-            paramMatch.Gw = match.Value;
-            paramMatch.GW = match.Index;
-            paramMatch.Gv = match.Index + match.Length;
-            paramMatch.GX = true;
+            paramMatch.Label = match.Value;
+            paramMatch.Priority = match.Index;
+            paramMatch.Limit = match.Index + match.Length;
+            paramMatch.IsEnabled = true;
             return 1;
         }
 
@@ -45,7 +45,7 @@ namespace App.Connections
                 return (from Match match in matches
                         select new ParamMatch()
                         {
-                            Gw = match.Value, GW = match.Index, Gv = (match.Index + match.Length), GX = true
+                            Label = match.Value, Priority = match.Index, Limit = (match.Index + match.Length), IsEnabled = true
                         }).ToList();
                 // ReSharper restore ConvertToLambdaExpression
             }

@@ -93,7 +93,7 @@ namespace App.Connections
                 return 0;
             // A match with empty text counts as no call found, which also ends the loop in
             // ProcessScript.
-            return string.IsNullOrEmpty(match.Text) ? 0 : 1;
+            return string.IsNullOrEmpty(match.Label) ? 0 : 1;
         }
 
         /// <summary>
@@ -257,19 +257,19 @@ namespace App.Connections
                 int found = parser.MatchFirst(script, pattern, indexHolder);
                 if (found <= 0)
                     break;
-                string part = indexHolder.Text;
+                string part = indexHolder.Label;
                 if (string.IsNullOrEmpty(part))
                     break;
                 // The 8 skips past the start of the match before looking for ')'; a quote inside
                 // those 8 characters would not be seen.
-                int num = FindClosingBracket(indexHolder.Index + 8, script);
+                int num = FindClosingBracket(indexHolder.Priority + 8, script);
                 if (num == 0)
                 {
                     errorLog = Resources2.LazyStringTable.GetString1564();
                     result = Resources2.LazyStringTable.GetString8();
                     return -1;
                 }
-                string callText = script.Substring(indexHolder.Index, num - indexHolder.Index);
+                string callText = script.Substring(indexHolder.Priority, num - indexHolder.Priority);
                 if (ParseCall(callText) == null)
                 {
                     result = Resources2.LazyStringTable.GetString8();
@@ -277,7 +277,7 @@ namespace App.Connections
                 }
                 // Blanking the call with spaces instead of removing it keeps the script's length
                 // and offsets; result is the script with every call turned to spaces.
-                script = FillRange(script, indexHolder.Index, num, ' ');
+                script = FillRange(script, indexHolder.Priority, num, ' ');
             }
             result = script;
             // Returns calls.Count, which includes calls kept from earlier parses, so it can be
@@ -296,21 +296,21 @@ namespace App.Connections
                 int num1 = Evaluate(script, indexHolder);
                 if (num1 <= 0)
                     break;
-                ScriptCall batchCommand = ParseCall(indexHolder.Text);
+                ScriptCall batchCommand = ParseCall(indexHolder.Label);
                 if (batchCommand == null)
                 {
                     // A bad call throws away every call already run, and an empty list is returned
                     // even though their side effects have happened.
                     Logger.Log(Logger.LogLevel.Error2, Resources2.LazyStringTable.GetString1565() + script);
                     result = Resources2.LazyStringTable.GetString520();
-                    errorLog = Resources2.LazyStringTable.GetString1566() + indexHolder.Text;
+                    errorLog = Resources2.LazyStringTable.GetString1566() + indexHolder.Label;
                     return new System.Collections.Generic.List<ScriptCall>();
                 }
                 cList.Add(batchCommand);
                 var output = ExecuteCall(batchCommand, database);
                 // Only the first occurrence of this exact text is replaced, so identical calls run
                 // once per pass in order.
-                script = FileHelper.ReplaceFirst(script, indexHolder.Text, output);
+                script = FileHelper.ReplaceFirst(script, indexHolder.Label, output);
             }
             result = script;
             return cList;
