@@ -21,11 +21,11 @@ namespace Data.Generation
         /// </summary>
         internal MailSender()
         {
-           this.host = AppSettings.A().b().aH();
-           this.port = AppSettings.A().b().ai() <= 0 ? 25: AppSettings.A().b().ai();
-           this.userName = AppSettings.A().b().ah();
-           this.password = AppSettings.A().b().aI();
-           this.enableSsl = AppSettings.A().b().aJ() > 0;
+           this.host = AppSettings.GetInstance().LoadPreferences().aH();
+           this.port = AppSettings.GetInstance().LoadPreferences().ai() <= 0 ? 25: AppSettings.GetInstance().LoadPreferences().ai();
+           this.userName = AppSettings.GetInstance().LoadPreferences().ah();
+           this.password = AppSettings.GetInstance().LoadPreferences().aI();
+           this.enableSsl = AppSettings.GetInstance().LoadPreferences().aJ() > 0;
         }
         internal MailSender(string host, int port, string username, string password, bool issl)
         {
@@ -67,7 +67,7 @@ namespace Data.Generation
             // built from string-table parts.
             if(string.IsNullOrEmpty(from))
             {
-                from = AppSettings.A().b().aK();
+                from = AppSettings.GetInstance().LoadPreferences().aK();
                 if(string.IsNullOrEmpty(from))
                 {
                     from=LazyStringTable.sE() + FileHelper.g();
