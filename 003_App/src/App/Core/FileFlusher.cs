@@ -14,9 +14,12 @@ namespace App.Core
 
         public static bool FlushStream(FileStream stream)
         {
-            // Returns false without calling the native function when the stream has no handle; the
-            // native result reports whether the flush succeeded.
-            return stream.SafeFileHandle != null && FlushFileBuffers(stream.SafeFileHandle.DangerousGetHandle());
+            // Returns false when the stream has no handle. FlushFileBuffers (kernel32) is not there
+            // under Mono; Flush(true) has the runtime write the file to disk the same way.
+            if (stream.SafeFileHandle == null)
+                return false;
+            stream.Flush(true);
+            return true;
         }
     }
 }
