@@ -453,8 +453,8 @@ namespace App.Core
 			parameterSet2GroupFlow.Controls.Add(displayNullsCheck);
 			parameterSet2GroupFlow.Controls.Add(odbcComplianceCheck);
 			generalTabFlow.Controls.Add(autoSaveSessionsCheck);
-			advancedOptionsTabFlow.Controls.Add(maxRowsTextBox);
 			advancedOptionsTabFlow.Controls.Add(historyRecordCountLabel);
+			advancedOptionsTabFlow.Controls.Add(maxRowsTextBox);
 			generalTabFlow.Controls.Add(archSpecificExtensionsCheck);
 			advancedOptionsTabFlow.Controls.Add(autoWrapCheck);
 			generalTabFlow.Controls.Add(dataCheck3);
