@@ -1447,6 +1447,9 @@ namespace App.Core {
         // declaration order, one sequence for each parameter list); the others are the names the
         // callers use for them.
 
+        public static void A(int p) => WaitForDelay(p);
+        public static string A(string p = null, string q = null, bool r = true, string s = null, string t = null) => ShowFileDialog(p, q, r, s, t);
+        public static string A(string p, string q) => ShowFolderDialog(p, q);
         public static string a(string p) => IndentLines(p);
         public static string B(string p) => SanitizeFileName(p);
         public static List<string> b(string p) => SplitCommaList(p);
