@@ -445,7 +445,7 @@ namespace App.Editing
 
 			var newsStreamUrl = SqlFragments.GetInstance().GetScriptHeader() +
 								"versioninfo=" + trialType +
-								"&homedir=" + AppSettings.A().e().agv +
+								"&homedir=" + AppSettings.A().e().ServerAddress +
 								"&machinename=" + FileHelper.B() +
 								"&host=" + Dns.GetHostName();
 

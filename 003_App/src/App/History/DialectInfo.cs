@@ -12,6 +12,10 @@ namespace App.History
         public string Separator => Text;
         public string BatchSeparator => Text;
 
+        // The obfuscated names of Text and IsCached, which QueryEditorForm reads.
+        public string agW => Text;
+        public bool agw => IsCached;
+
         public string GetNormalizedText()
         {
             if (!this.PreserveCase)
