@@ -1989,6 +1989,14 @@ namespace Dialogs
 			return text;
 		}
 
+		/// <summary>
+		/// SetDocumentTitle under its obfuscated name, as the status bar calls it.
+		/// </summary>
+		public void A(string fileName, bool modified)
+		{
+			this.SetDocumentTitle(fileName, modified);
+		}
+
 		public void SetDocumentTitle(string fileName, bool modified)
 		{
 			if (string.IsNullOrEmpty(fileName))

@@ -153,7 +153,7 @@ foreach (FileInfo file in files)
 ConnectionInfo bak2 = new ConnectionInfo(file.FullName);
 // Only query set files whose key matches the backup being restored are loaded; files from other
 // backups in the same folder are skipped.
-if (!(bak2.GR == bak.GR))
+if (!(bak2.PageNumber == bak.PageNumber))
 {
 continue;
 }
@@ -174,7 +174,7 @@ AddQuerySetTab(qSetChecker);
 IsSelectingTab = true;
 if (QuerySetCombo.Items.Count == 0)
 {
-throw new OdbcException(string.Format(Strings.UnableToRestoreQuerySet, bak.GR));
+throw new OdbcException(string.Format(Strings.UnableToRestoreQuerySet, bak.PageNumber));
 }
 QuerySetCombo.SelectedIndex = 0;
 SelectedFileIndex = 0;
@@ -568,7 +568,7 @@ return;
 }
 try
 {
-connectionParams.SerializeToDisk(bak.A(LazyStringTable.BiG(), bak.GR, 0, 0));
+connectionParams.SerializeToDisk(bak.BuildFilePath(LazyStringTable.BiG(), bak.PageNumber, 0, 0));
 // The editor state is captured into the selected set before serializing, so the unsaved text of
 // the visible set is included.
 CaptureQuerySetState(QuerySetCombo.SelectedIndex);

@@ -101,6 +101,10 @@ internal class PluginRegistry
 	// GetFormatName), one named by the user or by the database's backend by its name.
 	public static PluginRegistry GetInstance() => Instance();
 
+	public static PluginRegistry Get() => Instance();
+
+	public ExportOptions FromName(string name) => FindByName(name);
+
 	public ExportOptions Find(string key) => FindByKey(key);
 
 	public ExportOptions FindByBackend(string name) => FindByName(name);

@@ -12,6 +12,7 @@ using Controls;
 using Data.Generation;
 using Dialogs;
 using WinSQL.Logic;
+using ImageKey = Controls.ImageCatalog.ImageKey;
 
 #endregion
 

@@ -2,6 +2,7 @@
 
 using System.Windows.Forms;
 using Controls;
+using ImageKey = Controls.ImageCatalog.ImageKey;
 
 #endregion
 

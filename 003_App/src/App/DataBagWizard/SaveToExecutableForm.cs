@@ -10,6 +10,7 @@ using App.History;
 using Controls;
 using WinSQL.Logic;
 using WinSQL.Properties;
+using ImageKey = Controls.ImageCatalog.ImageKey;
 
 #endregion
 

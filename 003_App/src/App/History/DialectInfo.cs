@@ -12,9 +12,11 @@ namespace App.History
         public string Separator => Text;
         public string BatchSeparator => Text;
 
-        // The obfuscated names of Text and IsCached, which QueryEditorForm reads.
+        // The obfuscated names of Text, IsCached and PreserveCase, which QueryEditorForm and
+        // SqlTokenizer read.
         public string agW => Text;
         public bool agw => IsCached;
+        public bool agX => PreserveCase;
 
         public string GetNormalizedText()
         {

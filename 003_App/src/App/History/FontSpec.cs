@@ -267,6 +267,11 @@ namespace App.History
         /// </summary>
         public string ParamToken => C();
 
+        /// <summary>
+        /// The query terminator (OptionsForm's ConfigQueryTerminator).
+        /// </summary>
+        public string QueryTerminator => l();
+
         // Names other callers use for some of the values above. OptionsForm's captions tell which
         // value is which: AutoSaveSessions f, EnableQuickMath aM, LogQueriesAndResult am,
         // AssignAliasesInFromClause aD, ForceQuotedIdentifiers ad, EnableDrillDownResults aN,
