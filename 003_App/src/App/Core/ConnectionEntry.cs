@@ -157,5 +157,34 @@ namespace App.Core
         return true;
       return File.Exists(System.IO.Path.Combine(this.GetDriverDirectory(), this.Path));
     }
+
+    // The names the JDBC manager's dialogs use for these values. The obfuscated ones follow the
+    // declaration order of the properties (BLN Name, BLn Path, BLO ClassName ... BLR Version);
+    // the dialogs' own names call the jar file "file", its driver classes "accounts", the URL
+    // pattern "password" and CredentialsInUrl "transaction".
+    [XmlIgnore] public string BLN => this.Name;
+    [XmlIgnore] public string BLn => this.Path;
+    [XmlIgnore] public string BLO => this.ClassName;
+    [XmlIgnore] public string BLR => this.Version;
+    [XmlIgnore] public string FilePath { get => this.Path; set => this.Path = value; }
+    [XmlIgnore] public string DriverJarFilePath { get => this.Path; set => this.Path = value; }
+    [XmlIgnore] public string Account { get => this.ClassName; set => this.ClassName = value; }
+    [XmlIgnore] public string JdbcClassName { get => this.ClassName; set => this.ClassName = value; }
+    [XmlIgnore] public string Password { get => this.UrlPattern; set => this.UrlPattern = value; }
+    [XmlIgnore] public string ConnectionUrl { get => this.UrlPattern; set => this.UrlPattern = value; }
+    [XmlIgnore] public string DownloadUrl { get => this.DownloadLink; set => this.DownloadLink = value; }
+    [XmlIgnore] public bool UseTransaction { get => this.CredentialsInUrl; set => this.CredentialsInUrl = value; }
+    [XmlIgnore] public bool NoAuthRequired => this.CredentialsInUrl;
+
+    public string GetDriverClass() => this.ClassName;
+
+    /// <summary>
+    /// True when the driver's jar is on this machine.
+    /// </summary>
+    public bool G() => this.IsLocallyPresent();
+
+    public static List<ConnectionEntry> LoadFromFile(string driverPath, out string error) => FetchDrivers(driverPath, out error);
+
+    public static List<ConnectionEntry> LoadDriversFromJar(string driverPath, out string error) => FetchDrivers(driverPath, out error);
   }
 }

@@ -98,5 +98,18 @@ namespace App.Core
       else
         Logger.LogMessage(path + Resources2.LazyStringTable.LoadString2587());
     }
+
+    // The names the JDBC manager and the JDBC connection use: the obfuscated ones follow the
+    // declaration order (a(bool) Load, a(string) RemoveDataSource, a() Save; BLr DataSources).
+    [XmlIgnore] public List<DatabaseSettings> BLr => this.DataSources;
+    [XmlIgnore] public List<DatabaseSettings> Entries => this.DataSources;
+
+    public static DataSourceRegistry a(bool useAppData) => DataSourceRegistry.Load(useAppData);
+
+    public bool a(string dsn) => this.RemoveDataSource(dsn);
+
+    public void a() => this.Save();
+
+    public DatabaseSettings FindByDsn(string dsn) => this.FindDataSource(dsn);
   }
 }
