@@ -32,8 +32,8 @@ namespace Dialogs2
 		protected DatabaseAdapter()
 		{
 		}
-		public abstract void Initialize();
-		public abstract ColumnStatusBase RunCurrentQuery();
+		public abstract void Disconnect();
+		public abstract ColumnStatusBase Commit();
 		public abstract ColumnStatusBase RunSchemaQuery();
 		public abstract List<string> ListCatalogNames();
 		public abstract List<string> ListSchemaNames();
@@ -42,7 +42,7 @@ namespace Dialogs2
 		public abstract void SetTableOptions(TableInfo bu, bool b0, bool b1);
 		public abstract void RefreshTable(TableInfo bu);
 		public abstract List<DbColumnInfo> ReadParameters(ProcedureInfo bs);
-		public App.Connections.AppContext.CachingMode GetCurrentState()
+		public App.Connections.AppContext.CachingMode GetCachingMode()
 		{
 			return CurrentState;
 		}
@@ -151,14 +151,14 @@ namespace Dialogs2
 		public abstract ColumnStatusBase ConnectWith(ConnParamHolder connParamHolder);
 
 		public abstract ColumnStatusBase ExecuteStatement(string s, List<DbColumnInfo> list, bool b = true);
-		public abstract ColumnStatusBase CommitChanges();
+		public abstract ColumnStatusBase Rollback();
 		public abstract long GetRowCount(ColumnStatusBase t);
 		public abstract ColumnStatusBase ExecuteWithParams(IResultSet dV, List<DbColumnInfo> list);
 		public abstract ColumnStatusBase ExecuteBundle(QueryBundle queryBundle);
 		public abstract ColumnStatusBase ExecuteWithProgress(QueryBundle queryBundle, bool ed, out int int2, bool b0, ExecuteCallback bu, Control control);
 		
-		public abstract ColumnStatusBase FetchRows(bool b);
-		public abstract ColumnStatusBase ExecuteScript(string s);
+		public abstract ColumnStatusBase SetAutoCommit(bool b);
+		public abstract ColumnStatusBase ChangeDatabase(string s);
 		
 		protected string StripTrailingFlag(string str)
 		{
@@ -610,7 +610,7 @@ namespace Dialogs2
 	public void Activate(bool b) {
 			IsOpen = true;
 			if (b) {
-				Initialize();
+				Disconnect();
 			} else ResetState();
 
 		}

@@ -177,7 +177,7 @@ namespace QueryEditor
             }
         }
 
-        public override void Initialize()
+        public override void Disconnect()
         {
             if (!IsConnected)
             {
@@ -208,7 +208,7 @@ namespace QueryEditor
             return ret;
         }
 
-        public override ColumnStatusBase RunCurrentQuery()
+        public override ColumnStatusBase Commit()
         {
             short lret = OdbcApi.EndTransaction(hDbc, SQL_COMMIT);
             ObjectNameFilter ret = new ObjectNameFilter(lret);
@@ -1021,10 +1021,10 @@ namespace QueryEditor
             {
                 List<DBColumn> descLst = ReadColumnsViaQuery(tb, null);
                 // With auto-commit off, the select above may hold an open transaction. When the
-                // preference is set, RunCurrentQuery ends it.
+                // preference is set, Commit ends it.
                 if (!m_AutoCommit && WinSqlPref.GetInstance().AutoCommitAfterColumnFetch)
                 {
-                    RunCurrentQuery();
+                    Commit();
                 }
 
                 return descLst;
@@ -2822,14 +2822,14 @@ namespace QueryEditor
             }
         }
 
-        public override ColumnStatusBase CommitChanges()
+        public override ColumnStatusBase Rollback()
         {
             short res = OdbcApi.EndTransaction(hDbc, SQL_ROLLBACK);
             ObjectNameFilter ret = new ObjectNameFilter(res);
             return ret;
         }
 
-        public override ColumnStatusBase FetchRows(bool autoCommit)
+        public override ColumnStatusBase SetAutoCommit(bool autoCommit)
         {
             m_AutoCommit = autoCommit;
             // The chosen mode is remembered, because ReadColumns reads it to decide whether to end
@@ -2877,7 +2877,7 @@ namespace QueryEditor
             return ret;
         }
 
-        public override ColumnStatusBase ExecuteScript(string catalogname)
+        public override ColumnStatusBase ChangeDatabase(string catalogname)
         {
             return SetConnectionAttribute(OdbcApi.ConnectionAttribute.ConnectionAttribute109, catalogname);
         }

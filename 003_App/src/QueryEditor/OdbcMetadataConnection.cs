@@ -86,7 +86,7 @@ namespace QueryEditor
       /// <summary>
       /// Close remote driver
       /// </summary>
-      public override void Initialize()
+      public override void Disconnect()
       {
          // Message type 4 ends the session on the agent, and its reply is ignored.
          ServerMessage request = new ServerMessage(4);
@@ -98,7 +98,7 @@ namespace QueryEditor
          client.Exchange(request);
       }
 
-      public override ColumnStatusBase RunCurrentQuery()
+      public override ColumnStatusBase Commit()
       {
          ServerMessage request = new ServerMessage(9);
 
@@ -948,13 +948,13 @@ namespace QueryEditor
          try
          {
             List<DBColumn> list = this.FetchColumns(table, null);
-            // In manual commit mode this may commit through RunCurrentQuery after the column read,
+            // In manual commit mode this may commit through Commit after the column read,
             // when the setting asks for it.
             if (!this.autoCommit)
             {
                if (WinSqlPref.GetInstance().AutoCommitAfterColumnFetch)
                {
-                  this.RunCurrentQuery();
+                  this.Commit();
                }
             }
             return list;
@@ -2265,7 +2265,7 @@ namespace QueryEditor
          return result;
       }
 
-      public override ColumnStatusBase CommitChanges()
+      public override ColumnStatusBase Rollback()
       {
          // Instantiates a connection...
          ServerMessage request = new ServerMessage(9);
@@ -2283,7 +2283,7 @@ namespace QueryEditor
          };
       }
 
-      public override ColumnStatusBase FetchRows(bool enabled)
+      public override ColumnStatusBase SetAutoCommit(bool enabled)
       {
          this.autoCommit = enabled;
          // Instantiates a connection...
@@ -2304,7 +2304,7 @@ namespace QueryEditor
          };
       }
 
-      public override ColumnStatusBase ExecuteScript(string script)
+      public override ColumnStatusBase ChangeDatabase(string script)
       {
          string value = this.RequestValue(13, script);
          // RequestValue signals failure by returning the shared error string, so a script whose

@@ -14,13 +14,15 @@ namespace App.Connections
 	/// </summary>
 	public interface Database3
 	{
-		void Initialize();
+		void Disconnect();
 
-		ColumnStatusBase RunCurrentQuery();
+		ColumnStatusBase Commit();
 
 		ColumnStatusBase RunSchemaQuery();
 
 		ColumnStatusBase Connect(ConnParamHolder parameters);
+
+		AppContext.CachingMode GetCachingMode();
 
 		List<string> ListCatalogNames();
 
@@ -142,7 +144,7 @@ namespace App.Connections
 
 		void Deactivate();
 
-		ColumnStatusBase CommitChanges();
+		ColumnStatusBase Rollback();
 
 		/// <summary>
 		/// A limit of -1 is the default when no limit is given.
@@ -156,10 +158,10 @@ namespace App.Connections
 
 		bool ExecuteSingleStatement(string sql, StringBuilder output = null);
 
-		ColumnStatusBase FetchRows(bool refresh);
+		ColumnStatusBase SetAutoCommit(bool autoCommit);
 
 		void SetCatalogCache(ObjectCacheStore options);
 
-		ColumnStatusBase ExecuteScript(string tableName);
+		ColumnStatusBase ChangeDatabase(string catalog);
 	}
 }
