@@ -105,10 +105,10 @@ namespace App.Connections {
             var go = new SqlTokenizer(q, 0);
 
             bool isTransaction = false;
-            // A token matching this text anywhere in the statement turns a later aJi token into
+            // A token matching this text anywhere in the statement turns a later Select token into
             // CreateWithSelect instead of Other.
             for (int i = 0; i < go.nextTokens.Count; i++) {
-                if (go.nextTokens[i].A().Equals(LazyStringTable.PZ(), StringComparison.InvariantCultureIgnoreCase)) {
+                if (go.nextTokens[i].Text.Equals(LazyStringTable.PZ(), StringComparison.InvariantCultureIgnoreCase)) {
                     isTransaction = true;
                     break;
                 }
@@ -118,7 +118,7 @@ namespace App.Connections {
             for (int i = 0; i < go.nextTokens.Count; i++) {
                 // Tokens are checked in text order, so the earliest matching token decides the
                 // kind, whatever follows it.
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJi) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Select) {
                     if (isTransaction) {
                         return StatementKind.CreateWithSelect;
                     }
@@ -126,43 +126,43 @@ namespace App.Connections {
                     return StatementKind.Other;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJM) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Into) {
                     return StatementKind.Insert;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJN) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Set) {
                     return StatementKind.InsertIntoSelect;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJm) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Values) {
                     return StatementKind.Update;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJO) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Limit) {
                     return StatementKind.UpdateWithJoin;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJQ) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Top) {
                     return StatementKind.Delete;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJq) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Create) {
                     return StatementKind.DeleteWithJoin;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJR) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Table) {
                     return StatementKind.Create;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJr) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Alter) {
                     return StatementKind.CreateIfNotExists;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJS) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Index) {
                     return StatementKind.Alter;
                 }
 
-                if (go.nextTokens[i].gb == SqlToken.TokenKind.aJn) {
+                if (go.nextTokens[i].Kind == SqlToken.TokenKind.Union) {
                     return StatementKind.AlterIfExists;
                 }
             }
@@ -173,23 +173,23 @@ namespace App.Connections {
 
         /// <summary>
         /// Searches only the tokens before the caret, in the order Insert, InsertIntoSelect,
-        /// Update, aJi. The first kind found wins even if another kind sits closer to the caret.
+        /// Update, Select. The first kind found wins even if another kind sits closer to the caret.
         /// </summary>
         public StatementKind DetectStatementKind() {
             int pos;
-            if (FindTokenOfKind(SqlToken.TokenKind.aJM, true, out pos) != null) {
+            if (FindTokenOfKind(SqlToken.TokenKind.Into, true, out pos) != null) {
                 return StatementKind.Insert;
             }
 
-            if (FindTokenOfKind(SqlToken.TokenKind.aJN, true, out pos) != null) {
+            if (FindTokenOfKind(SqlToken.TokenKind.Set, true, out pos) != null) {
                 return StatementKind.InsertIntoSelect;
             }
 
-            if (FindTokenOfKind(SqlToken.TokenKind.aJm, true, out pos) != null) {
+            if (FindTokenOfKind(SqlToken.TokenKind.Values, true, out pos) != null) {
                 return StatementKind.Update;
             }
 
-            return FindTokenOfKind(SqlToken.TokenKind.aJi, true, out pos) == null ? StatementKind.Unknown : StatementKind.Other;
+            return FindTokenOfKind(SqlToken.TokenKind.Select, true, out pos) == null ? StatementKind.Unknown : StatementKind.Other;
         }
 
         private void ReversePreviousTokens() {
@@ -206,20 +206,20 @@ namespace App.Connections {
         private int GetRelativeIndex(SqlToken token) {
             // Token positions include commandOffset, so this maps them back onto the stripped text
             // held in textBefore and textAfter.
-            return token.a() - commandOffset;
+            return token.Position - commandOffset;
         }
 
         /// <summary>
-        /// Returns the first token with b() set, skipping aJL tokens. Backwards means nearest the
+        /// Returns the first token that is significant, skipping Whitespace tokens. Backwards means nearest the
         /// caret first.
         /// </summary>
         public SqlToken FindSignificantToken(bool isBackwards, out int pos) {
             List<SqlToken> target = isBackwards ? previousTokens : nextTokens;
             int start = 0;
             while (start < target.Count) {
-                if (target[start].b()) {
-                    // aJL tokens count as significant for the other finders but are skipped here.
-                    if (target[start].gb == SqlToken.TokenKind.aJL) {
+                if (target[start].IsSignificant()) {
+                    // Whitespace tokens count as significant for the other finders but are skipped here.
+                    if (target[start].Kind == SqlToken.TokenKind.Whitespace) {
                         ++start;
                         continue;
                     }
@@ -242,7 +242,7 @@ namespace App.Connections {
         public SqlToken FindTokenOfKind(SqlToken.TokenKind id, bool isBackwards, out int pos) {
             List<SqlToken> target = isBackwards ? previousTokens : nextTokens;
             for (int i = 0; i < target.Count; i++) {
-                if (target[i].gb == id) {
+                if (target[i].Kind == id) {
                     pos = i;
                     return target[i];
                 }
@@ -254,7 +254,7 @@ namespace App.Connections {
 
         private SqlToken FindNextSignificantToken(int start, out int pos) {
             for (int i = start + 1; i < nextTokens.Count; i++) {
-                if (nextTokens[i].b()) {
+                if (nextTokens[i].IsSignificant()) {
                     pos = i;
                     return nextTokens[i];
                 }
@@ -270,7 +270,7 @@ namespace App.Connections {
         /// </summary>
         private SqlToken FindPreviousSignificantToken(int start, out int pos) {
             for (int i = start - 1; i >= 0; i--) {
-                if (previousTokens[i].b()) {
+                if (previousTokens[i].IsSignificant()) {
                     pos = i;
                     return previousTokens[i];
                 }
@@ -281,39 +281,39 @@ namespace App.Connections {
         }
 
         public string GetNameText() {
-            return GetTextAfterToken(SqlToken.TokenKind.aJi).Trim();
+            return GetTextAfterToken(SqlToken.TokenKind.Select).Trim();
         }
 
         public string GetAliasText() {
-            return GetTextAfterToken(SqlToken.TokenKind.aJJ).Trim();
+            return GetTextAfterToken(SqlToken.TokenKind.From).Trim();
         }
 
         /// <summary>
-        /// Owner is the token just before aJM, or before aJN when there is no aJM. If the token
-        /// before aJM matches PZ, the token before that is used.
+        /// Owner is the token just before Into, or before Set when there is no Into. If the token
+        /// before Into matches PZ, the token before that is used.
         /// </summary>
         public string GetOwnerName() {
             int usePos;
-            FindTokenOfKind(SqlToken.TokenKind.aJM, true, out usePos);
+            FindTokenOfKind(SqlToken.TokenKind.Into, true, out usePos);
             int execPos;
-            FindTokenOfKind(SqlToken.TokenKind.aJN, true, out execPos);
+            FindTokenOfKind(SqlToken.TokenKind.Set, true, out execPos);
 
             // Neither token was found before the caret.
             if (usePos == -1 && execPos == -1) {
                 return LazyStringTable.E();
             }
 
-            // When aJN is at index 0, no token lies in front of it and the owner stays empty.
+            // When Set is at index 0, no token lies in front of it and the owner stays empty.
             if (usePos == -1 && execPos > 0) {
-                return previousTokens[execPos - 1].A();
+                return previousTokens[execPos - 1].Text;
             }
 
-            if (usePos > 1 && previousTokens[usePos - 1].A().Equals(LazyStringTable.PZ(), StringComparison.OrdinalIgnoreCase)) {
-                return previousTokens[usePos - 2].A();
+            if (usePos > 1 && previousTokens[usePos - 1].Text.Equals(LazyStringTable.PZ(), StringComparison.OrdinalIgnoreCase)) {
+                return previousTokens[usePos - 2].Text;
             }
 
-            if (usePos > 0 && !previousTokens[usePos - 1].A().Equals(LazyStringTable.PZ(), StringComparison.OrdinalIgnoreCase)) {
-                return previousTokens[usePos - 1].A();
+            if (usePos > 0 && !previousTokens[usePos - 1].Text.Equals(LazyStringTable.PZ(), StringComparison.OrdinalIgnoreCase)) {
+                return previousTokens[usePos - 1].Text;
             }
 
             return LazyStringTable.E();
@@ -333,7 +333,7 @@ namespace App.Connections {
             if ((t = FindTokenOfKind(type, true, out pos)) != null) {
                 // Example: a token at relative index 7 with text length 5 gives start 12, just
                 // past the token.
-                start = GetRelativeIndex(t) + t.A().Length;
+                start = GetRelativeIndex(t) + t.Text.Length;
                 token = FindPreviousSignificantToken(pos, out int po);
                 // Without a later significant token the text runs to the caret.
                 return token == null ? textBefore.Substring(start) : textBefore.Substring(start, GetRelativeIndex(token) - start);
@@ -346,7 +346,7 @@ namespace App.Connections {
             try {
                 // splitIndex is subtracted because textAfter starts at the caret; a token at
                 // relative index 20 with length 4 and the caret at 10 gives start 14.
-                start = GetRelativeIndex(t) + t.A().Length - splitIndex;
+                start = GetRelativeIndex(t) + t.Text.Length - splitIndex;
                 token = FindNextSignificantToken(pos, out int temp);
                 return token == null ? textAfter.Substring(start) : textAfter.Substring(start, GetRelativeIndex(token) - start);
             } catch (Exception e) {
@@ -367,7 +367,7 @@ namespace App.Connections {
         }
 
         public string GetParameterText() {
-            return GetTextAfterToken(SqlToken.TokenKind.aJj).Trim();
+            return GetTextAfterToken(SqlToken.TokenKind.Where).Trim();
         }
 
         private void Initialize(string q, int pos, char quoteChar) {
@@ -402,12 +402,12 @@ namespace App.Connections {
 
         public void DumpTokens() {
             for (int i = 0; i < previousTokens.Count; i++) {
-                Console.WriteLine(previousTokens[i].A() + LazyStringTable.oN() + previousTokens[i].gb.ToString() + LazyStringTable.oN() + previousTokens[i].a().ToString());
+                Console.WriteLine(previousTokens[i].Text + LazyStringTable.oN() + previousTokens[i].Kind.ToString() + LazyStringTable.oN() + previousTokens[i].Position.ToString());
             }
 
             Console.WriteLine(LazyStringTable.pB());
             for (int i = 0; i < nextTokens.Count; i++) {
-                Console.WriteLine(nextTokens[i].A() + LazyStringTable.oN() + nextTokens[i].gb.ToString() + LazyStringTable.oN() + nextTokens[i].a().ToString());
+                Console.WriteLine(nextTokens[i].Text + LazyStringTable.oN() + nextTokens[i].Kind.ToString() + LazyStringTable.oN() + nextTokens[i].Position.ToString());
             }
         }
 
@@ -449,7 +449,7 @@ namespace App.Connections {
             // string chars are 'string'
             const int STRING = 3;
 
-            // The state starts as a word, so leading delimiters produce no empty token; token.B()
+            // The state starts as a word, so leading delimiters produce no empty token; token.HasText()
             // filters what is kept.
             int type = WORD;
             StringBuilder temp = new StringBuilder();
@@ -468,7 +468,7 @@ namespace App.Connections {
                 if (c == quoteChar) {
                     if (type == SPECIAL) {
                         SqlToken token = new SqlToken(temp.ToString(), start + (i - temp.Length));
-                        if (token.B()) {
+                        if (token.HasText()) {
                             dest.Add(token);
                         }
 
@@ -505,7 +505,7 @@ namespace App.Connections {
                         // word.
                         if (type == WORD) {
                             SqlToken token = new SqlToken(temp.ToString(), start + (i - temp.Length));
-                            if (token.B()) {
+                            if (token.HasText()) {
                                 dest.Add(token);
                             }
 
@@ -526,7 +526,7 @@ namespace App.Connections {
                     case '\'':
                         if (type == SPECIAL) {
                             SqlToken token = new SqlToken(temp.ToString(), start + (i - temp.Length));
-                            if (token.B()) {
+                            if (token.HasText()) {
                                 dest.Add(token);
                             }
 
@@ -543,7 +543,7 @@ namespace App.Connections {
                     default:
                         if (type == SPECIAL) {
                             SqlToken token = new SqlToken(temp.ToString(), start + (i - temp.Length));
-                            if (token.B()) {
+                            if (token.HasText()) {
                                 dest.Add(token);
                             }
 
@@ -560,7 +560,7 @@ namespace App.Connections {
             // string.
             if (temp.Length > 0) {
                 SqlToken token = new SqlToken(temp.ToString(), start + (part.Length - temp.Length));
-                if (token.B()) {
+                if (token.HasText()) {
                     dest.Add(token);
                 }
             }
@@ -580,16 +580,16 @@ namespace App.Connections {
 
             DialectInfo cqUserSettings = AppSettings.A().c();
             int prefix = 0;
-            if (cqUserSettings.agw) {
-                commandOffset = q2.LastIndexOf(LazyStringTable.j() + cqUserSettings.agW + LazyStringTable.j(),
-                    cqUserSettings.agX ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+            if (cqUserSettings.IsCached) {
+                commandOffset = q2.LastIndexOf(LazyStringTable.j() + cqUserSettings.Text + LazyStringTable.j(),
+                    cqUserSettings.PreserveCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
                 // With the wrapped pattern the cut is moved back two characters from the end of
-                // agW.
+                // Text.
                 prefix = -2;
             }
             else {
-                commandOffset = q2.LastIndexOf(cqUserSettings.agW,
-                    cqUserSettings.agX ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+                commandOffset = q2.LastIndexOf(cqUserSettings.Text,
+                    cqUserSettings.PreserveCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
             }
 
             // No prefix before the caret: text and positions stay unchanged.
@@ -600,7 +600,7 @@ namespace App.Connections {
             }
 
             // PC CODE - REMOVE
-            return q.Substring(commandOffset + cqUserSettings.agW.Length + prefix);
+            return q.Substring(commandOffset + cqUserSettings.Text.Length + prefix);
         }
 
         #endregion
