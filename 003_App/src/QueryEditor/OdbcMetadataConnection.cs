@@ -212,18 +212,18 @@ namespace QueryEditor
             // and logging is not quiet.
             if (!Logger.IsQuiet() && Logger.TraceState == CheckState2.Checked)
             {
-               if (entry.ConnectionUrl.StartsWith(LazyStringTable.LoopbackPrefix(), StringComparison.CurrentCultureIgnoreCase))
+               if (entry.UrlPattern.StartsWith(LazyStringTable.LoopbackPrefix(), StringComparison.CurrentCultureIgnoreCase))
                {
-                  entry.ConnectionUrl = LazyStringTable.LocalhostValue();
+                  entry.UrlPattern = LazyStringTable.LocalhostValue();
                   Logger.Log(LogLevel.Error2, LazyStringTable.LocalhostUsedInstead());
                }
             }
 
             // Attempts to load driver.....
-            request.AddString(entry.GetDriverClass());
+            request.AddString(entry.ClassName);
 
             // Adds JDBC URL
-            request.AddString(entry.ConnectionUrl);
+            request.AddString(entry.UrlPattern);
             request.AddString(flag ? holder.FriendlyName : settings.Url);
 
             // Adds User ID

@@ -288,7 +288,7 @@ namespace App.Connections
 		{
 			// The template path bypasses everything below, including the catch. includeIndexes
 			// arrives there as forExport.
-			if (e?.CreateTableTemplate != null && e.CreateTableTemplate.Enabled)
+			if (e?.CreateTableTemplate != null && e.CreateTableTemplate.IsEnabled)
 				return RenderCreateTemplate(g, e, includeIndexes);
 
 			StringBuilder createSql = new StringBuilder();
@@ -414,8 +414,8 @@ namespace App.Connections
 
 			IndexDefinition ooo = oo;
 
-			string generatedSql = e.CreateTableTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
-			string generatedWithHeader = e.CreateTableTemplate.Generator.AddHeader(g, generatedSql, e.CreateTableTemplate.Generator.GetHeaderMode());
+			string generatedSql = e.CreateTableTemplate.Generator.BuildColumnValues(ooo, null, g.LoadDataTypes(e));
+			string generatedWithHeader = e.CreateTableTemplate.Generator.GenerateScript(g, generatedSql, e.CreateTableTemplate.Generator.Position);
 
 			if (forExport)
 			{
@@ -438,7 +438,7 @@ namespace App.Connections
 		/// </summary>
 		public string RenderAlterTemplate(Database3 g, ExportOptions e)
 		{
-			if (e == null || !e.AlterTableTemplate.Enabled)
+			if (e == null || !e.AlterTableTemplate.IsEnabled)
 			{
 				return Resources2.LazyStringTable.GetString8();
 			}
@@ -450,13 +450,13 @@ namespace App.Connections
 
 			var ooo = oo;
 
-			string generatedSql = e.AlterTableTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
-			int preservedMode = e.AlterTableTemplate.Generator.GetHeaderMode();
+			string generatedSql = e.AlterTableTemplate.Generator.BuildColumnValues(ooo, null, g.LoadDataTypes(e));
+			int preservedMode = e.AlterTableTemplate.Generator.Position;
 			// A header mode below 1 is raised to 1, so this path always asks for a header.
 			if (preservedMode < 1)
 				preservedMode = 1; // if not set
 
-			string generatedWithHeader = e.AlterTableTemplate.Generator.AddHeader(g, generatedSql, preservedMode);
+			string generatedWithHeader = e.AlterTableTemplate.Generator.GenerateScript(g, generatedSql, preservedMode);
 			return generatedWithHeader;
 		}
 
@@ -990,7 +990,7 @@ namespace App.Connections
 					oo.Name = OwnerName;
 
 					IndexDefinition ooo = oo;
-					generatedSql = e.RowCountTemplate.Generator.Generate(ooo, null, g.LoadDataTypes(e));
+					generatedSql = e.RowCountTemplate.Generator.BuildColumnValues(ooo, null, g.LoadDataTypes(e));
 				}
 			}
 
@@ -1099,7 +1099,7 @@ namespace App.Connections
 			Triggers = new List<DbTrigger>();
 
 			IndexDefinition analyzed = new IndexDefinition(this);
-			string generated = e.TriggerTemplate.Generator.Generate(analyzed, null, g.LoadDataTypes(e));
+			string generated = e.TriggerTemplate.Generator.BuildColumnValues(analyzed, null, g.LoadDataTypes(e));
 			if (string.IsNullOrEmpty(generated))
 				return Triggers;
 

@@ -159,11 +159,11 @@ namespace App.Connections
                 Name = SchemaName
             };
 
-            string whereFilter = changes.Scope.Filter.BuildWhere(dstTable, null, sqlExec.LoadDataTypes(changes));
+            string whereFilter = changes.Scope.Generator.BuildColumnValues(dstTable, null, sqlExec.LoadDataTypes(changes));
 
             // A limit of zero or less falls back to 1, so a limit of 0 fetches one row and a limit
             // of 5 fetches five.
-            string filter = changes.Scope.Filter.ApplyLimit(sqlExec, whereFilter, (changes.Scope.Filter.GetLimit() > 0) ? changes.Scope.Filter.GetLimit() : 1);
+            string filter = changes.Scope.Generator.GenerateScript(sqlExec, whereFilter, (changes.Scope.Generator.Position > 0) ? changes.Scope.Generator.Position : 1);
 
             return filter;
         }

@@ -82,7 +82,7 @@ namespace App.Core
         {
             // Names match case-insensitively under the current culture. If several entries share a
             // name, the first one wins.
-            return Drivers.Find(driver => driver.Id.Equals(name, StringComparison.CurrentCultureIgnoreCase));
+            return Drivers.Find(driver => driver.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase));
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace App.Core
             // With onlyValid set, entries failing IsValid are dropped before names are taken. List
             // order is kept.
             return onlyValid ?
-                Drivers.FindAll(driver => driver.IsValid()).ConvertAll(driver => driver.Id) :
-                Drivers.ConvertAll(driver => driver.Id);
+                Drivers.FindAll(driver => driver.IsLocallyPresent()).ConvertAll(driver => driver.Name) :
+                Drivers.ConvertAll(driver => driver.Name);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace App.Core
             // Only the first matching entry is removed.
             foreach (ConnectionEntry driver in Drivers)
             {
-                if (driver.Id.Equals(name, StringComparison.CurrentCultureIgnoreCase))
+                if (driver.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase))
                 {
                     Drivers.Remove(driver);
                     return true;

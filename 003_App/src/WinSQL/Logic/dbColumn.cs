@@ -193,7 +193,7 @@ namespace WinSQL.Logic {
         /// </summary>
         public string GetFieldAsParam(bool useParamHolders) {
             if (useParamHolders) {
-                return (ColumnName + LazyStringTable.ParamAssign() + AppSettings.GetInstance().GetHolders().PrefixFrom() +
+                return (ColumnName + LazyStringTable.ParamAssign() + AppSettings.GetInstance().GetQueryModel().GetParameterPrefix() +
                         LazyStringTable.LongHolderPrefix() + FileHelper.NormalizeIdentifier(ColumnName, '_'));
             }
             if (ActualDataType == null) {

@@ -36,25 +36,25 @@ namespace WinSQL.Logic {
                 if (includeDropIndex) {
                     // SqlForDropIndex is dereferenced without a null check, unlike
                     // SqlForCreateIndex.
-                    if (plugin.SqlForDropIndex.Inited) {
+                    if (plugin.SqlForDropIndex.IsEnabled) {
                         var ht = new IndexDefinition();
                         ht.Subject = theTable.QuoteQualifiedName(LazyStringTable.BlankValue());
                         ht.Title = Name;
                         ht.Owner = theTable.Catalog;
                         ht.Name = theTable.OwnerName;
-                        oflyAdds = plugin.SqlForDropIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
+                        oflyAdds = plugin.SqlForDropIndex.Generator.BuildColumnValues(ht, null, dbConn.LoadDataTypes(plugin));
                     }
                 }
-                if (plugin.SqlForCreateIndex != null && plugin.SqlForCreateIndex.Inited) {
+                if (plugin.SqlForCreateIndex != null && plugin.SqlForCreateIndex.IsEnabled) {
                     IndexDefinition ht = new IndexDefinition();
                     ht.Subject = theTable.QuoteQualifiedName(LazyStringTable.BlankValue());
                     ht.Title = Name;
                     ht.Owner = theTable.Catalog;
                     ht.Name = theTable.OwnerName;
-                    var beforesql = plugin.SqlForCreateIndex.Template.Fetch(ht, null, dbConn.LoadDataTypes(plugin));
+                    var beforesql = plugin.SqlForCreateIndex.Generator.BuildColumnValues(ht, null, dbConn.LoadDataTypes(plugin));
                     beforesql = SqlFormatter.GetInstance().ApplyParams(null, dbConn, beforesql, null, null);
                     string ens;
-                    if (plugin.SqlForCreateIndex.Template.TryPrepare(dbConn, beforesql, out ens, 1)) {
+                    if (plugin.SqlForCreateIndex.Generator.TryFormatRow(dbConn, beforesql, out ens, 1)) {
                         if (String.IsNullOrEmpty(oflyAdds)) {
                             return (ens);
                         }
