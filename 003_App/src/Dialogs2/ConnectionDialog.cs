@@ -232,7 +232,7 @@ namespace Dialogs2
                 for (int i = 0; i < dbms.Count; i++)
                 {
                     ExportOptions dbms_item = dbms.ElementAt(i);
-                    this.databaseTypeComboBox.Items.Add(dbms_item.GetName());
+                    this.databaseTypeComboBox.Items.Add(dbms_item.Name());
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace Dialogs2
             for (int i = 0; i < dataSources.Count; i++)
             {
                 DataSourceEntry ds_item = dataSources.ElementAt(i);
-                dataSourceComboBox.Items.Add(ds_item.GetName());
+                dataSourceComboBox.Items.Add(ds_item.Name());
             }
         }
 
@@ -304,11 +304,11 @@ namespace Dialogs2
             {
                 DataSourceEntry ds_item = dataSources.ElementAt(dataSourceComboBox.SelectedIndex);
 
-                if (ds_item.IsJdbc())            // If jdbc -- no auth required
+                if (ds_item.IsFlagged())            // If jdbc -- no auth required
                 {
-                    ConnectionEntry p = DriverList.Load().FindByName(ds_item.GetDriverName());
+                    ConnectionEntry p = DriverList.Load().FindByName(ds_item.Text());
 
-                    if (null != p && p.NoAuthRequired)
+                    if (null != p && p.CredentialsInUrl)
                     {
                         this.userIdTextBox.Enabled = false;
                         this.passwordTextBox.Enabled = false;
@@ -375,7 +375,7 @@ namespace Dialogs2
 
                 var bold_font = new Font(ctrl.Font.FontFamily, ctrl.Font.Size, FontStyle.Bold);
 
-                if (ds_item.IsJdbc())
+                if (ds_item.IsFlagged())
                 {
                     e.Graphics.DrawString(LazyStringTable.BbS(), bold_font, dsn_selected ? Brushes.PaleGoldenrod : Brushes.Green, icon_rect);
                 }
@@ -383,15 +383,15 @@ namespace Dialogs2
                 {
                     e.Graphics.DrawString(LazyStringTable.Bbs(), bold_font, dsn_selected ? Brushes.Pink : Brushes.Firebrick, icon_rect);
                 }
-                e.Graphics.DrawString(ds_item.GetName(), bold_font, dsn_selected ? Brushes.GhostWhite : Brushes.Black, dsname_rect);
+                e.Graphics.DrawString(ds_item.Name(), bold_font, dsn_selected ? Brushes.GhostWhite : Brushes.Black, dsname_rect);
 
                 var normal_font = new Font(ctrl.Font.FontFamily, ctrl.Font.Size, FontStyle.Regular);
 
                 // The driver name is placed after the measured width of the name plus 5 pixels.
                 // For a name measuring 80 pixels it starts at 80 + 5 + 33 = 118.
-                dsname_rect = new Rectangle((int)e.Graphics.MeasureString(ds_item.GetName(), normal_font).Width + 5 + icon_barwidth, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
+                dsname_rect = new Rectangle((int)e.Graphics.MeasureString(ds_item.Name(), normal_font).Width + 5 + icon_barwidth, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
 
-                e.Graphics.DrawString(LazyStringTable.BbT() + ds_item.GetDriverName() + LazyStringTable.Qp(),
+                e.Graphics.DrawString(LazyStringTable.BbT() + ds_item.Text() + LazyStringTable.Qp(),
                                       normal_font, Brushes.DarkGray, dsname_rect);
             }
 
@@ -447,7 +447,7 @@ namespace Dialogs2
             {
                 for (int j = 0; j < dataSources.Count; j++)
                 {
-                    if (dataSources[j].GetName().Equals(dsn))
+                    if (dataSources[j].Name().Equals(dsn))
                     {
                         i = j;
                         break;
@@ -597,9 +597,9 @@ namespace Dialogs2
             };
 
             int index = dataSourceComboBox.SelectedIndex;
-            props.Dsn = dataSources.ElementAt(index).GetName();
-            props.DriverName = dataSources.ElementAt(index).GetDriverName();
-            bool jdbc = dataSources.ElementAt(index).IsJdbc();
+            props.Dsn = dataSources.ElementAt(index).Name();
+            props.DriverName = dataSources.ElementAt(index).Text();
+            bool jdbc = dataSources.ElementAt(index).IsFlagged();
 
             props.Jdbc = jdbc;
 
@@ -678,7 +678,7 @@ namespace Dialogs2
             {
                 ConnectionEntry Drvr = DriverList.Load().FindByName(props.DriverName);
 
-                if (null != Drvr && Drvr.NoAuthRequired)
+                if (null != Drvr && Drvr.CredentialsInUrl)
                 {
                     props.Uid = LazyStringTable.E();
                     props.Pwd = LazyStringTable.E();

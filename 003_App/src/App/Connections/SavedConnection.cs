@@ -4,11 +4,12 @@ using System.Runtime.Serialization.Json;
 namespace App.Connections
 {
     /// <summary>
-    /// Plain public fields with no checks; both stay null until assigned.
+    /// A connection string the user saved under a friendly name. Plain public fields with no
+    /// checks; both stay null until assigned.
     /// </summary>
     public class SavedConnection
     {
-        public string FirstText;
-        public string SecondText;
+        public string ConnectionString;
+        public string FriendlyName;
     }
 }
