@@ -121,8 +121,8 @@ namespace App.Connections
 					this.ExportProcedureFile(database, connParams, procedure, directoryName, package);
 					this.ProcessedCount++;
 				}
-				bool result = package.D();
-				package.c();
+				bool result = package.Commit();
+				package.Close();
 				this.ProcessedCount += 2;
 				this.WasCancelled = true;
 				return result;
@@ -143,7 +143,7 @@ namespace App.Connections
 			{
 				return;
 			}
-			package.A();
+			package.Close();
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace App.Connections
 				if (job.ExportTable(connParams, database, table, text, -1))
 				{
 					string text2 = table.GetRelationText(true, false);
-					package.A(text, 'T', text2);
+					package.AddFile(text, 'T', text2);
 				}
 				else
 				{
@@ -209,7 +209,7 @@ namespace App.Connections
 			if (!string.IsNullOrEmpty(text2))
 			{
 				FileHelper.WriteTextToFile(text2, text, false);
-				package.A(text, 'P', Resources2.LazyStringTable.GetString8());
+				package.AddFile(text, 'P', Resources2.LazyStringTable.GetString8());
 			}
 			else
 			{
@@ -246,7 +246,7 @@ namespace App.Connections
 			if (stringBuilder.Length > 0)
 			{
 				FileHelper.WriteTextToFile(stringBuilder.ToString(), text, false);
-				package.A(text, 'R', Resources2.LazyStringTable.GetString8());
+				package.AddFile(text, 'R', Resources2.LazyStringTable.GetString8());
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace App.Connections
 			if (!string.IsNullOrEmpty(text2))
 			{
 				FileHelper.WriteTextToFile(text2, text, false);
-				package.A(text, 'V', Resources2.LazyStringTable.GetString8());
+				package.AddFile(text, 'V', Resources2.LazyStringTable.GetString8());
 			}
 			else
 			{
@@ -291,7 +291,7 @@ namespace App.Connections
 				this.ErrorMessage = Resources2.LazyStringTable.GetString1726();
 				return false;
 			}
-			string text = this.packageFile.A(this.projectDirectory, item);
+			string text = this.packageFile.Extract(this.projectDirectory, item);
 			if (text == null)
 			{
 				this.ErrorMessage = this.packageFile.Jj;
@@ -391,7 +391,7 @@ namespace App.Connections
 
 		internal List<DatabaseObject> GetProjectItems()
 		{
-			return this.packageFile.b();
+			return this.packageFile.GetEntries();
 		}
 
 		internal string GetProjectDirectory()
@@ -410,13 +410,13 @@ namespace App.Connections
 			{
 				JK = projectFile
 			};
-			if (!this.packageFile.C())
+			if (!this.packageFile.Open())
 			{
 				this.ErrorMessage = this.packageFile.Jj;
 				return null;
 			}
 			this.projectDirectory = Path.GetDirectoryName(projectFile);
-			string text = this.packageFile.a();
+			string text = this.packageFile.GetManifest();
 			if (text == null)
 			{
 				this.ErrorMessage = this.packageFile.Jj;
@@ -434,7 +434,7 @@ namespace App.Connections
 			return new ExportSummary
 			{
 				CreatedOn = settings.GetCreatedDate().ToString(Resources2.LazyStringTable.GetString1733()),
-				ItemCount = this.packageFile.B(),
+				ItemCount = this.packageFile.GetEntryCount(),
 				Label = settings.Label
 			};
 		}

@@ -38,8 +38,8 @@ namespace Data.Generation {
 			}
 
 			var downloadsDirectory = FileHelper.N();
-			var archive = new ArchiveWriter(path);
-			var entries = archive.A(downloadsDirectory, true);
+			var archive = new PackageFile(path);
+			var entries = archive.ExtractAll(downloadsDirectory, true);
 			if (entries == null) {
 				LastError = Strings.Tp() + path;
 				return null;
@@ -156,15 +156,15 @@ namespace Data.Generation {
 				return false;
 			}
 
-			var archive = new ArchiveWriter {
+			var archive = new PackageFile {
 				                 JK = path
 			                 };
-			archive.A(text + Strings.TQ(), 'c', Strings.E());
-			archive.A(text + Strings.ru(), 'd', Strings.E());
-			archive.A(text + Strings.rV(), 'i', Strings.E());
-			archive.A(text + Strings.rv(), 'm', Strings.E());
-			var flag = archive.D();
-			archive.A();
+			archive.AddFile(text + Strings.TQ(), 'c', Strings.E());
+			archive.AddFile(text + Strings.ru(), 'd', Strings.E());
+			archive.AddFile(text + Strings.rV(), 'i', Strings.E());
+			archive.AddFile(text + Strings.rv(), 'm', Strings.E());
+			var flag = archive.Commit();
+			archive.Close();
 			return flag;
 		}
 	}
