@@ -175,6 +175,14 @@ namespace App.Connections
 			}
 		}
 
+		/// <summary>
+		/// Moves the read position to the given byte offset, e.g. past a header read earlier.
+		/// </summary>
+		public void Seek(long position)
+		{
+			reader.BaseStream.Seek(position, SeekOrigin.Begin);
+		}
+
 		public void Close()
 		{
 			if (reader != null)
