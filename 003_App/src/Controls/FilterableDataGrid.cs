@@ -1131,7 +1131,7 @@ namespace Controls {
                 ushort cols = (ushort)GridDataSource.GetColumns().Count;
                 string comment = LazyStringTable.aof() + DateTime.Now + Logger.Ma;
                 string columnHeading = BuildInsertHeader(tableName, cols);
-                string EOS = AppSettings.A().c().agW;
+                string EOS = AppSettings.GetInstance().GetConnectionProfile().StatementSeparator;
                 writer.WriteLine(EOS);
                 writer.WriteLine(comment);
                 // The column list is repeated for every row, since each INSERT is written as a

@@ -53,12 +53,12 @@ namespace Controls
 
                 // Only joins that name the base table on either side are applied; the rest of the
                 // file is left for other base tables.
-                if (baseparent.a(LazyStringTable.E()).Equals(l_Dn.ThisTable))
+                if (baseparent.QuoteQualifiedName(LazyStringTable.E()).Equals(l_Dn.ThisTable))
                 {
                     // FieldNumInTable of -1 marks a key column that is not a real column position
                     // in the table.
                     PkField l_PkField = new PkField() { FieldName = l_Dn.ThisColumn, OnlyInModel = true, FieldNumInTable = -1 };
-                    baseparent.a(l_PkField);
+                    baseparent.AddPrimaryKeyIfAbsent(l_PkField);
 
                     string l_CdTbl = FileHelper.h(l_Dn.OtherTable);
                     string l_CdScm = FileHelper.I(l_Dn.OtherTable);
@@ -70,14 +70,14 @@ namespace Controls
 
                     // The other table gets the parent-side entry pointing back to the base table,
                     // and the base table gets the child side, so both ends can see the join.
-                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = baseparent.hp, OtherTableOwner = baseparent.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
+                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = baseparent.TableName, OtherTableOwner = baseparent.OwnerName, ThisFieldName = l_Dn.OtherColumn, Parent = true };
                     jC.WaitForTableLoad(bu);
-                    bu.a(l_FkField);
+                    bu.AddForeignKeyIfAbsent(l_FkField);
 
-                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.ThisColumn, Parent = false };
-                    baseparent.a(l_FkField);
+                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = bu.TableName, OtherTableOwner = bu.OwnerName, ThisFieldName = l_Dn.ThisColumn, Parent = false };
+                    baseparent.AddForeignKeyIfAbsent(l_FkField);
                 }
-                else if (baseparent.a(LazyStringTable.E()).Equals(l_Dn.OtherTable))
+                else if (baseparent.QuoteQualifiedName(LazyStringTable.E()).Equals(l_Dn.OtherTable))
                 {
                     string l_CdTbl = FileHelper.h(l_Dn.ThisTable);
                     string l_CdScm = FileHelper.I(l_Dn.ThisTable);
@@ -90,14 +90,14 @@ namespace Controls
                     // The table is passed to jC.B before any field is added to it, just as in the
                     // branch above.
                     jC.WaitForTableLoad(bu);
-                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = bu.hp, OtherTableOwner = bu.hS, ThisFieldName = l_Dn.OtherColumn, Parent = true };
-                    baseparent.a(l_FkField);
+                    FkField l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.ThisColumn, OtherTableName = bu.TableName, OtherTableOwner = bu.OwnerName, ThisFieldName = l_Dn.OtherColumn, Parent = true };
+                    baseparent.AddForeignKeyIfAbsent(l_FkField);
 
                     PkField l_PkField = new PkField() { FieldName = l_Dn.ThisColumn, OnlyInModel = true, FieldNumInTable = -1 };
-                    bu.a(l_PkField);
+                    bu.AddPrimaryKeyIfAbsent(l_PkField);
 
-                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = baseparent.hp, OtherTableOwner = baseparent.hS, ThisFieldName = l_Dn.ThisColumn, Parent = false };
-                    bu.a(l_FkField);
+                    l_FkField = new FkField { OnlyInModel = true, OtherFieldName = l_Dn.OtherColumn, OtherTableName = baseparent.TableName, OtherTableOwner = baseparent.OwnerName, ThisFieldName = l_Dn.ThisColumn, Parent = false };
+                    bu.AddForeignKeyIfAbsent(l_FkField);
                 }
             }
         }
@@ -287,10 +287,10 @@ namespace Controls
         /// <param name="d_CoChildField"></param>
         public RelationLine(TableInfo d_Co, DBColumn d_CoField, TableInfo d_CoChild, DBColumn d_CoChildField)
         {
-            ThisTable = d_Co.a(LazyStringTable.E());
+            ThisTable = d_Co.QuoteQualifiedName(LazyStringTable.E());
             ThisColumn = d_CoField.ColumnName;
 
-            OtherTable = d_CoChild.a(LazyStringTable.E());
+            OtherTable = d_CoChild.QuoteQualifiedName(LazyStringTable.E());
             OtherColumn = d_CoChildField.ColumnName;
         }
 

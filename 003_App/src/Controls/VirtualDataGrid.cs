@@ -91,8 +91,8 @@ namespace Controls
         {
             // When a data set is passed, the name comes from its cell (0, columnIndex). In the
             // grid's own calls the first argument is the column and the second is the row.
-            if (dataSet != null) return dataSet.GetCellValue(0, columnIndex, false); // while generating queries data has to be extracted from data set
-            if (ColumnHeadersVisible) return _CustomDataSet.GetHeaderName(columnIndex);
+            if (dataSet != null) return dataSet.GetCell(0, columnIndex, false); // while generating queries data has to be extracted from data set
+            if (ColumnHeadersVisible) return _CustomDataSet.GetHeader(columnIndex);
             return LazyStringTable.ColumnPrefix() + (columnIndex + 1).ToString();
         }
 
@@ -127,11 +127,11 @@ namespace Controls
         /// <returns>Type family of the column</returns>
         private DataTypeFamily GetColumnType(int columnIndex)
         {
-            int columnTypeCount = _CustomDataSet.GetRowCount();
+            int columnTypeCount = _CustomDataSet.RowCount();
             if (columnTypeCount == 0) return DataTypeFamily.DtfChar;
             // This samples the second row when there are at least two rows, and the first row
             // otherwise. Only that one value decides the family of the whole column.
-            string firstValue = _CustomDataSet.GetCellValue(columnIndex, (columnTypeCount > 1 ? 1 : 0), false);
+            string firstValue = _CustomDataSet.GetCell(columnIndex, (columnTypeCount > 1 ? 1 : 0), false);
             if (string.IsNullOrEmpty(firstValue)) return DataTypeFamily.DtfChar;
             // Only whole numbers in Int32 range count as integers. "3000000000" or "1.5" falls
             // through to the date check and then to character.
@@ -151,7 +151,7 @@ namespace Controls
         {
             // With nothing bound, every cell shows a fixed placeholder text instead of throwing.
             if (_CustomDataSet == null) e.Value = LazyStringTable.GetString520();
-            else e.Value = _CustomDataSet.GetCellValue(e.ColumnIndex, e.RowIndex, false);
+            else e.Value = _CustomDataSet.GetCell(e.ColumnIndex, e.RowIndex, false);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace Controls
                     AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells
                 };
                 Columns.Add(dgvTbc);
-                string header = dataSet.GetHeaderName(i);
+                string header = dataSet.GetHeader(i);
                 if (!string.IsNullOrEmpty(header))
                 {
                     // Header visibility is switched on only when column 0 has a header. Headers on
@@ -184,7 +184,7 @@ namespace Controls
 
             // In virtual mode, setting RowCount makes the grid ask for cell values. It must
             // therefore come after _CustomDataSet and the columns are set.
-            RowCount = dataSet.GetRowCount();
+            RowCount = dataSet.RowCount();
         }
 
         /// <summary>

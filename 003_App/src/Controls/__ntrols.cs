@@ -71,8 +71,8 @@ namespace Dialogs
 		{
 			// A table whose column list is null adds nothing and reports zero, without clearing
 			// items already present.
-			if ( table.hn == null ) { return 0; }
-			foreach ( DBColumn column in table.hn )
+			if ( table.Columns == null ) { return 0; }
+			foreach ( DBColumn column in table.Columns )
 			{
 				// The data type is passed as the secondary text and the column name as the main
 				// text, so the type is drawn as a side note after the name. Every column uses icon

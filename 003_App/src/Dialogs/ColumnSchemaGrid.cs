@@ -36,14 +36,14 @@ namespace Dialogs
         /// <param name="structure"></param>
         /// <param name="smartList"></param>
         public ColumnSchemaGrid(Database3 structure, ProcedureInfo smartList)
-            : base(3, smartList.GetParameters(structure).Count, Strings.Name, Strings.Type, Strings.Value)
+            : base(3, smartList.GetColumns(structure).Count, Strings.Name, Strings.Type, Strings.Value)
         {
             this.smartList = smartList;
             ReadOnly = false;
             CreateColumns();
 
             var i = 0;
-            foreach (var bind in smartList.Parameters)
+            foreach (var bind in smartList.Columns)
             {
                 // The name column shows the name with its datatype in brackets.
                 GridDataSource.SetCell(NameColumn, i, bind.ColumnName + Strings.OpenParen + bind.DatatypeName + Strings.CloseParen);
@@ -126,8 +126,8 @@ namespace Dialogs
         {
             for (var i = 0; i < RowCount; i++)
             {
-                if (smartList.Parameters[i].ColumnType == global::App.Connections.ColumnType.ReturnValue ||
-                    smartList.Parameters[i].ColumnType == global::App.Connections.ColumnType.Output)
+                if (smartList.Columns[i].ColumnType == global::App.Connections.ColumnType.ReturnValue ||
+                    smartList.Columns[i].ColumnType == global::App.Connections.ColumnType.Output)
                 {
                     Rows[i].ReadOnly = true;
                 }

@@ -165,7 +165,7 @@ namespace Dialogs
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             RowHeadersVisible = false;
             MultiSelect = false;
-            LookupEnabled(true);
+            base.LookupEnabled = true;
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Dialogs
         protected override void PaintCellDecorations(object sender, DataGridViewCellPaintingEventArgs e)
         {
             // Even and odd rows take different backgrounds; the current cell, or the whole current
-            // row when base.LookupEnabled() is true, is shown in yellow.
+            // row when base.LookupEnabled is true, is shown in yellow.
             var isEven = e.RowIndex % 2 == 0;
             var shape = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width,
                 e.CellBounds.Height);
@@ -391,7 +391,7 @@ namespace Dialogs
                 var surface = isEven ? GraphicsResources.WhiteBrush : GraphicsResources.WhiteSmokeBrush;
                 if (CurrentCell != null && ( CurrentCell.RowIndex == e.RowIndex &&
                                              CurrentCell.ColumnIndex == e.ColumnIndex ||
-                                             base.LookupEnabled() && CurrentCell.RowIndex == e.RowIndex ))
+                                             base.LookupEnabled && CurrentCell.RowIndex == e.RowIndex ))
                 {
                     surface = oneOf ? GraphicsResources.DarkGrayBrush : GraphicsResources.YellowBrush;
                 }

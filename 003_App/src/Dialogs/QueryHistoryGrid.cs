@@ -90,7 +90,7 @@ namespace Dialogs
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             RowHeadersVisible = false;
             MultiSelect = false;
-            LookupEnabled(true);
+            LookupEnabled = true;
         }
 
         /// <summary>

@@ -198,7 +198,7 @@ namespace Dialogs2 {
       grid = new FlaggedGrid(table, mode == WizardMode.Insert || mode == WizardMode.Duplicate) { Dock = DockStyle.Fill };
 
       grid.DoubleClick += OnGridDoubleClick;
-      grid.AddRowChanged(OnRowChanged);
+      grid.RowChanged += OnRowChanged;
       grid.CurrentCellChanged += OnCurrentCellChanged;
 
       splitContainer.Panel1.Controls.Add(grid);
@@ -254,7 +254,7 @@ namespace Dialogs2 {
       var ctExtractor = new ScriptParser2();
       var ctsLookup = ctExtractor.ProcessScript(text, out var sqlText, this.database);
       if (ctsLookup.Count == 0) {
-        var queryBundle = this.database.A(new QueryBundle(this.editor.Text, null));
+        var queryBundle = this.database.ExecuteBundle(new QueryBundle(this.editor.Text, null));
         if (queryBundle.IsAcceptable(true)) {
           // Written back to the grid only after the statement succeeded, so a failed UPDATE leaves
           // the grid untouched.
@@ -269,20 +269,20 @@ namespace Dialogs2 {
           Logger.A(this, queryBundle.GetDisplayName());
         }
         // Called on both the success and failure paths.
-        this.database.H();
+        this.database.CloseCursor();
         return;
       }
 
-      var parameters = this.database.A(ctsLookup.Count, null);
+      var parameters = this.database.CreateParameters(ctsLookup.Count, null);
       var index = 0;
       // Parameter index follows call order, and SetHandle uses 1-based positions, so the first
       // call is position 1.
       foreach (var call in ctsLookup) {
-        if (call.fo.Equals(LazyStringTable.Bn())) {
-          var maxSize = AppSettings.A().b().aO();
-          var length = new FileInfo(call.fP[0]).Length;
+        if (call.Name.Equals(LazyStringTable.Bn())) {
+          var maxSize = AppSettings.GetInstance().LoadPreferences().aO();
+          var length = new FileInfo(call.Arguments[0]).Length;
           if (length < maxSize && length == -1) {
-            if (FileHelper.a(call.fP[0], out var content)) {
+            if (FileHelper.a(call.Arguments[0], out var content)) {
               parameters[index].Handle = content;
               parameters[index].ColumnLength = (int)length;
               parameters[index].DisplaySize = (uint)length;
@@ -290,27 +290,27 @@ namespace Dialogs2 {
               parameters[index].Scale = 0;
             }
             else {
-              Logger.a(LazyStringTable.Pw() + call.fP[0]);
+              Logger.a(LazyStringTable.Pw() + call.Arguments[0]);
               // An unreadable file stops the whole apply without running any statement.
               return;
             }
           }
           else {
-            parameters[index].SetHandle(1 + index, call.fP[0], false);
+            parameters[index].SetHandle(1 + index, call.Arguments[0], false);
           }
           parameters[index].ColumnType = ColumnType.hE;
         }
-        else if (call.fo.Equals(LazyStringTable.BN())) {
-          parameters[index].SetHandle(1 + index, call.fP[0], true);
+        else if (call.Name.Equals(LazyStringTable.BN())) {
+          parameters[index].SetHandle(1 + index, call.Arguments[0], true);
           parameters[index].ColumnType = ColumnType.hE;
         }
         index++;
       }
 
-      var queryBundle2 = this.database.A(sqlText, parameters, false);
+      var queryBundle2 = this.database.ExecuteStatement(sqlText, parameters, false);
       if (queryBundle2.IsAcceptable(true)) {
         // The first call only checks the parameterized SQL. This second call executes it.
-        queryBundle2 = this.database.A((IResultSet)null, parameters);
+        queryBundle2 = this.database.ExecuteWithParams((IResultSet)null, parameters);
         if (!queryBundle2.IsAcceptable(true)) {
           Logger.A(this, queryBundle2.GetDisplayName());
         }
@@ -325,7 +325,7 @@ namespace Dialogs2 {
         Logger.A(this, queryBundle2.GetDisplayName());
       }
       // Called whether preparation or execution failed or succeeded.
-      this.database.H();
+      this.database.CloseCursor();
     }
 
     /// <summary>
@@ -352,9 +352,9 @@ namespace Dialogs2 {
       }
 
       // The key columns decide the WHERE clause in the UPDATE modes.
-      var keyColumns = this.tableInfo.A(sourceColumns, false);
+      var keyColumns = this.tableInfo.FilterPrimaryKeyColumns(sourceColumns, false);
       foreach (var dbColumn in sourceColumns) {
-        var tableColumn = this.tableInfo.A(dbColumn.ColumnName);
+        var tableColumn = this.tableInfo.FindColumn(dbColumn.ColumnName);
         this.columns.Add(tableColumn);
         if (tableColumn != null && tableColumn.IsAutoIncrement()) {
           // ColumnNumber is 1-based, hence the -1 to reach the rowFlags index.
@@ -388,7 +388,7 @@ namespace Dialogs2 {
       if (!WinSQL.Config.WinSqlPref.GetInstance().UseFormatterInSqlWizard) {
         return str;
       }
-      var formatWrapper = new SqlFormatter(this.database.E().IdentifierQuoteChar);
+      var formatWrapper = new SqlFormatter(this.database.GetConnectionInfo().IdentifierQuoteChar);
       var formatter = formatWrapper.Analyze(str);
       // On a parse error the unformatted SQL is kept, never a partial result.
       if (formatter.GetHasErrors()) {
@@ -432,7 +432,7 @@ namespace Dialogs2 {
       var stringBuilder = new StringBuilder();
       var valuesBuilder = new StringBuilder();
       valuesBuilder.Append(Logger.Ma).Append(LazyStringTable.Bez());
-      stringBuilder.Append(LazyStringTable.rc() + this.database.A(this.tableInfo.a(LazyStringTable.E()), false)).Append(LazyStringTable.Rh());
+      stringBuilder.Append(LazyStringTable.rc() + this.database.QuoteIdentifiers(this.tableInfo.QuoteQualifiedName(LazyStringTable.E()), false)).Append(LazyStringTable.Rh());
       var hasColumn = false;
       for (var j = 0; j < this.grid.RowCount; j++) {
         Debug.Assert(this.columns[j] != null);
@@ -452,13 +452,13 @@ namespace Dialogs2 {
               valuesBuilder.Append(LazyStringTable.os()).Append(LazyStringTable.BFA());
             }
             hasColumn = true;
-            stringBuilder.Append(this.database.A(text, false));
+            stringBuilder.Append(this.database.QuoteIdentifiers(text, false));
             valuesBuilder.Append(this.columns[j].FormatFieldValue(value));
           }
         }
       }
 
-      var sql = this.FormatSql(this.database.A(stringBuilder + LazyStringTable.Qp() + valuesBuilder + LazyStringTable.Qp()));
+      var sql = this.FormatSql(this.database.StripQuoteChars(stringBuilder + LazyStringTable.Qp() + valuesBuilder + LazyStringTable.Qp()));
       this.editor.Text = sql;
     }
 
@@ -471,7 +471,7 @@ namespace Dialogs2 {
       var stringBuilder = new StringBuilder();
       var whereBuilder = new StringBuilder();
       whereBuilder.Append(Logger.Ma).Append(LazyStringTable.Rt());
-      stringBuilder.Append(LazyStringTable.rf() + this.database.A(this.tableInfo.a(LazyStringTable.E()), false)).Append(Logger.Ma);
+      stringBuilder.Append(LazyStringTable.rf() + this.database.QuoteIdentifiers(this.tableInfo.QuoteQualifiedName(LazyStringTable.E()), false)).Append(Logger.Ma);
       var hasColumn = false;
       var hasCondition = false;
       for (var j = 0; j < this.grid.RowCount; j++) {
@@ -488,7 +488,7 @@ namespace Dialogs2 {
               stringBuilder.Append(LazyStringTable.aKs());
             }
             hasColumn = true;
-            stringBuilder.Append(this.database.A(text, false)).Append(LazyStringTable.Rb()).Append(this.columns[j] == null ? value : this.columns[j].FormatFieldValue(value));
+            stringBuilder.Append(this.database.QuoteIdentifiers(text, false)).Append(LazyStringTable.Rb()).Append(this.columns[j] == null ? value : this.columns[j].FormatFieldValue(value));
           }
           // Key columns go into WHERE even when excluded from SET, so the row is still identified
           // by its original key values.
@@ -498,7 +498,7 @@ namespace Dialogs2 {
             }
             hasCondition = true;
             if (this.columns[j] == null) {
-              whereBuilder.Append(this.database.A(text, false)).Append(LazyStringTable.Rb()).Append(this.database.A(this.grid.GetCellValue(1, j), false));
+              whereBuilder.Append(this.database.QuoteIdentifiers(text, false)).Append(LazyStringTable.Rb()).Append(this.database.QuoteIdentifiers(this.grid.GetCellValue(1, j), false));
             }
             else {
               whereBuilder.Append(this.columns[j].CreateWhereClause(this.grid.GetCellValue(1, j), LazyStringTable.Rb(), null));
@@ -507,7 +507,7 @@ namespace Dialogs2 {
         }
       }
 
-      var sql = this.FormatSql(this.database.A(stringBuilder + whereBuilder.ToString()));
+      var sql = this.FormatSql(this.database.StripQuoteChars(stringBuilder + whereBuilder.ToString()));
       this.editor.Text = sql;
     }
 
