@@ -16,7 +16,7 @@ namespace App.History
     /// </summary>
     public class QueryHistory : IResultSet
     {
-        public void SetAutoScroll(bool enabled)
+        public void SetLoaded(bool enabled)
         {
         }
 
@@ -24,12 +24,12 @@ namespace App.History
         {
         }
 
-        public string FormatColumns(string text, List<DBColumn> columns)
+        public string LookupValue(string text, List<DBColumn> columns)
         {
             return null;
         }
 
-        public void Flush()
+        public void ClearRows()
         {
         }
 
@@ -37,7 +37,7 @@ namespace App.History
         /// Returns the label for a particular column index.
         /// </Summary>
         /// <param name="column">Column index.</param>
-        public string GetColumnHeader(int column)
+        public string GetHeader(int column)
         {
             switch (column)
             {
@@ -69,13 +69,13 @@ namespace App.History
         /// </Summary>
         /// <param name="row">Row index.</param>
         /// <returns>Array of column values.</returns>
-        public string[] GetRowValues(int row)
+        public string[] GetRow(int row)
         {
             string[] item = new string[6];
 
             for (int i = 0; i < 6; i++)
             {
-                item[i] = this.GetCellText(i, row, false);
+                item[i] = this.GetCell(i, row, false);
             }
             return item;
         }
@@ -83,13 +83,31 @@ namespace App.History
         /// <Summary>
         /// Currently, this method always returns null.
         /// </Summary>
-        public Database3 GetCurrentContext()
+        public Database3 GetOptions()
         {
             return null;
         }
 
+        /// <Summary>
+        /// The rows as text, fields joined like ResultSetBase.ToText does, with the column labels
+        /// first when asked for.
+        /// </Summary>
+        public string ToText(bool withHeader)
+        {
+            var text = new System.Text.StringBuilder();
+            for (int row = 0; row < RowCount(); row++)
+            {
+                if (row == 0 && withHeader)
+                {
+                    text.Append(string.Join(LazyStringTable.aL(), Enumerable.Range(0, GetColumnCount()).Select(GetHeader))).Append(Environment.NewLine);
+                }
+                text.Append(string.Join(LazyStringTable.aL(), GetRow(row))).Append(Environment.NewLine);
+            }
+            return text.ToString();
+        }
+
         /// <returns>Query bundle.</returns>
-        public QueryBundle CreateBundle()
+        public QueryBundle GetQueryBundle()
         {
             return new QueryBundle(LazyStringTable.GetString8(), (List<QueryParameter>)null);
         }
@@ -97,7 +115,7 @@ namespace App.History
         /// <Summary>
         /// Returns the number of columns.
         /// </Summary>
-        public int ColumnCount() => 6;
+        public int GetColumnCount() => 6;
 
         /// <Summary>
         /// Returns the number of rows.
@@ -110,7 +128,7 @@ namespace App.History
         /// <param name="column">Column index.</param>
         /// <param name="row">Row index.</param>
         /// <param name="raw">Currently this argument is ignored.</param>
-        public string GetCellText(int column, int row, bool raw = false)
+        public string GetCell(int column, int row, bool raw = false)
         {
             HistoryEntry entry;
             if (filteredEntries != null)
@@ -151,38 +169,38 @@ namespace App.History
             }
         }
 
-        public bool HasPendingWork() => false;
+        public bool IsLoaded() => false;
 
         /// <Summary>
         /// Currently, this method always returns false.
         /// </Summary>
-        public bool IsReadOnly() => false;
+        public bool HasScriptParams() => false;
 
-        public void SetDisplayWidth(string column, ushort width) { }
+        public void SetHeader(string column, ushort width) { }
         public void SetColumns(List<DBColumn> columns) { }
-        public void SetTarget(Database3 database) { }
+        public void SetOptions(Database3 database) { }
 
         /// <Summary>
         /// This method does nothing and only prints a message to std-output.
         /// </Summary>
         /// <param name="bundle"></param>
-        public void PrintBundle(QueryBundle bundle)
+        public void SetQueryBundle(QueryBundle bundle)
         {
             Console.WriteLine(LazyStringTable.GetString5186());
         }
 
-        public void SelectRow(int row) { }
+        public void Initialize(int row) { }
 
         public void SetCell(int column, int row, string value)
         {
         }
 
-        public void ReportFailure(int code, bool first, bool second)
+        public void SortByColumn(int code, bool first, bool second)
         {
             Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetString5187());
         }
 
-        public void SelectColumn(int column)
+        public void TrimRows(int column)
         {
         }
 
@@ -191,7 +209,7 @@ namespace App.History
         /// </Summary>
         /// <param name="path">File path.</param>
         /// <returns>Boolean value indicating the success of write operation.</returns>
-        public bool Search(string path)
+        public bool IsKnownColumn(string path)
         {
             // Writes entries oldest first, the same order that LoadFromFile reads them back in.
             EntryStream fileGenerator = new EntryStream(path, false);
@@ -207,7 +225,7 @@ namespace App.History
         {
         }
 
-        public void UpdateCell(int column, int row, string value)
+        public void SetCellValue(int column, int row, string value)
         {
         }
 
