@@ -1,7 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
+using App.Core;
 using App.Editing;
+using App.Core;
 using Data.Generation;
 using Resources2;
 
