@@ -44,8 +44,8 @@ public class ScriptBuilder
 	{
 		IResultSet resultSet = new ResultTable();
 		var columns = new List<DBColumn>();
-		resultSet.SetQuery(new QueryBundle(sql, null));
-		ColumnStatusBase status = database.ExecuteQuery(resultSet.GetQuery(), resultSet, columns, -1);
+		resultSet.SetQueryBundle(new QueryBundle(sql, null));
+		ColumnStatusBase status = database.ExecuteAndFill(resultSet.GetQueryBundle(), resultSet, columns, -1);
 		if (!status.IsAcceptable(true))
 		{
 			// Null covers both a rejected query and an empty result; otherwise only row 0 is
@@ -64,8 +64,8 @@ public class ScriptBuilder
 		var stringBuilder = new StringBuilder();
 		IResultSet resultSet = new ResultTable();
 		var columns = new List<DBColumn>();
-		resultSet.SetQuery(new QueryBundle(sql, null));
-		ColumnStatusBase status = database.ExecuteQuery(resultSet.GetQuery(), resultSet, columns, -1);
+		resultSet.SetQueryBundle(new QueryBundle(sql, null));
+		ColumnStatusBase status = database.ExecuteAndFill(resultSet.GetQueryBundle(), resultSet, columns, -1);
 		if (!status.IsAcceptable(true))
 		{
 			result = ((!status.IsInvalid()) ? LazyStringTable.GetString8() : status.GetDisplayName());
