@@ -33,7 +33,7 @@ namespace App.Connections
         public QueryParameter(string paramName)
         {
             var settings = AppSettings.Instance();
-            var paramToken = settings.GetQueryModel().ParamToken;
+            var paramToken = settings.LoadPreferences().ParamToken;
 
             var matcher = new RegexMatcher();
 
