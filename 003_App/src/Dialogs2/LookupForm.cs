@@ -137,7 +137,7 @@ namespace Dialogs2
 				string alias = Resources2.LazyStringTable.GetEmptyText();
 				if (table != null)
 				{
-					text = this.FormatTableName(table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()), out alias);
+					text = this.FormatTableName(table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()), out alias);
 				}
 				// The prefix goes before the name and its alias. Any join condition is appended
 				// after both.
@@ -194,7 +194,7 @@ namespace Dialogs2
 					App.Connections.TableInfo selectedTable = tablesList.Items[tablesList.SelectedIndex] as App.Connections.TableInfo;
 					if (selectedTable != null)
 					{
-						text = text + Resources2.LazyStringTable.GetTableSuffixSeparator() + selectedTable.GetDisplayName(Resources2.LazyStringTable.GetEmptyText());
+						text = text + Resources2.LazyStringTable.GetTableSuffixSeparator() + selectedTable.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText());
 					}
 				}
 			}
@@ -227,7 +227,7 @@ namespace Dialogs2
 			// name.
 			if (string.IsNullOrEmpty(alias))
 			{
-				alias = table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText());
+				alias = table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText());
 			}
 			var list = new System.Collections.Generic.List<App.Connections.TableInfo>();
 			var hashtable = new System.Collections.Hashtable();
@@ -238,7 +238,7 @@ namespace Dialogs2
 				// be used in the condition.
 				foreach (App.Connections.TableInfo candidate in tables)
 				{
-					if (candidate.MatchesName(statement.GetTableName(), formatter))
+					if (candidate.MatchesNameInDialect(statement.Name, formatter))
 					{
 						list.Add(candidate);
 						hashtable.Add(candidate, statement);
@@ -269,7 +269,7 @@ namespace Dialogs2
 							{
 								// Prefers the alias written in the statement, so the condition
 								// refers to the table the way the query does.
-								otherName = (string.IsNullOrEmpty(statement.GetAlias()) ? statement.GetTableName() : statement.GetAlias());
+								otherName = (string.IsNullOrEmpty(statement.Alias) ? statement.Name : statement.Alias);
 							}
 							return Resources2.LazyStringTable.GetJoinOnPrefix() + otherName + Resources2.LazyStringTable.GetNameSeparator() + key.OtherFieldName + Resources2.LazyStringTable.GetEqualsText() + alias + Resources2.LazyStringTable.GetNameSeparator() + key.ThisFieldName;
 						}
@@ -286,7 +286,7 @@ namespace Dialogs2
 							string otherTableName = other.Name;
 							if (otherStatement != null)
 							{
-								otherTableName = (string.IsNullOrEmpty(otherStatement.GetAlias()) ? otherStatement.GetTableName() : otherStatement.GetAlias());
+								otherTableName = (string.IsNullOrEmpty(otherStatement.Alias) ? otherStatement.Name : otherStatement.Alias);
 							}
 							return Resources2.LazyStringTable.GetJoinOnPrefix() + otherTableName + Resources2.LazyStringTable.GetNameSeparator() + otherKey.OtherFieldName + Resources2.LazyStringTable.GetEqualsText() + alias + Resources2.LazyStringTable.GetNameSeparator() + otherKey.ThisFieldName;
 						}
@@ -308,7 +308,7 @@ namespace Dialogs2
 			{
 				return Resources2.LazyStringTable.GetEmptyText();
 			}
-			string text = formatter.Unquote(name).Substring(0, 1).ToLower();
+			string text = formatter.StripQuoteChars(name).Substring(0, 1).ToLower();
 			if (this.joinPairs == null)
 			{
 				return text;
@@ -392,7 +392,7 @@ namespace Dialogs2
 		/// </summary>
 		public void FilterItems(string filter)
 		{
-			string text = this.formatter.Unquote(filter);
+			string text = this.formatter.StripQuoteChars(filter);
 			if (this.tabControl.SelectedTab == this.tablesPage)
 			{
 				this.tablesList.Items.Clear();
@@ -445,7 +445,7 @@ namespace Dialogs2
 
 		private string QuoteName(string name)
 		{
-			return this.formatter.FormatIdentifier(name, this.quoteIdentifiers);
+			return this.formatter.QuoteIdentifiers(name, this.quoteIdentifiers);
 		}
 
 		/// <summary>
@@ -455,7 +455,7 @@ namespace Dialogs2
 		/// </summary>
 		private string FormatTableName(string name, out string alias)
 		{
-			string text = this.formatter.FormatIdentifier(name, this.quoteIdentifiers);
+			string text = this.formatter.QuoteIdentifiers(name, this.quoteIdentifiers);
 			if (this.GetMode() == LookupForm.ViewMode.Simple || this.GetMode() == LookupForm.ViewMode.Compact)
 			{
 				alias = Resources2.LazyStringTable.GetEmptyText();
@@ -487,7 +487,7 @@ namespace Dialogs2
 				return prefix;
 			}
 			string text = null;
-			string value = this.formatter.Unquote(prefix);
+			string value = this.formatter.StripQuoteChars(prefix);
 			if (this.tabControl.SelectedTab == this.tablesPage)
 			{
 				foreach (App.Connections.TableInfo table in tables)
@@ -496,7 +496,7 @@ namespace Dialogs2
 					{
 						if (table.Name.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
 						{
-							text = table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText());
+							text = table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText());
 						}
 					}
 					else if (table.Name.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
@@ -653,7 +653,7 @@ namespace Dialogs2
 					brush = System.Drawing.Brushes.Black;
 					key = global::Controls.ImageCatalog.ImageKey.TablesIcon;
 				}
-				text = table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText());
+				text = table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText());
 				image = global::Controls.ImageCatalog.GetInstance().GetImage(key);
 			}
 			else if (listBox == this.fieldsList)
@@ -743,7 +743,7 @@ namespace Dialogs2
 		{
 			foreach (App.Connections.ScriptParser.ParsedStatement statement in this.joinPairs)
 			{
-				if (string.Equals(statement.GetAlias(), alias, System.StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(statement.Alias, alias, System.StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
@@ -765,7 +765,7 @@ namespace Dialogs2
 			{
 				return true;
 			}
-			return prefixes.Any(s => table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()).StartsWith(s, StringComparison.OrdinalIgnoreCase));
+			return prefixes.Any(s => table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()).StartsWith(s, StringComparison.OrdinalIgnoreCase));
 		}
 
 		/// <summary>
