@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using App.Core;
-using Dialogs2;
 using WinSQL.Logic;
 
 namespace App.Connections
@@ -15,6 +14,18 @@ namespace App.Connections
     public partial class SqlFormatter
     {
         private static SqlFormatter instance;
+
+        // The script variables, as Dialogs2.CodeTemplate2 names them (repeated here so the
+        // formatter, which the catalog classes use, does not depend on the template dialogs).
+        private const string TokenBeginOfMonth = "$BOM";
+        private const string TokenBeginOfYear = "$BOY";
+        private const string TokenEndOfMonth = "$EOM";
+        private const string TokenEndOfYear = "$EOY";
+        private const string TokenNow = "$NOW";
+        private const string TokenToday = "$TODAY";
+        private const string TokenTomorrow = "$TOMORROW";
+        private const string TokenYesterday = "$YESTERDAY";
+        private const string TokenUserId = "$UID";
 
         public SqlFormatter()
         {
@@ -153,7 +164,7 @@ namespace App.Connections
         }
 
         /// <summary>
-        /// Fills in the script variables named in CodeTemplate2: the dates ($BOM, $BOY, $EOM, $EOY,
+        /// Fills in the script variables: the dates ($BOM, $BOY, $EOM, $EOY,
         /// $NOW, $TODAY, $TOMORROW, $YESTERDAY, from one reading of the clock) and $UID, the
         /// connected user (from the database's connection, else the connection parameters).
         /// </summary>
@@ -167,18 +178,18 @@ namespace App.Connections
             DateTime today = new DateTime(now.Year, now.Month, now.Day);
             DateTime endOfMonth = (now.Month < 12 ? new DateTime(now.Year, now.Month + 1, 1) : new DateTime(now.Year + 1, 1, 1)).AddDays(-1.0);
             // Longer names first, so $TODAY is not taken for part of another name.
-            script = Replace(script, CodeTemplate2.TokenYesterday, FileHelper.A(today.AddDays(-1.0), true));
-            script = Replace(script, CodeTemplate2.TokenTomorrow, FileHelper.A(today.AddDays(1.0), true));
-            script = Replace(script, CodeTemplate2.TokenToday, FileHelper.A(today, true));
-            script = Replace(script, CodeTemplate2.TokenNow, FileHelper.A(now, true));
-            script = Replace(script, CodeTemplate2.TokenBeginOfMonth, FileHelper.A(new DateTime(now.Year, now.Month, 1), true));
-            script = Replace(script, CodeTemplate2.TokenBeginOfYear, FileHelper.A(new DateTime(now.Year, 1, 1), true));
-            script = Replace(script, CodeTemplate2.TokenEndOfMonth, FileHelper.A(endOfMonth, true));
-            script = Replace(script, CodeTemplate2.TokenEndOfYear, FileHelper.A(new DateTime(now.Year, 12, 31), true));
+            script = Replace(script, TokenYesterday, FileHelper.A(today.AddDays(-1.0), true));
+            script = Replace(script, TokenTomorrow, FileHelper.A(today.AddDays(1.0), true));
+            script = Replace(script, TokenToday, FileHelper.A(today, true));
+            script = Replace(script, TokenNow, FileHelper.A(now, true));
+            script = Replace(script, TokenBeginOfMonth, FileHelper.A(new DateTime(now.Year, now.Month, 1), true));
+            script = Replace(script, TokenBeginOfYear, FileHelper.A(new DateTime(now.Year, 1, 1), true));
+            script = Replace(script, TokenEndOfMonth, FileHelper.A(endOfMonth, true));
+            script = Replace(script, TokenEndOfYear, FileHelper.A(new DateTime(now.Year, 12, 31), true));
             string user = database != null && database.GetConnectionInfo() != null ? database.GetConnectionInfo().ConnectedUserName : connParams?.Uid;
             if (user != null)
             {
-                script = Replace(script, CodeTemplate2.TokenUserId, user);
+                script = Replace(script, TokenUserId, user);
             }
             return script;
         }
