@@ -35,16 +35,16 @@ private void FetchCatalog( String connStr, string className )
 // "using cache" or "without cache" wording in the final status message.
 IsBusy = false;
 Database3 db = global::App.Connections.AppContext.A( connectionParams != null && connectionParams.Jdbc ? global::App.Connections.AppContext.CachingMode.with_profiling_and_schema_v2 : global::App.Connections.AppContext.CachingMode.with_profiling_and_schema );
-ColumnStatusBase status = db.A( connectionParams );
+ColumnStatusBase status = db.Connect( connectionParams );
 if ( !status.IsAcceptable( true ) )
 {
 Logger.A( Logger.LogLevel.Error2, LazyStringTable.BUb() + status.GetDisplayName() );
 return;
 }
 DateTime startTime = DateTime.Now;
-if ( EnsureConnection() != null && EnsureConnection().d() != null )
+if ( EnsureConnection() != null && EnsureConnection().GetCatalogCache() != null )
 {
-db.A(EnsureConnection().d());
+db.SetCatalogCache(EnsureConnection().GetCatalogCache());
 }
 // PreviousDatabase is exposed only while tables, procedures and views are loading, and is cleared
 // right afterwards.
@@ -73,7 +73,7 @@ foreach ( TableInfo col in tableList )
 if ( connectionParams != null )
 {
 Logger.A( LazyStringTable.BUC() + connectionParams.GetDsnOrFriendlyName() + LazyStringTable.oN() + col.a( LazyStringTable.E() ) );
-db.A(col , connectionParams.Plugin );
+db.ResolveTable(col, connectionParams.Plugin);
 }
 ShowTableData(col);
 if (IsClosing)
@@ -238,7 +238,7 @@ return;
 var logic = connectionParams.Plugin.ln;
 if (!logic.A())
 {
-Logger.A(this, LazyStringTable.BUF() + EnsureConnection().E().BackendRdbmsName);
+Logger.A(this, LazyStringTable.BUF() + EnsureConnection().GetConnectionInfo().BackendRdbmsName);
 return;
 }
 RunPluginPrerequisites();
@@ -247,11 +247,11 @@ String clusterName = GetSqlText();
 // supplies its text.
 if (logic.kX && !string.IsNullOrEmpty(logic.kw))
 {
-EnsureConnection().A(logic.A(ScriptTokens.ScriptTokenKind.akR, clusterName), (StringBuilder)null);
+EnsureConnection().ExecuteSingleStatement(logic.A(ScriptTokens.ScriptTokenKind.akR, clusterName), (StringBuilder)null);
 }
 if (!string.IsNullOrEmpty(logic.kx))
 {
-EnsureConnection().A(logic.A(ScriptTokens.ScriptTokenKind.akr, clusterName), (StringBuilder)null);
+EnsureConnection().ExecuteSingleStatement(logic.A(ScriptTokens.ScriptTokenKind.akr, clusterName), (StringBuilder)null);
 }
 String requestMethodCommand = logic.A(ScriptTokens.ScriptTokenKind.akS, clusterName);
 // The main command runs only when it is non-blank, with auto-clear off and silent mode on.
@@ -908,7 +908,7 @@ DefaultViewMode = ConnectionState.Idle;
 private void UpdateStatus()
 {
 QuerySetStore.A((connectionParams.Options & 1) == 1);
-QuerySetStore.A(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.E().BackendRdbmsName + LazyStringTable.Qp());
+QuerySetStore.A(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.GetConnectionInfo().BackendRdbmsName + LazyStringTable.Qp());
 }
 public void FocusEditor()
 {

@@ -273,21 +273,21 @@ namespace QueryEditor
 
             if (node.Parent.Tag.Equals(NodeKind.Table))
             {
-                EnsureConnection().LoadTableDetails(tableList.ElementAt(index), connectionParams.Plugin);
+                EnsureConnection().ResolveTable(tableList.ElementAt(index), connectionParams.Plugin);
                 var columns = tableList.ElementAt(index).GetColumns(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.View))
             {
-                EnsureConnection().LoadTableDetails(viewList.ElementAt(index), connectionParams.Plugin);
+                EnsureConnection().ResolveTable(viewList.ElementAt(index), connectionParams.Plugin);
                 var columns = viewList.ElementAt(index).GetColumns(EnsureConnection());
                 AddColumnNodes(viewList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.SystemTable))
             {
-                EnsureConnection().LoadTableDetails(TableList.ElementAt(index), connectionParams.Plugin);
+                EnsureConnection().ResolveTable(TableList.ElementAt(index), connectionParams.Plugin);
                 var columns = TableList.ElementAt(index).GetColumns(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), columns, node);
             }
@@ -573,13 +573,13 @@ namespace QueryEditor
         /// </summary>
         private void ExecuteStatement(bool logHistory, int statementNumber, QueryBundle bundle)
         {
-            var statement = EnsureConnection().GetCurrentStatement();
-            var status = EnsureConnection().Execute(statement);
+            ColumnStatusBase statement = new ObjectNameFilter();
+            var status = EnsureConnection().GetStatusCode(statement);
             long rows;
             HistoryEntry.EntryKind kind;
             if (status == 0)
             {
-                rows = EnsureConnection().GetAffectedRows(statement);
+                rows = EnsureConnection().GetRowCount(statement);
                 InsertQueryHeader(statementNumber);
 
                 // A row count of -2 marks a failed execution. Counts of 0 or more are rows
@@ -746,7 +746,7 @@ namespace QueryEditor
                     return;
                 }
 
-                var backendName = Database.GetInfo().BackendRdbmsName;
+                var backendName = Database.GetConnectionInfo().BackendRdbmsName;
                 // A non-default plugin is dropped only when the registry has a plugin for the
                 // actual backend and the current plugin names a different backend.
                 if (connectionParams.Plugin != null && !connectionParams.Plugin.IsDefault() && PluginRegistry.GetInstance().FindByBackend(backendName) != null)
@@ -786,7 +786,7 @@ namespace QueryEditor
             if (AppSettings.GetInstance().GetLogOptions().IsSessionLogEnabled() && Logger.IsFeatureEnabled())
             {
                 LogFileManager.GetInstance().WriteToDefault(connectionParams.GetDsnOrFriendlyName(), Logger.NewLine + Logger.NewLine + Logger.GetTimestamp() + LazyStringTable.GetLogSeparator() + Strings.ExecutingFollowingScript + Logger.NewLine, false);
-                LogFileManager.GetInstance().WriteToDefault(connectionParams.GetDsnOrFriendlyName(), EnsureConnection().GetCurrentBundle().ScriptWithoutParams + Logger.NewLine, false);
+                LogFileManager.GetInstance().WriteToDefault(connectionParams.GetDsnOrFriendlyName(), EnsureConnection().CreateQueryBundle().ScriptWithoutParams + Logger.NewLine, false);
             }
             RefreshBundles();
             // If a transaction is open, the run is treated as stopped by the user. The statement
@@ -794,7 +794,7 @@ namespace QueryEditor
             if (IsTransactionOpen)
             {
                 AppendOutputSafe(Strings.QueryTerminatedByUser);
-                EnsureConnection().CloseStatement();
+                EnsureConnection().CloseCursor();
                 this.EndExecution();
                 return;
             }
@@ -809,14 +809,14 @@ namespace QueryEditor
                 // between results.
                 while (true)
                 {
-                    ExecuteStatement(true, statementNumber++, EnsureConnection().GetCurrentBundle());
+                    ExecuteStatement(true, statementNumber++, EnsureConnection().CreateQueryBundle());
                     if (IsTransactionOpen)
                     {
                         AppendOutputSafe(Strings.QueryTerminatedByUser);
                         break;
                     }
                     string resultError;
-                    var hasMore = EnsureConnection().NextResult(out var resultStatus, out resultError, out string resultMessage);
+                    var hasMore = EnsureConnection().TryGetConnectionParts(out var resultStatus, out resultError, out string resultMessage);
                     if (resultStatus == 1)
                     {
                         AppendOutputSafe(resultMessage);
@@ -838,7 +838,7 @@ namespace QueryEditor
             {
                 // Reconnect path: the run ends first, then a short pause shows the message before
                 // the session is restored. The restore runs on the UI thread.
-                EnsureConnection().CloseStatement();
+                EnsureConnection().CloseCursor();
                 EndExecution();
                 StatusWindow.GetInstance().ShowMessage(Strings.ReestablishingDbConnection, null);
                 Thread.Sleep(500);
@@ -852,7 +852,7 @@ namespace QueryEditor
                 }
                 return;
             }
-            EnsureConnection().CloseStatement();
+            EnsureConnection().CloseCursor();
             // On the named worker thread the next bundle starts directly. Elsewhere it is queued
             // with BeginInvoke, so it runs after the current handler returns.
             if (Thread.CurrentThread.Name != null && Thread.CurrentThread.Name.Equals(LazyStringTable.GetWorkerThreadName()))

@@ -245,11 +245,11 @@ namespace QueryEditor
             {
                 return;
             }
-            if(EnsureConnection() != null && EnsureConnection().E() != null)
+            if(EnsureConnection() != null && EnsureConnection().GetConnectionInfo() != null)
             {
-                NameValueCollection properties = EnsureConnection().D();
-                string rdbmsName = EnsureConnection().E().BackendRdbmsName;
-                string dbmsVersion = EnsureConnection().E().DbmsVersion;
+                NameValueCollection properties = EnsureConnection().GetConnectionOptions();
+                string rdbmsName = EnsureConnection().GetConnectionInfo().BackendRdbmsName;
+                string dbmsVersion = EnsureConnection().GetConnectionInfo().DbmsVersion;
                 string setting = properties.Get(LazyStringTable.BUO());
                 string script = this.GetScriptText();
                 ActiveSession.A(rdbmsName, dbmsVersion, this.GetConnectionParams().DriverName, setting, !this.GetConnectionParams().Jdbc, script);

@@ -79,7 +79,7 @@ namespace QueryEditor
                 if (!this.ResultTargetCombo.Focused) return;
 
                 string text = this.ResultTargetCombo.Text;
-                ColumnStatusBase status = this.EnsureConnection().c(text);
+                ColumnStatusBase status = this.EnsureConnection().ExecuteScript(text);
                 if (status.IsAcceptable(true))
                 {
                     string shortName = status.GetShortName();
@@ -169,7 +169,7 @@ namespace QueryEditor
             // reason.
             if (showTreeNodes)
             {
-                this.EnsureConnection().d().A();
+                this.EnsureConnection().GetCatalogCache().A();
                 this.objectTree.Nodes.Clear();
             }
 

@@ -181,7 +181,7 @@ namespace QueryEditor
             {
                 return;
             }
-            EnsureConnection().LoadTableDefinition(table, connectionParams.Plugin);
+            EnsureConnection().ResolveTable(table, connectionParams.Plugin);
             ShowTableData(table);
             pair.First.CurrentTable = table;
             // ErrorCount is compared before and after the wait. Any error raised while the table
@@ -319,7 +319,7 @@ namespace QueryEditor
                 foreach (string sql in list)
                 {
                     string query = LazyStringTable.PrerequisitePrefix() + sql + LazyStringTable.PrerequisiteSuffix();
-                    if (!EnsureConnection().ExecuteNonQuery(query, null))
+                    if (!EnsureConnection().ExecuteSingleStatement(query, null))
                     {
                         if (bAskAgain || Logger.Confirm(Strings.ExplainPreReq, LazyStringTable.ConfirmTitle()))
                         {

@@ -581,7 +581,7 @@ namespace QueryEditor
             {
                 // Table details are loaded before columns are read, so the list reflects current
                 // catalog data; any failure is shown to the user.
-                EnsureConnection().LoadTableDetails(dbc, connectionParams.Plugin);
+                EnsureConnection().ResolveTable(dbc, connectionParams.Plugin);
                 List<DBColumn> columns = dbc.GetColumns(EnsureConnection());
                 // Layout is suspended while the list is cleared and refilled, so it redraws once
                 // at the end.
@@ -660,7 +660,7 @@ namespace QueryEditor
             detailsList.Clear();
             // Data types are read through the plugin of the current connection, so
             // connectionParams must be set before this runs.
-            List<DBDataType> dataTypes = GetActiveConnection().GetDataTypes(connectionParams.Plugin);
+            List<DBDataType> dataTypes = GetActiveConnection().LoadDataTypes(connectionParams.Plugin);
             detailsList.Columns.Add(Strings.TypeName, -2, HorizontalAlignment.Left);
             detailsList.Columns.Add(Strings.TypeID, -2, HorizontalAlignment.Left);
             detailsList.Columns.Add(Strings.CaseSensitive, -2, HorizontalAlignment.Left);

@@ -68,12 +68,12 @@ namespace QueryEditor
                 sqlObject.b(i.hp);
                 sqlObject.A(i.hS);
 
-                var sql = connectionParams.Plugin.lm.LJ.A(sqlObject, null, GetActiveConnection().A(connectionParams.Plugin));
+                var sql = connectionParams.Plugin.lm.LJ.A(sqlObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
                 var dm = new ResultTable();
                 var dCols = new List<DBColumn>();
                 dm.SetQueryBundle(new QueryBundle(sql));
                 dm.SetOptions(EnsureConnection());
-                if (GetActiveConnection().A(dm.GetQueryBundle(), dm, dCols, -1).IsAcceptable(true)) {
+                if (GetActiveConnection().ExecuteAndFill(dm.GetQueryBundle(), dm, dCols, -1).IsAcceptable(true)) {
                     for (int i2 = 0; i2 < dCols.Count; i2++) {
                         var c = dCols[i2];
                         vi = new ListViewItem(c.ColumnName, 27);
@@ -131,7 +131,7 @@ namespace QueryEditor
             try {
                 NodeKind tag = (NodeKind)node.Tag;
 
-                GetActiveConnection().A(table, connectionParams.Plugin);
+                GetActiveConnection().ResolveTable(table, connectionParams.Plugin);
 
                 if (InvokeRequired) {
                     Invoke(new MethodInvoker(() => ShowObjectDetails(node, table, tag)));
@@ -156,12 +156,12 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags();
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().A(connectionParams.Plugin));
+            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
             dv.SetOptions(EnsureConnection());
-            if (GetActiveConnection().A(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
+            if (GetActiveConnection().ExecuteAndFill(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
                 ResultGrid.SetDataSource(dv);
             }
             ResultGrid.DbColumns(dBColumnList);
@@ -183,12 +183,12 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags();
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().A(connectionParams.Plugin));
+            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
             dv.SetOptions(EnsureConnection());
-            if (GetActiveConnection().A(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
+            if (GetActiveConnection().ExecuteAndFill(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
                 // Shows only the first row, as name and value pairs. Empty results leave the list
                 // cleared.
                 if (dv.RowCount() > 0) {
@@ -212,7 +212,7 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags();
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().A(connectionParams.Plugin));
+            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             var sql2 = data.LJ.A(GetActiveConnection(), sql, 1);
             SqlEditor.Text = sql2;
         }
@@ -222,12 +222,12 @@ namespace QueryEditor
             // Selected index 0 means a default row limit of 1000. Any other choice uses the combo
             // box text.
             sQLObject.A(FontSizeCombo.SelectedIndex == 0 ? "1000" : FontSizeCombo.Text);
-            string sql = data.LJ.A(sQLObject, null, GetActiveConnection().A(connectionParams.Plugin));
+            string sql = data.LJ.A(sQLObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
             dv.SetOptions(EnsureConnection());
-            bool flag = EnsureConnection().A(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true);
+            bool flag = EnsureConnection().ExecuteAndFill(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true);
             if (flag) {
                 int i2 = dv.RowCount();
                 for (int i3 = 0; i3 < i2; i3++) {
@@ -354,13 +354,13 @@ namespace QueryEditor
                 if (isScriptCommandSupported && columnCount > 5 && col >= 5) {
                     break;
                 }
-                DBColumn column = EnsureConnection().A((ushort)(col + 1));
+                DBColumn column = EnsureConnection().GetColumnAt((ushort)(col + 1));
                 columns.Add(column);
                 node.SetHeader(column.ColumnName, col);
             }
             if (isScriptCommandSupported) {
                 for (ushort col2 = 0; col2 < columnCount; col2 += 1) {
-                    DBColumn column2 = EnsureConnection().A((ushort)(col2 + 1));
+                    DBColumn column2 = EnsureConnection().GetColumnAt((ushort)(col2 + 1));
                     list.Add(column2);
                 }
             }
@@ -373,7 +373,7 @@ namespace QueryEditor
                 node.SetHeader(Strings.Size, 3);
                 node.SetHeader(Strings.Nullable, 4);
             }
-            EnsureConnection().A(columns);
+            EnsureConnection().SetColumns(columns);
             int displayRowsLimit = AppSettings.A().b().b();
             // The first result set and later ones use different tab builders. When the call comes
             // from a worker thread, both run on the UI thread through Invoke.
@@ -408,7 +408,7 @@ namespace QueryEditor
             StringBuilder separator = new StringBuilder();
             int maxWidth = AppSettings.A().b().p();
             for (ushort col = 0; col < columnCount; col += 1) {
-                DBColumn column = EnsureConnection().A((ushort)(col + 1));
+                DBColumn column = EnsureConnection().GetColumnAt((ushort)(col + 1));
                 columns.Add(column);
                 layouts.Add(new ColumnLayout());
                 layouts[col].un = AppSettings.A().b().j() && column.IsNumericType();
@@ -460,7 +460,7 @@ namespace QueryEditor
             // Fetches row by row until the fetch status is not acceptable, a transaction is open,
             // the user cancels, or the row limit is reached. A limit of -1 means no limit.
             while (true) {
-                status = EnsureConnection().h();
+                status = EnsureConnection().FetchNextRow();
                 if (!status.IsAcceptable(true)) {
                     if (status.IsInvalid()) {
                         AppendOutputSafe(status.GetDisplayName());
@@ -478,7 +478,7 @@ namespace QueryEditor
                     break;
                 }
                 for (int i = 0; i < columnCount; i++) {
-                    CellValue cell = EnsureConnection().A(columns[i]);
+                    CellValue cell = EnsureConnection().GetCellValue(columns[i]);
                     string str;
                     if (cell.ha) {
                         if (cell.Hz) {
@@ -676,7 +676,7 @@ namespace QueryEditor
             // the reset.
             Logger.A(this, true);
             ShowResultPanel(Density.Large, true);
-            EnsureConnection().A(table, connectionParams.Plugin);
+            EnsureConnection().ResolveTable(table, connectionParams.Plugin);
             WaitForTableLoad(table);
             ShowTableData(table);
             var navBar = new TableToolbar(this, table);
@@ -743,7 +743,7 @@ namespace QueryEditor
                 .Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase));
             ExecutionEnd = DateTime.Now;
             IsReloading = true;
-            EnsureConnection().A(queryParams, true, out int num, flag, ExecuteQuery, null);
+            EnsureConnection().ExecuteWithProgress(queryParams, true, out int num, flag, RunScript, null);
         }
 
         private void RunQuery(object sender, EventArgs e) {

@@ -408,7 +408,7 @@ namespace QueryEditor
 
         private List<SelectableItem> GetCatalogEntries()
         {
-            List<string> availableDsn = GetActiveConnection().c();
+            List<string> availableDsn = GetActiveConnection().ListCatalogNames();
             List<SelectableItem> pluginDsn = new List<SelectableItem>();
 
             // Without connection parameters the list is empty; a plugin list, when present, is
@@ -437,7 +437,7 @@ namespace QueryEditor
             // before they are read.
             if (selectedSchemaObj == null) return null;
 
-            EnsureConnection().A(selectedSchemaObj, connectionParams.Plugin);
+            EnsureConnection().ResolveTable(selectedSchemaObj, connectionParams.Plugin);
             return selectedSchemaObj.C(this.GetActiveConnection());
         }
 
@@ -458,7 +458,7 @@ namespace QueryEditor
             // Types are loaded only once per node; a node that already has children is left alone.
             if (DiagramsNode.Nodes.Count > 0) return;
 
-            List<DBDataType> sortedDataTypes = EnsureConnection().A(connectionParams.Plugin);
+            List<DBDataType> sortedDataTypes = EnsureConnection().LoadDataTypes(connectionParams.Plugin);
             var sortedSimpleNodeList = sortedDataTypes.Select(dataType => new TreeNode(dataType.TypeName) { ImageIndex = 58, SelectedImageIndex = 58, Tag = NodeKind.DataTypesFolder });
             foreach (var custDataType in sortedSimpleNodeList)
             {
@@ -518,7 +518,7 @@ namespace QueryEditor
                 // The status is read again on every pass; when it is not acceptable the loop
                 // stops, and an error message with the rows fetched so far is written only when it
                 // is invalid.
-                ColumnStatusBase dbConnectorForThisThread = EnsureConnection().h();
+                ColumnStatusBase dbConnectorForThisThread = EnsureConnection().FetchNextRow();
 
                 if (dbConnectorForThisThread.IsAcceptable(true) == false)
                 {
@@ -555,10 +555,10 @@ namespace QueryEditor
 
                 for (ushort col = 0; col < columnSize; col++)
                 {
-                    CellValue data = EnsureConnection().A(columnsMetaList[col]);
+                    CellValue data = EnsureConnection().GetCellValue(columnsMetaList[col]);
                     // Null cells are written as the connection's null display text instead of the
                     // cell's value.
-                    dataFeeder.A(col, rowCount, data.Hz ? EnsureConnection().G() : data.A());
+                    dataFeeder.A(col, rowCount, data.Hz ? EnsureConnection().GetDefaultValue() : data.A());
                 }
 
                 // At exactly 50 rows the grid is shown once in its hidden state; the final Invoke
@@ -601,16 +601,16 @@ namespace QueryEditor
                 // A cached list is used when the cache supports the object type and fills the
                 // list; otherwise the server is queried and the cache is refilled. Errors give an
                 // empty list, never null.
-                if (EnsureConnection().d().A(objectType))
+                if (EnsureConnection().GetCatalogCache().ValidateFile(objectType))
                 {
                     tableList = new List<TableInfo>();
-                    refreshNeeded = EnsureConnection().d().A(tableList, objectType, (ObjectFilter)this) == false;
+                    refreshNeeded = EnsureConnection().GetCatalogCache().LoadObjects(tableList, objectType, (ObjectFilter)this) == false;
                 }
 
                 if (refreshNeeded)
                 {
-                    tableList = EnsureConnection().A(null, catalog, schema, objectType, (ObjectFilter)this);
-                    EnsureConnection().d().A(tableList, objectType);
+                    tableList = EnsureConnection().FindTables(null, catalog, schema, objectType, (ObjectFilter)this);
+                    EnsureConnection().GetCatalogCache().SaveObjects(tableList, objectType);
                 }
                 else
                     IsBusy = true;
@@ -883,7 +883,7 @@ namespace QueryEditor
             // A width of -2 sizes the value column to fill the remaining width of the list view.
             detailsList.Columns.Add(LazyStringTable.SS(), -2, HorizontalAlignment.Left);
 
-            NameValueCollection nvc = EnsureConnection().D();
+            NameValueCollection nvc = EnsureConnection().GetConnectionOptions();
             for (int i = 0; i < nvc.Count; i++)
             {
                 ListViewItem item = new ListViewItem(nvc.GetKey(i), 27);

@@ -120,7 +120,7 @@ namespace QueryEditor
 			// Splits the script into statements for the dialect and returns how many there are.
 			// Each statement is formatted separately by index below.
 			int count = batch.A(sql, dialect);
-			SqlFormatter formatter = new SqlFormatter(EnsureConnection().E().IdentifierQuoteChar);
+			SqlFormatter formatter = new SqlFormatter(EnsureConnection().GetConnectionInfo().IdentifierQuoteChar);
 			StringBuilder result = new StringBuilder();
 			for (int i = 0; i < count; i++)
 			{
@@ -608,8 +608,8 @@ namespace QueryEditor
 				return LazyStringTable.BTn();
 			}
 			StringBuilder info = new StringBuilder();
-			info.Append(LazyStringTable.BTO()).Append(GetActiveConnection().E().BackendRdbmsName).Append(LazyStringTable.BIW());
-			info.Append(LazyStringTable.BTo()).Append(GetActiveConnection().E().DbmsVersion).Append(LazyStringTable.BIW());
+			info.Append(LazyStringTable.BTO()).Append(GetActiveConnection().GetConnectionInfo().BackendRdbmsName).Append(LazyStringTable.BIW());
+			info.Append(LazyStringTable.BTo()).Append(GetActiveConnection().GetConnectionInfo().DbmsVersion).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTP()).Append(connectionParams.DriverName ?? LazyStringTable.qh()).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTp()).Append(true).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTQ()).Append(true).Append(LazyStringTable.BIW());
@@ -707,7 +707,7 @@ namespace QueryEditor
 			{
 				DataSession = new QueryFilterDialog();
 			}
-			GetActiveConnection().A(CurrentTable, connectionParams.Plugin);
+			GetActiveConnection().ResolveTable(CurrentTable, connectionParams.Plugin);
 			string filter;
 			if (DataSession.ShowFilterDialog(this, out filter, GetActiveConnection(), CurrentTable))
 			{
@@ -895,7 +895,7 @@ namespace QueryEditor
 			// reloaded and auto-complete is refreshed.
 			if (Logger.A(string.Format(Strings.RunQueryConfirmation, sql), LazyStringTable.adY()))
 			{
-				ColumnStatusBase status = GetActiveConnection().A(new QueryBundle(sql, (List<QueryParameter>)null));
+				ColumnStatusBase status = GetActiveConnection().ExecuteBundle(new QueryBundle(sql, (List<QueryParameter>)null));
 				if (!status.IsAcceptable(true))
 				{
 					Logger.A(this, status.GetDisplayName());
@@ -954,7 +954,7 @@ namespace QueryEditor
 				Logger.A(this, readonlyMessage);
 				return;
 			}
-			GetActiveConnection().A(grid.CurrentTable, connectionParams.Plugin);
+			GetActiveConnection().ResolveTable(grid.CurrentTable, connectionParams.Plugin);
 			if (grid.CurrentTable.hn == null)
 			{
 				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BTt());

@@ -273,7 +273,7 @@ namespace QueryEditor
 
             // Table details are loaded before the wizard starts so that it can build the column
             // editors.
-            EnsureConnection().LoadTableDetails(grid.CurrentTable, connectionParams.Plugin);
+            EnsureConnection().ResolveTable(grid.CurrentTable, connectionParams.Plugin);
             int rowIndex = -1;
             if (grid.CurrentRow != null)
             {
@@ -380,7 +380,7 @@ namespace QueryEditor
                 return;
             }
 
-            bool schemaSupported = GetActiveConnection().GetDriverInfo().SchemaIsSupported;
+            bool schemaSupported = GetActiveConnection().GetConnectionInfo().SchemaIsSupported;
             if (ResultSetViewer != null && ResultSetViewer.Visible)
             {
                 // The typed filter shrinks on backspace only when it is not empty, and it grows
@@ -707,7 +707,7 @@ namespace QueryEditor
                 return;
             }
 
-            EnsureConnection().LoadTableDetails(table, connectionParams.Plugin);
+            EnsureConnection().ResolveTable(table, connectionParams.Plugin);
             table.RefreshColumns(GetActiveConnection());
             string script = LazyStringTable.GetDefaultText();
             // The menu item Tag must hold an integer string from 1 to 7. Any other number leaves
@@ -832,7 +832,7 @@ namespace QueryEditor
 
             using (ProgressDialog dialog = new ProgressDialog())
             {
-                GetActiveConnection().LoadTableDetails(table, connectionParams.Plugin);
+                GetActiveConnection().ResolveTable(table, connectionParams.Plugin);
                 dialog.OpenWithData(connectionParams, GetActiveConnection(), tableList, viewList, GetHistoryItems(), table);
             }
         }

@@ -119,7 +119,7 @@ namespace QueryEditor
 			// Table details are loaded up front so the wizard sees complete table information.
 			foreach (TableInfo table in this.tableList)
 			{
-				this.GetActiveConnection().A(table, this.connectionParams.Plugin);
+				this.GetActiveConnection().ResolveTable(table, this.connectionParams.Plugin);
 			}
 			StatusWindow.GetInstance().ShowMessage(Strings.E(), null);
 			using (TableImportWizard wizard = new TableImportWizard())
@@ -444,7 +444,7 @@ namespace QueryEditor
 						}
 						fields = null;
 					}
-					this.GetActiveConnection().A(table, this.connectionParams.Plugin);
+					this.GetActiveConnection().ResolveTable(table, this.connectionParams.Plugin);
 					List<DBColumn> list = table.C(this.GetActiveConnection());
 					if (list != null)
 					{
@@ -670,7 +670,7 @@ namespace QueryEditor
 				TableInfo table = this.FindObjectByName(text, true);
 				if (table != null)
 				{
-					this.EnsureConnection().A(table, this.connectionParams.Plugin);
+					this.EnsureConnection().ResolveTable(table, this.connectionParams.Plugin);
 					text = (table.A(this.EnsureConnection(), Strings.L(), -1, false, true));
 				}
 			}

@@ -320,8 +320,8 @@ namespace QueryEditor
 		{
 			// Both tables need their columns loaded before the parent column lookup and the WHERE
 			// clause below can work.
-			EnsureConnection().LoadColumns(parentTable, connectionParams.Plugin);
-			EnsureConnection().LoadColumns(childTable, connectionParams.Plugin);
+			EnsureConnection().ResolveTable(parentTable, connectionParams.Plugin);
+			EnsureConnection().ResolveTable(childTable, connectionParams.Plugin);
 			DBColumn column = parentTable.FindColumn(columnName);
 			if (column == null)
 			{
@@ -334,7 +334,7 @@ namespace QueryEditor
 			List<DBColumn> columns = new List<DBColumn>();
 			result.SetQueryBundle(new QueryBundle(query, (List<QueryParameter>)null));
 			result.SetOptions(EnsureConnection());
-			if (EnsureConnection().Execute(result.GetQueryBundle(), result, columns, -1).IsAcceptable(true))
+			if (EnsureConnection().ExecuteAndFill(result.GetQueryBundle(), result, columns, -1).IsAcceptable(true))
 			{
 				// The main result grid shows the parent rows in place of its contents; any other
 				// grid shows them below itself.
@@ -421,7 +421,7 @@ namespace QueryEditor
 		/// </summary>
 		public void WaitForTableLoad(TableInfo table)
 		{
-			Task task = Task.Run(() => EnsureConnection().A(table, connectionParams.Plugin));
+			Task task = Task.Run(() => EnsureConnection().ResolveTable(table, connectionParams.Plugin));
 			task.Wait();
 		}
 
@@ -462,7 +462,7 @@ namespace QueryEditor
 			}
 			try
 			{
-				List<TableInfo> tables = EnsureConnection().GetTables(null, schemaPart, objectPart, LazyStringTable.TableTypeFilter(), this);
+				List<TableInfo> tables = EnsureConnection().FindTables(null, schemaPart, objectPart, LazyStringTable.TableTypeFilter(), this);
 				if (tables != null && tables.Count > 0)
 				{
 					// Only the first returned table is looked at; the loop always returns on its
@@ -650,7 +650,7 @@ namespace QueryEditor
 					TableInfo table = FindObjectByName(text, true);
 					if (table != null)
 					{
-						EnsureConnection().LoadColumns(table, connectionParams.Plugin);
+						EnsureConnection().ResolveTable(table, connectionParams.Plugin);
 						// The current editor line decides the expansion: a bare SELECT line gets a
 						// column list and a FROM clause, and a bare INSERT or UPDATE line gets
 						// column assignments. Any other line inserts the plain name.
@@ -817,7 +817,7 @@ namespace QueryEditor
 			{
 				try
 				{
-					EnsureConnection().Commit();
+					EnsureConnection().CommitChanges();
 					HasPendingTransaction = false;
 					return false;
 				}
