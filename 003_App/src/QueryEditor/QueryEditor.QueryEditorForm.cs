@@ -772,7 +772,7 @@ return null;
 }
 // The name is normalized by the connection before matching. The second table list is searched only
 // when the setting check returns false.
-name = EnsureConnection().C( name );
+name = EnsureConnection().StripQuoteChars( name );
 try
 {
 foreach (TableInfo table in tableList)

@@ -725,11 +725,11 @@ namespace QueryEditor
 
                 if (added)
                 {
-                    if (EnsureConnection().GetMetadataCache() != null)
+                    if (EnsureConnection().GetCatalogCache() != null)
                     {
                         // The cached metadata for the table is invalidated, so the added key
                         // fields do not stay hidden behind stale metadata.
-                        EnsureConnection().GetMetadataCache().Invalidate(table);
+                        EnsureConnection().GetCatalogCache().SaveTable(table);
                     }
                 }
             }

@@ -166,7 +166,7 @@ namespace QueryEditor
             // The header is written only in mode 1 and only when the setting allows it.
             if(AppSettings.A().b().d() && mode == 1)
             {
-                this.AppendOutputSafe(LazyStringTable.BUl() + Logger.Ma + LazyStringTable.BUM() + Logger.Ma + EnsureConnection().I().ScriptWithoutParams + Logger.Ma);
+                this.AppendOutputSafe(LazyStringTable.BUl() + Logger.Ma + LazyStringTable.BUM() + Logger.Ma + EnsureConnection().CreateQueryBundle().ScriptWithoutParams + Logger.Ma);
             }
         }
 

@@ -499,9 +499,9 @@ namespace QueryEditor
                 }
                 // The table cache is only updated when at least one key field was added and a
                 // cache exists, so the added keys are held there as well as on the table.
-                if (added && EnsureConnection().GetTableCache() != null)
+                if (added && EnsureConnection().GetCatalogCache() != null)
                 {
-                    EnsureConnection().GetTableCache().Update(table);
+                    EnsureConnection().GetCatalogCache().SaveTable(table);
                 }
             }
             // Code generation always receives a one-element list holding this table, whether or

@@ -821,7 +821,7 @@ namespace QueryEditor
 		{
 			try
 			{
-				EnsureConnection().a();
+				EnsureConnection().CommitChanges();
 				// The pending flag is cleared only after the commit returns without throwing. On
 				// failure it stays set and the error is logged.
 				HasPendingTransaction = false;

@@ -708,7 +708,7 @@ namespace QueryEditor
 
 			HistoryEntry entry = new HistoryEntry();
 			TimeSpan elapsed = DateTime.Now - ExecutionEnd;
-			entry.Query = EnsureConnection().GetLastQuery().OriginalScript;
+			entry.Query = EnsureConnection().CreateQueryBundle().OriginalScript;
 			entry.DurationMs = (int)elapsed.TotalMilliseconds;
 			// The row count is clamped to int.MaxValue, so 3,000,000,000 rows are stored as
 			// 2,147,483,647 instead of overflowing to a negative number.
