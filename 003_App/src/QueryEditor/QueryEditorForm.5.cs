@@ -480,14 +480,14 @@ namespace QueryEditor
                 for (int i = 0; i < columnCount; i++) {
                     CellValue cell = EnsureConnection().GetCellValue(columns[i]);
                     string str;
-                    if (cell.ha) {
-                        if (cell.Hz) {
+                    if (!cell.IsNull) {
+                        if (cell.IsBinary) {
                             str = "{binary}";
                         } else {
                             // Longer text is cut to the column width, so every row keeps the same
                             // layout. Binary cells and null cells are shown by fixed markers
                             // instead of their values.
-                            str = ((cell.A().Length > (int)layouts[i].uN) ? cell.A().Substring(0, (int)layouts[i].uN) : cell.A());
+                            str = ((cell.Value.Length > (int)layouts[i].uN) ? cell.Value.Substring(0, (int)layouts[i].uN) : cell.Value);
                         }
                     } else {
                         str = "{null}";

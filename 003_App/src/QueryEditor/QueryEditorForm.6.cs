@@ -500,14 +500,14 @@ namespace QueryEditor
             {
                 for (ushort col = 0; col < columnsMetaList.Count; col++)
                 {
-                    dataFeeder.A(0, col, columnsMetaList[col].ColumnName);
-                    dataFeeder.A(1, col, columnsMetaList[col].DatatypeName);
-                    dataFeeder.A(2, col, columnsMetaList[col].Datatype.ToString() ?? LazyStringTable.E());
-                    dataFeeder.A(3, col, columnsMetaList[col].DisplaySize.ToString() ?? LazyStringTable.E());
-                    dataFeeder.A(4, col, columnsMetaList[col].ColumnNumber.ToString() ?? LazyStringTable.E());
+                    dataFeeder.SetCell(0, col, columnsMetaList[col].ColumnName);
+                    dataFeeder.SetCell(1, col, columnsMetaList[col].DatatypeName);
+                    dataFeeder.SetCell(2, col, columnsMetaList[col].Datatype.ToString() ?? LazyStringTable.E());
+                    dataFeeder.SetCell(3, col, columnsMetaList[col].DisplaySize.ToString() ?? LazyStringTable.E());
+                    dataFeeder.SetCell(4, col, columnsMetaList[col].ColumnNumber.ToString() ?? LazyStringTable.E());
                 }
 
-                dataFeeder.a();
+                dataFeeder.SetLoaded(true);
                 this.Invoke(new MethodInvoker(() => RefreshResultAt(true, resultTabIndex)));
                 this.AppendOutputSafe(LazyStringTable.E());
                 return columnsMetaList.Count;
@@ -558,7 +558,7 @@ namespace QueryEditor
                     CellValue data = EnsureConnection().GetCellValue(columnsMetaList[col]);
                     // Null cells are written as the connection's null display text instead of the
                     // cell's value.
-                    dataFeeder.A(col, rowCount, data.Hz ? EnsureConnection().GetDefaultValue() : data.A());
+                    dataFeeder.SetCell(col, rowCount, data.IsNull ? EnsureConnection().GetDefaultValue() : data.Value);
                 }
 
                 // At exactly 50 rows the grid is shown once in its hidden state; the final Invoke
@@ -574,7 +574,7 @@ namespace QueryEditor
                 rowCount++;
             }
 
-            dataFeeder.a();
+            dataFeeder.SetLoaded(true);
             this.Invoke(new MethodInvoker(() => RefreshResultAt(true, resultTabIndex)));
             this.AppendOutputSafe(LazyStringTable.E());
 
