@@ -515,7 +515,7 @@ namespace QueryEditor
 		/// With no excluded prefixes, or while FilterDepth is above zero, everything is allowed.
 		/// Otherwise a name starting with any excluded prefix, ignoring case, is hidden.
 		/// </summary>
-		public bool IsConstraintAllowed(ProcedureInfo procedure)
+		public bool Accept(ProcedureInfo procedure)
 		{
 			if (ExcludedPrefixes == null || ExcludedPrefixes.Count == 0)
 			{
@@ -535,7 +535,7 @@ namespace QueryEditor
 			return true;
 		}
 
-		public bool IsTableAllowed(TableInfo table)
+		public bool Accept(TableInfo table)
 		{
 			if (ExcludedPrefixes == null || ExcludedPrefixes.Count == 0)
 			{
