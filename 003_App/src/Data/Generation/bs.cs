@@ -1,0 +1,16 @@
+namespace Data.Generation
+{
+    /// <summary>
+    /// Outcome of DbObjectScripter.ResolveTarget (the comment table): ja = not looked up yet,
+    /// JZ = not found or no table list, Jz = not found (kept), JB = found without the expected
+    /// column, Jy = found with it.
+    /// </summary>
+    public enum bs
+    {
+        ja,
+        JZ,
+        Jz,
+        JB,
+        Jy
+    }
+}
