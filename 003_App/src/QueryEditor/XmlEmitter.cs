@@ -112,9 +112,17 @@ namespace QueryEditor
             return true;
         }
 
+        /// <summary>
+        /// The value-object template this generator fills.
+        /// </summary>
+        protected virtual TemplateKind GetTemplateKind()
+        {
+            return TemplateKind.JavaVo;
+        }
+
         protected virtual void WriteProcedureDefinition(TextFileWriter writer)
         {
-            string template = LoadTemplate(TemplateKind.JavaVo);
+            string template = LoadTemplate(GetTemplateKind());
             IDictionary<string, string> values = new Dictionary<string, string>();
 
             // Only the base metadata is present before the four keys below are added, and they

@@ -18,14 +18,14 @@ namespace App.History {
             // output format differs.
             return kind switch
             {
-                TemplateKind.Text => new TextEmitter(database, exportOptions, options),
-                TemplateKind.Xml => new XmlEmitter(database, exportOptions, options),
-                TemplateKind.Json => new JsonEmitter(database, exportOptions, options),
-                TemplateKind.Yaml => new YamlEmitter(database, exportOptions, options),
+                TemplateKind.Java => new TextEmitter(database, exportOptions, options),
+                TemplateKind.BaseDao => new XmlEmitter(database, exportOptions, options),
+                TemplateKind.UnitTest => new JsonEmitter(database, exportOptions, options),
+                TemplateKind.CSharp => new YamlEmitter(database, exportOptions, options),
                 TemplateKind.Csv => new CsvEmitter(database, exportOptions, options),
                 TemplateKind.Html => new HtmlEmitter(database, exportOptions, options),
-                TemplateKind.Markdown => new MarkdownEmitter(database, exportOptions, options),
-                TemplateKind.Binary => new BinaryEmitter(database, exportOptions, options),
+                TemplateKind.Default => new MarkdownEmitter(database, exportOptions, options),
+                TemplateKind.Php5 => new BinaryEmitter(database, exportOptions, options),
                 _ => null
             };
         }
