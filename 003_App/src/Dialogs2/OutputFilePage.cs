@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using App.Core;
 using WinSQL.Properties;
 
 namespace Dialogs2
@@ -67,10 +66,14 @@ namespace Dialogs2
 
         private void OnBrowseClick(object sender, EventArgs e)
         {
-            string fileName = FileHelper.A(Strings.ExportTemplateFileName, pathTextBox.Text, false, null, null);
-            if (fileName != null)
+            using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                pathTextBox.Text = fileName;
+                dialog.Title = Strings.ExportTemplateFileName;
+                dialog.FileName = pathTextBox.Text;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    pathTextBox.Text = dialog.FileName;
+                }
             }
         }
     }
