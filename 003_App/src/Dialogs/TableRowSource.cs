@@ -30,7 +30,7 @@ namespace Dialogs {
 			Workbook workbook;
 			try {
 				ExportDialog workbookReader = new ExportDialog();
-				workbook = workbookReader.Open(fileName);
+				workbook = workbookReader.ReadSheets(fileName);
 				workbookReader.Close();
 			}
 			catch (Exception e) {

@@ -346,7 +346,7 @@ namespace App.DataBagWizard
             try
             {
                 ExportDialog reader = new ExportDialog();
-                Workbook workbook = reader.Open(fileName);
+                Workbook workbook = reader.ReadSheets(fileName);
                 optionsPanel.LoadWorkbook(workbook, null);
                 reader.Close();
             }

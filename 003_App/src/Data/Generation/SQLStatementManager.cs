@@ -68,9 +68,9 @@ namespace Data.Generation {
 			
 			grid.CopySelection(3);
 			var dialog = new App.Connections.ExportDialog();
-			dialog.Initialize(true, "");
-			if (!dialog.Confirm()) return;
-			dialog.Run();
+			dialog.Open(true, "");
+			if (!dialog.Visible) return;
+			dialog.SaveWorkbook();
 		}
 		
 	}
