@@ -28,6 +28,12 @@ namespace App.Core
         public IResultSet DataSource;
         public IWin32Window Owner;
 
+        /// <summary>
+        /// The plugin's SQL templates. Each is a ScriptOptions: IsEnabled, and a ScriptBuilder
+        /// whose BuildColumnValues fills the template from an IndexDefinition and the data types
+        /// (GetDataTypes), whose GenerateScript / TryFormatRow run the filled SQL and return its
+        /// result column as script text, and whose Position is that column (1-based).
+        /// </summary>
         public ScriptOptions CreateTableTemplate;
         public ScriptOptions AlterTableTemplate;
         public ScriptOptions RowCountTemplate;
