@@ -67,7 +67,7 @@ namespace Dialogs
 		{
 			InitializeComponent();
 			InitializeImages();
-			rowsGrid.AddRowsChanged(OnRowsChanged);
+			rowsGrid.RowsChanged += OnRowsChanged;
 			moreRowsButton.Click += OnMoreRowsClick;
 			fewerRowsButton.Click += OnFewerRowsClick;
 		}

@@ -133,8 +133,8 @@ namespace Dialogs2
         /// </summary>
         public void ShowForTable(Database3 converter, TableInfo source, IWin32Window own)
         {
-            Text = LazyStringTable.Bdz() + source.a(LazyStringTable.E());
-            txtTableName.Text = source.a(LazyStringTable.E());
+            Text = LazyStringTable.Bdz() + source.QuoteQualifiedName(LazyStringTable.E());
+            txtTableName.Text = source.QuoteQualifiedName(LazyStringTable.E());
             SetDefaultFilePath();
 
             txtTableName.TabStop = false;          

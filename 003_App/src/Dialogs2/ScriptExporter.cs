@@ -95,7 +95,7 @@ namespace Dialogs2
             // from the result's columns.
             if (holder.GenerateCreateTableStmt && tableInfo != null)
             {
-                text = tableInfo.GenerateCreateTable(database, exportOptions, false);
+                text = tableInfo.BuildCreateTableScript(database, exportOptions, false);
             }
 
             ColumnStatusBase status = database.Execute(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
@@ -145,7 +145,7 @@ namespace Dialogs2
                         TableName = holder.TargetTableName
                     };
 
-                    text = info.GenerateCreateTable(database, null, false);
+                    text = info.BuildCreateTableScript(database, null, false);
                 }
                 // The CREATE statement is followed by the editor's query terminator, so it runs as
                 // a separate batch.

@@ -667,9 +667,9 @@ namespace Dialogs2
             insertVariableButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.InsertIcon);
             if (template != null)
             {
-                memoField.Text = template.GetDescription();
-                shortcutField.Text = template.GetShortcut();
-                ((Control) templateEditor).Text = template.Content();
+                memoField.Text = template.GetDescriptionOrDefault();
+                shortcutField.Text = template.GetNameOrDefault();
+                ((Control) templateEditor).Text = template.Content;
                 // When an existing template is edited, its shortcut cannot be changed. Only new
                 // templates get an editable shortcut.
                 shortcutField.ReadOnly = true;
@@ -737,9 +737,9 @@ namespace Dialogs2
             }
 
             CodeTemplate2 result = new CodeTemplate2();
-            result.SetShortcut(shortcutField.Text);
-            result.SetContent(((Control) templateEditor).Text);
-            result.SetDescription(memoField.Text);
+            result.Name = shortcutField.Text;
+            result.Content = ((Control) templateEditor).Text;
+            result.Description = memoField.Text;
             result.SaveToFile();
             return result;
         }

@@ -12,7 +12,7 @@ using Resources2;
 namespace App.Editing2
 {
 	/// <summary>
-	/// Page of text-file export options. Modified turns true on user edits and is cleared only by
+	/// Page of text-file export options. userChangedSettings turns true on user edits and is cleared only by
 	/// LoadSettings; callers read the choices through the getters below.
 	/// </summary>
 	public class FileTargetPage : UserControl
@@ -20,7 +20,7 @@ namespace App.Editing2
 		private System.Windows.Forms.ToolTip toolTip;
 		private string sourceText;
 		private bool fileNameEdited;
-		public bool Modified = false;
+		public bool userChangedSettings = false;
 		private System.ComponentModel.IContainer components = null;
 
 		public FileTargetPage()
@@ -101,12 +101,12 @@ namespace App.Editing2
 			}
 		}
 
-		public string GetEnclosureCharacter()
+		public string GetTextQualifier()
 		{
 			return enclosureTextBox.Text;
 		}
 
-		public string GetSeparator()
+		public string GetDelimiterName()
 		{
 			return separatorComboBox.Text;
 		}
@@ -115,7 +115,7 @@ namespace App.Editing2
 		/// Returns null unless both name and folder are filled. Folder "C:\out" with "a.csv" gives
 		/// "C:\out\a.csv".
 		/// </summary>
-		public string GetFullPath()
+		public string GetFileName()
 		{
 			if (String.IsNullOrEmpty(fileNameTextBox.Text) || String.IsNullOrEmpty(locationTextBox.Text)) return null;
 			return Path.Combine(locationTextBox.Text, fileNameTextBox.Text);
@@ -129,35 +129,35 @@ namespace App.Editing2
 			locationTextBox.Text = folder;
 			// Picking a folder also ends file-name suggestions.
 			fileNameEdited = true;
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		private void OnOptionChanged(object sender, System.EventArgs e)
 		{
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		private void OnEnclosureKeyPress(object sender, KeyPressEventArgs e)
 		{
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		private void OnFileNameKeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Any key press counts, including Backspace, and stops further suggestions.
 			fileNameEdited = true;
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		private void OnLocationKeyPress(object sender, KeyPressEventArgs e)
 		{
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		private void OnSeparatorChanged(object sender, System.EventArgs e)
 		{
 			SuggestFileName();
-			Modified = true;
+			userChangedSettings = true;
 		}
 
 		public void LoadSettings(ExportSettings settings)
@@ -167,31 +167,31 @@ namespace App.Editing2
 			fileNameTextBox.Text = Path.GetFileName(settings.FileName);
 			locationTextBox.Text = Path.GetDirectoryName(settings.FileName);
 			separatorComboBox.Text = settings.DelimiterName;
-			enclosureTextBox.Text = settings.TextQualifier();
-			fixedLengthCheckBox.Checked = settings.TrimValues();
-			includeTitlesCheckBox.Checked = settings.IncludeColumnNames();
-			nullCheckBox.Checked = settings.IncludeHeader();
+			enclosureTextBox.Text = settings.TextQualifier;
+			fixedLengthCheckBox.Checked = settings.TrimValues;
+			includeTitlesCheckBox.Checked = settings.IncludeColumnNames;
+			nullCheckBox.Checked = settings.IncludeHeader;
 			escapeCrlfCheckBox.Checked = settings.QuoteValues;
 			// Cleared last, because the assignments above fire the change handlers that set it.
-			Modified = false;
+			userChangedSettings = false;
 		}
 
-		public bool IsFixedLength()
+		public bool GetTrimValues()
 		{
 			return fixedLengthCheckBox.Checked;
 		}
 
-		public bool IncludesColumnTitles()
+		public bool GetIncludeColumnNames()
 		{
 			return includeTitlesCheckBox.Checked;
 		}
 
-		public bool ReplacesNullValues()
+		public bool GetIncludeHeader()
 		{
 			return nullCheckBox.Checked;
 		}
 
-		public bool EscapesCrlf()
+		public bool GetQuoteValues()
 		{
 			return escapeCrlfCheckBox.Checked;
 		}
@@ -199,7 +199,7 @@ namespace App.Editing2
 		/// <summary>
 		/// Suggestion runs immediately, and again on later separator changes.
 		/// </summary>
-		public void SetSourceFile(string source)
+		public void SetSourceQuery(string source)
 		{
 			sourceText = source;
 			SuggestFileName();
