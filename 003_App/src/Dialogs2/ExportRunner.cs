@@ -158,7 +158,7 @@ namespace Dialogs2
                     for (int index = 0; index < columns.Count; index++)
                     {
                         CellValue cell = database.GetCellValue(columns[index]);
-                        string value = cell.IsNull ? string.Empty : (cell.IsBinary ? cell.BinaryText : cell.GetValue())?.ToString() ?? string.Empty;
+                        string value = cell.IsNull ? string.Empty : (cell.IsBinary ? cell.BinaryData : cell.Value)?.ToString() ?? string.Empty;
                         AppendValue(line, columns[index], value, index, delimited, !cell.IsNull);
                     }
                     writer.WriteLine(line);

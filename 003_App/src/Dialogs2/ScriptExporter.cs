@@ -185,7 +185,7 @@ namespace Dialogs2
                         stringBuilder2.Append(LazyStringTable.ListSeparator());
                     }
 
-                    stringBuilder2.Append(cell.IsNull ? LazyStringTable.NullKeyword() : list[num2].FormatFieldValue(cell.GetValue()));
+                    stringBuilder2.Append(cell.IsNull ? LazyStringTable.NullKeyword() : list[num2].FormatFieldValue(cell.Value));
                 }
 
                 stringBuilder2.Append(LazyStringTable.CloseParenthesis()).Append(Logger.NewLine);

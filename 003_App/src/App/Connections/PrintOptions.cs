@@ -16,11 +16,11 @@ namespace App.Connections
     {
         internal List<TableInfo> tables = null;
         internal List<TableInfo> selectedTables = null;
-        internal Database3 database = null;
+        internal Database3 Connection = null;
         internal string connectionName = null;
         internal List<ProcedureInfo> relationships = null;
-        internal IWin32Window owner = null;
-        internal ExportOptions settings = null;
-        internal IConnectionAware options = null;
+        internal IWin32Window Owner = null;
+        internal ExportOptions Plugin = null;
+        internal IConnectionAware CatalogSource = null;
     }
 }

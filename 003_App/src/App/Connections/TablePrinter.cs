@@ -199,7 +199,7 @@ namespace App.Connections
 		private bool PrintProcedure(PrintPageEventArgs e)
 		{
 			ProcedureInfo procedure = model.relationships[itemIndex];
-			List<DbColumnInfo> columns = procedure.GetColumns(model.database);
+			List<DbColumnInfo> columns = procedure.GetColumns(model.Connection);
 			RectangleF bounds = GetPrintArea(e);
 			Graphics graphics = e.Graphics;
 			graphics.DrawString(Resources2.LazyStringTable.GetString1663() + procedure.GetQualifiedName(Resources2.LazyStringTable.GetString8()), bodyFont, Brushes.Black, new PointF(bounds.X, bounds.Y));
@@ -274,7 +274,7 @@ namespace App.Connections
 		{
 			TableInfo table = model.selectedTables[itemIndex];
 			// Details are reloaded on every page of a view, continuation pages included.
-			model.database.LoadTableDetails(table, model.settings);
+			model.Connection.LoadTableDetails(table, model.Plugin);
 			bool done = DrawColumns(e, table, true);
 			if (done)
 			{
@@ -299,7 +299,7 @@ namespace App.Connections
 			// below it, and the summary block 150 below the first.
 			float y = bounds.Y + bounds.Height / 2f - 100f;
 			e.Graphics.DrawString(model.connectionName, headingFont, Brushes.Black, new PointF(centerX, y), GraphicsResources.CenteredStringFormat);
-			e.Graphics.DrawString(Resources2.LazyStringTable.GetString1665() + model.database.GetDatabaseName(), titleFont, Brushes.Black, new PointF(centerX, y + 50f), GraphicsResources.CenteredStringFormat);
+			e.Graphics.DrawString(Resources2.LazyStringTable.GetString1665() + model.Connection.GetDatabaseName(), titleFont, Brushes.Black, new PointF(centerX, y + 50f), GraphicsResources.CenteredStringFormat);
 			y += 150f;
 			e.Graphics.DrawString(Resources2.LazyStringTable.GetString1666(), bodyFont, Brushes.Black, new PointF(bounds.X, y));
 			SizeF lineSize = e.Graphics.MeasureString(Resources2.LazyStringTable.GetCachedString1271(), bodyFont);
@@ -307,7 +307,7 @@ namespace App.Connections
 			e.Graphics.DrawLine(Pens.Black, new PointF(bounds.X, y), new PointF(bounds.Right, y));
 			y += lineSize.Height;
 			e.Graphics.DrawString(Resources2.LazyStringTable.GetString1667(), bodyFont, Brushes.Black, new PointF(bounds.X, y));
-			e.Graphics.DrawString(model.database.GetDatabaseName(), bodyFont, Brushes.Black, new PointF(bounds.X + 300f, y));
+			e.Graphics.DrawString(model.Connection.GetDatabaseName(), bodyFont, Brushes.Black, new PointF(bounds.X + 300f, y));
 			y += lineSize.Height;
 			e.Graphics.DrawString(Resources2.LazyStringTable.GetString1668(), bodyFont, Brushes.Black, new PointF(bounds.X, y));
 			// tables and selectedTables are read without a null check, so both must be set before
@@ -326,7 +326,7 @@ namespace App.Connections
 			return RectangleHelper.Inflate(e.PageBounds, -50);
 		}
 
-		internal void ShowPrintDialog(bool preview, PrintOptions options)
+		internal void ShowViewer(bool preview, PrintOptions options)
 		{
 			// The print events read model, so it must be assigned before either dialog starts the
 			// document.
@@ -339,14 +339,14 @@ namespace App.Connections
 				using (PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog())
 				{
 					printPreviewDialog.Document = document;
-					printPreviewDialog.ShowDialog(model.owner);
+					printPreviewDialog.ShowDialog(model.Owner);
 				}
 				return;
 			}
 			using (PrintDialog printDialog = new PrintDialog())
 			{
 				printDialog.Document = document;
-				if (printDialog.ShowDialog(model.owner) == DialogResult.OK)
+				if (printDialog.ShowDialog(model.Owner) == DialogResult.OK)
 				{
 					document.Print();
 				}

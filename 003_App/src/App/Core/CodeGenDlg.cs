@@ -150,8 +150,8 @@ namespace App.Core
             // Swift.
             if (kind != default(TemplateKind) && kind != TemplateKind.Swift)
             {
-                options.AddOption(1L);
-                options.AddOption(2L);
+                options.SetOption(1L);
+                options.SetOption(2L);
             }
 
             GenerationResult result = null;
@@ -169,13 +169,13 @@ namespace App.Core
             }
 
             bool generated = false;
-            if (result.Succeeded)
+            if (result.IsComplete)
             {
                 try
                 {
-                    if (result.OutputFiles.Count > 0)
+                    if (result.GeneratedFiles.Count > 0)
                     {
-                        FileInfo tFileInfo = new FileInfo(result.OutputFiles[0]);
+                        FileInfo tFileInfo = new FileInfo(result.GeneratedFiles[0]);
                         if (tFileInfo.DirectoryName != null)
                         {
                             // This opens the folder of the first generated file in the shell. Any

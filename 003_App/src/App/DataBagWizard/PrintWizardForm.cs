@@ -21,10 +21,10 @@ namespace App.DataBagWizard
         internal PrintOptions BuildPrintOptions()
         {
             PrintOptions options = new PrintOptions();
-            options.gJ = objectPicker.GetCheckedSchemaObjects();
-            options.gj = objectPicker.GetCheckedTables();
-            options.gK = objectPicker.GetCheckedViews();
-            options.gL = objectPicker.GetFilterText();
+            options.relationships = objectPicker.GetCheckedSchemaObjects();
+            options.tables = objectPicker.GetCheckedTables();
+            options.selectedTables = objectPicker.GetCheckedViews();
+            options.connectionName = objectPicker.GetFilterText();
             return options;
         }
 

@@ -15,8 +15,8 @@ namespace App.History
 		/// </summary>
 		protected override void DrawTable(PrintPageEventArgs e, TableInfo table)
 		{
-			new RelationStore().LoadRelations(model.options.GetConnectionParams().Dsn, model.options, table);
-			model.database.LoadTableDetails(table, model.settings);
+			new RelationStore().LoadRelations(model.CatalogSource.GetConnectionParams().Dsn, model.CatalogSource, table);
+			model.Connection.LoadTableDetails(table, model.Plugin);
 			RectangleF bounds = e.PageBounds;
 			// The diagram is laid out on the full page bounds, not the inset print area.
 			PaintEventArgs pe = new PaintEventArgs(e.Graphics, new Rectangle((int)bounds.X, (int)bounds.Y, (int)bounds.Width, (int)bounds.Height));
@@ -30,7 +30,7 @@ namespace App.History
 			bool hasForeignKeys = table.ForeignKeys != null && table.ForeignKeys.Count != 0;
 			diagram.PrintMode = true;
 			diagram.SetDisplayOptions(hasForeignKeys, false, true);
-			diagram.LoadRelations(model.options, table, model.tables, model.selectedTables);
+			diagram.LoadRelations(model.CatalogSource, table, model.tables, model.selectedTables);
 			diagram.PaintTo(pe);
 		}
 	}

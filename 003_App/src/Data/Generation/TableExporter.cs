@@ -144,7 +144,7 @@ namespace Data.Generation
                         }
                         else
                         {
-                            targetColumns[targetIndex].Handle = cell.GetValue();
+                            targetColumns[targetIndex].Handle = cell.Value;
                         }
                         targetColumns[targetIndex].IsNullable = false;
                     }
@@ -323,11 +323,11 @@ namespace Data.Generation
                 for (ushort index = 0; index < columnCount; index++)
                 {
                     CellValue cell = database.GetCellValue(columns[index]);
-                    if (!cell.IsComplete)
+                    if (!cell.Succeeded)
                     {
                         incomplete = true;
                     }
-                    object value = cell.IsBinary ? cell.BinaryText : cell.GetValue();
+                    object value = cell.IsBinary ? cell.BinaryData : cell.Value;
                     if (index > 0)
                     {
                         line.Append(settings.Delimiter());
