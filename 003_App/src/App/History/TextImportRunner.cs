@@ -267,7 +267,7 @@ namespace App.History {
 			}
 
 			int skipColumn = ReadSkipColumn();
-			string insertSql = table.BuildInsertSql(ConnectionSource, Resources2.LazyStringTable.GetInsertKeyword(), SkipRows, true, false);
+			string insertSql = table.BuildColumnList(ConnectionSource, Resources2.LazyStringTable.GetInsertKeyword(), SkipRows, true, false);
 
 			//build data types
 			List<DbColumnInfo> columns = ConnectionSource.BuildColumnInfos(SkipRows, table);
