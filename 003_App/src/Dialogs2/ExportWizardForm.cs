@@ -115,18 +115,13 @@ namespace Dialogs2
         /// </summary>
         public void ReportFinished(long rows, long errors)
 		{
-            // The counts are copied into a holder object so the parameterless MethodInvoker
-            // delegate can carry them to the UI thread.
-            UiInvoker invoker = new UiInvoker();
-			invoker.owner = this; invoker.rowCount = rows; invoker.errorCount = errors;
-
 			if (InvokeRequired)
 			{
-                Invoke(new MethodInvoker(invoker.Run));
+                Invoke(new MethodInvoker(() => ShowFinished(rows, errors)));
 			}
 			else
 			{
-                ShowFinished(invoker.rowCount, invoker.errorCount);
+                ShowFinished(rows, errors);
 			}
 		}
 
@@ -1168,21 +1163,6 @@ namespace Dialogs2
 		}
 		#endregion
 		
-        /// <summary>
-        /// Carries the final row and error counts across Invoke to ShowFinished on the UI thread.
-        /// </summary>
-        private sealed class UiInvoker
-        {
-            public ExportWizardForm owner;
-            public long rowCount;
-            public long errorCount;
-
-            public void Run()
-            {
-                owner.ShowFinished(rowCount, errorCount);
-            }
-        }
-
         /// <summary>
         /// Wizard pages. Navigate decides the order from these values, not from their numbers.
         /// </summary>
