@@ -1,3 +1,5 @@
+using System;
+using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 using App.History;
@@ -44,6 +46,55 @@ namespace App.Tests
                 AppSettings.GetInstance().Save();
                 typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Assert.Equal(value, AppSettings.GetInstance().LoadPreferences().d());
+            }
+        }
+
+        // The program's command line is the one CommandLineOptions.Instance() parsed; the test puts its own there.
+        private static App.Core.CommandLineOptions UseCommandLine(params string[] args)
+        {
+            var options = App.Core.CommandLineOptions.Parse(args, 0);
+            typeof(App.Core.CommandLineOptions).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, options);
+            return options;
+        }
+
+        // Job 47: "-d DSN -u user -p password -i file -o file -x" runs the input file's statements on the DSN, writes
+        // their output to the output file and sets the exit code. The terminator is the user's setting (its default
+        // is a hidden string), so the test sets ";" as OptionsForm would.
+        [Fact]
+        public void CommandLineRunsInputFileOnDsn()
+        {
+            string table = "h2_cli_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string input = Path.GetTempFileName(), output = Path.GetTempFileName();
+            File.WriteAllText(input, "create table " + table + " (id int);\ninsert into " + table + " values (7);\n");
+            FontSpec options = AppSettings.GetInstance().LoadPreferences();
+            options.B(";");      // query terminator
+            options.h(false);    // terminator need not stand alone on its line
+            options.i(false);    // nor end its line
+            options.B(false);    // no formatting before running
+            // MainForm.Startup starts the JDBC gateway before the run; a DSN's kind is looked up once that start is over.
+            App.Core.ClientSession.GetInstance().StartGateway(App.Core.ServerMonitor.GetInstance().GetPort());
+            try
+            {
+                var cli = UseCommandLine("-d", "AppTest", "-u", "apptest", "-p", "apptest", "-i", input, "-o", output, "-x");
+                Assert.True(cli.KeepResult);
+                cli.Execute();
+                Assert.Equal(0, cli.ExitCode);
+                using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+                {
+                    connection.Open();
+                    Assert.Equal(7, Convert.ToInt32(new OdbcCommand("select id from " + table, connection).ExecuteScalar()));
+                    new OdbcCommand("drop table " + table, connection).ExecuteNonQuery();
+                }
+
+                cli = UseCommandLine("-d", "NoSuchDsn", "-i", input, "-o", output, "-x");
+                cli.Execute();
+                Assert.Equal(2, cli.ExitCode);
+            }
+            finally
+            {
+                UseCommandLine();
+                File.Delete(input);
+                File.Delete(output);
             }
         }
     }
