@@ -44,18 +44,18 @@ namespace WinSQL.Logic
 			string result = Strings.E();
 			int num = 0;
 			try {
-				var dirInfo = new DirectoryInfo(ssfp.GS);
+				var dirInfo = new DirectoryInfo(ssfp.Directory);
 				var filesInDir = dirInfo.GetFiles(Strings.Tl());
 				foreach (var fileInfo in filesInDir) {
 					result = fileInfo.FullName;
 					num++;
 					var ssfp2 = new ConnectionInfo(fileInfo.FullName);
-					if (ssfp2.GR != ssfp.GR || ssfp2.Gs != ssfp.Gs) {
+					if (ssfp2.PageNumber != ssfp.PageNumber || ssfp2.Revision != ssfp.Revision) {
 						continue;
 					}
 					try {
 						IResultSet dv = new ExportableResult();
-						var str = dv.A(fileInfo.FullName, ColumnsMetaList[ssfp2.GT - 1]);
+						var str = dv.A(fileInfo.FullName, ColumnsMetaList[ssfp2.Part - 1]);
 						if (str == null) {
 							ResultDataModels.Add(dv);
 						}
@@ -112,17 +112,17 @@ namespace WinSQL.Logic
 
 		public string SerializeToDisk(ConnectionInfo ssfp, int qsNumber)
 		{
-			ssfp.Gs = qsNumber;
-			ssfp.GT = 0;
+			ssfp.Revision = qsNumber;
+			ssfp.Part = 0;
 			var text = FileHelper.a(this,
-				ssfp.A(Strings.TO(), ssfp.GR, qsNumber, 0));
+				ssfp.BuildFilePath(Strings.TO(), ssfp.PageNumber, qsNumber, 0));
 			if (text != null) {
 				return text;
 			}
 
 			var num = 1;
 			foreach (var dv in ResultDataModels) {
-				dv.A(ssfp.A(Strings.E(), ssfp.GR, qsNumber, num));
+				dv.A(ssfp.BuildFilePath(Strings.E(), ssfp.PageNumber, qsNumber, num));
 				num++;
 			}
 
