@@ -166,7 +166,7 @@ namespace QueryEditor
             // The header is written only in mode 1 and only when the setting allows it.
             if(AppSettings.A().b().d() && mode == 1)
             {
-                this.AppendOutputSafe(LazyStringTable.BUl() + Logger.Ma + LazyStringTable.BUM() + Logger.Ma + EnsureConnection().I().ScriptWithoutParams + Logger.Ma);
+                this.AppendOutputSafe(LazyStringTable.BUl() + Logger.Ma + LazyStringTable.BUM() + Logger.Ma + EnsureConnection().CreateQueryBundle().ScriptWithoutParams + Logger.Ma);
             }
         }
 
@@ -245,11 +245,11 @@ namespace QueryEditor
             {
                 return;
             }
-            if(EnsureConnection() != null && EnsureConnection().E() != null)
+            if(EnsureConnection() != null && EnsureConnection().GetConnectionInfo() != null)
             {
-                NameValueCollection properties = EnsureConnection().D();
-                string rdbmsName = EnsureConnection().E().BackendRdbmsName;
-                string dbmsVersion = EnsureConnection().E().DbmsVersion;
+                NameValueCollection properties = EnsureConnection().GetConnectionOptions();
+                string rdbmsName = EnsureConnection().GetConnectionInfo().BackendRdbmsName;
+                string dbmsVersion = EnsureConnection().GetConnectionInfo().DbmsVersion;
                 string setting = properties.Get(LazyStringTable.BUO());
                 string script = this.GetScriptText();
                 ActiveSession.A(rdbmsName, dbmsVersion, this.GetConnectionParams().DriverName, setting, !this.GetConnectionParams().Jdbc, script);
