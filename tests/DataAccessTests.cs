@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.Linq;
+using App.Connections;
+using Dialogs;
+using Dialogs2;
+using WinSQL.Logic;
+using Xunit;
+
+namespace App.Tests
+{
+    // The ODBC layer and the catalog model against the test DSN AppTest (local PostgreSQL), through the database the
+    // program creates for an ODBC data source (AppContext.CreateDatabase, as QueryEditorForm does).
+    public class DataAccessTests
+    {
+        private static Database3 Open(string uid = "apptest", string pwd = "apptest")
+        {
+            Database3 db = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
+            ColumnStatusBase status = db.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = uid, Pwd = pwd, Options = ConnParamHolder.AutoCommitOption });
+            Assert.True(status.IsAcceptable(true), status.DisplayName);
+            return db;
+        }
+
+        private static void Run(Database3 db, string sql)
+        {
+            ColumnStatusBase status = db.ExecuteBundle(new QueryBundle(sql));
+            Assert.True(status.IsAcceptable(false), sql + ": " + status.DisplayName);
+            db.CloseCursor();
+        }
+
+        private static List<string> ReadFirstColumn(Database3 db, string sql)
+        {
+            var rows = new ResultTable();
+            ColumnStatusBase status = db.ExecuteAndFill(new QueryBundle(sql), rows, new List<DBColumn>());
+            Assert.True(status.IsAcceptable(true), sql + ": " + status.ShortName);
+            return Enumerable.Range(0, rows.RowCount()).Select(r => rows.GetCell(0, r)).ToList();
+        }
+
+        // Job 2: a connection is made with good credentials and the driver's answer reaches the caller; wrong ones are
+        // refused with the driver's message.
+        [Fact]
+        public void ConnectsWithGoodCredentialsAndRefusesWrongOnes()
+        {
+            Database3 db = Open();
+            Assert.Equal("PostgreSQL", db.GetConnectionInfo().BackendRdbmsName);
+            db.Disconnect();
+
+            Database3 wrong = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
+            ColumnStatusBase refused = wrong.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "nosuchuser", Pwd = "wrong" });
+            Assert.False(refused.IsAcceptable(true));
+            Assert.Contains("nosuchuser", refused.DisplayName);
+        }
+
+        // Job 9: a script of two statements runs as one batch; the column names and rows of both results are read
+        // back, the second one after moving to the next result.
+        [Fact]
+        public void RunsScriptOfTwoStatementsAndReadsRowsAndColumnNames()
+        {
+            Database3 db = Open();
+            ColumnStatusBase status = db.ExecuteBundle(new QueryBundle("select 1 as first_col, 'abc' as second_col union all select 2, null; select 'x' as third_col"));
+            Assert.True(status.IsAcceptable(true), status.DisplayName);
+
+            List<DBColumn> columns = db.ReadResultColumns(db.GetStatusCode(status));
+            Assert.Equal(new[] { "first_col", "second_col" }, columns.Select(c => c.ColumnName));
+            var rows = new List<string>();
+            while (db.FetchNextRow().IsAcceptable(true))
+            {
+                CellValue second = db.GetCellValue(columns[1]);
+                rows.Add(db.GetCellValue(columns[0]).Value + "|" + (second.IsNull ? "NULL" : second.Value));
+            }
+            Assert.Equal(new[] { "1|abc", "2|NULL" }, rows);
+
+            Assert.True(db.TryGetConnectionParts(out int _, out string error, out string _), error);
+            columns = db.ReadResultColumns(db.GetStatusCode(status));
+            Assert.Equal("third_col", columns.Single().ColumnName);
+            Assert.True(db.FetchNextRow().IsAcceptable(true));
+            Assert.Equal("x", db.GetCellValue(columns[0]).Value);
+            db.CloseCursor();
+            db.Disconnect();
+        }
+
+        // Job 10: with auto-commit off a rolled-back insert is gone and a committed one is seen by another connection.
+        [Fact]
+        public void CommitsAndRollsBack()
+        {
+            Database3 db = Open();
+            Run(db, "drop table if exists h1_tx");
+            Run(db, "create table h1_tx (id int)");
+            Assert.True(db.SetAutoCommit(false).IsAcceptable(true));
+            Run(db, "insert into h1_tx values (1)");
+            Assert.True(db.Rollback().IsAcceptable(true));
+            Run(db, "insert into h1_tx values (2)");
+            Assert.True(db.Commit().IsAcceptable(true));
+
+            Database3 other = Open();
+            Assert.Equal(new[] { "2" }, ReadFirstColumn(other, "select id from h1_tx"));
+            other.Disconnect();
+            db.SetAutoCommit(true);
+            Run(db, "drop table h1_tx");
+            db.Disconnect();
+        }
+
+        // Job 24: the catalog of a table with a primary key, a foreign key and an index.
+        [Fact]
+        public void ReadsCatalogOfTableWithKeysAndIndex()
+        {
+            Database3 db = Open();
+            Run(db, "drop table if exists h1_child");
+            Run(db, "drop table if exists h1_parent");
+            Run(db, "create table h1_parent (id int primary key)");
+            Run(db, "create table h1_child (id int primary key, parent_id int references h1_parent (id), name varchar(20))");
+            Run(db, "create index h1_child_name on h1_child (name)");
+
+            TableInfo table = db.FindTables(null, "public", "h1_child", null, null).Single();
+            Assert.Equal("public", table.OwnerName);
+            Assert.Equal(new[] { "id", "parent_id", "name" }, db.ReadColumns(table).Select(c => c.ColumnName));
+            db.RefreshTable(table);
+            Assert.Equal("id", table.PrimaryKeys.Single().FieldName);
+            db.SetTableOptions(table, true, false);
+            FkField fk = table.ForeignKeys.Single();
+            Assert.Equal("parent_id", fk.ThisFieldName);
+            Assert.Equal("h1_parent", fk.OtherTableName);
+            Assert.Contains(db.ReadIndexes(table), i => i.Name == "h1_child_name" && i.ColNames == "name");
+
+            Run(db, "drop table h1_child");
+            Run(db, "drop table h1_parent");
+            db.Disconnect();
+        }
+        // Job 9: a prepared statement takes its values through bound parameters; a null value is sent as SQL NULL.
+        [Fact]
+        public void BindsParametersIncludingNull()
+        {
+            Database3 db = Open();
+            Run(db, "drop table if exists h1_params");
+            Run(db, "create table h1_params (id int, name varchar(20))");
+            var parameters = new List<DbColumnInfo>
+            {
+                new QueryEditor.NativeTypeMapper { Datatype = 4, DisplaySize = 10 },
+                new QueryEditor.NativeTypeMapper { Datatype = 12, DisplaySize = 20 },
+            };
+            Assert.True(db.ExecuteStatement("insert into h1_params values (?, ?)", parameters, false).IsAcceptable(true));
+            parameters[0].Handle = "7";
+            parameters[1].Handle = "seven";
+            Assert.True(db.ExecuteWithParams(null, parameters).IsAcceptable(true));
+            parameters[0].Handle = "8";
+            parameters[1].Handle = null;
+            Assert.True(db.ExecuteWithParams(null, parameters).IsAcceptable(true));
+            db.CloseCursor();
+
+            Assert.Equal(new[] { "7:seven", "8:NULL" }, ReadFirstColumn(db, "select id || ':' || coalesce(name, 'NULL') from h1_params order by id"));
+            Run(db, "drop table h1_params");
+            db.Disconnect();
+        }
+    }
+}
