@@ -232,7 +232,7 @@ namespace Dialogs2
                 for (int i = 0; i < dbms.Count; i++)
                 {
                     ExportOptions dbms_item = dbms.ElementAt(i);
-                    this.databaseTypeComboBox.Items.Add(dbms_item.Name());
+                    this.databaseTypeComboBox.Items.Add(dbms_item.GetName());
                 }
             }
         }
