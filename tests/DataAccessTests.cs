@@ -78,6 +78,18 @@ namespace App.Tests
             db.Disconnect();
         }
 
+        // Job 9, error path: a failing statement comes back not acceptable, with the driver's message.
+        [Fact]
+        public void ReportsTheDriversMessageForAFailingStatement()
+        {
+            Database3 db = Open();
+            ColumnStatusBase status = db.ExecuteBundle(new QueryBundle("select * from h1_no_such_table"));
+            Assert.False(status.IsAcceptable(false));
+            Assert.Contains("h1_no_such_table", status.DisplayName);
+            db.CloseCursor();
+            db.Disconnect();
+        }
+
         // Job 10: with auto-commit off a rolled-back insert is gone and a committed one is seen by another connection.
         [Fact]
         public void CommitsAndRollsBack()
