@@ -45,11 +45,11 @@ namespace Data.Generation
             // Switches catalog only when one is given and differs from the current one.
             if (!string.IsNullOrEmpty(testData.CatalogName) && !database.GetDatabaseName().Equals(testData.CatalogName))
             {
-                database.ExecuteScript(testData.CatalogName);
+                database.ChangeDatabase(testData.CatalogName);
             }
             if (testData.UseTransaction)
             {
-                database.FetchRows(false);
+                database.SetAutoCommit(false);
             }
             TableInfo table = new TableInfo(testData.TableName);
             database.ResolveTable(table, null);
@@ -163,7 +163,7 @@ namespace Data.Generation
             // With auto-commit turned off above, the rows are kept only once committed.
             if (testData.UseTransaction)
             {
-                database.CommitChanges();
+                database.Commit();
             }
             return status;
         }
