@@ -912,8 +912,8 @@ internal class SchemaComparer : DiffSessionBase {
 				report.Append(Properties.Strings.ExtensionComparisonSkippedNoPA);
 				return true;
 			}
-			if (!this.SourceConnection.Plugin.a().Equals(
-				    this.TargetConnection.Plugin.a())) {
+			if (!this.SourceConnection.Plugin.GetName().Equals(
+				    this.TargetConnection.Plugin.GetName())) {
 				report.Append(Properties.Strings.ExtensionComparisonSkippedAliasNotMatching);
 				return true;
 			}

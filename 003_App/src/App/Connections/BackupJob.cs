@@ -542,7 +542,7 @@ namespace App.Connections
 			{
 				DataSourceName = connParams.Dsn,
 				SkipRows = settings.ColumnCount,
-				FormatName = ((connParams.Plugin == null) ? Resources2.LazyStringTable.GetString8() : connParams.Plugin.a()),
+				FormatName = ((connParams.Plugin == null) ? Resources2.LazyStringTable.GetString8() : connParams.Plugin.GetName()),
 				Password = connParams.Pwd,
 				TableName = item.GetDisplayName(true),
 				UserId = connParams.Uid
