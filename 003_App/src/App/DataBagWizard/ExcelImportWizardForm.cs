@@ -12,6 +12,7 @@ using Controls;
 using Data.Generation;
 using Dialogs;
 using WinSQL.Logic;
+using ImageKey = Controls.ImageCatalog.ImageKey;
 
 #endregion
 
@@ -346,7 +347,7 @@ namespace App.DataBagWizard
             try
             {
                 ExportDialog reader = new ExportDialog();
-                Workbook workbook = reader.Open(fileName);
+                Workbook workbook = reader.ReadSheets(fileName);
                 optionsPanel.LoadWorkbook(workbook, null);
                 reader.Close();
             }
