@@ -70,7 +70,7 @@ namespace App.Search
                 // Any earlier catalog is initialized before a new memory store replaces it, so a
                 // second CONN starts from a fresh store.
                 if (catalog != null)
-                    catalog.Initialize();
+                    catalog.Disconnect();
                 catalog = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
                 ConnParamHolder cph = new ConnParamHolder { Dsn = command.Arguments[0], Uid = command.Arguments[1], Pwd = command.Arguments[2] };
                 // This comparison is case-sensitive, so a lower-case "cl" reaches here through
@@ -367,7 +367,7 @@ namespace App.Search
                     LogRecorder.GetInstance().Record("No parameter specified in ECHO task : ", LogRecorder.Severity.Info);
                 else
                 {
-                    ColumnStatusBase s = catalog.ExecuteScript(command.Arguments[0]);
+                    ColumnStatusBase s = catalog.ChangeDatabase(command.Arguments[0]);
                     if (!s.IsAcceptable(true))
                         LogRecorder.GetInstance().Record("Execute statement failed:" + s.GetDisplayName(), LogRecorder.Severity.Error);
                 }
