@@ -250,7 +250,7 @@ namespace App.Editing
 			cph.Uid = "Admin";
 			cph.Pwd = "<password>";
 
-			fa = App.Connections.AppContext.A(
+			fa = App.Connections.AppContext.CreateDatabase(
 				App.Connections.AppContext.CachingMode.aKc );
 
 

@@ -37,7 +37,7 @@ namespace App.Editing2
 		{  			
 			// Uses a fresh uncached database object so the test does not touch the source
 			// connection. Needs LoadConnection to have run, since database is read below.
-			Database3 helper = App.Connections.AppContext.GetDatabase(App.Connections.AppContext.CachingMode.NoCache);		
+			Database3 helper = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.NoCache);		
 			WinSQL.Logic.ConnParamHolder holder = new WinSQL.Logic.ConnParamHolder();			
 			// Starts from whatever the user has typed, so the helper can refine it.
 			holder.ConnectionString = connectionStringTextBox.Text;

@@ -134,7 +134,7 @@ namespace App.History {
 			}
 			// A new context always replaces ConnectionSource, even when one was passed to the
 			// constructor.
-			ConnectionSource = AppContext.Create(mode);
+			ConnectionSource = AppContext.CreateDatabase(mode);
 			connParams.Options |= 32;
 
 			ColumnStatusBase status = ConnectionSource.Connect(connParams);

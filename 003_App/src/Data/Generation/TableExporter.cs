@@ -38,8 +38,8 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToTable(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode sourceMode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
-            AppContext.CachingMode targetMode = AppContext.GetCachingMode(settings.GetTargetParams().Dsn);
+            AppContext.CachingMode sourceMode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode targetMode = AppContext.GetModeForDsn(settings.GetTargetParams().Dsn);
             // A source whose caching mode is disabled gets a bulk database; any other mode gets a
             // standard one.
             Database3 source = AppContext.CreateDatabase(sourceMode == AppContext.CachingMode.Disabled ? AppContext.CachingMode.Bulk : AppContext.CachingMode.Standard);
@@ -204,7 +204,7 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToFile(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode mode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode mode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
             // A non-disabled caching mode becomes Extended when the driver file is in the
             // application directory, and Standard otherwise.
             if (mode != AppContext.CachingMode.Disabled)
