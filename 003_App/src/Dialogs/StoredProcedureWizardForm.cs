@@ -63,7 +63,7 @@ namespace Dialogs
 			ShowInTaskbar = false;
 			MinimizeBox = false;
 			CancelButton = closeButton;
-			Text = Strings.StoredProcedureWizard + " - " + procedure.GetQualifiedName(database.GetDialect().IdentifierQuoteChar);
+			Text = Strings.StoredProcedureWizard + " - " + procedure.GetQualifiedName(database.GetConnectionInfo().IdentifierQuoteChar);
 			runButton.Click += RunButton_Click;
 			Load += (sender, e) => LoadParameters();
 		}

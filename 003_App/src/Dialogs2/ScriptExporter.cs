@@ -98,7 +98,7 @@ namespace Dialogs2
                 text = tableInfo.BuildCreateTableScript(database, exportOptions, false);
             }
 
-            ColumnStatusBase status = database.Execute(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
+            ColumnStatusBase status = database.ExecuteBundle(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
 
             if (!status.IsAcceptable(true))
             {

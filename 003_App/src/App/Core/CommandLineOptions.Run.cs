@@ -37,8 +37,7 @@ namespace App.Core
             string results;
             int succeeded = database.ExecuteScriptBlocks(script, out count, out results, true);
             ExitCode = succeeded == count ? 0 : 3;
-            // Initialize is the disconnect (DatabaseAdapter and its subclasses use it so).
-            database.Initialize();
+            database.Disconnect();
         }
     }
 }

@@ -130,7 +130,7 @@ namespace App.History {
 				mode = AppContext.CachingMode.Shared;
 				// In shared mode the parameters come from the existing source, so DataSourceName,
 				// UserId and Password are ignored.
-				connParams = ConnectionSource.GetConnectionParams();
+				connParams = ConnectionSource.GetConnParams();
 			}
 			// A new context always replaces ConnectionSource, even when one was passed to the
 			// constructor.

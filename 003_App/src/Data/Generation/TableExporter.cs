@@ -58,7 +58,7 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.TargetConnectionFailed);
             }
-            status = source.Execute(new QueryBundle(settings.Query, null));
+            status = source.ExecuteBundle(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
@@ -219,7 +219,7 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.SourceConnectionFailed);
             }
-            status = database.Execute(new QueryBundle(settings.Query, null));
+            status = database.ExecuteBundle(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName);
