@@ -105,7 +105,7 @@ namespace Dialogs2
                 return status.GetDisplayName();
             }
 
-            short fieldsCount = database.GetFieldCount(status);
+            short fieldsCount = database.GetStatusCode(status);
             if (fieldsCount <= 0)
             {
                 return LazyStringTable.NoColumnsMessage();
@@ -120,7 +120,7 @@ namespace Dialogs2
             {
                 // Column numbers given to GetColumn start at 1; the list is filled in result
                 // order.
-                WinSQL.Logic.DBColumn dBColumn = database.GetColumn((ushort)(num + 1));
+                WinSQL.Logic.DBColumn dBColumn = database.GetColumnAt((ushort)(num + 1));
                 list.Add(dBColumn);
                 if (num > 0)
                 {

@@ -205,7 +205,7 @@ namespace App.History {
 				System.Diagnostics.Debug.Assert(!(ConnectionSource == null));
 				if (IsConnected) {
 					IsCancelled = false;
-					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetCurrentDatabase()))) {
+					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetDatabaseName()))) {
 						//switch to a different database
 						ColumnStatusBase switchStatus = ConnectionSource.ChangeDatabase(DatabaseName);
 						if (!switchStatus.IsAcceptable(true)) {

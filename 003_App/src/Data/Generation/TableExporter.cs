@@ -66,7 +66,7 @@ namespace Data.Generation
             }
             // Column count is capped at the number of saved specs, so a spec index never runs past
             // the list.
-            int columnCount = source.GetColumnCount(status);
+            int columnCount = source.GetStatusCode(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -90,7 +90,7 @@ namespace Data.Generation
                     columnNumber++;
                     continue;
                 }
-                DBColumn column = source.GetColumn((ushort)(columnNumber++));
+                DBColumn column = source.GetColumnAt((ushort)(columnNumber++));
                 if (column == null)
                 {
                     // A missing column is skipped, so the source and target lists stay the same
@@ -119,7 +119,7 @@ namespace Data.Generation
             // Runs until fetching fails, which ends the result set, or until the listener cancels.
             while (listener == null || !listener.IsCancelled())
             {
-                status = source.FetchNext();
+                status = source.FetchNextRow();
                 if (!status.IsAcceptable(true))
                 {
                     break;
@@ -226,7 +226,7 @@ namespace Data.Generation
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
                 return queryFailed;
             }
-            int columnCount = database.GetColumnCount(status);
+            int columnCount = database.GetStatusCode(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -270,7 +270,7 @@ namespace Data.Generation
             // Column positions are 1-based.
             for (ushort index = 0; index < columnCount; index++)
             {
-                DBColumn column = database.GetColumn((ushort)(index + 1));
+                DBColumn column = database.GetColumnAt((ushort)(index + 1));
                 if (column == null)
                 {
                     continue;
@@ -311,7 +311,7 @@ namespace Data.Generation
             int incompleteRows = 0;
             while (listener == null || !listener.IsCancelled())
             {
-                status = database.FetchNext();
+                status = database.FetchNextRow();
                 if (!status.IsAcceptable(true))
                 {
                     break;
