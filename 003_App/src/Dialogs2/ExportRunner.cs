@@ -123,7 +123,7 @@ namespace Dialogs2
             CurrentTable = item.QuoteQualifiedName();
             RowsExported = 0;
             bool delimited = option.Mode == DialectOption.ModeKind.Primary;
-            ColumnStatusBase status = database.ExecuteBundle(new QueryBundle("SELECT * FROM " + item.QuoteQualifiedName(), null));
+            ColumnStatusBase status = database.Execute(new QueryBundle("SELECT * FROM " + item.QuoteQualifiedName(), null));
             if (!status.IsAcceptable(true))
             {
                 ErrorCount++;

@@ -98,14 +98,14 @@ namespace Dialogs2
                 text = tableInfo.BuildCreateTableScript(database, exportOptions, false);
             }
 
-            ColumnStatusBase status = database.ExecuteBundle(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
+            ColumnStatusBase status = database.Execute(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
 
             if (!status.IsAcceptable(true))
             {
                 return status.GetDisplayName();
             }
 
-            short fieldsCount = database.GetStatusCode(status);
+            short fieldsCount = database.GetFieldCount(status);
             if (fieldsCount <= 0)
             {
                 return LazyStringTable.NoColumnsMessage();
@@ -120,7 +120,7 @@ namespace Dialogs2
             {
                 // Column numbers given to GetColumn start at 1; the list is filled in result
                 // order.
-                WinSQL.Logic.DBColumn dBColumn = database.GetColumnAt((ushort)(num + 1));
+                WinSQL.Logic.DBColumn dBColumn = database.GetColumn((ushort)(num + 1));
                 list.Add(dBColumn);
                 if (num > 0)
                 {

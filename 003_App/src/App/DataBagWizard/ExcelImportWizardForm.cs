@@ -273,7 +273,7 @@ namespace App.DataBagWizard
 
                         // Runs the picker's CREATE script against the target database. Failure
                         // text gathers in the errors buffer and is shown to the user.
-                        if (!database.ExecuteSingleStatement(targetPicker.GetScript(), errors))
+                        if (!database.ExecuteScript(targetPicker.GetScript(), errors))
                         {
                             Logger.ShowError(@"Failed to construct SQL for table creation: " + errors);
                             return;

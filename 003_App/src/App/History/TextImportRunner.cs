@@ -130,11 +130,11 @@ namespace App.History {
 				mode = AppContext.CachingMode.Shared;
 				// In shared mode the parameters come from the existing source, so DataSourceName,
 				// UserId and Password are ignored.
-				connParams = ConnectionSource.GetConnParams();
+				connParams = ConnectionSource.GetConnectionParams();
 			}
 			// A new context always replaces ConnectionSource, even when one was passed to the
 			// constructor.
-			ConnectionSource = AppContext.CreateDatabase(mode);
+			ConnectionSource = AppContext.Create(mode);
 			connParams.Options |= 32;
 
 			ColumnStatusBase status = ConnectionSource.Connect(connParams);
@@ -205,7 +205,7 @@ namespace App.History {
 				System.Diagnostics.Debug.Assert(!(ConnectionSource == null));
 				if (IsConnected) {
 					IsCancelled = false;
-					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetDatabaseName()))) {
+					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetCurrentDatabase()))) {
 						//switch to a different database
 						ColumnStatusBase switchStatus = ConnectionSource.ChangeDatabase(DatabaseName);
 						if (!switchStatus.IsAcceptable(true)) {

@@ -38,8 +38,8 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToTable(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode sourceMode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
-            AppContext.CachingMode targetMode = AppContext.GetModeForDsn(settings.GetTargetParams().Dsn);
+            AppContext.CachingMode sourceMode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode targetMode = AppContext.GetCachingMode(settings.GetTargetParams().Dsn);
             // A source whose caching mode is disabled gets a bulk database; any other mode gets a
             // standard one.
             Database3 source = AppContext.CreateDatabase(sourceMode == AppContext.CachingMode.Disabled ? AppContext.CachingMode.Bulk : AppContext.CachingMode.Standard);
@@ -58,7 +58,7 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.TargetConnectionFailed);
             }
-            status = source.ExecuteBundle(new QueryBundle(settings.Query, null));
+            status = source.Execute(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
@@ -66,7 +66,7 @@ namespace Data.Generation
             }
             // Column count is capped at the number of saved specs, so a spec index never runs past
             // the list.
-            int columnCount = source.GetStatusCode(status);
+            int columnCount = source.GetColumnCount(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -90,7 +90,7 @@ namespace Data.Generation
                     columnNumber++;
                     continue;
                 }
-                DBColumn column = source.GetColumnAt((ushort)(columnNumber++));
+                DBColumn column = source.GetColumn((ushort)(columnNumber++));
                 if (column == null)
                 {
                     // A missing column is skipped, so the source and target lists stay the same
@@ -119,7 +119,7 @@ namespace Data.Generation
             // Runs until fetching fails, which ends the result set, or until the listener cancels.
             while (listener == null || !listener.IsCancelled())
             {
-                status = source.FetchNextRow();
+                status = source.FetchNext();
                 if (!status.IsAcceptable(true))
                 {
                     break;
@@ -204,7 +204,7 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToFile(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode mode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode mode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
             // A non-disabled caching mode becomes Extended when the driver file is in the
             // application directory, and Standard otherwise.
             if (mode != AppContext.CachingMode.Disabled)
@@ -219,14 +219,14 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.SourceConnectionFailed);
             }
-            status = database.ExecuteBundle(new QueryBundle(settings.Query, null));
+            status = database.Execute(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName);
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
                 return queryFailed;
             }
-            int columnCount = database.GetStatusCode(status);
+            int columnCount = database.GetColumnCount(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -270,7 +270,7 @@ namespace Data.Generation
             // Column positions are 1-based.
             for (ushort index = 0; index < columnCount; index++)
             {
-                DBColumn column = database.GetColumnAt((ushort)(index + 1));
+                DBColumn column = database.GetColumn((ushort)(index + 1));
                 if (column == null)
                 {
                     continue;
@@ -311,7 +311,7 @@ namespace Data.Generation
             int incompleteRows = 0;
             while (listener == null || !listener.IsCancelled())
             {
-                status = database.FetchNextRow();
+                status = database.FetchNext();
                 if (!status.IsAcceptable(true))
                 {
                     break;
