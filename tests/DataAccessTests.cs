@@ -122,16 +122,17 @@ namespace App.Tests
             Run(db, "create table h1_child (id int primary key, parent_id int references h1_parent (id), name varchar(20))");
             Run(db, "create index h1_child_name on h1_child (name)");
 
+            // As the catalog tree does: find the table, then resolve its columns and keys, then its indexes.
             TableInfo table = db.FindTables(null, "public", "h1_child", null, null).Single();
             Assert.Equal("public", table.OwnerName);
-            Assert.Equal(new[] { "id", "parent_id", "name" }, db.ReadColumns(table).Select(c => c.ColumnName));
-            db.RefreshTable(table);
+            db.ResolveTable(table, null);
+            Assert.Equal(new[] { "id", "parent_id", "name" }, table.Columns.Select(c => c.ColumnName));
             Assert.Equal("id", table.PrimaryKeys.Single().FieldName);
-            db.SetTableOptions(table, true, false);
             FkField fk = table.ForeignKeys.Single();
             Assert.Equal("parent_id", fk.ThisFieldName);
             Assert.Equal("h1_parent", fk.OtherTableName);
-            Assert.Contains(db.ReadIndexes(table), i => i.Name == "h1_child_name" && i.ColNames == "name");
+            Assert.Equal("id", fk.OtherFieldName);
+            Assert.Contains(table.EnsureIndexes(db), i => i.Name == "h1_child_name" && i.ColNames == "name");
 
             Run(db, "drop table h1_child");
             Run(db, "drop table h1_parent");
