@@ -37,7 +37,7 @@ namespace Controls
 		/// The default of quoted is compiled into each caller, so changing it needs callers
 		/// rebuilt.
 		/// </summary>
-		string GetCell(int start, int length, bool quoted = false);
+		string GetCell(int column, int row, bool quoted = false);
 
 		void TrimRows(int count);
 
@@ -57,13 +57,13 @@ namespace Controls
 
 		void Initialize(int count);
 
-		void SetCell(int row, int column, string text);
+		void SetCell(int column, int row, string text);
 
 		void SortByColumn(int index, bool enabled, bool visible);
 
 		/// <summary>
 		/// Shares the SetCell signature, so callers must pick the name explicitly.
 		/// </summary>
-		void SetCellValue(int row, int column, string text);
+		void SetCellValue(int column, int row, string text);
 	}
 }
