@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using App.Core;
+using App.Sessions;
 using Data.Generation;
 
 namespace Dialogs2;

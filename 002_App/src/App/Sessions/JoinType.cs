@@ -7,6 +7,8 @@ namespace App.Sessions
 	{
 		Inner,
 		Left,
-		Right
+		Right,
+		Full,
+		Cross
 	}
 }
