@@ -138,7 +138,8 @@ namespace App.Tests
             Run(db, "drop table h1_parent");
             db.Disconnect();
         }
-        // Job 9: a prepared statement takes its values through bound parameters; a null value is sent as SQL NULL.
+        // Job 9: a prepared statement takes its values through bound parameters (a null value is sent as SQL NULL) and
+        // reports the rows it changed.
         [Fact]
         public void BindsParametersIncludingNull()
         {
@@ -153,7 +154,9 @@ namespace App.Tests
             Assert.True(db.ExecuteStatement("insert into h1_params values (?, ?)", parameters, false).IsAcceptable(true));
             parameters[0].Handle = "7";
             parameters[1].Handle = "seven";
-            Assert.True(db.ExecuteWithParams(null, parameters).IsAcceptable(true));
+            ColumnStatusBase inserted = db.ExecuteWithParams(null, parameters);
+            Assert.True(inserted.IsAcceptable(true));
+            Assert.Equal(1, db.GetRowCount(inserted));
             parameters[0].Handle = "8";
             parameters[1].Handle = null;
             Assert.True(db.ExecuteWithParams(null, parameters).IsAcceptable(true));
