@@ -55,7 +55,7 @@ namespace Dialogs2
 		public abstract NameValueCollection GetConnectionOptions();
 		public abstract DbConnectionInfo GetConnectionInfo();
 		public abstract string GetDatabaseName();
-		public abstract string GetDefaultSchema(string s);
+		public abstract string GetNativeSql(string s);
 		public abstract ColumnStatusBase CloseCursor();
 		public abstract ColumnStatusBase FetchNextRow();
 		public abstract DBColumn GetColumnAt(ushort s);

@@ -2135,7 +2135,7 @@ namespace QueryEditor
         /// <summary>
         /// Translate an input SQL string into the native SQL that the driver may use.
         /// </summary>
-        public override string GetDefaultSchema(string ApplicationProvidedName)
+        public override string GetNativeSql(string ApplicationProvidedName)
         {
             short lret = OdbcApi.NativeSqlText(hDbc, ApplicationProvidedName, out string nativeSql);
             if (OdbcApi.IsSuccess(lret))

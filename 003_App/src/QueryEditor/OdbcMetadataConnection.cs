@@ -1492,7 +1492,7 @@ namespace QueryEditor
          return text;
       }
 
-      public override string GetDefaultSchema(string name)
+      public override string GetNativeSql(string name)
       {
          if (string.IsNullOrEmpty(name))
          {

@@ -77,6 +77,17 @@ namespace App.Connections
 
 		string GetDatabaseName();
 
+		/// <summary>
+		/// The statement as the driver would send it to the server (its escape clauses translated).
+		/// </summary>
+		string GetNativeSql(string sql);
+
+		/// <summary>
+		/// The CREATE TABLE text of the tables, kept in the connection's cache folder; forceRefetch
+		/// rebuilds it.
+		/// </summary>
+		string GetSchemaText(List<TableInfo> tables, List<TableInfo> views, List<ProcedureInfo> procedures, bool forceRefetch = false);
+
 		DBDataType FindDataType(string typeName, int size);
 
 		/// <summary>
