@@ -170,11 +170,11 @@ namespace Dialogs
                 }
 
                 var bgcolor = isEven ? GraphicsResources.WhiteBrush : GraphicsResources.WhiteSmokeBrush;
-                // LookupEnabled() widens the yellow highlight from the current cell to the whole
+                // LookupEnabled widens the yellow highlight from the current cell to the whole
                 // current row.
                 if (CurrentCell != null && ( CurrentCell.RowIndex == e.RowIndex &&
                                              CurrentCell.ColumnIndex == e.ColumnIndex ||
-                                             LookupEnabled() && CurrentCell.RowIndex == e.RowIndex ))
+                                             LookupEnabled && CurrentCell.RowIndex == e.RowIndex ))
                 {
                     bgcolor = GraphicsResources.YellowBrush;
                 }
