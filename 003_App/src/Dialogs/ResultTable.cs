@@ -112,7 +112,7 @@ namespace Dialogs
         public void TrimRows(int g) {
             var k = rows.Count - g;
             if (!(k > 0)) return;
-            rows.RemoveRange(rows.Count - (k + 1), k);
+            rows.RemoveRange(rows.Count - k, k);
         }
         public void SetCell(int g, int h, string i) {
             List<string> j;

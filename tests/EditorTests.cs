@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace App.Tests
+{
+    public class EditorTests
+    {
+        // Format SQL (the query editor's format action, and the record wizard's): keywords
+        // upper-cased, each clause on a line of its own, INTO kept on the INSERT line.
+        [Fact]
+        public void FormatSqlPutsClausesOnTheirOwnLines()
+        {
+            string nl = Environment.NewLine;
+            var formatter = new App.Connections.SqlFormatter("\"");
+            Data.Generation.SqlScriptResult select = formatter.Analyze("select a, b from t where a = 1 order by b");
+            Assert.False(select.GetHasErrors());
+            Assert.Equal("SELECT a, b " + nl + "FROM t " + nl + "WHERE a = 1 " + nl + "ORDER BY b", select.GetFormattedSql());
+            Assert.Equal("INSERT INTO t (a, b) " + nl + "VALUES (1, 'x')", formatter.Analyze("insert into t (a, b) values (1, 'x')").GetFormattedSql());
+        }
+
+        // A statement that does not parse is reported, and its text still comes back, so the
+        // editor drops nothing when it appends the result.
+        [Fact]
+        public void FormatSqlReportsWhatDoesNotParse()
+        {
+            Data.Generation.SqlScriptResult result = new App.Connections.SqlFormatter("\"").Analyze("selec x frm");
+            Assert.True(result.GetHasErrors());
+            Assert.False(string.IsNullOrEmpty(result.ErrorMessage));
+            Assert.Contains("x", result.GetFormattedSql());
+        }
+
+        // Scripts are split on a comment-stripped copy but cut from the original, so stripping
+        // must keep every offset; "--" inside quotes is text, not a comment.
+        [Fact]
+        public void CommentRemovalKeepsOffsets()
+        {
+            string script = "select 1 -- one\n/* two */select '--x'";
+            string stripped = App.Connections.SqlFormatter.GetInstance().B(script, true);
+            Assert.Equal(script.Length, stripped.Length);
+            Assert.Equal("select 1       \n         select '--x'", stripped);
+        }
+
+        // Sorting the result grid: a numeric sort orders 9 before 10, clicking the same column
+        // again reverses it, and a text sort (a third click, ascending again) compares characters.
+        [Fact]
+        public void ResultGridSortsByColumn()
+        {
+            var table = new global::Dialogs.ResultTable(2, 10);
+            string[] values = { "10", "9", "100" };
+            for (int row = 0; row < values.Length; row++)
+            {
+                table.SetCell(0, row, values[row]);
+                table.SetCell(1, row, "row" + row);
+            }
+            var grid = new global::Controls.FilterableDataGrid(table);
+
+            grid.ToggleSort(0, true);
+            Assert.Equal(new[] { "9", "10", "100" }, Column(table, 0));
+            Assert.Equal(new[] { "row1", "row0", "row2" }, Column(table, 1));
+            grid.ToggleSort(0, true);
+            Assert.Equal(new[] { "100", "10", "9" }, Column(table, 0));
+            grid.ToggleSort(0, false);
+            Assert.Equal(new[] { "10", "100", "9" }, Column(table, 0));
+        }
+
+        // Trimming a result keeps its first rows.
+        [Fact]
+        public void TrimmedResultKeepsItsFirstRows()
+        {
+            var table = new global::Dialogs.ResultTable(1, 10);
+            for (int row = 0; row < 5; row++)
+            {
+                table.SetCell(0, row, "r" + row);
+            }
+            table.TrimRows(3);
+            Assert.Equal(new[] { "r0", "r1", "r2" }, Column(table, 0));
+        }
+
+        private static string[] Column(global::Dialogs.ResultTable table, int column)
+        {
+            return Enumerable.Range(0, table.RowCount()).Select(row => table.GetCell(column, row)).ToArray();
+        }
+    }
+}
