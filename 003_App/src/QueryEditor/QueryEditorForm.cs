@@ -708,12 +708,12 @@ namespace QueryEditor
 
 			HistoryEntry entry = new HistoryEntry();
 			TimeSpan elapsed = DateTime.Now - ExecutionEnd;
-			entry.FileName = EnsureConnection().CreateQueryBundle().OriginalScript;
-			entry.PageCount = (int)elapsed.TotalMilliseconds;
+			entry.Query = EnsureConnection().CreateQueryBundle().OriginalScript;
+			entry.DurationMs = (int)elapsed.TotalMilliseconds;
 			// The row count is clamped to int.MaxValue, so 3,000,000,000 rows are stored as
 			// 2,147,483,647 instead of overflowing to a negative number.
-			entry.PageSize = rowCount > 2147483647L ? int.MaxValue : (int)rowCount;
-			entry.Status = kind;
+			entry.RowCount = rowCount > 2147483647L ? int.MaxValue : (int)rowCount;
+			entry.Kind = kind;
 			EditorBridge.AddEntry(entry);
 			RefreshGridSafely();
 			Logger.Log(LazyStringTable.HistoryLogged());

@@ -81,20 +81,7 @@ namespace App.Connections {
             Loading,
             Ready,
             Saving,
-            Closed,
-
-            // The names the query editor and the history grid give the same five values.
-            Unknown = Idle,
-            Failed = Loading,
-            Text = Loading,
-            Updated = Ready,
-            DataChange = Ready,
-            Literal = Ready,
-            Executed = Saving,
-            SchemaChange = Saving,
-            Path = Saving,
-            Query = Closed,
-            SmartString = Closed
+            Closed
         }
     }
 }
