@@ -64,6 +64,32 @@ namespace App.Tests
             Assert.Equal(new[] { "10", "100", "9" }, Column(table, 0));
         }
 
+        // Copying from the result grid puts the selected cells on the clipboard, row by row, the
+        // cells joined by the grid's separator.
+        [Fact]
+        public void ResultGridCopiesTheSelectedCells()
+        {
+            var table = new global::Dialogs.ResultTable(2, 10);
+            table.SetHeader("id", 0);
+            table.SetHeader("name", 1);
+            table.SetCell(0, 0, "1");
+            table.SetCell(1, 0, "a");
+            table.SetCell(0, 1, "2");
+            table.SetCell(1, 1, "b");
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var grid = new global::Controls.FilterableDataGrid(table);
+                form.Controls.Add(grid);
+                form.Show();
+                grid.RefreshRowCount();
+                grid.ClearSelection();
+                grid[0, 1].Selected = true;
+                grid[1, 1].Selected = true;
+                grid.CopySelection(0);
+                Assert.Equal("2" + Resources2.LazyStringTable.aL() + "b", System.Windows.Forms.Clipboard.GetText());
+            }
+        }
+
         // Trimming a result keeps its first rows.
         [Fact]
         public void TrimmedResultKeepsItsFirstRows()
