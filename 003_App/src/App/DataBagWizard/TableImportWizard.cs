@@ -358,7 +358,7 @@ namespace App.DataBagWizard
                     }
                     else
                     {
-                        TableInfo selected = tableList.Images();
+                        TableInfo selected = tableList.GetSelectedTable();
                         // An existing-table target needs a selection. Without one the wizard stays
                         // on the first page.
                         if (selected == null)
