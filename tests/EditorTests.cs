@@ -41,6 +41,19 @@ namespace App.Tests
             Assert.Equal("select 1       \n         select '--x'", stripped);
         }
 
+        // Running a script: it is cut into statements at delimiter lines ("GO" alone on a line,
+        // any case); the word elsewhere in a statement does not cut it.
+        [Fact]
+        public void ScriptIsSplitAtDelimiterLines()
+        {
+            var batch = new App.Connections.BatchExecutor();
+            var dialect = new App.History.DialectInfo { Text = "GO", IsCached = true };
+            Assert.Equal(3, batch.FindMatches("select 1\nGO\nselect 'go' as go\n  go  \nselect 3", dialect));
+            Assert.Equal("select 1", batch.GetSegment(0).Trim());
+            Assert.Equal("select 'go' as go", batch.GetSegment(1).Trim());
+            Assert.Equal("select 3", batch.GetSegment(2).Trim());
+        }
+
         // Sorting the result grid: a numeric sort orders 9 before 10, clicking the same column
         // again reverses it, and a text sort (a third click, ascending again) compares characters.
         [Fact]
