@@ -72,7 +72,7 @@ foreach ( TableInfo col in tableList )
 {
 if ( connectionParams != null )
 {
-Logger.A( LazyStringTable.BUC() + connectionParams.GetDsnOrFriendlyName() + LazyStringTable.oN() + col.a( LazyStringTable.E() ) );
+Logger.A( LazyStringTable.BUC() + connectionParams.GetDsnOrFriendlyName() + LazyStringTable.oN() + col.QuoteQualifiedName(LazyStringTable.E()) );
 db.ResolveTable(col, connectionParams.Plugin);
 }
 ShowTableData(col);
@@ -184,7 +184,7 @@ IsSelectingTab = false;
 private void ShowAssociatedRecords(TableInfo col, ExportableResult grid, List<DBColumn> details, String logicName)
 {
 LoadTableResults(col, details, grid);
-String msg = String.Format( Strings.DisplayingAssociatedRecords, col.a( LazyStringTable.E() ), logicName );
+String msg = String.Format( Strings.DisplayingAssociatedRecords, col.QuoteQualifiedName(LazyStringTable.E()), logicName );
 HintForm.GetInstance().ShowHint(msg, false);
 HintForm.GetInstance().ShowForDuration(3500, this);
 Point loc = new Point(ResultGrid.Width, ResultGrid.Height);
@@ -202,7 +202,7 @@ SourceObject.RefreshRowCount();
 SourceObject.FitColumnWidths();
 Point loc = SourceObject.PointToScreen( new Point( 0, 0 ) );
 int screenWidth = Screen.PrimaryScreen.Bounds.Width;
-String msg = String.Format( Strings.DisplayingAssociatedRecords, col.a( LazyStringTable.E() ), logicName );
+String msg = String.Format( Strings.DisplayingAssociatedRecords, col.QuoteQualifiedName(LazyStringTable.E()), logicName );
 HintForm.GetInstance().ShowHint(msg, false);
 HintForm.GetInstance().ShowForDuration(3500, this);
 // The hint is 500 px wide. It goes to the right of the grid unless that would run past the primary
@@ -777,7 +777,7 @@ try
 {
 foreach (TableInfo table in tableList)
 {
-if (table.A(name, EnsureConnection()))
+if (table.MatchesNameInDialect(name, EnsureConnection()))
 {
 return table;
 }
@@ -786,7 +786,7 @@ if (!AppSettings.A().b().aE())
 {
 foreach (TableInfo table2 in TableList)
 {
-if (table2.A(name, EnsureConnection()))
+if (table2.MatchesNameInDialect(name, EnsureConnection()))
 {
 return table2;
 }
@@ -794,7 +794,7 @@ return table2;
 }
 if (includeViews)
 {
-return viewList.FirstOrDefault(view => view.A(name, EnsureConnection()));
+return viewList.FirstOrDefault(view => view.MatchesNameInDialect(name, EnsureConnection()));
 }
 }
 catch (Exception e)
@@ -1083,13 +1083,13 @@ public void ToggleAutoCommit()
 {
 if (connectionParams.IsAutoCommit())
 {
-EnsureConnection().a( false );
+EnsureConnection().SetAutoCommit( false );
 // Bit 1 of Options mirrors auto-commit, and UpdateStatus reads the same bit back.
 connectionParams.Options = (connectionParams.Options & ~1);
 }
 else
 {
-EnsureConnection().a( true );
+EnsureConnection().SetAutoCommit( true );
 connectionParams.Options = (connectionParams.Options | 1);
 }
 UpdateStatus();

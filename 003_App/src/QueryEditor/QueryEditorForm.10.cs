@@ -274,21 +274,21 @@ namespace QueryEditor
             if (node.Parent.Tag.Equals(NodeKind.Table))
             {
                 EnsureConnection().ResolveTable(tableList.ElementAt(index), connectionParams.Plugin);
-                var columns = tableList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = tableList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.View))
             {
                 EnsureConnection().ResolveTable(viewList.ElementAt(index), connectionParams.Plugin);
-                var columns = viewList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = viewList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(viewList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.SystemTable))
             {
                 EnsureConnection().ResolveTable(TableList.ElementAt(index), connectionParams.Plugin);
-                var columns = TableList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = TableList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), columns, node);
             }
 
@@ -302,7 +302,7 @@ namespace QueryEditor
                 if (schemaTables != null)
                 {
                     var table = schemaTables[node.Parent.Index];
-                    var columns = table.GetColumns(EnsureConnection());
+                    var columns = table.LoadColumns(EnsureConnection());
                     AddColumnNodes(table, columns, node);
                 }
             }
@@ -320,13 +320,13 @@ namespace QueryEditor
 
             if (node.Parent.Tag.Equals(NodeKind.Table))
             {
-                var indexes = tableList.ElementAt(index).GetIndexes(EnsureConnection());
+                var indexes = tableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), indexes, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.SystemTable))
             {
-                var indexes = TableList.ElementAt(index).GetIndexes(EnsureConnection());
+                var indexes = TableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), indexes, node);
             }
 
@@ -337,7 +337,7 @@ namespace QueryEditor
                 if (schemaTables != null)
                 {
                     var table = schemaTables[node.Parent.Index];
-                    var indexes = table.GetIndexes(EnsureConnection());
+                    var indexes = table.EnsureIndexes(EnsureConnection());
                     AddColumnNodes(table, indexes, node);
                 }
             }
@@ -444,7 +444,7 @@ namespace QueryEditor
 
             // Triggers are always looked up in tableList by the parent's index, whatever kind the
             // parent node is.
-            var triggers = tableList[tableIndex].GetTriggers(GetActiveConnection(), connectionParams.Plugin);
+            var triggers = tableList[tableIndex].LoadTriggers(GetActiveConnection(), connectionParams.Plugin);
             if (triggers == null || triggers.Count == 0)
             {
                 return;

@@ -79,7 +79,7 @@ namespace QueryEditor
                 if (!this.ResultTargetCombo.Focused) return;
 
                 string text = this.ResultTargetCombo.Text;
-                ColumnStatusBase status = this.EnsureConnection().ExecuteScript(text);
+                ColumnStatusBase status = this.EnsureConnection().ChangeDatabase(text);
                 if (status.IsAcceptable(true))
                 {
                     string shortName = status.GetShortName();

@@ -618,7 +618,7 @@ namespace QueryEditor
                 // The flag is set before disconnecting so handlers fired by the disconnect can
                 // tell the form is closing.
                 IsClosing = true;
-                Database.DisconnectFromDBMS();
+                Database.Disconnect();
                 Database = null;
                 // The parameters are cleared before EnsureConnection, so it cannot reuse the
                 // closed connection's settings. The reload below runs only if a new connection and

@@ -474,7 +474,7 @@ namespace QueryEditor
         {
             // A table that already has primary keys goes straight to code generation; the picker
             // only appears when none are known.
-            List<PkField> pks = table.GetPrimaryKeys(GetActiveConnection());
+            List<PkField> pks = table.EnsurePrimaryKeys(GetActiveConnection());
             if (pks.Count == 0)
             {
                 CheckedListDialog picker = new CheckedListDialog();
@@ -493,7 +493,7 @@ namespace QueryEditor
                     // skipped and does not use up a position.
                     if (item is DBColumn dbc)
                     {
-                        table.PkFields.Add(dbc.CreateADummyPkField(ipc++));
+                        table.PrimaryKeys.Add(dbc.CreateADummyPkField(ipc++));
                         added = true;
                     }
                 }
@@ -582,7 +582,7 @@ namespace QueryEditor
                 // Table details are loaded before columns are read, so the list reflects current
                 // catalog data; any failure is shown to the user.
                 EnsureConnection().ResolveTable(dbc, connectionParams.Plugin);
-                List<DBColumn> columns = dbc.GetColumns(EnsureConnection());
+                List<DBColumn> columns = dbc.LoadColumns(EnsureConnection());
                 // Layout is suspended while the list is cleared and refilled, so it redraws once
                 // at the end.
                 detailsList.SuspendLayout();
@@ -631,7 +631,7 @@ namespace QueryEditor
             }
             // Unlike the column view, index loading has no exception handler, so a failure here
             // propagates to the caller.
-            List<DBIndex> indexes = dbc.GetIndexes(EnsureConnection());
+            List<DBIndex> indexes = dbc.EnsureIndexes(EnsureConnection());
             detailsList.SuspendLayout();
             detailsList.Clear();
             detailsList.Columns.Add(Strings.IndexName, -2, HorizontalAlignment.Left);
@@ -746,7 +746,7 @@ namespace QueryEditor
             detailsList.Columns.Add(LazyStringTable.GetString7342(), 170, HorizontalAlignment.Left);
             detailsList.Columns.Add(LazyStringTable.GetString1908(), -2, HorizontalAlignment.Left);
             ListViewItem item = new ListViewItem(Strings.TableName, 27);
-            item.SubItems.Add(dbc.GetFullName(LazyStringTable.GetString8()));
+            item.SubItems.Add(dbc.QuoteQualifiedName(LazyStringTable.GetString8()));
             detailsList.Items.Add(item);
             item = new ListViewItem(Strings.FieldName, 27);
             item.SubItems.Add(dbcol.ColumnName);
@@ -777,7 +777,7 @@ namespace QueryEditor
             // The status line is only updated when a results panel exists.
             if (ResultsPanel != null)
             {
-                StatusLabel.Text = LazyStringTable.GetString7344() + dbc.GetFullName(LazyStringTable.GetString8()) + LazyStringTable.GetString1783() + dbcol.ColumnName + LazyStringTable.GetString1695();
+                StatusLabel.Text = LazyStringTable.GetString7344() + dbc.QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1783() + dbcol.ColumnName + LazyStringTable.GetString1695();
             }
             detailsList.ResumeLayout(true);
         }

@@ -30,7 +30,7 @@ namespace QueryEditor
                 return;
             }
             TableInfo i = GetObjectForNode(tn);
-            var index = i?.B(indexNode.Text);
+            var index = i?.FindIndex(indexNode.Text);
             if (index == null) {
                 return;
             }
@@ -63,10 +63,10 @@ namespace QueryEditor
             if (connectionParams.Plugin?.lm != null && connectionParams.Plugin.lm.Lj) {
                 var sqlObject = new IndexDefinition();
 
-                sqlObject.c(i.a(LazyStringTable.E()));
+                sqlObject.c(i.QuoteQualifiedName(LazyStringTable.E()));
                 sqlObject.C(index.Name);
-                sqlObject.b(i.hp);
-                sqlObject.A(i.hS);
+                sqlObject.b(i.TableName);
+                sqlObject.A(i.OwnerName);
 
                 var sql = connectionParams.Plugin.lm.LJ.A(sqlObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
                 var dm = new ResultTable();
@@ -86,7 +86,7 @@ namespace QueryEditor
                 }
             }
             if (ResultsPanel != null) {
-                StatusLabel.Text = "Properties of index " + i.a(LazyStringTable.E()) + "." + index.Name + ".";
+                StatusLabel.Text = "Properties of index " + i.QuoteQualifiedName(LazyStringTable.E()) + "." + index.Name + ".";
             }
             detailsList.ResumeLayout(true);
         }

@@ -438,7 +438,7 @@ namespace QueryEditor
             if (selectedSchemaObj == null) return null;
 
             EnsureConnection().ResolveTable(selectedSchemaObj, connectionParams.Plugin);
-            return selectedSchemaObj.C(this.GetActiveConnection());
+            return selectedSchemaObj.LoadColumns(this.GetActiveConnection());
         }
 
         private void LoadSupportedDataTypes()
@@ -712,12 +712,12 @@ namespace QueryEditor
             {
                 if (pref == null)
                 {
-                    buffer.Append(bs.hp).Append(LazyStringTable.j());
+                    buffer.Append(bs.TableName).Append(LazyStringTable.j());
                 }
                 else
                 {
-                    int item1Cmdres = this.DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.a(LazyStringTable.E()), LazyStringTable.E(), out string textFromBg4);
-                    int item2Cmdres = this.DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.a(LazyStringTable.E()), LazyStringTable.E(), out string textFromCatalogTableCountQuery);
+                    int item1Cmdres = this.DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.QuoteQualifiedName(LazyStringTable.E()), LazyStringTable.E(), out string textFromBg4);
+                    int item2Cmdres = this.DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.QuoteQualifiedName(LazyStringTable.E()), LazyStringTable.E(), out string textFromCatalogTableCountQuery);
 
                     string tableRowCount = LazyStringTable.E();
                     if (item1Cmdres != -1)
@@ -738,7 +738,7 @@ namespace QueryEditor
                     }
                     tableRowCount = FileHelper.l(tableRowCount);
 
-                    string newLine = bs.hp + pref + tableRowCount;
+                    string newLine = bs.TableName + pref + tableRowCount;
                     buffer.Append(newLine).Append(LazyStringTable.j());
                 }
             }
@@ -783,9 +783,9 @@ namespace QueryEditor
                     {
                         foreach (TableInfo bs in tableList)
                         {
-                            if (tableName.Equals(bs.hp, StringComparison.CurrentCultureIgnoreCase))
+                            if (tableName.Equals(bs.TableName, StringComparison.CurrentCultureIgnoreCase))
                             {
-                                string meta = bs.A(this.EnsureConnection(), (ExportOptions)null, false);
+                                string meta = bs.BuildCreateTableScript(this.EnsureConnection(), (ExportOptions)null, false);
                                 if (string.IsNullOrEmpty(meta) == false)
                                 {
                                     buffer.AppendLine(meta);
@@ -798,9 +798,9 @@ namespace QueryEditor
                 {
                     foreach (TableInfo bs in tableList)
                     {
-                        if (prompt.Contains(bs.hp.ToLower()) == true)
+                        if (prompt.Contains(bs.TableName.ToLower()) == true)
                         {
-                            string meta = bs.A(this.EnsureConnection(), (ExportOptions)null, false);
+                            string meta = bs.BuildCreateTableScript(this.EnsureConnection(), (ExportOptions)null, false);
                             if (string.IsNullOrEmpty(meta) == false)
                             {
                                 buffer.AppendLine(meta);
@@ -934,7 +934,7 @@ namespace QueryEditor
         {
             ShowResultPanel(Density.Small, false);
 
-            var metaData = bs.hn;
+            var metaData = bs.Columns;
             detailsList.SuspendLayout();
             detailsList.Clear();
 
@@ -944,7 +944,7 @@ namespace QueryEditor
             string nameLabel = (nodeKind == NodeKind.xd) ? LazyStringTable.BGu() : LazyStringTable.BGP();
             var item = new ListViewItem(nameLabel, 27);
 
-            item.SubItems.Add(bs.a(LazyStringTable.E()));
+            item.SubItems.Add(bs.QuoteQualifiedName(LazyStringTable.E()));
             detailsList.Items.Add(item);
 
             item = new ListViewItem(LazyStringTable.BTE(), 27);
@@ -962,24 +962,24 @@ namespace QueryEditor
                         // is already loaded.
                         if (nodeKind == NodeKind.xa)
                         {
-                            bs.C(this.GetActiveConnection());
+                            bs.LoadColumns(this.GetActiveConnection());
                             bs.c(this.GetActiveConnection());
                         }
                         item = new ListViewItem(LazyStringTable.BTe(), 27);
                         // A row count of -1 is shown as not available.
-                        if (bs.hr == -1)
+                        if (bs.RowCount == -1)
                             item.SubItems.Add(WinSQL.Properties.Strings.NotAvailable);
                         else
-                            item.SubItems.Add(bs.hr.ToString() ?? LazyStringTable.E());
+                            item.SubItems.Add(bs.RowCount.ToString() ?? LazyStringTable.E());
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTF(), 27);
                         item.SubItems.Add(bs.D(this.GetActiveConnection()));
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTf(), 27);
-                        item.SubItems.Add(bs.A(true, true));
+                        item.SubItems.Add(bs.GetRelationText(true, true));
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTG(), 27);
-                        item.SubItems.Add(bs.A(false, true));
+                        item.SubItems.Add(bs.GetRelationText(false, true));
                         detailsList.Items.Add(item);
                         break;
                     }
@@ -994,7 +994,7 @@ namespace QueryEditor
             // DDL is shown only when the results panel exists.
             if (ResultsPanel != null)
             {
-                StatusLabel.Text = LazyStringTable.BTH() + bs.a(LazyStringTable.E());
+                StatusLabel.Text = LazyStringTable.BTH() + bs.QuoteQualifiedName(LazyStringTable.E());
                 ShowNodeDdl(tableNode);
             }
 

@@ -532,7 +532,7 @@ namespace QueryEditor
 				{
 					return false;
 				}
-				objectName = table.a(LazyStringTable.E());
+				objectName = table.QuoteQualifiedName(LazyStringTable.E());
 				childName = objectTree.SelectedNode.Text;
 				kindName = LazyStringTable.BTM();
 			}
@@ -774,7 +774,7 @@ namespace QueryEditor
 					if (tableNode != null)
 					{
 						TableInfo table = GetObjectForNode(tableNode);
-						DBIndex index = table?.B(objectTree.SelectedNode.Text);
+						DBIndex index = table?.FindIndex(objectTree.SelectedNode.Text);
 						if (index != null)
 						{
 							// Only for an index whose IsPk is not 1. A primary-key index leaves
@@ -821,7 +821,7 @@ namespace QueryEditor
 		{
 			try
 			{
-				EnsureConnection().CommitChanges();
+				EnsureConnection().Commit();
 				// The pending flag is cleared only after the commit returns without throwing. On
 				// failure it stays set and the error is logged.
 				HasPendingTransaction = false;
@@ -863,8 +863,8 @@ namespace QueryEditor
 			{
 				return;
 			}
-			string sql = LazyStringTable.rB() + grid.CurrentTable.a(LazyStringTable.E()) + Logger.Ma + LazyStringTable.Rt();
-			List<PkField> pkFields = grid.CurrentTable.d(GetActiveConnection());
+			string sql = LazyStringTable.rB() + grid.CurrentTable.QuoteQualifiedName(LazyStringTable.E()) + Logger.Ma + LazyStringTable.Rt();
+			List<PkField> pkFields = grid.CurrentTable.EnsurePrimaryKeys(GetActiveConnection());
 			// A true result from EnsurePrimaryKey aborts the action.
 			if (EnsurePrimaryKey(grid.CurrentTable, grid.DbColumns, pkFields))
 			{
@@ -955,7 +955,7 @@ namespace QueryEditor
 				return;
 			}
 			GetActiveConnection().ResolveTable(grid.CurrentTable, connectionParams.Plugin);
-			if (grid.CurrentTable.hn == null)
+			if (grid.CurrentTable.Columns == null)
 			{
 				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BTt());
 				return;
@@ -971,8 +971,8 @@ namespace QueryEditor
 				rowIndex = hit.RowIndex;
 			}
 			List<DBColumn> columns = grid.GetDataSource().B();
-			grid.GetDataSource().a(grid.CurrentTable.hn);
-			List<PkField> pkFields = grid.CurrentTable.d(GetActiveConnection());
+			grid.GetDataSource().a(grid.CurrentTable.Columns);
+			List<PkField> pkFields = grid.CurrentTable.EnsurePrimaryKeys(GetActiveConnection());
 			if (EnsurePrimaryKey(grid.CurrentTable, columns, pkFields))
 			{
 				return;
@@ -1083,7 +1083,7 @@ namespace QueryEditor
 				TableInfo table = GetObjectForNode(node);
 				if (table != null)
 				{
-					tableName = table.a(LazyStringTable.E());
+					tableName = table.QuoteQualifiedName(LazyStringTable.E());
 				}
 			}
 			// The action is chosen from the first file's extension alone. Any other dropped files

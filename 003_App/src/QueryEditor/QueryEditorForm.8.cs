@@ -108,7 +108,7 @@ namespace QueryEditor
 
         private void OnFormClosed(object sender, FormClosedEventArgs e)
         {
-            Database?.Close();
+            Database?.Disconnect();
         }
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)

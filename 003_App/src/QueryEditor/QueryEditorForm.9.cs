@@ -445,7 +445,7 @@ namespace QueryEditor
 						fields = null;
 					}
 					this.GetActiveConnection().ResolveTable(table, this.connectionParams.Plugin);
-					List<DBColumn> list = table.C(this.GetActiveConnection());
+					List<DBColumn> list = table.LoadColumns(this.GetActiveConnection());
 					if (list != null)
 					{
 						foreach (DBColumn dbcolumn in list)
@@ -498,7 +498,7 @@ namespace QueryEditor
 				if (table != null)
 				{
 					this.WaitForTableLoad(table);
-					List<FkField> foreignKeys = table.hO;
+					List<FkField> foreignKeys = table.ForeignKeys;
 					if (foreignKeys != null)
 					{
 						foreach (FkField fkField in foreignKeys)
@@ -508,7 +508,7 @@ namespace QueryEditor
 								TableInfo other = tables[j];
 								// A match needs both the referenced table name and the owner to be
 								// equal, so a same-named table in another schema is not joined.
-								if (other != null && !object.ReferenceEquals(other, table) && other.hp.Equals(fkField.OtherTableName) && other.hS.Equals(fkField.OtherTableOwner))
+								if (other != null && !object.ReferenceEquals(other, table) && other.TableName.Equals(fkField.OtherTableName) && other.OwnerName.Equals(fkField.OtherTableOwner))
 								{
 									// The suggestion joins the later statement's text and the
 									// referenced field with the earlier statement's text and the
@@ -671,7 +671,7 @@ namespace QueryEditor
 				if (table != null)
 				{
 					this.EnsureConnection().ResolveTable(table, this.connectionParams.Plugin);
-					text = (table.A(this.EnsureConnection(), Strings.L(), -1, false, true));
+					text = (table.BuildColumnList(this.EnsureConnection(), Strings.L(), -1, false, true));
 				}
 			}
 			if (word.Length > 0)
@@ -1230,7 +1230,7 @@ namespace QueryEditor
 		private void RefreshConnectionState()
 		{
 			bool flag = AppSettings.A().b().o();
-			this.EnsureConnection().A(flag);
+			this.EnsureConnection().SetAutoCommit(flag);
 			if (!flag)
 			{
 				this.IsTransactionOpen = true;

@@ -329,7 +329,7 @@ namespace QueryEditor
 				return;
 			}
 
-			string query = LazyStringTable.SelectAllFrom() + parentTable.GetFullName(LazyStringTable.DefaultText()) + LazyStringTable.WhereText() + column.CreateWhereClause(value, LazyStringTable.WhereClauseQuote(), null);
+			string query = LazyStringTable.SelectAllFrom() + parentTable.QuoteQualifiedName(LazyStringTable.DefaultText()) + LazyStringTable.WhereText() + column.CreateWhereClause(value, LazyStringTable.WhereClauseQuote(), null);
 			ExportableResult result = new ExportableResult();
 			List<DBColumn> columns = new List<DBColumn>();
 			result.SetQueryBundle(new QueryBundle(query, (List<QueryParameter>)null));
@@ -392,7 +392,7 @@ namespace QueryEditor
 				// and schema. Any exception is logged and treated as not found.
 				foreach (TableInfo table in tableList)
 				{
-					if (table.Matches(tableName, schemaName))
+					if (table.MatchesOwnerAndName(schemaName, tableName))
 					{
 						return table;
 					}
@@ -401,7 +401,7 @@ namespace QueryEditor
 				{
 					foreach (TableInfo view in viewList)
 					{
-						if (view.Matches(tableName, schemaName))
+						if (view.MatchesOwnerAndName(schemaName, tableName))
 						{
 							return view;
 						}
@@ -469,7 +469,7 @@ namespace QueryEditor
 					// first pass.
 					foreach (TableInfo table in tables)
 					{
-						TableInfo existing = FindTable(table.TableName, table.SchemaName, false);
+						TableInfo existing = FindTable(table.TableName, table.OwnerName, false);
 						if (existing == null)
 						{
 							tableList.Add(table);
@@ -506,8 +506,8 @@ namespace QueryEditor
 			bool removed = relationStore.RemoveRelation(connectionParams.GetDsnOrFriendlyName(), relation);
 			// The relation lines are taken off both tables even when removing the relation from
 			// the store fails; the return value reports only the store removal.
-			parentTable.RemoveRelationLine(true, relation);
-			childTable.RemoveRelationLine(false, relation);
+			parentTable.RemoveMatchingForeignKey(true, relation);
+			childTable.RemoveMatchingForeignKey(false, relation);
 			return removed;
 		}
 
@@ -547,17 +547,17 @@ namespace QueryEditor
 			}
 			// Tables in the default schema, and system tables when they are allowed, pass before
 			// the prefix test, so a prefix can never hide them.
-			if (DefaultSchema.GetDefaultName().Equals(table.SchemaName))
+			if (DefaultSchema.GetDefaultName().Equals(table.OwnerName))
 			{
 				return true;
 			}
-			if (table.TableType.Equals(LazyStringTable.SystemTableType()) && AllowSystemTables)
+			if (table.ObjectKind.Equals(LazyStringTable.SystemTableType()) && AllowSystemTables)
 			{
 				return true;
 			}
 			foreach (string prefix in ExcludedPrefixes)
 			{
-				if (table.GetFullName(LazyStringTable.DefaultText()).StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+				if (table.QuoteQualifiedName(LazyStringTable.DefaultText()).StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
@@ -601,7 +601,7 @@ namespace QueryEditor
 			for (int i = 0; i < tables.Count; i++)
 			{
 				TableInfo table = tables.ElementAt(i);
-				TreeNode tableNode = new TreeNode(table.GetFullName(LazyStringTable.DefaultText())) { ImageIndex = imageIndex, SelectedImageIndex = imageIndex, Tag = kind };
+				TreeNode tableNode = new TreeNode(table.QuoteQualifiedName(LazyStringTable.DefaultText())) { ImageIndex = imageIndex, SelectedImageIndex = imageIndex, Tag = kind };
 				parentNode.Nodes.Add(tableNode);
 
 				TreeNode childNode = new TreeNode(LazyStringTable.GetString627()) { ImageIndex = 21, SelectedImageIndex = 21, Tag = NodeKind.Columns };
@@ -657,7 +657,7 @@ namespace QueryEditor
 						string currentLine = sqlEditor.Lines[sqlEditor.CurrentLine].Text.Trim();
 						if (currentLine.Equals(LazyStringTable.SelectKeyword(), StringComparison.CurrentCultureIgnoreCase))
 						{
-							text = LazyStringTable.LineStart() + table.BuildColumnList(EnsureConnection(), -1, true, false, false) + Logger.LineSeparator + LazyStringTable.FromClause() + table.GetFullName(LazyStringTable.DefaultText());
+							text = LazyStringTable.LineStart() + table.BuildColumnList(EnsureConnection(), -1, true, false, false) + Logger.LineSeparator + LazyStringTable.FromClause() + table.QuoteQualifiedName(LazyStringTable.DefaultText());
 						}
 						else if (currentLine.Equals(LazyStringTable.InsertKeyword(), StringComparison.CurrentCultureIgnoreCase) || currentLine.Equals(LazyStringTable.UpdateKeyword(), StringComparison.CurrentCultureIgnoreCase))
 						{
@@ -817,7 +817,7 @@ namespace QueryEditor
 			{
 				try
 				{
-					EnsureConnection().CommitChanges();
+					EnsureConnection().Commit();
 					HasPendingTransaction = false;
 					return false;
 				}

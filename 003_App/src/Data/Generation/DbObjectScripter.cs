@@ -41,7 +41,7 @@ namespace Data.Generation
             }
             foreach (TableInfo table in tables)
             {
-                if (table.hp.Equals(LazyStringTable.uE(), StringComparison.OrdinalIgnoreCase))
+                if (table.TableName.Equals(LazyStringTable.uE(), StringComparison.OrdinalIgnoreCase))
                 {
                     targetTable = table;
                     break;
@@ -51,7 +51,7 @@ namespace Data.Generation
             {
                 foreach (TableInfo view in views)
                 {
-                    if (view.hp.Equals(LazyStringTable.uE(), StringComparison.OrdinalIgnoreCase))
+                    if (view.TableName.Equals(LazyStringTable.uE(), StringComparison.OrdinalIgnoreCase))
                     {
                         targetTable = view;
                         break;
@@ -64,9 +64,9 @@ namespace Data.Generation
                 targetStatus = bs.Jz;
                 return bs.JZ;
             }
-            targetTable.C(database);
+            targetTable.LoadColumns(database);
             // The status depends on whether the found table has the expected column.
-            targetStatus = targetTable.A(LazyStringTable.ue()) == null ? bs.JB : bs.Jy;
+            targetStatus = targetTable.FindColumn(LazyStringTable.ue()) == null ? bs.JB : bs.Jy;
             return targetStatus;
         }
 
@@ -156,7 +156,7 @@ namespace Data.Generation
                 return 0;
             }
             // All values are passed through FileHelper.d before joining into the SQL.
-            string sql = LazyStringTable.uk() + targetTable.a(LazyStringTable.E()) + LazyStringTable.uL() + FileHelper.d(objectName) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
+            string sql = LazyStringTable.uk() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uL() + FileHelper.d(objectName) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
             // The suffix filter is added only when a suffix is given.
             if (!string.IsNullOrEmpty(suffix))
             {
@@ -216,7 +216,7 @@ namespace Data.Generation
             // existing row, any other value refuses to write. Read before writing.
             if (lastReadResult == 0)
             {
-                sql = LazyStringTable.rc() + targetTable.a(LazyStringTable.E()) + LazyStringTable.uo() + Logger.Ma + LazyStringTable.uP() + FileHelper.d(objectName) + LazyStringTable.up() + FileHelper.d(suffix) + LazyStringTable.up() + FileHelper.d(objectType) + LazyStringTable.up() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.up() + FileHelper.A(DateTime.Now, true) + LazyStringTable.up() + FileHelper.d(text) + LazyStringTable.uQ();
+                sql = LazyStringTable.rc() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uo() + Logger.Ma + LazyStringTable.uP() + FileHelper.d(objectName) + LazyStringTable.up() + FileHelper.d(suffix) + LazyStringTable.up() + FileHelper.d(objectType) + LazyStringTable.up() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.up() + FileHelper.A(DateTime.Now, true) + LazyStringTable.up() + FileHelper.d(text) + LazyStringTable.uQ();
             }
             else
             {
@@ -224,7 +224,7 @@ namespace Data.Generation
                 {
                     return LazyStringTable.ut();
                 }
-                sql = LazyStringTable.rf() + targetTable.a(LazyStringTable.E()) + LazyStringTable.uq() + FileHelper.d(text) + LazyStringTable.uR() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.ur() + FileHelper.A(DateTime.Now, true) + LazyStringTable.uS() + Logger.Ma + LazyStringTable.us() + FileHelper.d(objectName) + LazyStringTable.uT() + FileHelper.d(suffix) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
+                sql = LazyStringTable.rf() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uq() + FileHelper.d(text) + LazyStringTable.uR() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.ur() + FileHelper.A(DateTime.Now, true) + LazyStringTable.uS() + Logger.Ma + LazyStringTable.us() + FileHelper.d(objectName) + LazyStringTable.uT() + FileHelper.d(suffix) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
             }
             StringBuilder errors = new StringBuilder();
             if (database.A(sql, errors))
