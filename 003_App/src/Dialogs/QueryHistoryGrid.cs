@@ -139,22 +139,22 @@ namespace Dialogs
                     // The Type column shows a label and colour taken from the entry kind instead
                     // of the stored text. Unknown kinds keep their text in black.
                     var psfOfType = explainData.GetEntryKind(e.RowIndex);
-                    if (psfOfType == HistoryEntry.EntryKind.Text)
+                    if (psfOfType == HistoryEntry.EntryKind.Query)
                     {
                         text = Strings.LongSql;
                         paint = Brushes.Purple;
                     }
-                    else if (psfOfType == HistoryEntry.EntryKind.Literal)
+                    else if (psfOfType == HistoryEntry.EntryKind.Updated)
                     {
                         text = Strings.Note;
                         paint = Brushes.Green;
                     }
-                    else if (psfOfType == HistoryEntry.EntryKind.Path)
+                    else if (psfOfType == HistoryEntry.EntryKind.Executed)
                     {
                         text = Strings.File;
                         paint = Brushes.Navy;
                     }
-                    else if (psfOfType == HistoryEntry.EntryKind.SmartString)
+                    else if (psfOfType == HistoryEntry.EntryKind.Failed)
                     {
                         text = Strings.SQL;
                         paint = Brushes.Red;

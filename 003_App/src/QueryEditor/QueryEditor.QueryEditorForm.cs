@@ -436,14 +436,14 @@ return;
 // The query is formatted before splitting, so the saved text is the formatted first statement.
 query = SqlFormatter.A().A( query );
 BatchExecutor splitter = new BatchExecutor();
-int noOfSqlStatementsSplitByString = splitter.A(query, AppSettings.A().c());
+int noOfSqlStatementsSplitByString = splitter.FindMatches(query, AppSettings.GetInstance().GetConnectionProfile());
 String queryToSave = query;
 // Named queries hold a single statement. When the script splits into more than one, only the first
 // is saved.
 if (noOfSqlStatementsSplitByString > 1)
 {
 Logger.A(this, Strings.NamedQueriesCanOnlyContainOneSqlStatementOnlyTheFi);
-queryToSave = splitter.A(0);
+queryToSave = splitter.GetSegment(0);
 }
 SettingsStore savingQuery = new SettingsStore();
 savingQuery.SaveSettings(querysetSaveDetails, queryToSave);

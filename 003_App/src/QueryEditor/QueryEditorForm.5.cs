@@ -411,42 +411,42 @@ namespace QueryEditor
                 DBColumn column = EnsureConnection().GetColumnAt((ushort)(col + 1));
                 columns.Add(column);
                 layouts.Add(new ColumnLayout());
-                layouts[col].un = AppSettings.A().b().j() && column.IsNumericType();
+                layouts[col].RightAlign = AppSettings.A().b().j() && column.IsNumericType();
                 if (column.IsNumericType()) {
                     // Numeric width is the reported column length plus 2, or the display size when
                     // the length is 0, and never less than 12. A length of 10 gives 12; a length
                     // of 15 gives 17.
-                    layouts[col].uN = ((column.ColumnLength == 0L) ? column.DisplaySize : (column.ColumnLength + 2L));
-                    if (layouts[col].uN < 12L) {
-                        layouts[col].uN = 12L;
+                    layouts[col].Width = ((column.ColumnLength == 0L) ? column.DisplaySize : (column.ColumnLength + 2L));
+                    if (layouts[col].Width < 12L) {
+                        layouts[col].Width = 12L;
                     }
                 } else if (column.IsBinaryType()) {
                     // A binary value prints as two characters per byte, so width is twice the
                     // length. Lengths above 2048 bytes are held to 4096 characters.
                     if (column.ColumnLength > 2048L) {
-                        layouts[col].uN = 4096L;
+                        layouts[col].Width = 4096L;
                     } else {
-                        layouts[col].uN = column.ColumnLength * 2L;
+                        layouts[col].Width = column.ColumnLength * 2L;
                     }
                 } else {
-                    layouts[col].uN = column.ColumnLength;
+                    layouts[col].Width = column.ColumnLength;
                 }
                 // The order of these clamps matters. The settings maximum comes first, so the
                 // label-length and 4-character floors can still push a column wider than that
                 // maximum. A 20-character label keeps a column at 20 even when the maximum is 10.
-                if (layouts[col].uN > maxWidth) {
-                    layouts[col].uN = maxWidth;
+                if (layouts[col].Width > maxWidth) {
+                    layouts[col].Width = maxWidth;
                 }
-                if (layouts[col].uN < column.ColumnLabel.Length) {
-                    layouts[col].uN = column.ColumnLabel.Length;
+                if (layouts[col].Width < column.ColumnLabel.Length) {
+                    layouts[col].Width = column.ColumnLabel.Length;
                 }
-                if (layouts[col].uN < 4L) {
-                    layouts[col].uN = 4L;
+                if (layouts[col].Width < 4L) {
+                    layouts[col].Width = 4L;
                 }
                 // The header and the separator are both padded to the same width as the data
                 // cells, so the columns line up.
-                header.Append(FileHelper.A(column.ColumnLabel, (int)layouts[col].uN, ' ')).Append(' ');
-                separator.Append(FileHelper.A(LazyStringTable.E(), (int)layouts[col].uN, '-')).Append(' ');
+                header.Append(FileHelper.A(column.ColumnLabel, (int)layouts[col].Width, ' ')).Append(' ');
+                separator.Append(FileHelper.A(LazyStringTable.E(), (int)layouts[col].Width, '-')).Append(' ');
             }
             if (AppSettings.A().b().am() && Logger.d()) {
                 LogFileManager.GetInstance().WriteToDefault(connectionParams.GetDsnOrFriendlyName(), header?.ToString() + Logger.Ma, false);
@@ -487,17 +487,17 @@ namespace QueryEditor
                             // Longer text is cut to the column width, so every row keeps the same
                             // layout. Binary cells and null cells are shown by fixed markers
                             // instead of their values.
-                            str = ((cell.Value.Length > (int)layouts[i].uN) ? cell.Value.Substring(0, (int)layouts[i].uN) : cell.Value);
+                            str = ((cell.Value.Length > (int)layouts[i].Width) ? cell.Value.Substring(0, (int)layouts[i].Width) : cell.Value);
                         }
                     } else {
                         str = "{null}";
                     }
                     // Columns flagged earlier for numeric alignment use the other padding helper.
                     // Every other column uses the same padding as the header.
-                    if (layouts[i].un) {
-                        line.Append(FileHelper.a(str, (int)layouts[i].uN, ' ')).Append("| ");
+                    if (layouts[i].RightAlign) {
+                        line.Append(FileHelper.a(str, (int)layouts[i].Width, ' ')).Append("| ");
                     } else {
-                        line.Append(FileHelper.A(str, (int)layouts[i].uN, ' ')).Append("| ");
+                        line.Append(FileHelper.A(str, (int)layouts[i].Width, ' ')).Append("| ");
                     }
                 }
                 rowCount += 1L;

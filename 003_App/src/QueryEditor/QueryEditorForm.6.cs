@@ -258,7 +258,7 @@ namespace QueryEditor
 
             // The split count bounds the loop below; each index returns one statement from the
             // same executor.
-            int numSplitSqlCommands = batchExecutor.A(query, AppSettings.A().c());
+            int numSplitSqlCommands = batchExecutor.FindMatches(query, AppSettings.GetInstance().GetConnectionProfile());
             bool formatStatements = AppSettings.A().b().k()
                 || connectionParams.Plugin != null && connectionParams.Plugin.D(LazyStringTable.BsP()).Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase);
 
@@ -266,7 +266,7 @@ namespace QueryEditor
 
             for (int i = 0; i < numSplitSqlCommands; ++i)
             {
-                string tmp = batchExecutor.A(i).Trim();
+                string tmp = batchExecutor.GetSegment(i).Trim();
 
                 tmp = PluginScriptRewriter.A(tmp, connectionParams.Plugin);
                 string qq = formatStatements ? SqlFormatter.A().B(tmp, true) : tmp;

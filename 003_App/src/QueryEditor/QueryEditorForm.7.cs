@@ -119,12 +119,12 @@ namespace QueryEditor
 			DialectInfo dialect = AppSettings.A().c();
 			// Splits the script into statements for the dialect and returns how many there are.
 			// Each statement is formatted separately by index below.
-			int count = batch.A(sql, dialect);
+			int count = batch.FindMatches(sql, dialect);
 			SqlFormatter formatter = new SqlFormatter(EnsureConnection().GetConnectionInfo().IdentifierQuoteChar);
 			StringBuilder result = new StringBuilder();
 			for (int i = 0; i < count; i++)
 			{
-				SqlScriptResult formatted = formatter.Analyze(batch.A(i));
+				SqlScriptResult formatted = formatter.Analyze(batch.GetSegment(i));
 				// A statement that fails analysis is still appended in its formatted form, so no
 				// text is dropped from the editor; the error is only logged.
 				if (formatted.GetHasErrors())

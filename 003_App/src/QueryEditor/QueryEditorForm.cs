@@ -708,11 +708,11 @@ namespace QueryEditor
 
 			HistoryEntry entry = new HistoryEntry();
 			TimeSpan elapsed = DateTime.Now - ExecutionEnd;
-			entry.Query = EnsureConnection().CreateQueryBundle().OriginalScript;
-			entry.DurationMs = (int)elapsed.TotalMilliseconds;
+			entry.Message = EnsureConnection().CreateQueryBundle().OriginalScript;
+			entry.Duration = (int)elapsed.TotalMilliseconds;
 			// The row count is clamped to int.MaxValue, so 3,000,000,000 rows are stored as
 			// 2,147,483,647 instead of overflowing to a negative number.
-			entry.RowCount = rowCount > 2147483647L ? int.MaxValue : (int)rowCount;
+			entry.RowsAffected = rowCount > 2147483647L ? int.MaxValue : (int)rowCount;
 			entry.Kind = kind;
 			EditorBridge.AddEntry(entry);
 			RefreshGridSafely();

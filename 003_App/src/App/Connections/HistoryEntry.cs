@@ -3,12 +3,12 @@ namespace App.Connections {
     using App.Core;
 
     public class HistoryEntry {
-        public EntryKind Status;
-        public string FileName;
+        public EntryKind Kind;
+        public string Message;
         public DateTime Timestamp;
-        public int PageCount;
-        public int PageSize;
-        public bool IsBusy;
+        public int Duration;
+        public int RowsAffected;
+        public bool IsValid;
 
         public HistoryEntry() {
             Timestamp = DateTime.Now;
@@ -22,50 +22,50 @@ namespace App.Connections {
         public int Write(EntryStream stream) {
             var total = 0;
             var timeAsDouble = FileHelper.ToOleDate(Timestamp);
-            total += stream.WriteString(FileName);
+            total += stream.WriteString(Message);
             total += stream.WriteDouble(timeAsDouble);
-            total += stream.WriteInt(PageCount);
-            total += stream.WriteInt(PageSize);
-            total += stream.WriteInt((int) Status);
+            total += stream.WriteInt(Duration);
+            total += stream.WriteInt(RowsAffected);
+            total += stream.WriteInt((int) Kind);
             return total;
         }
 
         public int Read(EntryStream stream) {
             var total = 0;
             try {
-                IsBusy = true;
-                total += stream.ReadString(out FileName);
+                IsValid = true;
+                total += stream.ReadString(out Message);
                 // Only the name result has been added so far, so this stops before any further
                 // reads. Later failures are caught by the summed check below.
                 if (total == -1) {
-                    IsBusy = false;
+                    IsValid = false;
                     return -1;
                 }
 
                 total += stream.ReadDouble(out double timeAsDouble);
 
-                total += stream.ReadInt(out PageCount);
-                total += stream.ReadInt(out PageSize);
+                total += stream.ReadInt(out Duration);
+                total += stream.ReadInt(out RowsAffected);
                 total += stream.ReadInt(out int intType);
                 if (total < 0) {
-                    IsBusy = false;
+                    IsValid = false;
                     return -1;
                 }
 
-                // Only 0 to 4 correspond to EntryKind members (Idle to Closed). The enum cast
+                // Only 0 to 4 are accepted as EntryKind values. The enum cast
                 // would accept any int, so other values are rejected first.
                 if (intType is < 0 or > 4) {
-                    IsBusy = false;
+                    IsValid = false;
                     return -1;
                 }
 
-                Status = (EntryKind) intType;
+                Kind = (EntryKind) intType;
 
                 Timestamp = FileHelper.FromOleDate(timeAsDouble);
             }
             catch (Exception ex) {
                 Logger.WriteLog(Logger.LogLevel.Persistent, "TaggedFile.Deserialize " + ex.Message);
-                IsBusy = false;
+                IsValid = false;
                 return -1;
             }
 
@@ -73,15 +73,19 @@ namespace App.Connections {
         }
 
         public override string ToString() {
-            return "[" + FileName + "," + Timestamp + "," + PageCount + "," + PageSize + "," + Status;
+            return "[" + Message + "," + Timestamp + "," + Duration + "," + RowsAffected + "," + Kind;
         }
 
         public enum EntryKind {
-            Idle,
-            Loading,
-            Ready,
-            Saving,
-            Closed
+            Unknown = -1,
+            Query,
+            Updated,
+            Executed,
+            Failed,
+            // A data change is a statement that reported affected rows, a schema change one that
+            // completed without a count.
+            DataChange = Updated,
+            SchemaChange = Executed
         }
     }
 }
