@@ -221,7 +221,7 @@ ResultTabs.SelectedTab = t;
 SourceObject.Focus();
 DataPair newTag = new DataPair(SourceObject, grid);
 PopulateResultTab(newTag);
-newTag.First().DoubleClick += HandleGridClick;
+newTag.First.DoubleClick += HandleGridClick;
 }
 public void GetScriptText(object sender, EventArgs e)
 {
@@ -338,7 +338,7 @@ if (!string.IsNullOrEmpty(file))
 // A given file replaces the query set's file name before the prompt runs, so the prompt offers
 // that name.
 qSet.FileName = file;
-QuerySetStore.a(file);
+QuerySetStore.SetFilePath(file);
 }
 String filename = qSet.GetFileNamePromptIfBlank(forceToPromptForFilename);
 if (string.IsNullOrEmpty(filename))
@@ -354,8 +354,8 @@ RecentFiles2.GetInstance().RecordAccess(filename);
 if (FileHelper.A(sqlEditor.Text, filename, false))
 {
 ToolbarRefreshButton.Enabled = false;
-QuerySetStore.a(false);
-QuerySetStore.a(filename);
+QuerySetStore.SetDirty(false);
+QuerySetStore.SetFilePath(filename);
 qSet.Modified = false;
 }
 else
@@ -907,8 +907,8 @@ DefaultViewMode = ConnectionState.Idle;
 }
 private void UpdateStatus()
 {
-QuerySetStore.A((connectionParams.Options & 1) == 1);
-QuerySetStore.A(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.GetConnectionInfo().BackendRdbmsName + LazyStringTable.Qp());
+QuerySetStore.SetConnectionState((connectionParams.Options & 1) == 1);
+QuerySetStore.SetMessage(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.GetConnectionInfo().BackendRdbmsName + LazyStringTable.Qp());
 }
 public void FocusEditor()
 {
@@ -940,7 +940,7 @@ querySets[index].CursorPosition = sqlEditor.CurrentPosition;
 }
 private void ShowStatusText(String text)
 {
-QuerySetStore.b(text);
+QuerySetStore.SetMessage(text);
 }
 private void LogMessage(String text)
 {

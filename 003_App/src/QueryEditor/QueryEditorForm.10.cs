@@ -121,8 +121,8 @@ namespace QueryEditor
                 QuerySet querySet = GetCurrentQuerySet();
                 querySet.FileName = path;
                 querySet.Modified = false;
-                QuerySetStore.SetFileName(path);
-                QuerySetStore.SetModified(false);
+                QuerySetStore.SetFilePath(path);
+                QuerySetStore.SetDirty(false);
             }
 
             // The refresh button is disabled after both workspace and plain-file loads.
@@ -159,8 +159,8 @@ namespace QueryEditor
                 QuerySet querySet = GetCurrentQuerySet();
                 querySet.Modified = false;
                 querySet.FileName = LazyStringTable.GetEmptyText();
-                QuerySetStore.SetModified(false);
-                QuerySetStore.SetFileName(LazyStringTable.GetEmptyText());
+                QuerySetStore.SetDirty(false);
+                QuerySetStore.SetFilePath(LazyStringTable.GetEmptyText());
             }
             else
             {
@@ -204,8 +204,8 @@ namespace QueryEditor
                             querySet = CreateQuerySet(fileLine);
                             querySet.FileName = fileLine;
                             querySet.Modified = false;
-                            QuerySetStore.SetFileName(fileLine);
-                            QuerySetStore.SetModified(false);
+                            QuerySetStore.SetFilePath(fileLine);
+                            QuerySetStore.SetDirty(false);
                         }
                         // The editor buffer is cleared at each new set, so the editor ends up
                         // showing only the last set's text.
@@ -895,7 +895,7 @@ namespace QueryEditor
             ToolbarForwardButton.Enabled = true;
             MainForm.GetInstance().HideQueryPopup();
             var elapsed = DateTime.Now - ExecutionStart;
-            QuerySetStore.SetStatus(String.Format(Strings.ExecutionTime, elapsed.ToString(LazyStringTable.GetElapsedTimeFormat())));
+            QuerySetStore.SetMessage(String.Format(Strings.ExecutionTime, elapsed.ToString(LazyStringTable.GetElapsedTimeFormat())));
             sqlEditor.Focus();
             // The Results tab is selected only when bit 2 of the layout flags is clear and no
             // layout file is in use.
@@ -919,10 +919,10 @@ namespace QueryEditor
                 {
                     // Export targets are read from markers in each result's script text. Each
                     // marker that is present produces one export of that grid.
-                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
+                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
+                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
+                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
+                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
                     if (!String.IsNullOrEmpty(csvFile))
                     {
                         // Existing CSV, HTML and XML targets are deleted before export. The text
@@ -934,7 +934,7 @@ namespace QueryEditor
                         }
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Csv, csvFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Csv, csvFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -951,7 +951,7 @@ namespace QueryEditor
 
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Html, htmlFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Html, htmlFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -968,7 +968,7 @@ namespace QueryEditor
 
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Xml, xmlFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Xml, xmlFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -980,7 +980,7 @@ namespace QueryEditor
                     {
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Text, textFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Text, textFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -1207,7 +1207,7 @@ namespace QueryEditor
                 first = FontSizeCombo.Text;
             }
             string second = String.IsNullOrEmpty(ToolbarLineBox.Text) ? null : ToolbarLineBox.Text + LazyStringTable.GetSchemaSuffix();
-            QuerySetStore.SetStatus(Strings.FetchCatalogAsynchronously);
+            QuerySetStore.SetMessage(Strings.FetchCatalogAsynchronously);
             IsClosing = false;
 
             // The catalog is fetched on a named background thread, so the UI stays responsive

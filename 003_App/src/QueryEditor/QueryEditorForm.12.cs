@@ -188,7 +188,7 @@ namespace QueryEditor
             {
                 BuildObjectTree();
 
-                this.QuerySetStore.b(WinSQL.Properties.Strings.FetchingCatalogWait);
+                this.QuerySetStore.SetMessage(WinSQL.Properties.Strings.FetchingCatalogWait);
 
                 if (loadDetails)
                 {
@@ -246,7 +246,7 @@ namespace QueryEditor
                 int columnIndex = grid.CurrentCell.ColumnIndex;
                 SaveColumnDialog saveDialog = new SaveColumnDialog();
                 // When DbColumns is null the dialog keeps its own default extension.
-                if (grid.DbColumns() != null && grid.DbColumns()[columnIndex].IsBinaryType())
+                if (grid.DbColumns != null && grid.DbColumns[columnIndex].IsBinaryType())
                 {
                     saveDialog.SetExtension(LazyStringTable.CachedString7719());
                 }
@@ -283,11 +283,11 @@ namespace QueryEditor
             // Stays -1 unless primary keys are requested and the grid has a table. If several
             // columns are key columns, the last one wins.
             int keyColumnIndex = -1;
-            TableInfo table = grid.CurrentTable();
+            TableInfo table = grid.CurrentTable;
             if (table != null && saveDialog.GetUsePrimaryKeys())
             {
                 int index = 0;
-                foreach (var column in grid.DbColumns())
+                foreach (var column in grid.DbColumns)
                 {
                     if (table.b(column.ColumnName))
                     {

@@ -255,7 +255,7 @@ namespace QueryEditor
                     return;
                 }
                 TableInfo dbTable = GetObjectForNode(parentNode);
-                ShowTableDataAsync(dbTable);
+                ShowTableData(dbTable);
             }
             catch (Exception e)
             {

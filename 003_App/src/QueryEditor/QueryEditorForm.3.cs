@@ -67,7 +67,7 @@ namespace QueryEditor
             // after each new result tab.
             ResultTabs.Controls.Remove(SchemaTab);
             ResultTabs.Controls.Add(SchemaTab);
-            grid.DbColumns(columns);
+            grid.DbColumns = columns;
             grid.HeaderOptions = 3;
             SourceObject = grid;
             // The list is created on first use. After that, each result tab adds its grid paired
@@ -81,7 +81,7 @@ namespace QueryEditor
             grid.CurrentCellChanged += new System.EventHandler(RefreshCurrentCell);
             // Foreign key lookup follows the current application option when the tab is built. It
             // does not change later for this grid.
-            grid.LookupEnabled(App.History.AppSettings.Instance().Options().ForeignKeyLookup());
+            grid.LookupEnabled = App.History.AppSettings.Instance().Options().ForeignKeyLookup();
             System.Windows.Forms.ContextMenuStrip menu = new System.Windows.Forms.ContextMenuStrip();
             System.Windows.Forms.ToolStripItem item = menu.Items.Add(WinSQL.Properties.Strings.Search + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SearchIcon)); item.Click += new System.EventHandler(OnObjectOpenClick);
             item = menu.Items.Add(WinSQL.Properties.Strings.DisplaySQL, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SqlIcon)); item.Click += new System.EventHandler(CopyMessageText);

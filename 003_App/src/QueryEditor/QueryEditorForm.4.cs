@@ -695,7 +695,7 @@ namespace QueryEditor
             DataTreeNode dataNode = node as DataTreeNode;
             // Plain TreeNodes carry no payload, so their data is looked up by the node text
             // through the plugin; DataTreeNodes supply their own payload.
-            NodeData info = dataNode == null ? connectionParams.Plugin.FindNodeData(node.Text) : dataNode.Payload();
+            NodeData info = dataNode == null ? connectionParams.Plugin.FindNodeData(node.Text) : dataNode.Payload;
             // Nodes that already have children are left alone, so opening a node whose children
             // are loaded does not load them again.
             if (info == null || node.GetNodeCount(false) > 0)

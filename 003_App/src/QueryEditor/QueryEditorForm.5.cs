@@ -154,7 +154,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
@@ -164,7 +164,7 @@ namespace QueryEditor
             if (GetActiveConnection().ExecuteAndFill(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
                 ResultGrid.SetDataSource(dv);
             }
-            ResultGrid.DbColumns(dBColumnList);
+            ResultGrid.DbColumns = dBColumnList;
             ResultGrid.RefreshRowCount();
             try {
                 ResultGrid.FitColumnWidths();
@@ -181,7 +181,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
@@ -210,7 +210,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             var sql2 = data.LJ.A(GetActiveConnection(), sql, 1);
@@ -238,10 +238,10 @@ namespace QueryEditor
                         SelectedImageIndex = 192,
                         Tag = NodeKind.xk
                     };
-                    dT.Tags(dv.GetRow(i3));
+                    dT.Tags = dv.GetRow(i3);
                     DataTreeNode dt = dT;
                     if (data.akt) {
-                        dt.Payload(data.aks[0]);
+                        dt.Payload = data.aks[0];
                     }
                     node.Nodes.Add(dt);
                 }

@@ -714,7 +714,7 @@ namespace QueryEditor
 				// The chosen filter is stored in CurrentFileTitle and applied by the reload.
 				// ClearFilterAndRefresh resets it to null.
 				CurrentFileTitle = filter;
-				ShowTableDataAsync(CurrentTable);
+				ShowTableData(CurrentTable);
 			}
 		}
 
@@ -810,7 +810,7 @@ namespace QueryEditor
 			CurrentFileTitle = null;
 			if (CurrentTable != null)
 			{
-				ShowTableDataAsync(CurrentTable);
+				ShowTableData(CurrentTable);
 			}
 		}
 
@@ -902,7 +902,7 @@ namespace QueryEditor
 				}
 				else
 				{
-					ShowTableDataAsync(grid.CurrentTable);
+					ShowTableData(grid.CurrentTable);
 					EnableAutoComplete();
 				}
 			}
@@ -986,7 +986,7 @@ namespace QueryEditor
 			// data.
 			if (grid == ResultGrid)
 			{
-				ShowTableDataAsync(grid.CurrentTable);
+				ShowTableData(grid.CurrentTable);
 			}
 		}
 

@@ -293,7 +293,7 @@ namespace QueryEditor
             // Only the main result grid is reloaded after editing; other grids keep their data.
             if (grid == ResultGrid)
             {
-                ShowTableDataAsync(grid.CurrentTable);
+                ShowTableData(grid.CurrentTable);
             }
         }
 

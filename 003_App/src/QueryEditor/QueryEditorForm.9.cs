@@ -97,7 +97,7 @@ namespace QueryEditor
 			{
 				return;
 			}
-			this.DefinitionEditor.Text = grid.DbColumns();
+			this.DefinitionEditor.Text = grid.DbColumns;
 		}
 
 		/// <summary>
