@@ -66,7 +66,7 @@ namespace QueryEditor
 
             // ConnectAsync is called when ConstraintList is null, before the wizard receives the
             // table, view and constraint lists.
-            if (ConstraintList == null) ConnectAsync();
+            if (ConstraintList == null) LoadProceduresAsync();
             using (BackupWizardForm wizard = new BackupWizardForm()) wizard.ShowWizard(this, GetActiveConnection(), connectionParams, tableList, viewList, ConstraintList);
         }
 
@@ -349,7 +349,7 @@ namespace QueryEditor
             if (!IsPlaceholderNode(TablesNode)) return; 
             Logger.SetBusy(this, true);
 
-            if (ConstraintList == null) ConnectAsync();
+            if (ConstraintList == null) LoadProceduresAsync();
 
             // When no procedures are available, the placeholder is removed, so the node shows as
             // empty and is not fetched again.
@@ -389,7 +389,7 @@ namespace QueryEditor
             // so a later expand tries again. An empty list clears the node.
             if (columns == null)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetColumnLoadErrorPrefix() + table.GetQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetColumnLoadErrorPrefix() + table.QuoteQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
             }
             else
             {
@@ -412,7 +412,7 @@ namespace QueryEditor
             if (!IsPlaceholderNode(parentNode)) return; 
             if (indexes == null)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetIndexLoadErrorPrefix() + table.GetQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetIndexLoadErrorPrefix() + table.QuoteQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
             }
             else
             {
@@ -919,10 +919,10 @@ namespace QueryEditor
                 {
                     // Export targets are read from markers in each result's script text. Each
                     // marker that is present produces one export of that grid.
-                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
-                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
-                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
-                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second.GetBundle().ScriptWithoutParams);
+                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
                     if (!String.IsNullOrEmpty(csvFile))
                     {
                         // Existing CSV, HTML and XML targets are deleted before export. The text

@@ -52,7 +52,7 @@ namespace QueryEditor
             // A title marker inside the query text, read without its parameters, names the tab. If
             // the marker is missing or empty, the tab gets the default prefix plus the counter,
             // for example a prefix followed by 3 for the third tab.
-            string title = global::Data.Generation.ConfigParser.GetMarkerValue(Resources2.LazyStringTable.TabTitleMarker(), resultSet.GetQuery().ScriptWithoutParams);
+            string title = global::Data.Generation.ConfigParser.GetMarkerValue(Resources2.LazyStringTable.TabTitleMarker(), resultSet.GetQueryBundle().ScriptWithoutParams);
             if (string.IsNullOrEmpty(title)) { title = Resources2.LazyStringTable.DefaultResultTabPrefix() + FetchLimit.ToString(); }
             System.Windows.Forms.TabPage page = new System.Windows.Forms.TabPage(title);
             page.Controls.Add(grid);
@@ -309,7 +309,7 @@ namespace QueryEditor
             ExecutionState = new ContextMenuSet();
             System.Windows.Forms.ContextMenuStrip menu = new System.Windows.Forms.ContextMenuStrip();
             // A white image background is made transparent on each item.
-            ExecutionState.ToolItem14 = menu.Items.Add(WinSQL.Properties.Strings.ButtonRefresh, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.RefreshIcon)); ExecutionState.ToolItem14.Click += new System.EventHandler(OnRunScriptAsync); ExecutionState.ToolItem14.ImageTransparentColor = System.Drawing.Color.White;
+            ExecutionState.ToolItem14 = menu.Items.Add(WinSQL.Properties.Strings.ButtonRefresh, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.RefreshIcon)); ExecutionState.ToolItem14.Click += new System.EventHandler(OnRefreshCatalogClick); ExecutionState.ToolItem14.ImageTransparentColor = System.Drawing.Color.White;
             ExecutionState.ToolItem01 = menu.Items.Add(WinSQL.Properties.Strings.CopyToClipboard, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.CopyIcon)); ExecutionState.ToolItem01.Click += new System.EventHandler(OnCopyNodeText); ExecutionState.ToolItem01.ImageTransparentColor = System.Drawing.Color.White;
             ExecutionState.ToolItem12 = menu.Items.Add(WinSQL.Properties.Strings.PasteToQueryTab, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.PasteIcon)); ExecutionState.ToolItem12.Click += new System.EventHandler(OnTreeNodeInsert); ExecutionState.ToolItem12.ImageTransparentColor = System.Drawing.Color.White;
             ExecutionState.ToolItem03 = menu.Items.Add(WinSQL.Properties.Strings.CreateNewTable, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.NewTableIcon)); ExecutionState.ToolItem03.Click += new System.EventHandler(OnDeleteObjectClick); ExecutionState.ToolItem03.ImageTransparentColor = System.Drawing.Color.White;
@@ -408,16 +408,16 @@ namespace QueryEditor
             if (string.IsNullOrEmpty(explainDdl)) return false; string script = App.Connections.SqlFormatter.Instance().BuildScript(connectionParams, EnsureConnection(), explainDdl, null, null); App.Connections.BatchExecutor batch = new App.Connections.BatchExecutor();
             // The script is split with the user's configured delimiter, so a statement list that
             // uses a different delimiter runs as one statement.
-            int count = batch.Split(script, App.History.AppSettings.Instance().ScriptDelimiter());
+            int count = batch.FindMatches(script, App.History.AppSettings.GetInstance().GetConnectionProfile());
             // Statements run in order and execution stops at the first failure. Statements that
             // ran before the failure stay applied.
             for (int index = 0; index < count; index++)
             {
-                string statement = batch.GetStatement(index);
+                string statement = batch.GetSegment(index);
                 // A fresh buffer per statement means the error message shows only the failing
                 // statement's errors.
                 System.Text.StringBuilder errors = new System.Text.StringBuilder();
-                if (!EnsureConnection().TryExecute(statement, errors))
+                if (!EnsureConnection().ExecuteSingleStatement(statement, errors))
                 { App.Core.Logger.ShowError(this, string.Format(WinSQL.Properties.Strings.UnableToCreateExplainTable, statement, errors)); return false; }
             }
 

@@ -141,7 +141,7 @@ namespace QueryEditor
             ResultTargetCombo.FlatStyle = FlatStyle.System;
             FontSizeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             FontSizeCombo.FlatStyle = FlatStyle.System;
-            FontSizeCombo.SelectedIndexChanged += OnConnectAsync;
+            FontSizeCombo.SelectedIndexChanged += OnSchemaSelectionChanged;
             EditToolbar.Items.Add(new ToolStripLabel(Strings.ConnectionDatabase + LazyStringTable.GetString1914()));
             EditToolbar.Items.Add(ResultTargetCombo);
             EditToolbar.Items.Add(new ToolStripLabel(Strings.UserList + LazyStringTable.GetString1914()));

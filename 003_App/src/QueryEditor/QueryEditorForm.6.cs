@@ -627,8 +627,8 @@ namespace QueryEditor
         private void RefreshFilterLists()
         {
             var availableCatalogs = GetActiveConnection();
-            string selectedCatalog = availableCatalogs.f();
-            List<string> catalogsList = availableCatalogs.b();
+            string selectedCatalog = availableCatalogs.GetDatabaseName();
+            List<string> catalogsList = availableCatalogs.ListCatalogNames();
 
             if (catalogsList != null)
             {
@@ -660,7 +660,7 @@ namespace QueryEditor
 
             ToolbarLineBox.Text = connectionParams.CatalogFilter ?? LazyStringTable.E();
 
-            var schemasList = availableCatalogs.C();
+            var schemasList = availableCatalogs.ListSchemaNames();
             if (schemasList == null)
                 return;
 

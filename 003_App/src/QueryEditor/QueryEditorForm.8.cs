@@ -764,7 +764,7 @@ namespace QueryEditor
                 {
                     table.RefreshIndexes(GetActiveConnection());
                     string script = table.GetCreateScript(EnsureConnection(), true, false, false);
-                    ShowEditorDialog(script, table, table.GetQualifiedName(LazyStringTable.GetDefaultText()));
+                    ShowEditorDialog(script, table, table.QuoteQualifiedName(LazyStringTable.GetDefaultText()));
                 }
             }
             else if (item.Tag.Equals(LazyStringTable.GetSecondaryActionTag()))
@@ -805,7 +805,7 @@ namespace QueryEditor
                 }
                 string script = table.GetDdlScript(GetActiveConnection(), options, true);
                 SqlScriptDialog dialog = new SqlScriptDialog();
-                dialog.ShowScript(script, LazyStringTable.GetScriptTitlePrefix() + table.GetQualifiedName(LazyStringTable.GetDefaultText()), this);
+                dialog.ShowScript(script, LazyStringTable.GetScriptTitlePrefix() + table.QuoteQualifiedName(LazyStringTable.GetDefaultText()), this);
                 dialog.Dispose();
             }
             catch (Exception ex)
