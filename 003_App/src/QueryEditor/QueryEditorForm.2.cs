@@ -169,14 +169,14 @@ namespace QueryEditor
             }
             string script = pair.First.GetScriptText();
             ScriptParser parser = new ScriptParser(script);
-            List<ScriptParser.ParsedStatement> statements = parser.Parse(true);
+            List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
             // Highlighting only works for a script that parses to exactly one statement. With zero
             // or several statements there is no single table to match the columns against.
             if (statements.Count != 1)
             {
                 return;
             }
-            TableInfo table = FindObjectByName(statements[0].GetObjectName(), true);
+            TableInfo table = FindObjectByName(statements[0].Name, true);
             if (table == null)
             {
                 return;
@@ -1131,14 +1131,14 @@ namespace QueryEditor
             ResultTabs.Controls.Add(SchemaTab);
 
             TableInfo table = null;
-            ScriptParser parser = new ScriptParser(resultSet.GetQueryInfo().ScriptWithoutParams);
-            List<ScriptParser.ParsedStatement> statements = parser.Parse(true);
+            ScriptParser parser = new ScriptParser(resultSet.GetQueryBundle().ScriptWithoutParams);
+            List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
             // The result is tied to a table only for a single-statement query that names a known
             // object. Otherwise the editors get a null table, and the third argument tells them
             // so.
             if (statements.Count == 1)
             {
-                table = FindObjectByName(statements[0].GetObjectName(), true);
+                table = FindObjectByName(statements[0].Name, true);
             }
 
             RecordNavigatorPanel navigator = BuildColumnEditors(panel, columns, table == null);

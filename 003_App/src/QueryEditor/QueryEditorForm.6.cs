@@ -237,7 +237,7 @@ namespace QueryEditor
             }
 
             var scriptParser = new ScriptParser(query);
-            List<QueryParameter> parameters = scriptParser.A();
+            List<QueryParameter> parameters = scriptParser.ReadEntries();
             // When parameters are found, the dialog is created once and reused; cancelling it
             // stops the run before any bundle is built.
             if (parameters.Count > 0)

@@ -204,12 +204,12 @@ namespace QueryEditor
 			{
 				string sql = GetSqlText();
 				ScriptParser parser = new ScriptParser(sql);
-				List<ScriptParser.ParsedStatement> statements = parser.A(true);
+				List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
 				string name = LazyStringTable.E();
 				// Without a parsed statement, the export name falls back to the default.
 				if (statements != null && statements.Count > 0)
 				{
-					name = statements[0].A();
+					name = statements[0].Name;
 				}
 				ScriptExporter exporter = new ScriptExporter(EnsureConnection(), connectionParams.Plugin, null);
 				form.ShowExportDialog(GetSqlText(), name, this, exporter, connectionParams);

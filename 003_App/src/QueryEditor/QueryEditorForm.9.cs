@@ -428,7 +428,7 @@ namespace QueryEditor
 			List<string> fields = this.BuildJoinSuggestions(statements);
 			foreach (ScriptParser.ParsedStatement statement in statements)
 			{
-				TableInfo table = this.FindObjectByName(statement.A(), true);
+				TableInfo table = this.FindObjectByName(statement.Name, true);
 				if (table != null)
 				{
 					if (flag && addAllColumns)
@@ -458,7 +458,7 @@ namespace QueryEditor
 							}
 							else
 							{
-								this.ResultSetViewer.AddColumn(dbcolumn.ColumnName, statement.a(), statement.A());
+								this.ResultSetViewer.AddColumn(dbcolumn.ColumnName, statement.Alias, statement.Name);
 							}
 						}
 					}
@@ -647,7 +647,7 @@ namespace QueryEditor
 			List<TableInfo> list = new List<TableInfo>(statements.Count);
 			foreach (ScriptParser.ParsedStatement statement in statements)
 			{
-				list.Add(this.FindObjectByName(statement.A(), true));
+				list.Add(this.FindObjectByName(statement.Name, true));
 			}
 			return list;
 		}
@@ -871,7 +871,7 @@ namespace QueryEditor
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 			this.ResultSetViewer.SetPrefixEnabled(false);
 			this.ResultSetViewer.dialect = tokenizer;
-			list = new ScriptParser().a(tokenizer.GetAliasText());
+			list = new ScriptParser().ParseTableList(tokenizer.GetAliasText());
 			this.ResultSetViewer.SetJoinPairs(list);
 			if (token.gb == global::App.Connections.BJ.bcr.aJj || token.gb == global::App.Connections.BJ.bcr.aJP || token.gb == global::App.Connections.BJ.bcr.aJM || token.gb == global::App.Connections.BJ.bcr.aJN)
 			{
@@ -948,7 +948,7 @@ namespace QueryEditor
 				return;
 			}
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
-			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
+			List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(text);
 			this.PopulateCompletionList(statements, this.ResultSetViewer.GetMode() == LookupForm.ViewMode.Simple);
 			// Falls back to the first tab when no table resolved to any column.
 			if (this.ResultSetViewer.chosenColumns.Count == 0)
@@ -968,7 +968,7 @@ namespace QueryEditor
 				return;
 			}
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
-			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
+			List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(text);
 			this.PopulateCompletionList(statements, true);
 		}
 
@@ -1017,7 +1017,7 @@ namespace QueryEditor
 				if (flag)
 				{
 					string aliasText = tokenizer.GetAliasText();
-					List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(aliasText);
+					List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(aliasText);
 					this.PopulateCompletionList(statements, false);
 				}
 			}
