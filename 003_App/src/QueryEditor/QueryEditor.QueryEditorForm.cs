@@ -852,8 +852,8 @@ try
 {
 ExcludedPrefixes = new List<String>();
 AllowedPrefixes = new List<String>();
-String pidCols = connectionParams.Plugin.D( LazyStringTable.Xf() );
-AllowSystemTables = connectionParams.Plugin.D( LazyStringTable.BUj() ).Equals( LazyStringTable.Op(), StringComparison.OrdinalIgnoreCase );
+String pidCols = connectionParams.Plugin.GetValue( LazyStringTable.Xf() );
+AllowSystemTables = connectionParams.Plugin.GetValue( LazyStringTable.BUj() ).Equals( LazyStringTable.Op(), StringComparison.OrdinalIgnoreCase );
 if (!string.IsNullOrEmpty(pidCols))
 {
 // Plugin prefix lists are separated by '|'. Empty entries are dropped and each entry is trimmed.
@@ -865,7 +865,7 @@ foreach (String s in parts)
 ExcludedPrefixes.Add(s.Trim());
 }
 }
-String app = connectionParams.Plugin.D( LazyStringTable.BUK() );
+String app = connectionParams.Plugin.GetValue( LazyStringTable.BUK() );
 if (!string.IsNullOrEmpty(app))
 {
 char[] delimiters = new char[] { '|' };

@@ -766,7 +766,7 @@ namespace QueryEditor
                             connectionParams.Plugin = plugin;
                             // An accepted plugin is saved under the DSN or friendly name and
                             // written to settings right away.
-                            AppSettings.GetInstance().SetPlugin(connectionParams.GetDsnOrFriendlyName(), plugin.GetId());
+                            AppSettings.GetInstance().SetPlugin(connectionParams.GetDsnOrFriendlyName(), plugin.GetKey());
                             AppSettings.GetInstance().Save();
                         }
                     }

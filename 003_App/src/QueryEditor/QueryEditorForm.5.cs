@@ -739,7 +739,7 @@ namespace QueryEditor
             var queryParams = queryBundles[PendingCount];
             // Several result sets are allowed when the setting is on, or when the plugin option
             // matches, ignoring case.
-            bool flag = AppSettings.A().b().k() || (connectionParams.Plugin != null && connectionParams.Plugin.D(Strings.AllowMultipleResults)
+            bool flag = AppSettings.A().b().k() || (connectionParams.Plugin != null && connectionParams.Plugin.GetValue(Strings.AllowMultipleResults)
                 .Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase));
             ExecutionEnd = DateTime.Now;
             IsReloading = true;

@@ -260,7 +260,7 @@ namespace QueryEditor
             // same executor.
             int numSplitSqlCommands = batchExecutor.FindMatches(query, AppSettings.GetInstance().GetConnectionProfile());
             bool formatStatements = AppSettings.A().b().k()
-                || connectionParams.Plugin != null && connectionParams.Plugin.D(LazyStringTable.BsP()).Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase);
+                || connectionParams.Plugin != null && connectionParams.Plugin.GetValue(LazyStringTable.BsP()).Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase);
 
             bool changeDetected = false;
 
@@ -900,7 +900,7 @@ namespace QueryEditor
             else
             {
                 var item = new ListViewItem(LazyStringTable.BTc(), 27);
-                item.SubItems.Add(connectionParams.Plugin.a());
+                item.SubItems.Add(connectionParams.Plugin.GetName());
                 detailsList.Items.Add(item);
             }
         }

@@ -613,7 +613,7 @@ namespace QueryEditor
 			info.Append(LazyStringTable.BTP()).Append(connectionParams.DriverName ?? LazyStringTable.qh()).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTp()).Append(true).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTQ()).Append(true).Append(LazyStringTable.BIW());
-			info.Append(LazyStringTable.BTq()).Append(connectionParams.Plugin == null ? LazyStringTable.BTR() : connectionParams.Plugin.a()).Append(LazyStringTable.BIW());
+			info.Append(LazyStringTable.BTq()).Append(connectionParams.Plugin == null ? LazyStringTable.BTR() : connectionParams.Plugin.GetName()).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTr()).Append(true).Append(LazyStringTable.BIW());
 			return info.ToString();
 		}
