@@ -289,7 +289,7 @@ namespace QueryEditor
                 int index = 0;
                 foreach (var column in grid.DbColumns)
                 {
-                    if (table.b(column.ColumnName))
+                    if (table.HasPrimaryKeyField(column.ColumnName))
                     {
                         keyColumnIndex = index;
                     }

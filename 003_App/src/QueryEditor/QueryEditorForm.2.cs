@@ -193,14 +193,14 @@ namespace QueryEditor
             {
                 return;
             }
-            List<DBColumn> columns = table.GetColumnsForIdentifier(pair.Second.GetColumns(), false);
+            List<DBColumn> columns = table.FilterPrimaryKeyColumns(pair.Second.GetColumns(), false);
             foreach (DBColumn relCol in columns)
             {
                 // ColumnNumber is 1-based and grid columns are 0-based, so column 3 sets flag
                 // index 2. Columns from GetColumnsForIdentifier get flag 1.
                 pair.First.SetFlag(relCol.ColumnNumber - 1, 1);
             }
-            List<DBColumn> refColumns = table.GetRefColumnsForIdentifier(pair.Second.GetColumns());
+            List<DBColumn> refColumns = table.FilterForeignKeyColumns(pair.Second.GetColumns());
             foreach (DBColumn refdCol in refColumns)
             {
                 // Columns from GetRefColumnsForIdentifier get flag 2. A column in both lists ends
@@ -276,12 +276,12 @@ namespace QueryEditor
             WaitForTableLoad(table);
             // These lists give 1-based column numbers. They are shifted to 0-based grid indices,
             // and referencing columns (flag 2) overwrite key columns (flag 1).
-            List<DBColumn> columns = table.GetColumnsForIdentifier(dbColList, false);
+            List<DBColumn> columns = table.FilterPrimaryKeyColumns(dbColList, false);
             foreach (DBColumn relCol in columns)
             {
                 ResultGrid.SetFlag(relCol.ColumnNumber - 1, 1);
             }
-            List<DBColumn> refColumns = table.GetRefColumnsForIdentifier(dbColList);
+            List<DBColumn> refColumns = table.FilterForeignKeyColumns(dbColList);
             foreach (DBColumn refdCol in refColumns)
             {
                 ResultGrid.SetFlag(refdCol.ColumnNumber - 1, 2);

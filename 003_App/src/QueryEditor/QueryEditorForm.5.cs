@@ -94,7 +94,7 @@ namespace QueryEditor
         private void ShowColumnDetails(TreeNode procedureNode) {
             ShowResultPanel(Density.Small, false);
             var obj = ConstraintList[procedureNode.Index];
-            var defaultSettings = obj.a(GetActiveConnection());
+            var defaultSettings = obj.GetColumns(GetActiveConnection());
             if (defaultSettings == null) {
                 return;
             }
@@ -118,7 +118,7 @@ namespace QueryEditor
             detailsList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             detailsList.ResumeLayout(true);
             if (ResultsPanel != null) {
-                StatusLabel.Text = "Properties of field " + obj.A(LazyStringTable.E());
+                StatusLabel.Text = "Properties of field " + obj.GetQualifiedName(LazyStringTable.E());
             }
         }
 
@@ -540,7 +540,7 @@ namespace QueryEditor
                 return LazyStringTable.E();
             }
             var obj = ConstraintList[tn.Index];
-            var sql = obj.A(GetActiveConnection(), connectionParams.Plugin);
+            var sql = obj.BuildCondition(GetActiveConnection(), connectionParams.Plugin);
             SqlEditor.Text = sql;
             return sql;
         }
@@ -556,7 +556,7 @@ namespace QueryEditor
             if (table == null) {
                 return LazyStringTable.E();
             }
-            var arr = table.B(GetActiveConnection(), connectionParams.Plugin);
+            var arr = table.LoadTriggers(GetActiveConnection(), connectionParams.Plugin);
             // Picks the trigger by the node's position among its siblings, so the order of the
             // tree must match the order of the returned array.
             var sql = arr[node.Index].Script;
@@ -583,7 +583,7 @@ namespace QueryEditor
             if (obj == null) {
                 return LazyStringTable.E();
             }
-            var sql = obj.a(GetActiveConnection(), connectionParams.Plugin);
+            var sql = obj.RenderAlterTemplate(GetActiveConnection(), connectionParams.Plugin);
             SqlEditor.Text = sql;
             return sql;
         }

@@ -818,9 +818,9 @@ namespace QueryEditor
                 {
                     foreach (ProcedureInfo bs in ConstraintList)
                     {
-                        if (prompt.Contains(bs.hb.ToLower()) == true)
+                        if (prompt.Contains(bs.TableName.ToLower()) == true)
                         {
-                            string meta = bs.A(this.EnsureConnection(), connectionParams.Plugin);
+                            string meta = bs.BuildCondition(this.EnsureConnection(), connectionParams.Plugin);
                             if (string.IsNullOrEmpty(meta) == false)
                             {
                                 buffer.AppendLine(meta);
@@ -963,7 +963,7 @@ namespace QueryEditor
                         if (nodeKind == NodeKind.xa)
                         {
                             bs.LoadColumns(this.GetActiveConnection());
-                            bs.c(this.GetActiveConnection());
+                            bs.EnsurePrimaryKeys(this.GetActiveConnection());
                         }
                         item = new ListViewItem(LazyStringTable.BTe(), 27);
                         // A row count of -1 is shown as not available.
@@ -973,7 +973,7 @@ namespace QueryEditor
                             item.SubItems.Add(bs.RowCount.ToString() ?? LazyStringTable.E());
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTF(), 27);
-                        item.SubItems.Add(bs.D(this.GetActiveConnection()));
+                        item.SubItems.Add(bs.BuildPrimaryKeyList(this.GetActiveConnection()));
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTf(), 27);
                         item.SubItems.Add(bs.GetRelationText(true, true));
@@ -986,7 +986,7 @@ namespace QueryEditor
             }
 
             item = new ListViewItem(LazyStringTable.BTg(), 27);
-            item.SubItems.Add(bs.a());
+            item.SubItems.Add(bs.DescribeFlags());
             detailsList.Items.Add(item);
 
             detailsList.ResumeLayout(true);

@@ -870,7 +870,7 @@ namespace QueryEditor
 			{
 				return;
 			}
-			List<DBColumn> tableColumns = grid.CurrentTable.b();
+			List<DBColumn> tableColumns = grid.CurrentTable.GetPrimaryKeyColumns();
 			bool hasCondition = false;
 			foreach (DBColumn gridColumn in grid.DbColumns)
 			{

@@ -708,7 +708,7 @@ namespace QueryEditor
             }
 
             EnsureConnection().ResolveTable(table, connectionParams.Plugin);
-            table.RefreshColumns(GetActiveConnection());
+            table.LoadColumns(GetActiveConnection());
             string script = LazyStringTable.GetDefaultText();
             // The menu item Tag must hold an integer string from 1 to 7. Any other number leaves
             // the script empty and still appends it, and text that is not a number throws.
@@ -716,22 +716,22 @@ namespace QueryEditor
             switch (action)
             {
                 case 1:
-                    script = table.GetCreateScript(GetActiveConnection(), true, false, true);
+                    script = table.BuildInsertStatement(GetActiveConnection(), true, false, true);
                     break;
                 case 2:
-                    script = table.GetSelectScript(GetActiveConnection(), LazyStringTable.GetSelectArgument(), -1, true, true);
+                    script = table.BuildColumnList(GetActiveConnection(), LazyStringTable.GetSelectArgument(), -1, true, true);
                     break;
                 case 3:
-                    script = table.GetInsertScript(GetActiveConnection());
+                    script = table.BuildTruncateScript(GetActiveConnection());
                     break;
                 case 4:
-                    script = table.GetUpdateScript(GetActiveConnection(), true);
+                    script = table.GetQualifiedName(GetActiveConnection(), true);
                     break;
                 case 5:
-                    script = LazyStringTable.GetScriptHeader() + Logger.NewLine + LazyStringTable.GetScriptSubHeader() + Logger.NewLine + table.GetCreateScript(GetActiveConnection(), true, false, false);
+                    script = LazyStringTable.GetScriptHeader() + Logger.NewLine + LazyStringTable.GetScriptSubHeader() + Logger.NewLine + table.BuildInsertStatement(GetActiveConnection(), true, false, false);
                     break;
                 case 6:
-                    script = table.GetDeleteScript(GetActiveConnection());
+                    script = table.GetDropStatement(GetActiveConnection());
                     break;
                 case 7:
                     // Case 7 adds a primary key instead of producing a script, so it returns
@@ -762,8 +762,8 @@ namespace QueryEditor
                 }
                 else
                 {
-                    table.RefreshIndexes(GetActiveConnection());
-                    string script = table.GetCreateScript(EnsureConnection(), true, false, false);
+                    table.EnsureIndexes(GetActiveConnection());
+                    string script = table.BuildInsertStatement(EnsureConnection(), true, false, false);
                     ShowEditorDialog(script, table, table.QuoteQualifiedName(LazyStringTable.GetDefaultText()));
                 }
             }
@@ -803,7 +803,7 @@ namespace QueryEditor
                 {
                     options = (Control.ModifierKeys & Keys.Shift) == Keys.Shift ? connectionParams.Plugin : null;
                 }
-                string script = table.GetDdlScript(GetActiveConnection(), options, true);
+                string script = table.BuildCreateTableScript(GetActiveConnection(), options, true);
                 SqlScriptDialog dialog = new SqlScriptDialog();
                 dialog.ShowScript(script, LazyStringTable.GetScriptTitlePrefix() + table.QuoteQualifiedName(LazyStringTable.GetDefaultText()), this);
                 dialog.Dispose();

@@ -527,7 +527,7 @@ namespace QueryEditor
 			}
 			foreach (string prefix in ExcludedPrefixes)
 			{
-				if (procedure.GetFullName(LazyStringTable.DefaultText()).StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+				if (procedure.GetQualifiedName(LazyStringTable.DefaultText()).StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
@@ -657,11 +657,11 @@ namespace QueryEditor
 						string currentLine = sqlEditor.Lines[sqlEditor.CurrentLine].Text.Trim();
 						if (currentLine.Equals(LazyStringTable.SelectKeyword(), StringComparison.CurrentCultureIgnoreCase))
 						{
-							text = LazyStringTable.LineStart() + table.BuildColumnList(EnsureConnection(), -1, true, false, false) + Logger.LineSeparator + LazyStringTable.FromClause() + table.QuoteQualifiedName(LazyStringTable.DefaultText());
+							text = LazyStringTable.LineStart() + table.BuildColumnNames(EnsureConnection(), -1, true, false, false) + Logger.LineSeparator + LazyStringTable.FromClause() + table.QuoteQualifiedName(LazyStringTable.DefaultText());
 						}
 						else if (currentLine.Equals(LazyStringTable.InsertKeyword(), StringComparison.CurrentCultureIgnoreCase) || currentLine.Equals(LazyStringTable.UpdateKeyword(), StringComparison.CurrentCultureIgnoreCase))
 						{
-							text = LazyStringTable.LineStart() + table.BuildColumnAssignments(EnsureConnection(), LazyStringTable.LineStart(), -1, false, true);
+							text = LazyStringTable.LineStart() + table.BuildColumnList(EnsureConnection(), LazyStringTable.LineStart(), -1, false, true);
 						}
 					}
 				}
