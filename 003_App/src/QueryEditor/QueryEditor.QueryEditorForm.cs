@@ -613,7 +613,7 @@ if (!TryGetNodeNames(objectTree.SelectedNode, out database, out schema, out cate
 {
 return;
 }
-String catcomment = DefaultSchema.A(isCatalogComment, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), category, database, schema, txt.Text);
+String catcomment = DefaultSchema.GetDetailsText(isCatalogComment, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), category, database, schema, txt.Text);
 if (catcomment != null)
 {
 Logger.a(string.Format(Strings.UnableToSaveComments, catcomment));

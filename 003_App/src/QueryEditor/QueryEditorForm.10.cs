@@ -1091,8 +1091,8 @@ namespace QueryEditor
             }
 
             // A status of 0 means no text, and the box is set to the empty text.
-            var notesStatus = DefaultSchema.LoadComment(true, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var notes);
-            var paramStatus = DefaultSchema.LoadComment(false, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var paramText);
+            var notesStatus = DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var notes);
+            var paramStatus = DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var paramText);
             NotesTextBox.Text = notesStatus == 0 ? LazyStringTable.GetEmptyText() : notes;
             ParamTextBox.Text = paramStatus == 0 ? LazyStringTable.GetEmptyText() : paramText;
             NotesTextBox.Modified = false;

@@ -75,7 +75,7 @@ namespace Data.Generation
         /// </summary>
         public string BuildCreateScript(Database3 database)
         {
-            DBDataType dataType = database.A(DataTypeFamily.DtfChar, null);
+            DBDataType dataType = database.FindDataTypeForFamily(DataTypeFamily.DtfChar, null);
             if (dataType == null)
             {
                 return LazyStringTable.uF();
@@ -165,7 +165,7 @@ namespace Data.Generation
             IResultSet result = new ResultTable();
             System.Collections.Generic.List<WinSQL.Logic.DBColumn> columns = new List<DBColumn>();
             result.SetQueryBundle(new QueryBundle(sql, null));
-            ColumnStatusBase status = database.A(result.GetQueryBundle(), result, columns, -1);
+            ColumnStatusBase status = database.ExecuteAndFill(result.GetQueryBundle(), result, columns, -1);
             if (!status.IsAcceptable(true))
             {
                 text = status.GetDisplayName();
@@ -216,7 +216,7 @@ namespace Data.Generation
             // existing row, any other value refuses to write. Read before writing.
             if (lastReadResult == 0)
             {
-                sql = LazyStringTable.rc() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uo() + Logger.Ma + LazyStringTable.uP() + FileHelper.d(objectName) + LazyStringTable.up() + FileHelper.d(suffix) + LazyStringTable.up() + FileHelper.d(objectType) + LazyStringTable.up() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.up() + FileHelper.A(DateTime.Now, true) + LazyStringTable.up() + FileHelper.d(text) + LazyStringTable.uQ();
+                sql = LazyStringTable.rc() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uo() + Logger.Ma + LazyStringTable.uP() + FileHelper.d(objectName) + LazyStringTable.up() + FileHelper.d(suffix) + LazyStringTable.up() + FileHelper.d(objectType) + LazyStringTable.up() + FileHelper.d(database.GetConnectionInfo().ConnectedUserName) + LazyStringTable.up() + FileHelper.A(DateTime.Now, true) + LazyStringTable.up() + FileHelper.d(text) + LazyStringTable.uQ();
             }
             else
             {
@@ -224,10 +224,10 @@ namespace Data.Generation
                 {
                     return LazyStringTable.ut();
                 }
-                sql = LazyStringTable.rf() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uq() + FileHelper.d(text) + LazyStringTable.uR() + FileHelper.d(database.E().ConnectedUserName) + LazyStringTable.ur() + FileHelper.A(DateTime.Now, true) + LazyStringTable.uS() + Logger.Ma + LazyStringTable.us() + FileHelper.d(objectName) + LazyStringTable.uT() + FileHelper.d(suffix) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
+                sql = LazyStringTable.rf() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uq() + FileHelper.d(text) + LazyStringTable.uR() + FileHelper.d(database.GetConnectionInfo().ConnectedUserName) + LazyStringTable.ur() + FileHelper.A(DateTime.Now, true) + LazyStringTable.uS() + Logger.Ma + LazyStringTable.us() + FileHelper.d(objectName) + LazyStringTable.uT() + FileHelper.d(suffix) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
             }
             StringBuilder errors = new StringBuilder();
-            if (database.A(sql, errors))
+            if (database.ExecuteSingleStatement(sql, errors))
             {
                 return null;
             }
