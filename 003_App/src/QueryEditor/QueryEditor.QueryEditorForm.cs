@@ -266,7 +266,7 @@ RunQuery(requestMethodCommand);
 private void OpenCellValue(object sender, EventArgs e)
 {
 int selectedIndex = SearchOptions.CurrentCell.RowIndex;
-String requestMethodCommand = EditorBridge.A(2, selectedIndex, false );
+String requestMethodCommand = EditorBridge.GetCell(2, selectedIndex, false );
 IsSilentMode = true;
 SelectTabByName(LazyStringTable.RK());
 RunQuery(requestMethodCommand);
@@ -962,7 +962,7 @@ Text = connectionParams.GetDsnOrFriendlyName();
 private void OnFilterApplied(object sender, EventArgs e)
 {
 ToolbarFilterBox.Text = ToolbarFilterBox.Text.Trim();
-EditorBridge.a(ToolbarFilterBox.Text);
+EditorBridge.FilterEntries(ToolbarFilterBox.Text);
 SearchOptions.RefreshRowCount();
 SearchOptions.Invalidate();
 }

@@ -254,7 +254,7 @@ namespace QueryEditor
 
         private void OnOpenRecentFile(object sender, EventArgs e)
         {
-            string text = SearchOptions.GetSelectedItem();
+            string text = SearchOptions.DbColumns();
             if (string.IsNullOrEmpty(text)) return; 
             this.AppendQueryText(text, true);
         }
@@ -909,7 +909,7 @@ namespace QueryEditor
 
             if (IsSilentMode == false && Logger.IsFeatureEnabled())
             {
-                EditorBridge?.Notify(connectionParams.GetDsnOrFriendlyName());
+                EditorBridge?.SaveInBackground(connectionParams.GetDsnOrFriendlyName());
             }
             IsSilentMode = false;
 

@@ -45,8 +45,8 @@ namespace QueryEditor
                     Logger.RestoreHistory();
                     // Set after the history restore, so the editor gets the connection name once
                     // history is back.
-                    EditorBridge.SetConnectionName(connectionParams.GetDsnOrFriendlyName());
-                    SearchOptions.Reset();
+                    EditorBridge.LoadFromFile(connectionParams.GetDsnOrFriendlyName());
+                    SearchOptions.RefreshRowCount();
                     BuildTasksMenu();
                 }
                 else

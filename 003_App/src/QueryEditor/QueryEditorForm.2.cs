@@ -821,7 +821,7 @@ namespace QueryEditor
 
         private void CopyComments(object sender, EventArgs e)
         {
-            string str = SearchOptions.DbColumns;
+            string str = SearchOptions.DbColumns();
             if (string.IsNullOrEmpty(str))
             {
                 return;

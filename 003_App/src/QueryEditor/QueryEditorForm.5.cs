@@ -715,7 +715,7 @@ namespace QueryEditor
             if (!MainForm.GetInstance().CheckProEdition()) {
                 return;
             }
-            var sql = EditorBridge.GetCellText(2, 0, false);
+            var sql = EditorBridge.GetCell(2, 0, false);
             if (string.IsNullOrEmpty(sql)) {
                 return;
             }

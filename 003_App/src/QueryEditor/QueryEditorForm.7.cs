@@ -970,8 +970,8 @@ namespace QueryEditor
 			{
 				rowIndex = hit.RowIndex;
 			}
-			List<DBColumn> columns = grid.GetDataSource().B();
-			grid.GetDataSource().a(grid.CurrentTable.Columns);
+			List<DBColumn> columns = grid.GetDataSource().GetColumns();
+			grid.GetDataSource().SetColumns(grid.CurrentTable.Columns);
 			List<PkField> pkFields = grid.CurrentTable.EnsurePrimaryKeys(GetActiveConnection());
 			if (EnsurePrimaryKey(grid.CurrentTable, columns, pkFields))
 			{

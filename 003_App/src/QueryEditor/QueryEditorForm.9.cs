@@ -97,7 +97,7 @@ namespace QueryEditor
 			{
 				return;
 			}
-			this.DefinitionEditor.Text = grid.DbColumns;
+			this.DefinitionEditor.Text = grid.DbColumns();
 		}
 
 		/// <summary>
@@ -557,7 +557,7 @@ namespace QueryEditor
 			bool found = this.ResolveCompletions(explicitRequest, out text);
 			if (found)
 			{
-				if (mode == Toggle.BIT)
+				if (mode == Toggle.Enabled)
 				{
 					this.ResultSetViewer.SetMode(LookupForm.ViewMode.Qualified);
 				}
@@ -782,7 +782,7 @@ namespace QueryEditor
 						List<string> list2 = this.GetRecentTokens();
 						if (list2.Count > 0 && list2[0].StartsWith(Strings.BtC(), StringComparison.OrdinalIgnoreCase))
 						{
-							this.TryShowCompletion(false, Toggle.BIT);
+							this.TryShowCompletion(false, Toggle.Enabled);
 							this.LastStatusMessage = Strings.E();
 						}
 					}
