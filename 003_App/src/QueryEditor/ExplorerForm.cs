@@ -384,8 +384,8 @@ namespace QueryEditor
             }
 
             ConnParamHolder connParamHolder = settings.ToConnParamHolder();
-            App.Connections.Database3 database = App.Connections.AppContext.A(App.Connections.AppContext.A(connParamHolder.Dsn));
-            App.Connections.ColumnStatusBase status = database.A(connParamHolder);
+            App.Connections.Database3 database = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(connParamHolder.Dsn));
+            App.Connections.ColumnStatusBase status = database.Connect(connParamHolder);
             string text;
 
             if (status.IsAcceptable(true))
@@ -393,7 +393,7 @@ namespace QueryEditor
                 IResultSet resultSet = new Dialogs.ResultTable();
                 List<DBColumn> columns = new List<DBColumn>();
                 resultSet.SetQueryBundle(new QueryBundle(settings.Database, null));
-                status = database.A(resultSet.GetQueryBundle(), resultSet, columns, -1);
+                status = database.ExecuteAndFill(resultSet.GetQueryBundle(), resultSet, columns, -1);
 
                 if (status.IsAcceptable(true))
                 {

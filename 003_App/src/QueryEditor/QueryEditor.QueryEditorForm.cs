@@ -34,7 +34,7 @@ private void FetchCatalog( String connStr, string className )
 // IsBusy is cleared first and is expected to be set during the load calls below. It chooses the
 // "using cache" or "without cache" wording in the final status message.
 IsBusy = false;
-Database3 db = global::App.Connections.AppContext.A( connectionParams != null && connectionParams.Jdbc ? global::App.Connections.AppContext.CachingMode.with_profiling_and_schema_v2 : global::App.Connections.AppContext.CachingMode.with_profiling_and_schema );
+Database3 db = global::App.Connections.AppContext.CreateDatabase( connectionParams != null && connectionParams.Jdbc ? global::App.Connections.AppContext.CachingMode.with_profiling_and_schema_v2 : global::App.Connections.AppContext.CachingMode.with_profiling_and_schema );
 ColumnStatusBase status = db.Connect( connectionParams );
 if ( !status.IsAcceptable( true ) )
 {

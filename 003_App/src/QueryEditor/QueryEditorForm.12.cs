@@ -169,7 +169,7 @@ namespace QueryEditor
             // reason.
             if (showTreeNodes)
             {
-                this.EnsureConnection().GetCatalogCache().A();
+                this.EnsureConnection().GetCatalogCache().DeleteCatalog();
                 this.objectTree.Nodes.Clear();
             }
 

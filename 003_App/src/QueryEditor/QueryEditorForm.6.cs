@@ -419,7 +419,7 @@ namespace QueryEditor
             {
                 foreach (string s1 in availableDsn)
                 {
-                    var query = new SelectableItem() { Lm = s1, LM = FileHelper.k(s1), LN = true };
+                    var query = new SelectableItem() { SchemaName = s1, ObjectName = FileHelper.k(s1), IsSelected = true };
                     pluginDsn.Add(query);
                 }
             }
