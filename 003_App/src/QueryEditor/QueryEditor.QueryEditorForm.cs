@@ -259,7 +259,7 @@ if (requestMethodCommand != null && requestMethodCommand.Trim().Length > 0)
 {
 AutoClearResults = false;
 IsSilentMode = true;
-DefaultResultTarget = (logic.kW ? ExecutionMode.YarnWebHdfs : ExecutionMode.HadoopWebHdfs);
+DefaultResultTarget = (logic.kW ? ExecutionMode.Top : ExecutionMode.Left);
 RunQuery(requestMethodCommand);
 }
 }

@@ -836,7 +836,7 @@ namespace QueryEditor
 
         private void RefreshAllObjects()
         {
-            RefreshTreeAsync();
+            RefreshObjectTree();
             LoadPluginNodes();
             EnsureDiagramNodes();
             LoadSupportedDataTypes();
