@@ -2,9 +2,9 @@ namespace QueryEditor
 {
     /// <summary>
     /// The editor's state handed to the debug window: the status and schema texts, the caret
-    /// position, whether the editor has the focus and the prompt.
+    /// position, whether the editor has the focus and the prompt (a DebugInfo record).
     /// </summary>
-    public class AiChatSessionInfo
+    public class AiChatSessionInfo : App.DataBagWizard.DebugInfo
     {
         public string SchemaInfo { get; set; }
 
