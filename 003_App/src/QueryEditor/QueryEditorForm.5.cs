@@ -473,8 +473,8 @@ namespace QueryEditor
                 if (IsTransactionOpen) {
                     break;
                 }
-                if (EnsureConnection().g() || displayRowsLimit != -1 && rowCount >= displayRowsLimit) {
-                    AppendOutputSafe(EnsureConnection().g() ? Strings.ResultsTruncatedByUser : Strings.LimitedRecordsDisplayed);
+                if (EnsureConnection().IsOpenState() || displayRowsLimit != -1 && rowCount >= displayRowsLimit) {
+                    AppendOutputSafe(EnsureConnection().IsOpenState() ? Strings.ResultsTruncatedByUser : Strings.LimitedRecordsDisplayed);
                     break;
                 }
                 for (int i = 0; i < columnCount; i++) {
@@ -732,7 +732,7 @@ namespace QueryEditor
             if (IsTransactionOpen) {
                 Logger.A("Scrolling stopped by user.");
                 EndExecution();
-                EnsureConnection().H();
+                EnsureConnection().Activate(false);
                 return;
             }
             Logger.b();

@@ -334,7 +334,7 @@ namespace QueryEditor
             FetchLimit = 0;
             PendingCount = 0;
 
-            EnsureConnection().i();
+            EnsureConnection().Deactivate();
 
             try
             {
@@ -351,7 +351,7 @@ namespace QueryEditor
             {
                 Logger.A(Logger.LogLevel.Error2, LazyStringTable.Bsx() + ex.Message);
                 EndExecution();
-                EnsureConnection().H();
+                EnsureConnection().Activate(false);
             }
         }
 
@@ -540,9 +540,9 @@ namespace QueryEditor
                 // A user cancel or the global row cap (-1 means no cap) stops the loop with a
                 // message; the per-call limit below stops it silently and applies only when
                 // positive.
-                if (EnsureConnection().g() || ((maximumRows != -1) && rowCount >= maximumRows))
+                if (EnsureConnection().IsOpenState() || ((maximumRows != -1) && rowCount >= maximumRows))
                 {
-                    this.AppendOutputSafe(EnsureConnection().g() ? WinSQL.Properties.Strings.ResultsTruncatedByUser : WinSQL.Properties.Strings.MaxResultsetCountReached);
+                    this.AppendOutputSafe(EnsureConnection().IsOpenState() ? WinSQL.Properties.Strings.ResultsTruncatedByUser : WinSQL.Properties.Strings.MaxResultsetCountReached);
                     break;
                 }
                 if (rowCountLimit > 0)
