@@ -174,7 +174,7 @@ namespace Dialogs
                 // current row.
                 if (CurrentCell != null && ( CurrentCell.RowIndex == e.RowIndex &&
                                              CurrentCell.ColumnIndex == e.ColumnIndex ||
-                                             LookupEnabled() && CurrentCell.RowIndex == e.RowIndex ))
+                                             LookupEnabled && CurrentCell.RowIndex == e.RowIndex ))
                 {
                     bgcolor = GraphicsResources.YellowBrush;
                 }

@@ -403,7 +403,7 @@ namespace App.History
                     return;
                 }
             }
-            this.Search(actualPath);
+            this.IsKnownColumn(actualPath);
         }
 
         /// <Summary>
