@@ -261,10 +261,10 @@ namespace Dialogs2
 					{
 						// A missing owner on either side counts as a match, so schema-less
 						// metadata can still be joined.
-						if (key.OtherTableName.Equals(other.Name) && (key.OtherTableOwner == null || other.Owner == null || key.OtherTableOwner.Equals(other.Owner)))
+						if (key.OtherTableName.Equals(other.TableName) && (key.OtherTableOwner == null || other.OwnerName == null || key.OtherTableOwner.Equals(other.OwnerName)))
 						{
 							App.Connections.ScriptParser.ParsedStatement statement = hashtable[other] as App.Connections.ScriptParser.ParsedStatement;
-							string otherName = other.Name;
+							string otherName = other.TableName;
 							if (statement != null)
 							{
 								// Prefers the alias written in the statement, so the condition
@@ -280,10 +280,10 @@ namespace Dialogs2
 					System.Collections.Generic.List<WinSQL.Logic.FkField> otherKeys = other.ForeignKeys;
 					foreach (WinSQL.Logic.FkField otherKey in otherKeys)
 					{
-						if (otherKey.OtherTableName.Equals(table.Name) && otherKey.OtherTableOwner.Equals(table.Owner))
+						if (otherKey.OtherTableName.Equals(table.TableName) && otherKey.OtherTableOwner.Equals(table.OwnerName))
 						{
 							App.Connections.ScriptParser.ParsedStatement otherStatement = hashtable[other] as App.Connections.ScriptParser.ParsedStatement;
-							string otherTableName = other.Name;
+							string otherTableName = other.TableName;
 							if (otherStatement != null)
 							{
 								otherTableName = (string.IsNullOrEmpty(otherStatement.Alias) ? otherStatement.Name : otherStatement.Alias);
@@ -398,7 +398,7 @@ namespace Dialogs2
 				this.tablesList.Items.Clear();
 				foreach (App.Connections.TableInfo table in this.tables)
 				{
-					if (filter == null || table.Name.IndexOf(filter, System.StringComparison.OrdinalIgnoreCase) >= 0 || table.Name.IndexOf(text, System.StringComparison.OrdinalIgnoreCase) >= 0)
+					if (filter == null || table.TableName.IndexOf(filter, System.StringComparison.OrdinalIgnoreCase) >= 0 || table.TableName.IndexOf(text, System.StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						this.tablesList.Items.Add(table);
 					}
@@ -494,12 +494,12 @@ namespace Dialogs2
 				{
 					if (text == null)
 					{
-						if (table.Name.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
+						if (table.TableName.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
 						{
 							text = table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText());
 						}
 					}
-					else if (table.Name.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
+					else if (table.TableName.StartsWith(value, System.StringComparison.OrdinalIgnoreCase))
 					{
 						return Resources2.LazyStringTable.GetEmptyText();
 					}
@@ -638,12 +638,12 @@ namespace Dialogs2
 					return;
 				}
 				global::Controls.ImageCatalog.ImageKey key;
-				if (table.TableType.Equals(Resources2.LazyStringTable.GetSpecialTableType(), System.StringComparison.OrdinalIgnoreCase))
+				if (table.ObjectKind.Equals(Resources2.LazyStringTable.GetSpecialTableType(), System.StringComparison.OrdinalIgnoreCase))
 				{
 					brush = System.Drawing.Brushes.Green;
 					key = global::Controls.ImageCatalog.ImageKey.SystemTablesIcon;
 				}
-				else if (table.TableType.Equals(Resources2.LazyStringTable.GetViewTableType(), System.StringComparison.OrdinalIgnoreCase))
+				else if (table.ObjectKind.Equals(Resources2.LazyStringTable.GetViewTableType(), System.StringComparison.OrdinalIgnoreCase))
 				{
 					brush = System.Drawing.Brushes.Blue;
 					key = global::Controls.ImageCatalog.ImageKey.ViewsIcon;
