@@ -55,7 +55,7 @@ namespace WinSQL.Logic
 					}
 					try {
 						IResultSet dv = new ExportableResult();
-						var str = dv.A(fileInfo.FullName, ColumnsMetaList[ssfp2.Part - 1]);
+						var str = dv.LookupValue(fileInfo.FullName, ColumnsMetaList[ssfp2.Part - 1]);
 						if (str == null) {
 							ResultDataModels.Add(dv);
 						}
@@ -122,7 +122,7 @@ namespace WinSQL.Logic
 
 			var num = 1;
 			foreach (var dv in ResultDataModels) {
-				dv.A(ssfp.BuildFilePath(Strings.E(), ssfp.PageNumber, qsNumber, num));
+				dv.IsKnownColumn(ssfp.BuildFilePath(Strings.E(), ssfp.PageNumber, qsNumber, num));
 				num++;
 			}
 
