@@ -89,7 +89,7 @@ namespace QueryEditor
                     // place of the server text.
                     if (reply != null)
                     {
-                        extendedText = reply.B(0);
+                        extendedText = reply.GetString(0);
                     }
                     else
                     {

@@ -516,11 +516,11 @@ namespace QueryEditor
 									list.Add(string.Concat(new string[]
 									{
 										Strings.BFe(),
-										statements[j].B(),
+										statements[j].DisplayName(),
 										Strings.PJ(),
 										fkField.OtherFieldName,
 										Strings.Rb(),
-										statements[i].B(),
+										statements[i].DisplayName(),
 										Strings.PJ(),
 										fkField.ThisFieldName
 									}));
