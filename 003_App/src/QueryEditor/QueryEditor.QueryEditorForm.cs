@@ -82,7 +82,7 @@ break;
 }
 }
 }
-db.A();
+db.Disconnect();
 StartBackgroundWork();
 DateTime endTime = DateTime.Now;
 TimeSpan delta = endTime - startTime;
@@ -293,7 +293,7 @@ if (LastSaveTime >= tenMinAgo)
 {
 return;
 }
-EnsureConnection().j();
+EnsureConnection().RunSchemaQuery();
 LastSaveTime = DateTime.Now;
 }
 private void CloseAiChat(object sender, EventArgs e)

@@ -740,7 +740,7 @@ namespace QueryEditor
             }
             else
             {
-                title = Database.GetDisplayName();
+                title = Database.GetDatabaseName();
                 if (string.IsNullOrEmpty(title))
                 {
                     title = connectionParams.GetDsnOrFriendlyName();
