@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using WinSQL.ai;
 using Xunit;
 
@@ -138,6 +141,24 @@ namespace App.Tests
             OllamaAi again = new OllamaAi();
             Assert.True(again.ReadProvider());
             Assert.Contains("standin-echo-large", again.PrintConfiguration());
+        }
+
+        // The configuration dialog shows the chosen provider's settings; leaving Ollama's URL field fills the model
+        // list from that server.
+        [Fact]
+        public void ConfigDialogListsTheModelsOfTheEnteredServer()
+        {
+            WinSQL.Config.WinSqlPref.GetInstance().AiProviderName = AiProviderFactory.PvOllama;
+            using (Dialogs2.AiConfigDialog dialog = new Dialogs2.AiConfigDialog())
+            {
+                Dialogs2.ProviderOptionsPanel panel = dialog.Controls.OfType<Dialogs2.ProviderOptionsPanel>().Single();
+                TextBox urlBox = panel.Controls.OfType<TextBox>().Single();
+                urlBox.Text = url;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(urlBox, new object[] { EventArgs.Empty });
+
+                ComboBox models = panel.Controls.OfType<ComboBox>().Single();
+                Assert.Equal(new[] { "standin-echo", "standin-echo-large" }, models.Items.Cast<string>());
+            }
         }
     }
 }
