@@ -980,7 +980,7 @@ namespace QueryEditor
                     {
                         try
                         {
-                            pair.First.ExportData(FilterableDataGrid.CopyMode.Text, textFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.TabDelimited, textFile, false);
                         }
                         catch (Exception ex)
                         {
