@@ -474,11 +474,11 @@ else
 rows = new List<FilterableDataGrid>();
 rows.Add(ResultGrid);
 }
-exeMetaInfo.aDu = rows.Count;
+exeMetaInfo.GridCount = rows.Count;
 String expExecRoot;
 try
 {
-expExecRoot = FileHelper.F(exeMetaInfo.aDw);
+expExecRoot = FileHelper.F(exeMetaInfo.OutputFileName);
 }
 catch (Exception ex)
 {
@@ -513,7 +513,7 @@ Logger.a(ex.Message);
 }
 if ((answer & 2) == 2)
 {
-String expExecDir = Path.GetDirectoryName(exeMetaInfo.aDw);
+String expExecDir = Path.GetDirectoryName(exeMetaInfo.OutputFileName);
 if (expExecDir != null)
 {
 try

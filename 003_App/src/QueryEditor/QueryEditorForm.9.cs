@@ -108,7 +108,7 @@ namespace QueryEditor
 		private void ImportDataBag(string path)
 		{
 			ExportJob job = new ExportJob();
-			ImportSettings settings = job.A(this.GetActiveConnection(), path);
+			ImportSettings settings = job.LoadFile(this.GetActiveConnection(), path);
 			if (settings == null)
 			{
 				Logger.a(WinSQL.Properties.Strings.UnableToReadTheInputDatabagFileCannotContinue);
@@ -124,7 +124,7 @@ namespace QueryEditor
 			StatusWindow.GetInstance().ShowMessage(Strings.E(), null);
 			using (TableImportWizard wizard = new TableImportWizard())
 			{
-				string importType = settings.A(this.GetActiveConnection(), Strings.aEL());
+				string importType = settings.BuildCreateScript(this.GetActiveConnection(), Strings.aEL());
 				wizard.OpenForTable(this, this, this.GetConnectionParams(), this.GetActiveConnection(), this.tableList, settings, importType);
 			}
 		}
