@@ -873,16 +873,16 @@ namespace QueryEditor
 			this.ResultSetViewer.dialect = tokenizer;
 			list = new ScriptParser().ParseTableList(tokenizer.GetAliasText());
 			this.ResultSetViewer.SetJoinPairs(list);
-			if (token.gb == global::App.Connections.BJ.bcr.aJj || token.gb == global::App.Connections.BJ.bcr.aJP || token.gb == global::App.Connections.BJ.bcr.aJM || token.gb == global::App.Connections.BJ.bcr.aJN)
+			if (token.Kind == SqlToken.TokenKind.Select || token.Kind == SqlToken.TokenKind.Where || token.Kind == SqlToken.TokenKind.OrderBy || token.Kind == SqlToken.TokenKind.GroupBy)
 			{
 				this.FillFromTokens(explicitRequest, tokenizer);
 			}
-			else if (token.gb == global::App.Connections.BJ.bcr.aJk || token.gb == global::App.Connections.BJ.bcr.aJK)
+			else if (token.Kind == SqlToken.TokenKind.From || token.Kind == SqlToken.TokenKind.Join)
 			{
 				this.FillFromTokenList(tokenizer, true);
 				this.ResultSetViewer.SetMode(LookupForm.ViewMode.Compact);
 			}
-			else if (token.gb == global::App.Connections.BJ.bcr.aJi)
+			else if (token.Kind == SqlToken.TokenKind.Into)
 			{
 				this.ResultSetViewer.SetMode(LookupForm.ViewMode.Reserved);
 				this.FillFromCaret(tokenizer);
