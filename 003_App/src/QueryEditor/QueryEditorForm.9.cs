@@ -602,9 +602,9 @@ namespace QueryEditor
 			int num = 0;
 			for (int i = array.Length - 1; i >= 0; i--)
 			{
-				global::App.Connections.BJ token = new global::App.Connections.BJ(array[i], 0);
+				SqlToken token = new SqlToken(array[i], 0);
 				num++;
-				if (token.b())
+				if (token.HasText())
 				{
 					// AutoCompleteTick splits these entries on '|' and parses the second part as
 					// the distance, so the joining string must produce exactly that shape.
@@ -857,7 +857,7 @@ namespace QueryEditor
 		private bool ResolveCompletions(bool explicitRequest, out string match)
 		{
 			SqlTokenizer tokenizer = new SqlTokenizer(this.sqlEditor.Text, this.sqlEditor.CurrentPosition);
-			global::App.Connections.BJ token;
+			SqlToken token;
 			List<ScriptParser.ParsedStatement> list;
 			int topPositon;
 			token = tokenizer.FindSignificantToken(true, out topPositon);
