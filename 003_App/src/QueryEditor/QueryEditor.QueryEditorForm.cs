@@ -568,7 +568,7 @@ return;
 }
 try
 {
-connectionParams.SerializeToDisk(bak.BuildFilePath(LazyStringTable.BiG(), bak.PageNumber, 0, 0));
+FileHelper.SerializeXml(connectionParams, bak.BuildFilePath(LazyStringTable.BiG(), bak.PageNumber, 0, 0));
 // The editor state is captured into the selected set before serializing, so the unsaved text of
 // the visible set is included.
 CaptureQuerySetState(QuerySetCombo.SelectedIndex);
