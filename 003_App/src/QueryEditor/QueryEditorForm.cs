@@ -453,7 +453,7 @@ namespace QueryEditor
 		public TableInfo ImportTableByName(string name, out int result)
 		{
 			string schemaPart = GetActiveConnection().GetSchemaPart(name);
-			string objectPart = GetActiveConnection().GetObjectPart(name);
+			string objectPart = GetActiveConnection().GetCatalogPart(name);
 			// A blank schema part is passed as null, so the lookup is not narrowed to an empty
 			// schema.
 			if (string.IsNullOrWhiteSpace(schemaPart))
