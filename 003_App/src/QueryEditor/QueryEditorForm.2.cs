@@ -169,14 +169,14 @@ namespace QueryEditor
             }
             string script = pair.First.GetScriptText();
             ScriptParser parser = new ScriptParser(script);
-            List<ScriptParser.ParsedStatement> statements = parser.Parse(true);
+            List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
             // Highlighting only works for a script that parses to exactly one statement. With zero
             // or several statements there is no single table to match the columns against.
             if (statements.Count != 1)
             {
                 return;
             }
-            TableInfo table = FindObjectByName(statements[0].GetObjectName(), true);
+            TableInfo table = FindObjectByName(statements[0].Name, true);
             if (table == null)
             {
                 return;
@@ -193,14 +193,14 @@ namespace QueryEditor
             {
                 return;
             }
-            List<DBColumn> columns = table.GetColumnsForIdentifier(pair.Second.GetColumns(), false);
+            List<DBColumn> columns = table.FilterPrimaryKeyColumns(pair.Second.GetColumns(), false);
             foreach (DBColumn relCol in columns)
             {
                 // ColumnNumber is 1-based and grid columns are 0-based, so column 3 sets flag
                 // index 2. Columns from GetColumnsForIdentifier get flag 1.
                 pair.First.SetFlag(relCol.ColumnNumber - 1, 1);
             }
-            List<DBColumn> refColumns = table.GetRefColumnsForIdentifier(pair.Second.GetColumns());
+            List<DBColumn> refColumns = table.FilterForeignKeyColumns(pair.Second.GetColumns());
             foreach (DBColumn refdCol in refColumns)
             {
                 // Columns from GetRefColumnsForIdentifier get flag 2. A column in both lists ends
@@ -255,7 +255,7 @@ namespace QueryEditor
                     return;
                 }
                 TableInfo dbTable = GetObjectForNode(parentNode);
-                ShowTableDataAsync(dbTable);
+                ShowTableData(dbTable);
             }
             catch (Exception e)
             {
@@ -276,12 +276,12 @@ namespace QueryEditor
             WaitForTableLoad(table);
             // These lists give 1-based column numbers. They are shifted to 0-based grid indices,
             // and referencing columns (flag 2) overwrite key columns (flag 1).
-            List<DBColumn> columns = table.GetColumnsForIdentifier(dbColList, false);
+            List<DBColumn> columns = table.FilterPrimaryKeyColumns(dbColList, false);
             foreach (DBColumn relCol in columns)
             {
                 ResultGrid.SetFlag(relCol.ColumnNumber - 1, 1);
             }
-            List<DBColumn> refColumns = table.GetRefColumnsForIdentifier(dbColList);
+            List<DBColumn> refColumns = table.FilterForeignKeyColumns(dbColList);
             foreach (DBColumn refdCol in refColumns)
             {
                 ResultGrid.SetFlag(refdCol.ColumnNumber - 1, 2);
@@ -618,7 +618,7 @@ namespace QueryEditor
                 // The flag is set before disconnecting so handlers fired by the disconnect can
                 // tell the form is closing.
                 IsClosing = true;
-                Database.DisconnectFromDBMS();
+                Database.Disconnect();
                 Database = null;
                 // The parameters are cleared before EnsureConnection, so it cannot reuse the
                 // closed connection's settings. The reload below runs only if a new connection and
@@ -740,7 +740,7 @@ namespace QueryEditor
             }
             else
             {
-                title = Database.GetDisplayName();
+                title = Database.GetDatabaseName();
                 if (string.IsNullOrEmpty(title))
                 {
                     title = connectionParams.GetDsnOrFriendlyName();
@@ -821,7 +821,7 @@ namespace QueryEditor
 
         private void CopyComments(object sender, EventArgs e)
         {
-            string str = SearchOptions.DbColumns;
+            string str = SearchOptions.DbColumns();
             if (string.IsNullOrEmpty(str))
             {
                 return;
@@ -1131,14 +1131,14 @@ namespace QueryEditor
             ResultTabs.Controls.Add(SchemaTab);
 
             TableInfo table = null;
-            ScriptParser parser = new ScriptParser(resultSet.GetQueryInfo().ScriptWithoutParams);
-            List<ScriptParser.ParsedStatement> statements = parser.Parse(true);
+            ScriptParser parser = new ScriptParser(resultSet.GetQueryBundle().ScriptWithoutParams);
+            List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
             // The result is tied to a table only for a single-statement query that names a known
             // object. Otherwise the editors get a null table, and the third argument tells them
             // so.
             if (statements.Count == 1)
             {
-                table = FindObjectByName(statements[0].GetObjectName(), true);
+                table = FindObjectByName(statements[0].Name, true);
             }
 
             RecordNavigatorPanel navigator = BuildColumnEditors(panel, columns, table == null);
