@@ -55,10 +55,10 @@ namespace App.DataBagWizard
 
         private void InitializeMyComponents()
         {
-            cancelButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.CancelIcon);
-            nextButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.NextStep);
-            backButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.PreviousStep);
-            finishButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.FinishStep);
+            cancelButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.CancelIcon);
+            nextButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.NextStep);
+            backButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.PreviousStep);
+            finishButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.FinishStep);
 
             sourcePanel.Dock = DockStyle.Fill;
             optionsPanel.Dock = DockStyle.Fill;

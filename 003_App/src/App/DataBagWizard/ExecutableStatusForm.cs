@@ -36,7 +36,7 @@ namespace App.DataBagWizard
             // Both options start checked, so closing with OK by default asks for both actions.
             openFolderCheckBox.Checked = true;
             runExecutableCheckBox.Checked = true;
-            okButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.OkIcon);
+            okButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.OkIcon);
             okButton.DialogResult = DialogResult.OK;
         }
 

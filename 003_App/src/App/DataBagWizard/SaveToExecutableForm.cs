@@ -42,10 +42,10 @@ namespace App.DataBagWizard
             backButton.Click += OnNavigateClick;
             nextButton.Click += OnNavigateClick;
             finishButton.Click += OnFinishClick;
-            cancelButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.CancelIcon);
-            backButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.PreviousStep);
-            finishButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.FinishStep);
-            nextButton.Image = ImageCatalog.GetInstance().GetImage(ImageKey.NextStep);
+            cancelButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.CancelIcon);
+            backButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.PreviousStep);
+            finishButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.FinishStep);
+            nextButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.NextStep);
             CancelButton = finishButton;
         }
 

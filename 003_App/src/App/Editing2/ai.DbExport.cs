@@ -77,8 +77,8 @@ namespace App.Editing2
 
 			foreach (ScriptParser.ParsedStatement statement in statements)
 			{
-				if (builder.Length == 0) builder.Append(statement.Name());
-				else builder.Append(LazyStringTable.GetString1598()).Append(statement.Name());
+				if (builder.Length == 0) builder.Append(statement.Name);
+				else builder.Append(LazyStringTable.GetString1598()).Append(statement.Name);
 			}
 			// Fills the box only while it is empty. A later separator change therefore does not
 			// update an existing suggestion's suffix.
