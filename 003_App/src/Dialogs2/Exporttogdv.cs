@@ -748,9 +748,9 @@ namespace Dialogs2 {
                             var li = o as ListItem;
                             if (li != null) {
                                 var u = li.GetTag() as TableInfo;
-                                if (u != null && u.hT.Equals(LazyStringTable.aF(), StringComparison.OrdinalIgnoreCase))
+                                if (u != null && u.ObjectKind.Equals(LazyStringTable.aF(), StringComparison.OrdinalIgnoreCase))
                                     this.tablesToExport.Add(u);
-                                else if (u != null && u.hT.Equals(LazyStringTable.aP(), StringComparison.OrdinalIgnoreCase))
+                                else if (u != null && u.ObjectKind.Equals(LazyStringTable.aP(), StringComparison.OrdinalIgnoreCase))
                                     this.viewsToExport.Add(u);
                             }
                         }

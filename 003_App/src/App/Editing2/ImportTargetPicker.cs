@@ -104,14 +104,14 @@ namespace App.Editing2
             foreach (TableInfo table in allTables)
             {
                 bool bDBObject = false;
-                // An item is flagged only when hn is present and its count equals groupMask
+                // An item is flagged only when Columns is present and its count equals groupMask
                 // exactly.
-                if (table.hP && table.hn != null) {
-                    bDBObject = groupMask == table.hn.Count;
+                if (table.IsParsed && table.Columns != null) {
+                    bDBObject = groupMask == table.Columns.Count;
                 }
                 // If several tables match, the last match wins; with a null name nothing matches
                 // and the new-table choice is taken.
-                if (targetTableName != null && table.c(targetTableName))
+                if (targetTableName != null && table.MatchesQualifiedName(targetTableName))
                 {
                     selIndex = index;
                 }

@@ -41,21 +41,21 @@ namespace App.Editing2
         }
 
         /// <summary>
-        /// Tables and views share the TableInfo type, so they are told apart by the hT string,
+        /// Tables and views share the TableInfo type, so they are told apart by the ObjectKind string,
         /// compared ignoring case; items whose tag is not a TableInfo are dropped.
         /// </summary>
         internal System.Collections.Generic.List<TableInfo> GetCheckedTables()
         {
             CheckedListBox.CheckedItemCollection checkedObjects = checkedListBoxColumns.CheckedItems;
             var tables = from ListItem i in checkedObjects select i.GetTag() as TableInfo;
-            return (from TableInfo i in tables where i != null && i.hT.Equals(LazyStringTable.aF(), StringComparison.OrdinalIgnoreCase) select i).ToList();
+            return (from TableInfo i in tables where i != null && i.ObjectKind.Equals(LazyStringTable.aF(), StringComparison.OrdinalIgnoreCase) select i).ToList();
         }
 
         internal System.Collections.Generic.List<TableInfo> GetCheckedViews()
         {
             CheckedListBox.CheckedItemCollection checkedObjects = checkedListBoxColumns.CheckedItems;
             var views = from ListItem i in checkedObjects select i.GetTag() as TableInfo;
-            return (from TableInfo i in views where i != null && i.hT.Equals(LazyStringTable.aP(), StringComparison.OrdinalIgnoreCase) select i).ToList();
+            return (from TableInfo i in views where i != null && i.ObjectKind.Equals(LazyStringTable.aP(), StringComparison.OrdinalIgnoreCase) select i).ToList();
         }
 
         /// <summary>
@@ -69,14 +69,14 @@ namespace App.Editing2
 
             foreach (TableInfo t in tables)
             {
-                ListItem wrapper = new ListItem(LazyStringTable.apL(), t.a(LazyStringTable.E()), 57, t);
+                ListItem wrapper = new ListItem(LazyStringTable.apL(), t.QuoteQualifiedName(LazyStringTable.E()), 57, t);
                 checkedListBoxColumns.Items.Add(wrapper);
             }
             if (views != null)
             {
                 foreach (TableInfo v in views)
                 {
-                    ListItem wrapper = new ListItem(LazyStringTable.arf(), v.a(LazyStringTable.E()), 192, v);
+                    ListItem wrapper = new ListItem(LazyStringTable.arf(), v.QuoteQualifiedName(LazyStringTable.E()), 192, v);
                     checkedListBoxColumns.Items.Add(wrapper);
                 }
             }
@@ -84,7 +84,7 @@ namespace App.Editing2
             {
                 foreach (ProcedureInfo f in flds)
                 {
-                    ListItem wrapper = new ListItem(LazyStringTable.arG(), f.A(LazyStringTable.E()), 63, f);
+                    ListItem wrapper = new ListItem(LazyStringTable.arG(), f.GetQualifiedName(LazyStringTable.E()), 63, f);
                     checkedListBoxColumns.Items.Add(wrapper);
                 }
             }

@@ -214,8 +214,8 @@ namespace App.History {
 						}
 					}
 
-					ExportOptions transformer = (object)FormatName == null ? null : PluginRegistry.GetInstance().Find(FormatName);
-					TableInfo table = new TableInfo { Schema = ConnectionSource.GetSchemaName(TableName), Name = ConnectionSource.GetTableName(TableName) };
+					ExportOptions transformer = (object)FormatName == null ? null : PluginRegistry.Instance().FindByKey(FormatName);
+					TableInfo table = new TableInfo { OwnerName = ConnectionSource.GetSchemaName(TableName), TableName = ConnectionSource.GetTableName(TableName) };
 
 					int result = ConnectionSource.LoadTableInfo(table, transformer);
 					// Bit 1 of the result marks that the table was found. Any other value ends the
@@ -272,7 +272,7 @@ namespace App.History {
 			//build data types
 			List<DbColumnInfo> columns = ConnectionSource.BuildColumnInfos(SkipRows, table);
 
-			string logName = Resources2.LazyStringTable.GetFailedRowsLogPrefix() + table.Name; // arbitrary log name
+			string logName = Resources2.LazyStringTable.GetFailedRowsLogPrefix() + table.TableName; // arbitrary log name
 			int failedCount = 0;
 			LogFileManager.GetInstance().Write(logName, Resources2.LazyStringTable.GetLogHeaderPrefix() + DateTime.Now.ToString(), Resources2.LazyStringTable.GetLogExtension(), false, false, true);
 
