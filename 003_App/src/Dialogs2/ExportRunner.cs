@@ -123,18 +123,18 @@ namespace Dialogs2
             CurrentTable = item.QuoteQualifiedName();
             RowsExported = 0;
             bool delimited = option.Mode == DialectOption.ModeKind.Primary;
-            ColumnStatusBase status = database.Execute(new QueryBundle("SELECT * FROM " + item.QuoteQualifiedName(), null));
+            ColumnStatusBase status = database.ExecuteBundle(new QueryBundle("SELECT * FROM " + item.QuoteQualifiedName(), null));
             if (!status.IsAcceptable(true))
             {
                 ErrorCount++;
                 Logger.Log(Logger.LogLevel.Error2, CurrentTable + ": " + status.GetDisplayName());
                 return false;
             }
-            int columnCount = database.GetColumnCount(status);
+            int columnCount = database.GetStatusCode(status);
             List<DBColumn> columns = new List<DBColumn>(columnCount);
             for (ushort index = 0; index < columnCount; index++)
             {
-                columns.Add(database.GetColumn((ushort)(index + 1)));
+                columns.Add(database.GetColumnAt((ushort)(index + 1)));
             }
             using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.UTF8))
             {
@@ -149,7 +149,7 @@ namespace Dialogs2
                 }
                 while (!CancelRequested)
                 {
-                    status = database.FetchNext();
+                    status = database.FetchNextRow();
                     if (!status.IsAcceptable(true))
                     {
                         break;

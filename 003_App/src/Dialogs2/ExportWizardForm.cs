@@ -85,7 +85,7 @@ namespace Dialogs2
         public bool ConnectTarget(ConnParamHolder connParams)
 		{
 			targetParams = connParams;
-            targetDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetDbmsType(targetParams.Dsn));
+            targetDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(targetParams.Dsn));
 
 			ColumnStatusBase status = targetDatabase.Connect(targetParams);
 			bool connected = status.IsAcceptable(true);
@@ -346,7 +346,7 @@ namespace Dialogs2
 			sourceParams.Uid = loadedSettings.SourceUser;
 			sourceQuery = loadedSettings.Query;
 
-			sourceDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetDbmsType(sourceParams.Dsn));
+			sourceDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(sourceParams.Dsn));
 
             ColumnStatusBase status = sourceDatabase.Connect(sourceParams);
             if (!status.IsAcceptable(true))

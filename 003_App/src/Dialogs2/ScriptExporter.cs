@@ -98,14 +98,14 @@ namespace Dialogs2
                 text = tableInfo.BuildCreateTableScript(database, exportOptions, false);
             }
 
-            ColumnStatusBase status = database.Execute(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
+            ColumnStatusBase status = database.ExecuteBundle(new WinSQL.Logic.QueryBundle(holder.InputQuery, null));
 
             if (!status.IsAcceptable(true))
             {
                 return status.GetDisplayName();
             }
 
-            short fieldsCount = database.GetFieldCount(status);
+            short fieldsCount = database.GetStatusCode(status);
             if (fieldsCount <= 0)
             {
                 return LazyStringTable.NoColumnsMessage();
@@ -115,19 +115,19 @@ namespace Dialogs2
             List<WinSQL.Logic.DBColumn> list = new List<WinSQL.Logic.DBColumn>(fieldsCount);
             string text2 = LazyStringTable.ScriptHeader() + DateTime.Now + Logger.NewLine;
 
-            stringBuilder.Append(LazyStringTable.InsertInto() + database.QuoteName(holder.TargetTableName, false) + LazyStringTable.ColumnListStart());
+            stringBuilder.Append(LazyStringTable.InsertInto() + database.QuoteIdentifiers(holder.TargetTableName, false) + LazyStringTable.ColumnListStart());
             for (ushort num = 0; num < fieldsCount; num++)
             {
                 // Column numbers given to GetColumn start at 1; the list is filled in result
                 // order.
-                WinSQL.Logic.DBColumn dBColumn = database.GetColumn((ushort)(num + 1));
+                WinSQL.Logic.DBColumn dBColumn = database.GetColumnAt((ushort)(num + 1));
                 list.Add(dBColumn);
                 if (num > 0)
                 {
                     stringBuilder.Append(LazyStringTable.ListSeparator());
                 }
 
-                stringBuilder.Append(database.QuoteName(dBColumn.ColumnName, false));
+                stringBuilder.Append(database.QuoteIdentifiers(dBColumn.ColumnName, false));
             }
 
             stringBuilder.Append(LazyStringTable.CloseParenthesis());
@@ -157,7 +157,7 @@ namespace Dialogs2
             }
 
             // Columns must be bound before Fetch fills the cell values.
-            database.BindColumns(list);
+            database.SetColumns(list);
 
             int records = 0;
             // Stops on Cancel, on a failed or exhausted fetch, or when the holder's
@@ -169,7 +169,7 @@ namespace Dialogs2
                     break;
                 }
 
-                status = database.Fetch();
+                status = database.FetchNextRow();
                 if (!status.IsAcceptable(true) || holder.TransferAborted)
                 {
                     break;

@@ -130,11 +130,11 @@ namespace App.History {
 				mode = AppContext.CachingMode.Shared;
 				// In shared mode the parameters come from the existing source, so DataSourceName,
 				// UserId and Password are ignored.
-				connParams = ConnectionSource.GetConnectionParams();
+				connParams = ConnectionSource.GetConnParams();
 			}
 			// A new context always replaces ConnectionSource, even when one was passed to the
 			// constructor.
-			ConnectionSource = AppContext.Create(mode);
+			ConnectionSource = AppContext.CreateDatabase(mode);
 			connParams.Options |= 32;
 
 			ColumnStatusBase status = ConnectionSource.Connect(connParams);
@@ -205,7 +205,7 @@ namespace App.History {
 				System.Diagnostics.Debug.Assert(!(ConnectionSource == null));
 				if (IsConnected) {
 					IsCancelled = false;
-					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetCurrentDatabase()))) {
+					if (!string.IsNullOrEmpty(DatabaseName) && !(DatabaseName.Equals(ConnectionSource.GetDatabaseName()))) {
 						//switch to a different database
 						ColumnStatusBase switchStatus = ConnectionSource.ChangeDatabase(DatabaseName);
 						if (!switchStatus.IsAcceptable(true)) {
@@ -215,9 +215,9 @@ namespace App.History {
 					}
 
 					ExportOptions transformer = (object)FormatName == null ? null : PluginRegistry.Instance().FindByKey(FormatName);
-					TableInfo table = new TableInfo { OwnerName = ConnectionSource.GetSchemaName(TableName), TableName = ConnectionSource.GetTableName(TableName) };
+					TableInfo table = new TableInfo { OwnerName = ConnectionSource.GetSchemaPart(TableName), TableName = ConnectionSource.GetCatalogPart(TableName) };
 
-					int result = ConnectionSource.LoadTableInfo(table, transformer);
+					int result = ConnectionSource.ResolveTable(table, transformer);
 					// Bit 1 of the result marks that the table was found. Any other value ends the
 					// run before any insert is attempted.
 					if ((result & 1) != 1) {
@@ -270,21 +270,21 @@ namespace App.History {
 			string insertSql = table.BuildColumnList(ConnectionSource, Resources2.LazyStringTable.GetInsertKeyword(), SkipRows, true, false);
 
 			//build data types
-			List<DbColumnInfo> columns = ConnectionSource.BuildColumnInfos(SkipRows, table);
+			List<DbColumnInfo> columns = ConnectionSource.CreateParameters(SkipRows, table);
 
 			string logName = Resources2.LazyStringTable.GetFailedRowsLogPrefix() + table.TableName; // arbitrary log name
 			int failedCount = 0;
 			LogFileManager.GetInstance().Write(logName, Resources2.LazyStringTable.GetLogHeaderPrefix() + DateTime.Now.ToString(), Resources2.LazyStringTable.GetLogExtension(), false, false, true);
 
 			//import from data source
-			ColumnStatusBase status = ConnectionSource.Prepare(insertSql, columns, false);
+			ColumnStatusBase status = ConnectionSource.ExecuteStatement(insertSql, columns, false);
 			if (status.IsAcceptable(true)) {
 				try {
 					int rowNumber = 0;
 					string message = reader.GetMessage();
 					if ((object)message != null) {
 						Logger.Log(Logger.LogLevel.Error2, message);
-						LogRecorder.GetInstance().Record(Resources2.LazyStringTable.GetReadErrorPrefix() + table.GetQualifiedName(Resources2.LazyStringTable.GetEmpty()) + Resources2.LazyStringTable.GetColonSeparator() + message, LogRecorder.Severity.Error);
+						LogRecorder.GetInstance().Record(Resources2.LazyStringTable.GetReadErrorPrefix() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmpty()) + Resources2.LazyStringTable.GetColonSeparator() + message, LogRecorder.Severity.Error);
 						if (!hasExternalProgress) {
 							Progress.IsFinished = true;
 						}
@@ -331,7 +331,7 @@ namespace App.History {
 							}
 
 							//build insert and execute
-							status = ConnectionSource.ExecutePrepared((IResultSet) null, columns);
+							status = ConnectionSource.ExecuteWithParams((IResultSet) null, columns);
 							// A failed insert does not stop the import. The row is counted,
 							// written to the failed-rows log and recorded, and reading moves on to
 							// the next row.
@@ -339,7 +339,7 @@ namespace App.History {
 								Progress.ErrorCount++;
 								failedCount++;
 								WriteFailedRow(rowNumber, columns, logName);
-								LogRecorder.GetInstance().Record(Resources2.LazyStringTable.GetRowInsertFailedPrefix() + rowNumber.ToString() + Resources2.LazyStringTable.GetInSeparator() + table.GetQualifiedName(Resources2.LazyStringTable.GetEmpty()) + Resources2.LazyStringTable.GetColonSeparator() + status.GetDisplayName(), LogRecorder.Severity.Error);
+								LogRecorder.GetInstance().Record(Resources2.LazyStringTable.GetRowInsertFailedPrefix() + rowNumber.ToString() + Resources2.LazyStringTable.GetInSeparator() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmpty()) + Resources2.LazyStringTable.GetColonSeparator() + status.GetDisplayName(), LogRecorder.Severity.Error);
 							} else {
 								Progress.RowsWritten++;
 							}

@@ -38,8 +38,8 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToTable(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode sourceMode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
-            AppContext.CachingMode targetMode = AppContext.GetCachingMode(settings.GetTargetParams().Dsn);
+            AppContext.CachingMode sourceMode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode targetMode = AppContext.GetModeForDsn(settings.GetTargetParams().Dsn);
             // A source whose caching mode is disabled gets a bulk database; any other mode gets a
             // standard one.
             Database3 source = AppContext.CreateDatabase(sourceMode == AppContext.CachingMode.Disabled ? AppContext.CachingMode.Bulk : AppContext.CachingMode.Standard);
@@ -58,7 +58,7 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.TargetConnectionFailed);
             }
-            status = source.Execute(new QueryBundle(settings.Query, null));
+            status = source.ExecuteBundle(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
@@ -66,7 +66,7 @@ namespace Data.Generation
             }
             // Column count is capped at the number of saved specs, so a spec index never runs past
             // the list.
-            int columnCount = source.GetColumnCount(status);
+            int columnCount = source.GetStatusCode(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -90,7 +90,7 @@ namespace Data.Generation
                     columnNumber++;
                     continue;
                 }
-                DBColumn column = source.GetColumn((ushort)(columnNumber++));
+                DBColumn column = source.GetColumnAt((ushort)(columnNumber++));
                 if (column == null)
                 {
                     // A missing column is skipped, so the source and target lists stay the same
@@ -106,10 +106,10 @@ namespace Data.Generation
                 targetColumns.Add(info);
                 usedCount++;
             }
-            status = target.PrepareInsert(settings.TargetTable, targetColumns, false);
+            status = target.ExecuteStatement(settings.TargetTable, targetColumns, false);
             if (!status.IsAcceptable(true))
             {
-                source.Close();
+                source.Disconnect();
                 ExportResult prepareFailed = new ExportResult(ExportStatus.TargetPrepareFailed) { Message = status.GetDisplayName() };
                 return prepareFailed;
             }
@@ -119,7 +119,7 @@ namespace Data.Generation
             // Runs until fetching fails, which ends the result set, or until the listener cancels.
             while (listener == null || !listener.IsCancelled())
             {
-                status = source.FetchNext();
+                status = source.FetchNextRow();
                 if (!status.IsAcceptable(true))
                 {
                     break;
@@ -150,7 +150,7 @@ namespace Data.Generation
                     }
                     targetIndex++;
                 }
-                status = target.InsertRow(null, targetColumns);
+                status = target.ExecuteWithParams(null, targetColumns);
                 if (!status.IsAcceptable(true))
                 {
                     // A failed row is reported with its values rendered as text, and the export
@@ -193,8 +193,8 @@ namespace Data.Generation
                 }
             }
             listener?.ReportFinished(insertedCount, failedCount);
-            source.Close();
-            target.Close();
+            source.Disconnect();
+            target.Disconnect();
             return new ExportResult(ExportStatus.Success);
         }
 
@@ -204,7 +204,7 @@ namespace Data.Generation
         /// </summary>
         ExportResult ExportToFile(ExportSettings settings, IExportListener listener)
         {
-            AppContext.CachingMode mode = AppContext.GetCachingMode(settings.GetSourceParams().Dsn);
+            AppContext.CachingMode mode = AppContext.GetModeForDsn(settings.GetSourceParams().Dsn);
             // A non-disabled caching mode becomes Extended when the driver file is in the
             // application directory, and Standard otherwise.
             if (mode != AppContext.CachingMode.Disabled)
@@ -219,14 +219,14 @@ namespace Data.Generation
                 listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.SourceConnectionFailed);
             }
-            status = database.Execute(new QueryBundle(settings.Query, null));
+            status = database.ExecuteBundle(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName);
                 ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
                 return queryFailed;
             }
-            int columnCount = database.GetColumnCount(status);
+            int columnCount = database.GetStatusCode(status);
             if (columnCount <= 0)
             {
                 ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
@@ -259,7 +259,7 @@ namespace Data.Generation
             catch (Exception ex)
             {
                 listener?.ReportFinished(0L, 1L);
-                database.Close();
+                database.Disconnect();
                 string message = LazyStringTable.CreateFileErrorPrefix() + ex.Message;
                 Logger.Log(Logger.LogLevel.Error2, message);
                 ExportResult fileFailed = new ExportResult(ExportStatus.FileFailed) { Message = message };
@@ -270,7 +270,7 @@ namespace Data.Generation
             // Column positions are 1-based.
             for (ushort index = 0; index < columnCount; index++)
             {
-                DBColumn column = database.GetColumn((ushort)(index + 1));
+                DBColumn column = database.GetColumnAt((ushort)(index + 1));
                 if (column == null)
                 {
                     continue;
@@ -311,7 +311,7 @@ namespace Data.Generation
             int incompleteRows = 0;
             while (listener == null || !listener.IsCancelled())
             {
-                status = database.FetchNext();
+                status = database.FetchNextRow();
                 if (!status.IsAcceptable(true))
                 {
                     break;
@@ -365,7 +365,7 @@ namespace Data.Generation
             // Rows with any incomplete cell are reported as failures and returned as warnings; the
             // rows are still written.
             listener?.ReportFinished(rowCount, incompleteRows);
-            database.Close();
+            database.Disconnect();
             writer.Close();
             LogRecorder.GetInstance().slots[1] = filePath;
             ExportResult result = new ExportResult(ExportStatus.Success) { WarningCount = incompleteRows, RowCount = rowCount };
