@@ -71,39 +71,6 @@ public class CodeTemplate2 : EntityBase
     }
 
     /// <summary>
-    /// Writes Description and Content to the template's file, at the element paths LoadFromFile
-    /// reads them from. A failure is logged, as in LoadFromFile.
-    /// </summary>
-    public void SaveToFile()
-    {
-        string path = TemplateRepository.GetTemplatePath(Name);
-        try
-        {
-            XmlDocument xmlDocument = new XmlDocument();
-            AppendPath(xmlDocument, LazyStringTable.BbN()).InnerText = Description ?? LazyStringTable.E();
-            AppendPath(xmlDocument, LazyStringTable.Bbn()).InnerText = Content ?? LazyStringTable.E();
-            xmlDocument.Save(path);
-        }
-        catch (Exception ex)
-        {
-            Logger.A(Logger.LogLevel.Error2, LazyStringTable.Pw() + path + LazyStringTable.PX() + ex.Message);
-        }
-    }
-
-    /// <summary>
-    /// Finds or creates the elements of a simple element path such as /a/b.
-    /// </summary>
-    private static XmlNode AppendPath(XmlDocument xmlDocument, string xpath)
-    {
-        XmlNode node = xmlDocument;
-        foreach (string name in xpath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
-        {
-            node = node.SelectSingleNode(name) ?? node.AppendChild(xmlDocument.CreateElement(name));
-        }
-        return node;
-    }
-
-    /// <summary>
     /// Any load or parse failure is logged and leaves the template partially filled rather than
     /// throwing to the caller.
     /// </summary>

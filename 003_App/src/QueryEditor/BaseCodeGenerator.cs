@@ -92,23 +92,23 @@ namespace QueryEditor
         /// </summary>
         protected void FillMetadata(IDictionary<string, string> macroList)
         {
-            macroList.Add(LazyStringTable.BMt(), Request.GetReporter().a(LazyStringTable.E()));
+            macroList.Add(LazyStringTable.BMt(), Request.GetReporter().QuoteQualifiedName(LazyStringTable.E()));
             macroList.Add(LazyStringTable.BMU(), GetGeneratorTag());
             macroList.Add(LazyStringTable.BMu(), DateTime.Now.ToString() ?? LazyStringTable.E());
-            macroList.Add(LazyStringTable.Dd(), Request.Title() ?? LazyStringTable.E());
+            macroList.Add(LazyStringTable.Dd(), Request.Title ?? LazyStringTable.E());
             macroList.Add(LazyStringTable.BMV(), GetFileName());
-            macroList.Add(LazyStringTable.GetString684(), Request.Description() ?? LazyStringTable.E());
-            macroList.Add(LazyStringTable.GetCachedString1283(), Request.GetReporter().hp);
+            macroList.Add(LazyStringTable.GetString684(), Request.Description ?? LazyStringTable.E());
+            macroList.Add(LazyStringTable.GetCachedString1283(), Request.GetReporter().TableName);
             // When there is no version, the three version keys are still added with empty values.
             // This ensures the matching template placeholders are always replaced rather than left
             // in the output.
-            if (!String.IsNullOrEmpty(Request.Version()))
+            if (!String.IsNullOrEmpty(Request.Version))
             {
-                macroList.Add(LazyStringTable.GetCachedString937(), LazyStringTable.BMv() + Request.Version() + LazyStringTable.zV());
-                macroList.Add(LazyStringTable.BMW(), Request.Version());
+                macroList.Add(LazyStringTable.GetCachedString937(), LazyStringTable.BMv() + Request.Version + LazyStringTable.zV());
+                macroList.Add(LazyStringTable.BMW(), Request.Version);
                 // The version is turned into a path form here. For example, "A.B.C" becomes
                 // "A\B\C".
-                macroList.Add(LazyStringTable.BMw(), LazyStringTable.BMX() + ToPath(Request.Version()) + LazyStringTable.zV());
+                macroList.Add(LazyStringTable.BMw(), LazyStringTable.BMX() + ToPath(Request.Version) + LazyStringTable.zV());
             }
             else
             {
@@ -284,7 +284,7 @@ namespace QueryEditor
                 return name;
             }
 
-            return Dialect.E().IdentifierQuoteChar + name + Dialect.E().IdentifierQuoteChar;
+            return Dialect.GetConnectionInfo().IdentifierQuoteChar + name + Dialect.GetConnectionInfo().IdentifierQuoteChar;
         }
 
         protected string GetGeneratorTag()
@@ -301,7 +301,7 @@ namespace QueryEditor
         {
             // A table with no key list produces an empty string rather than an exception.
             // Templates therefore get an empty key list for tables without keys.
-            if (Request.GetReporter().hq == null)
+            if (Request.GetReporter().PrimaryKeys == null)
             {
                 return LazyStringTable.E();
             }
@@ -313,7 +313,7 @@ namespace QueryEditor
             // primary-key field is written. For example, [U1 (unique), P1, U2 (unique)] yields U1
             // and P1, and U2 is skipped. If every field comes from a unique index, all of them are
             // kept.
-            foreach (PkField kField in Request.GetReporter().hq)
+            foreach (PkField kField in Request.GetReporter().PrimaryKeys)
             {
                 if (kField.DueToUniqueIndex && skip)
                     continue;
@@ -327,7 +327,7 @@ namespace QueryEditor
                 {
                     // The column is looked up by the key field's name to find its SQL type for the
                     // type mapping.
-                    DBColumn column = Request.GetReporter().A(kField.FieldName);
+                    DBColumn column = Request.GetReporter().FindColumn(kField.FieldName);
                     string typeName = GetColumnType(role, column);
                     sb.Append(typeName).Append(LazyStringTable.L());
                 }
@@ -358,7 +358,7 @@ namespace QueryEditor
         {
             StringBuilder sb = new StringBuilder();
 
-            foreach (DBColumn column in Request.GetReporter().hn)
+            foreach (DBColumn column in Request.GetReporter().Columns)
             {
                 if (!IsPersistable(column))
                     continue;
@@ -393,7 +393,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             bool first = true;
 
-            foreach (DBColumn column in Request.GetReporter().hn)
+            foreach (DBColumn column in Request.GetReporter().Columns)
             {
                 // The filters match BuildPlaceholderList. If either one changes alone, the column
                 // names and parameter placeholders in generated statements no longer pair up.
@@ -548,7 +548,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             int counter = 0;
 
-            foreach (DBColumn column in Request.GetReporter().hn)
+            foreach (DBColumn column in Request.GetReporter().Columns)
             {
                 if (!IsPersistable(column))
                 {
@@ -901,7 +901,7 @@ namespace QueryEditor
             // bit 1 is set. All other combinations return just the stripped name.
             if (role == ColumnRole.agy && quoting == NameQuoting.Prefixed)
             {
-                if (Options.A(1L))
+                if (Options.HasOption(1L))
                 {
                     sb.Append(LazyStringTable.PT());
                 }
@@ -966,7 +966,7 @@ namespace QueryEditor
         /// </summary>
         internal GenerationResult Generate(BuildContext context)
         {
-            Dialect.A(context.GetReporter(), Config);
+            Dialect.ResolveTable(context.GetReporter(), Config);
             return BuildResult(context);
         }
 
@@ -979,7 +979,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             sb.Append(tabs).Append(LazyStringTable.Bng()).Append(LazyStringTable.j());
 
-            foreach (DBColumn currentColumn in Request.GetReporter().hn)
+            foreach (DBColumn currentColumn in Request.GetReporter().Columns)
             {
                 bool isPersistable = IsPersistable(currentColumn);
                 sb.Append(LazyStringTable.BnH()).Append(currentColumn.ColumnName).Append(LazyStringTable.Bnh());
@@ -1007,7 +1007,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             sb.Append(tabs).Append(LazyStringTable.Bnk()).Append(LazyStringTable.j());
 
-            foreach (DBColumn currentColumn in Request.GetReporter().hn)
+            foreach (DBColumn currentColumn in Request.GetReporter().Columns)
             {
                 bool isPersistable = IsPersistable(currentColumn);
                 sb.Append(tabs).Append(LazyStringTable.BnL()).Append(currentColumn.ColumnName).Append(LazyStringTable.Bnl()).Append(currentColumn.DatatypeName).Append(LazyStringTable.Bnl()).Append(isPersistable ? WinSQL.Properties.Strings.Yes : LazyStringTable.GetString849()).Append(LazyStringTable.BcU()).Append(LazyStringTable.j());
@@ -1022,7 +1022,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             sb.Append(tabs).Append(LazyStringTable.Bnk()).Append(LazyStringTable.j());
 
-            foreach (DBColumn currentColumn in Request.GetReporter().hn)
+            foreach (DBColumn currentColumn in Request.GetReporter().Columns)
             {
                 bool isPersistable = IsPersistable(currentColumn);
                 sb.Append(tabs).Append(LazyStringTable.BnL()).Append(currentColumn.ColumnName).Append(LazyStringTable.Bnl()).Append(currentColumn.DatatypeName).Append(LazyStringTable.Bnl()).Append(isPersistable ? WinSQL.Properties.Strings.Yes : LazyStringTable.GetString849()).Append(LazyStringTable.BcU()).Append(LazyStringTable.j());
@@ -1047,14 +1047,14 @@ namespace QueryEditor
         /// </summary>
         protected string BuildTransactionBegin()
         {
-            if (!Dialect.E().TransactionsAreSupport)
+            if (!Dialect.GetConnectionInfo().TransactionsAreSupport)
             {
                 return LazyStringTable.E();
             }
 
             // Even when the dialect supports transactions, the reporter's condition must also hold
             // for any statement to be emitted.
-            if (!Request.GetReporter().C())
+            if (!Request.GetReporter().HasAutoIncrementColumn())
             {
                 return LazyStringTable.E();
             }
@@ -1073,7 +1073,7 @@ namespace QueryEditor
 
             bool firstDecleration = true;
             int suffix = 1;
-            foreach (DBColumn c in Request.GetReporter().hn)
+            foreach (DBColumn c in Request.GetReporter().Columns)
             {
                 if (skipPkFields && c.IsPartOfPk())
                     continue;
@@ -1134,7 +1134,7 @@ namespace QueryEditor
             int placholderSuffix = 1;
             // When there are no key fields, a fixed fallback is appended in place of any
             // parameters. The returned clause is never left with only its opening text.
-            if (Request.GetReporter().hq == null)
+            if (Request.GetReporter().PrimaryKeys == null)
             {
                 statements.Append(LazyStringTable.Bnp());
             }
@@ -1146,7 +1146,7 @@ namespace QueryEditor
                 // that come before the first primary-key field are kept, and those after it are
                 // dropped. This keeps the WHERE parameters in step with the generated key argument
                 // list.
-                foreach (PkField kField in Request.GetReporter().hq)
+                foreach (PkField kField in Request.GetReporter().PrimaryKeys)
                 {
                     if ((kField.DueToUniqueIndex) && (skip))
                         continue;
@@ -1186,7 +1186,7 @@ namespace QueryEditor
             StringBuilder sb = new StringBuilder();
             string prefix = role == ColumnRole.agZ ? LazyStringTable.aUC() : LazyStringTable.E();
 
-            foreach (DBColumn column in Request.GetReporter().hn)
+            foreach (DBColumn column in Request.GetReporter().Columns)
             {
                 if (!includeAutoIncrement && column.IsAutoIncrement())
                 {
@@ -1215,12 +1215,12 @@ namespace QueryEditor
         {
             StringBuilder sb = new StringBuilder();
 
-            if (!Dialect.E().TransactionsAreSupport)
+            if (!Dialect.GetConnectionInfo().TransactionsAreSupport)
             {
                 return sb.ToString();
             }
 
-            if (!Request.GetReporter().C())
+            if (!Request.GetReporter().HasAutoIncrementColumn())
             {
                 return LazyStringTable.E();
             }
@@ -1250,12 +1250,12 @@ namespace QueryEditor
         {
             StringBuilder sb = new StringBuilder();
 
-            if (!Dialect.E().TransactionsAreSupport)
+            if (!Dialect.GetConnectionInfo().TransactionsAreSupport)
             {
                 return sb.ToString();
             }
 
-            if (!Request.GetReporter().C())
+            if (!Request.GetReporter().HasAutoIncrementColumn())
             {
                 return LazyStringTable.E();
             }

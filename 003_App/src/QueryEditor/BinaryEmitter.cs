@@ -66,7 +66,7 @@ namespace QueryEditor
             // reads it.
             Request = context;
             // Compress selects the qualified table name. Otherwise the bare table name is used.
-            IndentText = Request.Compress() ? Request.GetReporter().QualifiedName(Resources2.LazyStringTable.GetString8()) : Request.GetReporter().TableName;
+            IndentText = Request.Compress ? Request.GetReporter().QuoteQualifiedName(Resources2.LazyStringTable.GetString8()) : Request.GetReporter().TableName;
 
             GenerationResult result = new GenerationResult();
 
@@ -210,7 +210,7 @@ namespace QueryEditor
             StringBuilder builder = new StringBuilder();
             // One line is emitted per primary key field, with the suffix-prefixed name on the
             // left. No key fields gives an empty string.
-            foreach (PkField field in Request.GetReporter().PkFields) {
+            foreach (PkField field in Request.GetReporter().PrimaryKeys) {
                 builder.Append(base.BuildIndent());
                 builder.Append(Resources2.LazyStringTable.CachedText6731());
                 builder.Append(this.GetSuffix());
@@ -324,7 +324,7 @@ namespace QueryEditor
 
             // The refresh runs before the scan so the auto-increment flags reflect the current
             // table definition.
-            Request.GetReporter().Refresh();
+            Request.GetReporter().MarkColumnFlags();
             builder.Append(Resources2.LazyStringTable.GetString19());
             DBColumn identityColumn = null;
             foreach (DBColumn column in Request.GetReporter().Columns) {
@@ -340,7 +340,7 @@ namespace QueryEditor
                 builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7560() + identityColumn.ColumnName).Append(Resources2.LazyStringTable.GetString19());
                 // The identity column name is quoted here but bracketed in the field assignment
                 // below. The table is always the qualified name.
-                builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7561() + QuoteIdentifier(identityColumn.ColumnName) + Resources2.LazyStringTable.CachedString7562() + Request.GetReporter().QualifiedName(Resources2.LazyStringTable.GetString8()) + Resources2.LazyStringTable.CachedString7563()).Append(Resources2.LazyStringTable.GetString19());
+                builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7561() + QuoteIdentifier(identityColumn.ColumnName) + Resources2.LazyStringTable.CachedString7562() + Request.GetReporter().QuoteQualifiedName(Resources2.LazyStringTable.GetString8()) + Resources2.LazyStringTable.CachedString7563()).Append(Resources2.LazyStringTable.GetString19());
                 builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7564()).Append(Resources2.LazyStringTable.GetString19());
                 builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7565() + Resources2.LazyStringTable.TextEntry2694()).Append(Resources2.LazyStringTable.GetString19());
                 builder.Append(base.BuildIndent() + Resources2.LazyStringTable.CachedString7566()).Append(Resources2.LazyStringTable.GetString19());
@@ -420,7 +420,7 @@ namespace QueryEditor
         private string BuildFetchByPk()
         {
             // A null or empty key list gives fixed text instead of the fetch-by-key template.
-            if ((Request.GetReporter().PkFields == null) || (Request.GetReporter().PkFields.Count == 0)) {
+            if ((Request.GetReporter().PrimaryKeys == null) || (Request.GetReporter().PrimaryKeys.Count == 0)) {
                 return Resources2.LazyStringTable.CachedString7578();
             }
             else {
@@ -466,7 +466,7 @@ namespace QueryEditor
             // Inline uses SortColumns order, Indented drops auto-increment columns first, and any
             // other layout keeps the reporter's column order.
             if (layout == BaseCodeGenerator.ListLayout.Inline) {
-                columns = Request.GetReporter().SortColumns(Request.GetReporter().Columns, true);
+                columns = Request.GetReporter().FilterPrimaryKeyColumns(Request.GetReporter().Columns, true);
             }
             else if (layout == BaseCodeGenerator.ListLayout.Indented) {
                 columns = new List<DBColumn>();

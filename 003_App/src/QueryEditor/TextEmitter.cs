@@ -124,7 +124,7 @@ namespace QueryEditor
             // Request must be set before any helper runs, because every helper reads it.
             // IndentText is the qualified name when Compress() is true, otherwise the bare table
             // name.
-            IndentText = Request.Compress() ? Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
+            IndentText = Request.Compress ? Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
 
 
             GenerationResult ret = new GenerationResult();
@@ -304,7 +304,7 @@ namespace QueryEditor
         private string cPkFunctionArguments()
         {
             StringBuilder args = new StringBuilder();
-            foreach (PkField pkField in Request.GetReporter().PkFields)
+            foreach (PkField pkField in Request.GetReporter().PrimaryKeys)
             {
                 args.Append(BuildIndent()).Append(GetSuffix()).Append(FormatFieldName(ColumnRole.Field, pkField.FieldName, NameQuoting.Plain)).Append(LazyStringTable.CachedText1771()).Append(FormatFieldName(ColumnRole.Field, pkField.FieldName, NameQuoting.Plain)).Append(LazyStringTable.TextEntry2694());
             }
@@ -407,7 +407,7 @@ namespace QueryEditor
         private string BuildAutoIncrementBlock()
         {
             StringBuilder block = new StringBuilder(512);
-            Request.GetReporter().EnsureLoaded();
+            Request.GetReporter().MarkColumnFlags();
             block.Append(LazyStringTable.GetString19());
 
             DBColumn autoIncColumn = null;
@@ -434,7 +434,7 @@ namespace QueryEditor
             block.Append(newLine);
             block.Append(newLine);
             block.Append(indent + LazyStringTable.CachedString7560() + autoIncColumn.ColumnName).Append(newLine);
-            block.Append(indent + LazyStringTable.CachedString7599() + QuoteIdentifier(autoIncColumn.ColumnName) + LazyStringTable.CachedString7600() + Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.CachedString7563()).Append(newLine);
+            block.Append(indent + LazyStringTable.CachedString7599() + QuoteIdentifier(autoIncColumn.ColumnName) + LazyStringTable.CachedString7600() + Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.CachedString7563()).Append(newLine);
             block.Append(indent + LazyStringTable.CachedString7601()).Append(newLine);
             block.Append(indent + LazyStringTable.CachedString7602()).Append(newLine);
             block.Append(indent + LazyStringTable.CachedString7603()).Append(newLine);
@@ -515,7 +515,7 @@ namespace QueryEditor
         /// </summary>
         private string BuildFetchByPk()
         {
-            if (Request.GetReporter().PkFields == null || Request.GetReporter().PkFields.Count == 0)
+            if (Request.GetReporter().PrimaryKeys == null || Request.GetReporter().PrimaryKeys.Count == 0)
             {
                 return LazyStringTable.CachedString7578();
             }
@@ -552,7 +552,7 @@ namespace QueryEditor
             List<DBColumn> columns;
             if (layout == ListLayout.Inline)
             {
-                columns = Request.GetReporter().OrderColumns(Request.GetReporter().Columns, true);
+                columns = Request.GetReporter().FilterPrimaryKeyColumns(Request.GetReporter().Columns, true);
             }
             else if (layout == ListLayout.Indented)
             {

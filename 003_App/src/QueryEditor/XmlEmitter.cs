@@ -30,7 +30,7 @@ namespace QueryEditor
         protected override GenerationResult BuildResult(BuildContext context)
         {
             Request = context;
-            IndentText = Request.Compress() ? Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
+            IndentText = Request.Compress ? Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
 
 
             GenerationResult result = new GenerationResult();
@@ -155,7 +155,7 @@ namespace QueryEditor
                     continue;
                 }
 
-                string header = LazyStringTable.CachedString7663() + Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
+                string header = LazyStringTable.CachedString7663() + Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
                 header = this.FormatListWithHeader(true, header, true, indent);
                 builder.Append(indent).Append(header).Append(LazyStringTable.GetString19());
 
@@ -182,7 +182,7 @@ namespace QueryEditor
                     continue;
                 }
 
-                string header = LazyStringTable.CachedString7669() + Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
+                string header = LazyStringTable.CachedString7669() + Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
                 header = this.FormatListWithHeader(true, header, true, indent);
                 builder.Append(indent).Append(header).Append(LazyStringTable.GetString19());
 
@@ -221,7 +221,7 @@ namespace QueryEditor
                     continue;
                 }
 
-                string header = LazyStringTable.CachedString7674() + Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
+                string header = LazyStringTable.CachedString7674() + Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.GetString1544() + column.ColumnName + LazyStringTable.GetString1695();
                 header = this.FormatListWithHeader(true, header, true, indent);
                 builder.Append(indent).Append(header).Append(LazyStringTable.GetString19());
 

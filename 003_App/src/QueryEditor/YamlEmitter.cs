@@ -138,7 +138,7 @@ namespace QueryEditor
             // Request has to be set before any other step, because every path, name, column and
             // key helper called below reads it.
             Request = context;
-            IndentText = Request.Compress() ? Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
+            IndentText = Request.Compress ? Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) : Request.GetReporter().TableName;
 
 
             GenerationResult result = new GenerationResult();
@@ -499,12 +499,12 @@ namespace QueryEditor
         {
             StringBuilder builder = new StringBuilder();
 
-            if (Request.GetReporter().PrimaryKeyFields == null)
+            if (Request.GetReporter().PrimaryKeys == null)
             {
                 return LazyStringTable.GetString8();
             }
 
-            foreach (global::WinSQL.Logic.PkField field in Request.GetReporter().PrimaryKeyFields)
+            foreach (global::WinSQL.Logic.PkField field in Request.GetReporter().PrimaryKeys)
             {
                 builder.Append(base.BuildIndent()).Append(GetSuffix()).Append(FormatFieldName(ColumnRole.Property, field.FieldName, NameQuoting.Prefixed)).Append(LazyStringTable.CachedText1771()).Append(FormatFieldName(ColumnRole.Property, field.FieldName, NameQuoting.Prefixed)).Append(LazyStringTable.TextEntry2694());
             }
@@ -645,7 +645,7 @@ namespace QueryEditor
         {
             StringBuilder builder = new StringBuilder(512);
 
-            Request.GetReporter().Refresh();
+            Request.GetReporter().MarkColumnFlags();
             builder.Append(LazyStringTable.GetString19());
 
             global::WinSQL.Logic.DBColumn identityColumn = null;
@@ -665,7 +665,7 @@ namespace QueryEditor
                 builder.Append(LazyStringTable.GetString19());
                 builder.Append(base.BuildIndent() + LazyStringTable.CachedString7560() + identityColumn.ColumnName).Append(LazyStringTable.GetString19());
 
-                builder.Append(base.BuildIndent() + LazyStringTable.CachedString7644() + QuoteIdentifier(identityColumn.ColumnName) + LazyStringTable.CachedString7600() + Request.GetReporter().GetQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.CachedString7563()).Append(LazyStringTable.GetString19());
+                builder.Append(base.BuildIndent() + LazyStringTable.CachedString7644() + QuoteIdentifier(identityColumn.ColumnName) + LazyStringTable.CachedString7600() + Request.GetReporter().QuoteQualifiedName(LazyStringTable.GetString8()) + LazyStringTable.CachedString7563()).Append(LazyStringTable.GetString19());
 
                 builder.Append(base.BuildIndent() + BuildIndent() + LazyStringTable.CachedString7645()).Append(LazyStringTable.GetString19());
                 builder.Append(base.BuildIndent() + BuildIndent() + LazyStringTable.CachedString7646()).Append(LazyStringTable.GetString19());
@@ -773,7 +773,7 @@ namespace QueryEditor
         {
             // A null key list and an empty one both get the fixed CachedString7578 text instead of
             // the CsFetchByPk template, so a table without a primary key still fills the token.
-            if (Request.GetReporter().PrimaryKeyFields == null || Request.GetReporter().PrimaryKeyFields.Count == 0)
+            if (Request.GetReporter().PrimaryKeys == null || Request.GetReporter().PrimaryKeys.Count == 0)
             {
                 return LazyStringTable.CachedString7578();
             }
@@ -807,7 +807,7 @@ namespace QueryEditor
             // columns up front, and any other layout uses Columns as they are.
             if (layout == ListLayout.Inline)
             {
-                columns = Request.GetReporter().OrderColumns(Request.GetReporter().Columns, true);
+                columns = Request.GetReporter().FilterPrimaryKeyColumns(Request.GetReporter().Columns, true);
             }
             else if (layout == ListLayout.Indented)
             {

@@ -224,17 +224,17 @@ namespace App.Core
             // The context setters are fed from the form fields in a fixed mapping. Any changes
             // here must stay in line with what the generator expects for each slot.
             BuildContext context = new BuildContext(null, variables, table, Strings.Default);
-            context.Version(namespaceTextBox.Text);
-            context.Compress(true);
-            context.Priority(0);
-            context.ProjectName(this.GetFieldValue(fields, daoPrefixKey));
-            context.OutputName(this.GetFieldValue(fields, extendedPrefixKey));
-            context.Culture(outputDirTextBox.Text);
-            context.Description(headerCommentsTextBox.Text);
-            context.Author(this.GetFieldValue(fields, collectionSuffixKey));
-            context.Extension(Strings.Default);
-            context.Title(companyNameTextBox.Text);
-            context.Verbose(true);
+            context.Version = namespaceTextBox.Text;
+            context.Compress = true;
+            context.Priority = 0;
+            context.ProjectName = this.GetFieldValue(fields, daoPrefixKey);
+            context.OutputName = this.GetFieldValue(fields, extendedPrefixKey);
+            context.Culture = outputDirTextBox.Text;
+            context.Description = headerCommentsTextBox.Text;
+            context.Author = this.GetFieldValue(fields, collectionSuffixKey);
+            context.Extension = Strings.Default;
+            context.Title = companyNameTextBox.Text;
+            context.Verbose = true;
             GenerationResult result = generator.Generate(context);
             return result;
         }
