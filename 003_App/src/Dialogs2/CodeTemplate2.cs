@@ -140,9 +140,9 @@ public class CodeTemplate2 : EntityBase
         text = FileHelper.B(text, LazyStringTable.zQ(), FileHelper.A(value, true));
         // The user placeholder is replaced only when a database with a connection object is given;
         // otherwise it stays in the text unchanged.
-        if (database != null && database.E() != null)
+        if (database != null && database.GetConnectionInfo() != null)
         {
-            text = FileHelper.B(text, LazyStringTable.BBZ(), database.E().ConnectedUserName);
+            text = FileHelper.B(text, LazyStringTable.BBZ(), database.GetConnectionInfo().ConnectedUserName);
         }
 
         return text;
