@@ -61,7 +61,7 @@ namespace Dialogs {
                 string focusListName) {
 
             database = bkInfo;
-            backendName = bkInfo.GetDialect().BackendRdbmsName;
+            backendName = bkInfo.GetConnectionInfo().BackendRdbmsName;
             connection = dslib;
             exportOptions = exportLib;
             InitializeComponent();       // component initialization
@@ -78,9 +78,9 @@ namespace Dialogs {
             if (focusListName != null)
                 tableNamePanel.SelectTable(focusListName);
             // If the dialect reports both rules, the lower-case setting runs last and wins.
-            if (database.GetDialect().ManuallyTypedTableNamesMustUpperCase())
+            if (database.GetConnectionInfo().ManuallyTypedTableNamesMustUpperCase())
                 tableNamePanel.SetCharacterCasing(CharacterCasing.Upper);
-            if (database.GetDialect().ManuallyTypedTableNamesMustLowerCase())
+            if (database.GetConnectionInfo().ManuallyTypedTableNamesMustLowerCase())
                 tableNamePanel.SetCharacterCasing(CharacterCasing.Lower);
 
             sampleGridPage.AddCompleted(new EventHandler(OnSampleCompleted));
@@ -125,7 +125,7 @@ namespace Dialogs {
             string ddlstr = ddlPage.GetText();
             StringBuilder sb = new StringBuilder();
 
-            if (!database.ExecuteStatement(ddlstr, sb)) {
+            if (!database.ExecuteSingleStatement(ddlstr, sb)) {
                 Logger.ShowError(LazyStringTable.CreateTableFailedPrefix() + sb);
                 return false;
             }
@@ -136,7 +136,7 @@ namespace Dialogs {
             TableInfo tableDef = connection.ImportTableByName(tableName, out int index);
             if (tableDef != null) {
                 tableNamePanel.AddTable(tableDef);
-                tableNamePanel.SelectTable(tableDef.GetQualifiedName(LazyStringTable.EmptyText()));
+                tableNamePanel.SelectTable(tableDef.QuoteQualifiedName(LazyStringTable.EmptyText()));
             } else {
                 Logger.ShowError(Strings.AlthoughTheCreateTableStatementRanSuccessfullyTheN);
                 return false;

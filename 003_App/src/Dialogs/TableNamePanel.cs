@@ -47,7 +47,7 @@ namespace Dialogs
 
         public void AddTable(TableInfo table)
         {
-            tablesComboBox.Items.Add(table.GetQualifiedName(LazyStringTable.EmptyText()));
+            tablesComboBox.Items.Add(table.QuoteQualifiedName(LazyStringTable.EmptyText()));
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ namespace Dialogs2
             Database3 database = targetDatabase ?? sourceDatabase;
             if (database != null)
             {
-                database.LoadColumns(table, targetDatabase != null ? targetOptions : sourceOptions);
+                database.ResolveTable(table, targetDatabase != null ? targetOptions : sourceOptions);
             }
             if (table.Columns != null)
             {

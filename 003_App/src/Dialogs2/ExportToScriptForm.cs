@@ -118,7 +118,7 @@ namespace Dialogs2
             {
                 // The display name added here is also the key used later to match checked items
                 // and to name the output file.
-                listSelectedQueryTables.Items.Add(queryTable.a(LazyStringTable.E()));
+                listSelectedQueryTables.Items.Add(queryTable.QuoteQualifiedName(LazyStringTable.E()));
             }
         }
 
@@ -246,7 +246,7 @@ namespace Dialogs2
 
                 // Reads CheckedItems from this background thread. Tables whose name appears more
                 // than once all match the same entry.
-                if (!listSelectedQueryTables.CheckedItems.Contains(queryTable.a(LazyStringTable.E())))
+                if (!listSelectedQueryTables.CheckedItems.Contains(queryTable.QuoteQualifiedName(LazyStringTable.E())))
                 {
                     continue;
                 }
@@ -260,10 +260,10 @@ namespace Dialogs2
                     return;
                 }
 
-                UpdateStatus(LazyStringTable.adz() + queryTable.a(LazyStringTable.E()));
+                UpdateStatus(LazyStringTable.adz() + queryTable.QuoteQualifiedName(LazyStringTable.E()));
                 // The table is prepared against the database and handed to the result set before
                 // its script is built.
-                queryTable.C(database);
+                queryTable.LoadColumns(database);
                 resultSet.WaitForTableLoad(queryTable);
                 // Read on every loop pass, so a change to this setting during the run applies to
                 // later tables.
@@ -271,9 +271,9 @@ namespace Dialogs2
 
                 ExportToScriptDataHolder exportDataHolder = new ExportToScriptDataHolder
                 {
-                    InputQuery = queryTable.A(database, !ignoreBinaryAndUnicodeFieldsFromWithinDeclaration, false, false),
-                    TargetFileName = Path.Combine(txtOutputDir.Text, queryTable.a(LazyStringTable.E()) + LazyStringTable.qC()),
-                    TargetTableName = queryTable.a(LazyStringTable.E()),
+                    InputQuery = queryTable.BuildInsertStatement(database, !ignoreBinaryAndUnicodeFieldsFromWithinDeclaration, false, false),
+                    TargetFileName = Path.Combine(txtOutputDir.Text, queryTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.qC()),
+                    TargetTableName = queryTable.QuoteQualifiedName(LazyStringTable.E()),
                     ExportOption = ExportMode.ReplaceWithCharFunctions,
                     TemplateFileName = null,
                     PrintQueryTerminators = true,

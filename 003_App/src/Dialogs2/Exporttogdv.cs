@@ -557,14 +557,14 @@ namespace Dialogs2 {
             this.objectListBox.Items.Clear();
             if (this.tablesCheckBox.Checked && this.allTables != null) {
                 foreach (var bu in this.allTables) {
-                    var r = new ListItem(LazyStringTable.aFC(), bu.a(LazyStringTable.E()), 57, bu);
+                    var r = new ListItem(LazyStringTable.aFC(), bu.QuoteQualifiedName(LazyStringTable.E()), 57, bu);
                     this.objectListBox.Items.Add(r);
                 }
             }
 
             if (this.viewsCheckBox.Checked && this.allViews != null) {
                 foreach (var bu in this.allViews) {
-                    var r = new ListItem(LazyStringTable.aFc(), bu.a(LazyStringTable.E()), 192, bu);
+                    var r = new ListItem(LazyStringTable.aFc(), bu.QuoteQualifiedName(LazyStringTable.E()), 192, bu);
                     this.objectListBox.Items.Add(r);
                 }
             }

@@ -274,7 +274,7 @@ namespace App.Connections
 		{
 			TableInfo table = model.selectedTables[itemIndex];
 			// Details are reloaded on every page of a view, continuation pages included.
-			model.Connection.LoadTableDetails(table, model.Plugin);
+			model.Connection.ResolveTable(table, model.Plugin);
 			bool done = DrawColumns(e, table, true);
 			if (done)
 			{

@@ -16,7 +16,7 @@ namespace App.History
 		protected override void DrawTable(PrintPageEventArgs e, TableInfo table)
 		{
 			new RelationStore().LoadRelations(model.CatalogSource.GetConnectionParams().Dsn, model.CatalogSource, table);
-			model.Connection.LoadTableDetails(table, model.Plugin);
+			model.Connection.ResolveTable(table, model.Plugin);
 			RectangleF bounds = e.PageBounds;
 			// The diagram is laid out on the full page bounds, not the inset print area.
 			PaintEventArgs pe = new PaintEventArgs(e.Graphics, new Rectangle((int)bounds.X, (int)bounds.Y, (int)bounds.Width, (int)bounds.Height));
