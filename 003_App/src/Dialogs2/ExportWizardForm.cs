@@ -82,7 +82,7 @@ namespace Dialogs2
             closeButton.TabIndex = 3;
 		}
 		
-        public bool ConnectTarget(ConnParamHolder connParams)
+        public bool Connect(ConnParamHolder connParams)
 		{
 			targetParams = connParams;
             targetDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(targetParams.Dsn));
@@ -657,7 +657,7 @@ namespace Dialogs2
 							targetParams.Pwd = loadedSettings.TargetPassword;
 							targetParams.Uid = loadedSettings.TargetUser;
 							
-							if (!ConnectTarget(targetParams))
+							if (!Connect(targetParams))
 							{
 								return;
 							}

@@ -37,17 +37,17 @@ namespace App.Editing2
 		{  			
 			// Uses a fresh uncached database object so the test does not touch the source
 			// connection. Needs LoadConnection to have run, since database is read below.
-			Database3 helper = App.Connections.AppContext.GetDatabase(App.Connections.AppContext.CachingMode.NoCache);		
+			Database3 helper = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.NoCache);		
 			WinSQL.Logic.ConnParamHolder holder = new WinSQL.Logic.ConnParamHolder();			
 			// Starts from whatever the user has typed, so the helper can refine it.
 			holder.ConnectionString = connectionStringTextBox.Text;
-			holder.ParentControl = MainForm.GetInstance();
+			holder.ParentControl = global::Dialogs.MainForm.GetInstance();
 			holder.Options |= 8;
 			ColumnStatusBase status = helper.Connect(holder);
 			if (status.IsAcceptable(true))
 			{
-				string currentVersion = database.GetVersion();
-				string newVersion = helper.GetVersion();
+				string currentVersion = database.GetConnectionInfo().DbmsVersion;
+				string newVersion = helper.GetConnectionInfo().DbmsVersion;
 				string message = LazyStringTable.GetString8();
 				// The version message is used only when both versions are known and they differ.
 				if (!string.IsNullOrEmpty(currentVersion) && !string.IsNullOrEmpty(newVersion) && !currentVersion.Equals(newVersion))
@@ -59,15 +59,15 @@ namespace App.Editing2
 				// and shows only the version message, if any.
 				if (connectionStringTextBox.Text.Equals(connectionString))
 				{
-					if (string.IsNullOrEmpty(message)) Logger.ShowMessageBox(MainForm.GetInstance(), LazyStringTable.StringEntry4456(), LazyStringTable.StringEntry4457());
-					else Logger.ShowMessageBox(MainForm.GetInstance(), message, LazyStringTable.GetString1451());
+					if (string.IsNullOrEmpty(message)) Logger.ShowMessageBox(global::Dialogs.MainForm.GetInstance(), LazyStringTable.StringEntry4456(), LazyStringTable.StringEntry4457());
+					else Logger.ShowMessageBox(global::Dialogs.MainForm.GetInstance(), message, LazyStringTable.GetString1451());
 				}
 				else
 				{
 					connectionStringTextBox.Text = connectionString;
 					if (!string.IsNullOrEmpty(message))
 					{
-						Logger.ShowMessageBox(MainForm.GetInstance(), message, LazyStringTable.GetString1451());
+						Logger.ShowMessageBox(global::Dialogs.MainForm.GetInstance(), message, LazyStringTable.GetString1451());
 					}
 				}
 			}
@@ -95,7 +95,7 @@ namespace App.Editing2
 		{	        
 			database = source;
 			connParams = holder;
-			string rdbmsName = source.GetBackendInfo().BackendRdbmsName;
+			string rdbmsName = source.GetConnectionInfo().BackendRdbmsName;
 			// Matches the page background so the rich text box reads like a label.
 			prerequisitesRichTextBox.BackColor = this.BackColor;
 			string text = LazyStringTable.StringEntry4459() + rdbmsName + LazyStringTable.StringEntry4460() 

@@ -94,5 +94,16 @@ namespace WinSQL.Logic {
             }
             return Path.GetFullPath(Environment.ExpandEnvironmentVariables(OutputFile));
         }
+
+        /// <summary>
+        /// The ODBC connection string this connection is made with: the one given, or one built
+        /// from the DSN and credentials.
+        /// </summary>
+        public string CreateConnectionString() {
+            if (IsConnectionStrUsed() && !string.IsNullOrEmpty(ConnectionString)) {
+                return ConnectionString;
+            }
+            return "DSN=" + Dsn + ";UID=" + Uid + ";PWD=" + Pwd;
+        }
     }
 }
