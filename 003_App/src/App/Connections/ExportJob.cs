@@ -69,8 +69,8 @@ namespace App.Connections
 			string text = table.BuildInsertStatement(database, true, false, false);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1701() + text);
 			this.resultSet = new ImportRowWriter(stream, table.Columns.Count);
-			this.resultSet.A(new QueryBundle(text, null));
-			ColumnStatusBase status = database.ExecuteAndFill(this.resultSet.C(), this.resultSet, null, limit);
+			this.resultSet.SetQueryBundle(new QueryBundle(text, null));
+			ColumnStatusBase status = database.ExecuteAndFill(this.resultSet.GetQueryBundle(), this.resultSet, null, limit);
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1702() + filePath + Resources2.LazyStringTable.GetString1703() + status.IsAcceptable(true).ToString());
 			this.progress.Completed = true;
 			stream.Close();
@@ -120,12 +120,12 @@ namespace App.Connections
 				this.cancelRequested = true;
 				if (this.resultSet != null)
 				{
-					this.resultSet.A(true);
+					this.resultSet.SetLoaded(true);
 				}
 			}
 			if (this.resultSet != null)
 			{
-				this.progress.Current = this.resultSet.D();
+				this.progress.Current = this.resultSet.RowCount();
 			}
 			return this.progress;
 		}
