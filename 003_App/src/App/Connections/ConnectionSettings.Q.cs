@@ -175,7 +175,7 @@ namespace App.Connections
             // default Plugin.
             if (!string.IsNullOrEmpty(PluginName))
             {
-                holder.Plugin = PluginRegistry.Instance.GetPlugin(PluginName);
+                holder.Plugin = PluginRegistry.Instance().FindByName(PluginName);
             }
             // Bit 32 is always set on the returned options, whatever ConnectionOptions holds; the
             // stored value is not changed. Example: ConnectionOptions 1 gives holder Options 33,
@@ -199,7 +199,7 @@ namespace App.Connections
             ConnectionOptions = connParams.Options;
             // A missing plugin is stored as an empty string, so a later ToConnParamHolder skips
             // the plugin lookup.
-            PluginName = connParams.Plugin == null ? string.Empty : connParams.Plugin.Name;
+            PluginName = connParams.Plugin == null ? string.Empty : connParams.Plugin.GetName();
         }
     }
 }

@@ -57,7 +57,7 @@ namespace App.DataBagWizard
             guideMeButton.Image = ImageCatalog.A().A(ImageCatalog.ImageKey.aWo);
             scheduler = new ScriptScheduler();
 
-            taskListBox.Images(ImageCatalog.A().a());
+            taskListBox.Images = ImageCatalog.A().a();
             taskListBox.ItemHeight = 18;
             // Tasks are loaded before the selection handler is attached, so filling the list does
             // not run the details refresh.
@@ -114,7 +114,7 @@ namespace App.DataBagWizard
         private void LoadTasks()
         {
             var newTaskItem = new ListItem(LazyStringTable.ahv(), 130);
-            newTaskItem.Bold(true);
+            newTaskItem.Bold = true;
             var firstItem = newTaskItem;
             taskListBox.Items.Add(firstItem);
             List<string> names = scheduler.ListNames();
@@ -203,7 +203,7 @@ namespace App.DataBagWizard
             DeleteSchedule_Click(taskListBox, e);
             if (taskListBox.SelectedItem is ListItem item)
             {
-                var taskName = item.Text();
+                var taskName = item.Text;
                 if (!string.IsNullOrEmpty(taskName))
                 {
                     scheduler.RemoveEntry(taskName);
@@ -449,7 +449,7 @@ namespace App.DataBagWizard
                 {
                     // The script is looked up by the row's display text rather than its tag, so
                     // this works for both scheduled and unscheduled entries.
-                    var entryName = item.Text();
+                    var entryName = item.Text;
                     var scriptPath = scheduler.GetScriptPath(entryName);
                     // If the script file cannot be read, no dialog is shown.
                     if (FileHelper.a(scriptPath, out var script))
@@ -640,10 +640,10 @@ namespace App.DataBagWizard
             addTaskButton.Text = LazyStringTable.aIj();
             addTaskButton.TransparentColor = System.Drawing.Color.White;
             addTaskButton.UseVisualStyleBackColor = true;
-            taskListBox.ToggleOnDoubleClick(false);
+            taskListBox.ToggleOnDoubleClick = false;
             taskListBox.DrawMode = DrawMode.OwnerDrawFixed;
             taskListBox.FormattingEnabled = true;
-            taskListBox.Images((ImageList)null);
+            taskListBox.Images = (ImageList)null;
             taskListBox.Location = new System.Drawing.Point(16, 41);
             taskListBox.Name = LazyStringTable.agZ();
             taskListBox.Size = new System.Drawing.Size(314, 134);

@@ -103,7 +103,7 @@ namespace Data.Generation
             {
                 TableInfo table = new TableInfo(tableName);
                 // Builds one select over only the columns requested for this table.
-                string sql = table.A(database, pendingColumns[tableName], false);
+                string sql = table.BuildKeyClause(database, pendingColumns[tableName], false);
                 ExportableResult result = new ExportableResult();
                 System.Collections.Generic.List<WinSQL.Logic.DBColumn> columns = new System.Collections.Generic.List<WinSQL.Logic.DBColumn>();
                 result.SetQueryBundle(new WinSQL.Logic.QueryBundle(sql, null));

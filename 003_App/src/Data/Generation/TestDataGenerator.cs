@@ -67,7 +67,7 @@ namespace Data.Generation
                 {
                     continue;
                 }
-                WinSQL.Logic.DBColumn dbColumn = table.A(fieldInfo.ColumnName);
+                WinSQL.Logic.DBColumn dbColumn = table.FindColumn(fieldInfo.ColumnName);
                 // Stops the whole run on the first field with no matching table column, before any
                 // row is written.
                 if (dbColumn == null)
