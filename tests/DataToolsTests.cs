@@ -1,13 +1,100 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Connections;
+using App.DataBagWizard;
 using Data.Generation;
+using Dialogs;
+using Dialogs2;
+using WinSQL.Logic;
 using Xunit;
+using AppContext = App.Connections.AppContext;
 
 namespace App.Tests
 {
-    // Data tools: backup/restore, data bags, test data, schema diff, batch scripts, the scheduler and the status mail,
-    // each through the program's own classes.
-    public class DataToolsTests
+    // Data tools against the test data source AppTest: backup/restore, data bags, test data, schema diff, batch scripts
+    // and the scheduler, each through the program's own classes.
+    public class DataToolsTests : IDisposable
     {
+        private readonly string schema = "h6_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "h6tests_" + Guid.NewGuid().ToString("N"));
+
+        public DataToolsTests()
+        {
+            // No JDBC gateway runs in the tests; without this the catalog waits for it to start.
+            WinSQL.Config.WinSqlPref.GetInstance().DisableJdbc = true;
+            Directory.CreateDirectory(folder);
+            Sql("create schema " + schema);
+        }
+
+        private readonly List<Database3> connections = new List<Database3>();
+
+        public void Dispose()
+        {
+            // The program's connections hold locks on the test tables until they are closed.
+            foreach (Database3 db in connections)
+            {
+                db.Disconnect();
+            }
+            Sql("drop schema if exists " + schema + " cascade");
+            Sql("drop schema if exists " + schema + "_b cascade");
+        }
+
+        private static ConnParamHolder Params()
+        {
+            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+        }
+
+        private Database3 Connect()
+        {
+            Database3 db = AppContext.CreateDatabase(AppContext.GetModeForDsn("AppTest"));
+            ColumnStatusBase status = db.Connect(Params());
+            Assert.True(status.IsAcceptable(true), status.GetDisplayName());
+            connections.Add(db);
+            return db;
+        }
+
+        private static object Sql(string sql)
+        {
+            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+            {
+                connection.Open();
+                using (var command = new OdbcCommand(sql, connection))
+                {
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+
+        private static long Count(string table)
+        {
+            return Convert.ToInt64(Sql("select count(*) from " + table));
+        }
+
+        private TableInfo LoadTable(Database3 db, string owner, string name)
+        {
+            TableInfo table = db.FindTables(null, owner, name, "TABLE", null).Single();
+            db.ResolveTable(table, null);
+            return table;
+        }
+
+        [Fact]
+        public void AHundredRowsOfTestDataAreGenerated()
+        {
+            Sql("create table " + schema + ".t (id int, name varchar(30), made timestamp)");
+            var data = new TestData(Params()) { TableName = schema + ".t", TotalRecords = 100 };
+            data.FieldInfoList.Add(new TdFieldInfo("id", DataTypeFamily.DtfInteger));
+            data.FieldInfoList.Add(new TdFieldInfo("name", DataTypeFamily.DtfChar));
+            data.FieldInfoList.Add(new TdFieldInfo("made", DataTypeFamily.DtfDateTime));
+            GenerationStatus status = new TestDataGenerator(data).Generate(null);
+            Assert.Equal(0, status.ErrorCount);
+            Assert.Equal(100, Count(schema + ".t"));
+        }
+
         [Fact]
         public void StatusMailIsSentThroughTheLocalSmtpServer()
         {
@@ -41,6 +128,77 @@ namespace App.Tests
                 {
                     server.Kill();
                 }
+            }
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        [Fact]
+        public void AFolderOfTwoScriptsIsRunByTheBatchRunner()
+        {
+            Sql("create table " + schema + ".log (n int)");
+            File.WriteAllText(Path.Combine(folder, "1.sql"), "insert into " + schema + ".log values (1);\ninsert into " + schema + ".log values (2);\n");
+            File.WriteAllText(Path.Combine(folder, "2.sql"), "insert into " + schema + ".log values (3);\n");
+            using (var form = new ExecuteScriptsForm())
+            {
+                IntPtr handle = form.Handle;
+                Set(form, "database", Connect());
+                Set(form, "logName", "h6batch");
+                foreach (string file in Directory.GetFiles(folder, "*.sql").OrderBy(f => f))
+                {
+                    Call(form, "AddFile", file);
+                }
+                var listBox = (ListBox)form.GetType().GetField("fileListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                foreach (Controls.ListItem item in listBox.Items)
+                {
+                    Call(form, "ExecuteFile", item.GetTag());
+                }
+            }
+            Assert.Equal(3, Count(schema + ".log"));
+        }
+
+        [Fact]
+        public void AScriptIsScheduledListedAndRunNow()
+        {
+            Environment.SetEnvironmentVariable("TASKSCHEDULER_STORE", folder);
+            string name = schema + "_task";
+            string marker = Path.Combine(folder, "ran");
+            var scheduler = new ScriptScheduler();
+            scheduler.SaveEntry(name, "select 1");
+            try
+            {
+                using (var service = new Microsoft.Win32.TaskScheduler.TaskService())
+                {
+                    service.AddTask(name, new Microsoft.Win32.TaskScheduler.DailyTrigger(),
+                        new Microsoft.Win32.TaskScheduler.ExecAction("/bin/sh", "-c \"echo ok > " + marker + "\"", folder));
+                }
+                using (var dialog = new ScheduleDialog())
+                {
+                    var listBox = (ListBox)dialog.GetType().GetField("taskListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    int index = listBox.Items.Cast<Controls.ListItem>().ToList().FindIndex(item => item.Text == name);
+                    Assert.True(index > 0);
+                    Assert.IsType<Microsoft.Win32.TaskScheduler.Task>(((Controls.ListItem)listBox.Items[index]).GetTag());
+                    listBox.SelectedIndex = index;
+                    Call(dialog, "RunNow_Click", null, EventArgs.Empty);
+                }
+                for (int wait = 0; wait < 50 && !File.Exists(marker); wait++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.True(File.Exists(marker));
+                Assert.NotEqual(DateTime.MinValue, scheduler.FindTask(name).LastRunTime);
+            }
+            finally
+            {
+                scheduler.RemoveEntry(name);
             }
         }
     }

@@ -8,7 +8,7 @@ namespace App.DataBagWizard
 {
 	/// <summary>
 	/// The saved scheduler entries: one SQL script file a entry, in the Scheduler folder of the
-	/// user's data folder; an entry with a schedule also has a Task Scheduler task of its name.
+	/// program's data folder; an entry with a schedule also has a Task Scheduler task of its name.
 	/// </summary>
 	public class ScriptScheduler
 	{
@@ -18,7 +18,7 @@ namespace App.DataBagWizard
 
 		public ScriptScheduler()
 		{
-			folder = Path.Combine(FileHelper.GetUserDataFolder(), "Scheduler");
+			folder = Path.Combine(FileHelper.GetAppDataFolder(), "Scheduler");
 			Directory.CreateDirectory(folder);
 		}
 

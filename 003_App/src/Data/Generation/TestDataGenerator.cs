@@ -77,7 +77,10 @@ namespace Data.Generation
                     LogFileManager.GetInstance().WriteToDefault(LazyStringTable.UN(), status.ErrorMessage, false);
                     return status;
                 }
-                columns.Add(new DbColumnInfo(dbColumn));
+                // Parameters are made by the connection, which binds only its own kind.
+                DbColumnInfo parameter = database.CreateParameters(1, null)[0];
+                parameter.CloneFrom(dbColumn);
+                columns.Add(parameter);
             }
 
             // Cleared before loading so rows from an earlier run are not reused and ExecutePending
