@@ -8,6 +8,7 @@ namespace Controls
         public bool YR = false;
         public bool Yp = true;
         public bool YP = true;
+        public bool Yr = true;
         public bool FromBottomRight = false;
         public bool ToBottomRight = true;
         public bool AsInjected = true;

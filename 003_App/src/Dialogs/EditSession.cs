@@ -1,3 +1,5 @@
+using App.Connections;
+
 namespace Dialogs
 {
 	/// <summary>
@@ -5,6 +7,6 @@ namespace Dialogs
 	/// </summary>
 	public interface EditSession
 	{
-		void InsertTable();
+		void AddTable(TableInfo table);
 	}
 }

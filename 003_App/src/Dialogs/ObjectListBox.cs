@@ -10,7 +10,7 @@ namespace Dialogs {
 	public class ObjectListBox : ImageComboBox {
 		private static readonly string fieldCountMatchesText = WinSQL.Properties.Strings.FieldCountMatches;
 		public ObjectListBox() {
-			Images(ImageCatalog.A().a());
+			Images = ImageCatalog.A().a();
 			ItemHeight = 16;
 		}
 		/// <summary>
@@ -18,11 +18,11 @@ namespace Dialogs {
 		/// item count, not the index.
 		/// </summary>
 		public int AddItem(TableInfo g, bool h) {
-			ListItem i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.a(Resources2.LazyStringTable.E()), 57, g);
+			ListItem i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 57, g);
 			Items.Add(i);
 			return Items.Count;
 		}
-		public TableInfo Images() {
+		public TableInfo GetSelectedTable() {
 			var g = SelectedItem as ListItem;
 			if (g == null) return null;
 			return g.GetTag() as TableInfo;
@@ -32,9 +32,9 @@ namespace Dialogs {
 		/// the note and selects it. Returns true only when the table was already present.
 		/// </summary>
 		public bool SelectOrAdd(TableInfo g) {
-			if (FindAndSelect(g.hS, g.hp)) return true;
+			if (FindAndSelect(g.OwnerName, g.TableName)) return true;
 
-			var h = new ListItem(fieldCountMatchesText, g.a(Resources2.LazyStringTable.E()), 57, g);
+			var h = new ListItem(fieldCountMatchesText, g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 57, g);
 			Items.Add(h);
 			SelectedIndex = Items.Count - 1;
 			return false;
@@ -51,7 +51,7 @@ namespace Dialogs {
 				var j = Items[i] as ListItem;
 				if (j == null) continue;
 				if (!(j.GetTag() is TableInfo l)) continue;
-				if (!l.A(g, h)) continue;
+				if (!l.MatchesOwnerAndName(g, h)) continue;
 				SelectedIndex = i;
 				return true;
 			}

@@ -16,17 +16,17 @@ namespace Dialogs {
 			// Owner-draw mode is set before the image list and item height so items are drawn by
 			// the base list at a fixed height.
 			DrawMode = DrawMode.OwnerDrawFixed;
-			Images(ImageCatalog.A().a());
+			Images = ImageCatalog.A().a();
 			InitializeComponent();
 			ItemHeight = 16;
 		}
 		public int AddItem(TableInfo g, bool h) {
-			var i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.a(Resources2.LazyStringTable.E()), 57, g);
+			var i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 57, g);
 			Items.Add(i);
 			return Items.Count;
 		}
 		public int AddPlainItem(TableInfo g) {
-			var h = new ListItem(Resources2.LazyStringTable.apL(), g.a(Resources2.LazyStringTable.E()), 57, g);
+			var h = new ListItem(Resources2.LazyStringTable.apL(), g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 57, g);
 			Items.Add(h);
 			return Items.Count;
 		}
@@ -35,21 +35,21 @@ namespace Dialogs {
 		/// count, not the new index.
 		/// </summary>
 		public int AddSpecialItem(TableInfo g, bool h) {
-			var i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.a(Resources2.LazyStringTable.E()), 192, g);
+			var i = new ListItem(h ? fieldCountMatchesText : Resources2.LazyStringTable.E(), g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 192, g);
 			Items.Add(i);
 			return Items.Count;
 		}
 		public int AddSpecialPlainItem(TableInfo g) {
-			var h = new ListItem(Resources2.LazyStringTable.arf(), g.a(Resources2.LazyStringTable.E()), 192, g);
+			var h = new ListItem(Resources2.LazyStringTable.arf(), g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 192, g);
 			Items.Add(h);
 			return Items.Count;
 		}
 		public int AddScriptItem(ProcedureInfo g) {
-			var h = new ListItem(Resources2.LazyStringTable.arG(), g.A(Resources2.LazyStringTable.E()), 63, g);
+			var h = new ListItem(Resources2.LazyStringTable.arG(), g.GetQualifiedName(Resources2.LazyStringTable.E()), 63, g);
 			Items.Add(h);
 			return Items.Count;
 		}
-		public TableInfo Images() {
+		public TableInfo GetSelectedTable() {
 			var g = SelectedItem as ListItem;
 			if (g == null) return null;
 			return g.GetTag() as TableInfo;
@@ -75,9 +75,9 @@ namespace Dialogs {
 		/// Returns true when already present; otherwise appends, selects and returns false.
 		/// </summary>
 		public bool SelectOrAdd(TableInfo g) {
-			if (FindAndSelect(g.hS, g.hp)) return true;
+			if (FindAndSelect(g.OwnerName, g.TableName)) return true;
 
-			var h = new ListItem(fieldCountMatchesText, g.a(Resources2.LazyStringTable.E()), 57, g);
+			var h = new ListItem(fieldCountMatchesText, g.QuoteQualifiedName(Resources2.LazyStringTable.E()), 57, g);
 			Items.Add(h);
 			SelectedIndex = Items.Count - 1;
 			return false;
@@ -90,7 +90,7 @@ namespace Dialogs {
 				var j = Items[i] as ListItem;
 				if (j == null) continue;
 				if (!(j.GetTag() is TableInfo l)) continue;
-				if (!l.A(g, h)) continue;
+				if (!l.MatchesOwnerAndName(g, h)) continue;
 				SelectedIndex = i;
 				return true;
 			}

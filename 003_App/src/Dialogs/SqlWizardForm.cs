@@ -752,10 +752,10 @@ namespace Dialogs
                 {
                     joinText
                     = " " + Strings.FROM_
-                    + cls.GetFromTable().GetQualifiedName( Strings.Brackets )
+                    + cls.GetFromTable().QuoteQualifiedName(Strings.Brackets)
                     + Strings.As + cls.GetFromTable().Alias
                     + Strings.FROM_NewLine
-                    + cls.GetToTable().GetQualifiedName( Strings.Brackets )
+                    + cls.GetToTable().QuoteQualifiedName(Strings.Brackets)
                     + Strings.As + cls.GetToTable().Alias
                     + Strings.FROM_NewLine_CrossJoin
                     + cls.GetJoinTerm()
@@ -763,8 +763,8 @@ namespace Dialogs
 
                     flag = false;
 
-                    includedNames.Add( cls.GetFromTable().GetQualifiedName( Strings.Brackets ) );
-                    includedNames.Add( cls.GetToTable().GetQualifiedName( Strings.Brackets ) );
+                    includedNames.Add( cls.GetFromTable().QuoteQualifiedName(Strings.Brackets) );
+                    includedNames.Add( cls.GetToTable().QuoteQualifiedName(Strings.Brackets) );
 
                     sqlBuilder.Append( joinText );
                 }
@@ -1038,7 +1038,7 @@ namespace Dialogs
             {
                 TableInfo tableInstance = jControl.GetTable();
 
-                if ( tableInstance.Matches( tableOwner, tableName ) == true )
+                if ( tableInstance.MatchesOwnerAndName( tableOwner, tableName ) == true )
                 {
                     return jControl;
                 }
@@ -1067,17 +1067,17 @@ namespace Dialogs
         private string GetJoinTableName( HashSet<string> alreadyIncluded, LinkComparer joinObject, bool prependNewLine = true)
         {
 
-            if ( alreadyIncluded.Contains( joinObject.GetFromTable().GetQualifiedName(Strings.Brackets) ) == false )
+            if ( alreadyIncluded.Contains( joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) ) == false )
             {
-                alreadyIncluded.Add( joinObject.GetFromTable().GetQualifiedName(Strings.Brackets) );
+                alreadyIncluded.Add( joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) );
 				if (prependNewLine)
 				{
 					// All okay
 
-					return joinObject.GetFromTable().GetQualifiedName( Strings.Brackets ) + Strings.As + joinObject.GetFromTable().Alias;
+					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) + Strings.As + joinObject.GetFromTable().Alias;
 				}
 				else
-					return joinObject.GetFromTable().GetQualifiedName(Strings.Brackets);
+					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets);
 
 			}
 
@@ -1086,7 +1086,7 @@ namespace Dialogs
 
 			try
             {
-                alreadyIncluded.Add( joinObject.GetToTable().GetQualifiedName(Strings.Brackets) );
+                alreadyIncluded.Add( joinObject.GetToTable().QuoteQualifiedName(Strings.Brackets) );
             }
             catch ( Exception exc )
             {
@@ -1098,10 +1098,10 @@ namespace Dialogs
 			{
 				// All okay
 
-				return joinObject.GetToTable().GetQualifiedName( Strings.Brackets ) + Strings.As + joinObject.GetToTable().Alias;
+				return joinObject.GetToTable().QuoteQualifiedName(Strings.Brackets) + Strings.As + joinObject.GetToTable().Alias;
 			}
 			else
-				return joinObject.GetToTable().GetQualifiedName( Strings.Brackets );
+				return joinObject.GetToTable().QuoteQualifiedName(Strings.Brackets);
 		}
 
         private void BTAddTable_Click( object sender, EventArgs e )

@@ -87,7 +87,7 @@ namespace Dialogs
                 // open. Clicking an empty area selects nothing and does nothing.
                 if (objectList.SelectedIndex >= 0)
                 {
-                    editSession.InsertTable(objectList.GetSelectedTable());
+                    editSession.AddTable(objectList.GetSelectedTable());
                 }
             }
         }

@@ -42,6 +42,8 @@ namespace App.Connections
 		protected List<DbTrigger> Triggers;
 		public string ObjectKind;
 		public int DependencyFlags;
+		/// <summary>Name the query wizard gives the table in its SQL.</summary>
+		public string Alias;
 
 		private const string FieldSeparator = "|||";
 
