@@ -58,7 +58,7 @@ namespace Dialogs {
 		/// Returns null when nothing is selected or the selection is a table rather than a
 		/// procedure.
 		/// </summary>
-		public ProcedureInfo ToggleOnDoubleClick() {
+		public ProcedureInfo GetSelectedProcedure() {
 			var g = SelectedItem as ListItem;
 			if (g == null) return null;
 			return g.GetTag() as ProcedureInfo;
@@ -96,7 +96,7 @@ namespace Dialogs {
 			}
 			return false;
 		}
-		public void ToggleOnDoubleClick(bool g) {
+		public void MarkSelected(bool g) {
 			var h = SelectedItem as ListItem;
 			if (h == null) return;
 

@@ -302,7 +302,7 @@ namespace Dialogs
 			};
 
 			ctlTableBox.SetConnection(database, connectionParams);
-            this.database.LoadColumns(clsTableObject, connectionParams.Plugin);
+            this.database.ResolveTable(clsTableObject, connectionParams.Plugin);
 			connectionAware.ShowTableData(clsTableObject);
 
 			// Position is computed before the box joins the canvas, so it is placed to the right
@@ -601,7 +601,7 @@ namespace Dialogs
 					=
 						CBShowNativeSQL.Checked
 						?
-							database.ConvertToNativeSql( sqlBuilder.ToString() )
+							database.GetNativeSql( sqlBuilder.ToString() )
 						:
 							sqlBuilder.ToString()
 						;

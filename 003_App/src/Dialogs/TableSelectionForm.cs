@@ -100,7 +100,7 @@ namespace Dialogs
                 return true;
             }
             // Objects with no owner appear under every filter choice, not just "All".
-            if (string.IsNullOrEmpty(table.Owner))
+            if (string.IsNullOrEmpty(table.OwnerName))
             {
                 return true;
             }
@@ -111,7 +111,7 @@ namespace Dialogs
                 return true;
             }
             var str = ownerCombo.Text;
-            return table.Owner.Equals(str);
+            return table.OwnerName.Equals(str);
         }
         public TableInfo ShowForSelection(List<TableInfo> tableList, List<TableInfo> viewList, List<string> ownerList, IWin32Window owner)
         {
