@@ -288,7 +288,7 @@ namespace Dialogs2
 				{
 					return;
 				}
-				List<DBColumn> columnList = dBTable.C(database);
+				List<DBColumn> columnList = dBTable.LoadColumns(database);
 				int num2 = 0;
 				foreach (DBColumn item in columnList)
 				{

@@ -7,7 +7,6 @@ using App.Connections;
 using App.Core;
 using App.Editing2;
 using Dialogs2;
-using QueryEditor;
 using WinSQL.Logic;
 using WinSQL.Properties;
 
@@ -89,7 +88,7 @@ namespace App.DataBagWizard
 		/// <summary>
 		/// Opens the wizard on a backup file (dropped on the window).
 		/// </summary>
-		public void A(QueryEditorForm owner, Database3 target, ConnParamHolder connParams, string fileName)
+		public void A(IWin32Window owner, Database3 target, ConnParamHolder connParams, string fileName)
 		{
 			Confirm(owner, target, connParams, fileName);
 		}
@@ -97,7 +96,7 @@ namespace App.DataBagWizard
 		/// <summary>
 		/// Runs the wizard; true when a restore was run, so the caller refreshes its catalog.
 		/// </summary>
-		public bool Confirm(QueryEditorForm owner, Database3 target, ConnParamHolder connParams, string fileName)
+		public bool Confirm(IWin32Window owner, Database3 target, ConnParamHolder connParams, string fileName)
 		{
 			database = target;
 			connection = connParams;

@@ -33,12 +33,12 @@ namespace App.DataBagWizard
                     // starts with a separator, even when earlier criteria are inactive.
                     if (i)
                     {
-                        h.Append(g.A(k.Value, false));
+                        h.Append(g.QuoteIdentifiers(k.Value, false));
                         i = false;
                     }
                     else
                     {
-                        h.Append(LazyStringTable.os()).Append(g.A(k.Value, false));
+                        h.Append(LazyStringTable.os()).Append(g.QuoteIdentifiers(k.Value, false));
                     }
                 }
             }

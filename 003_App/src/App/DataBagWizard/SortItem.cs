@@ -1,0 +1,9 @@
+namespace App.DataBagWizard
+{
+    /// <summary>
+    /// One entry of a column's sort list.
+    /// </summary>
+    class SortItem
+    {
+    }
+}
