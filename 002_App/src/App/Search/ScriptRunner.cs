@@ -8,6 +8,7 @@ using App.History;
 using Data.Generation;
 using Localization;
 using WinSQL.Logic;
+using AppContext = App.Connections.AppContext;
 
 namespace App.Search
 {
