@@ -3,7 +3,7 @@ namespace App.Search
     /// <summary>
     /// Status where only StatusOk counts as acceptable, whatever the strict flag is.
     /// </summary>
-    public class StatusResult : ConfigEntry
+    public class StatusResult : Dialogs2.ObjectNameFilter
     {
         public const int StatusAbort = -1;
         public const int StatusFatal = -2;
