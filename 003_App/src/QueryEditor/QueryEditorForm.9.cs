@@ -108,7 +108,7 @@ namespace QueryEditor
 		private void ImportDataBag(string path)
 		{
 			ExportJob job = new ExportJob();
-			ImportSettings settings = job.A(this.GetActiveConnection(), path);
+			ImportSettings settings = job.LoadFile(this.GetActiveConnection(), path);
 			if (settings == null)
 			{
 				Logger.a(WinSQL.Properties.Strings.UnableToReadTheInputDatabagFileCannotContinue);
@@ -124,7 +124,7 @@ namespace QueryEditor
 			StatusWindow.GetInstance().ShowMessage(Strings.E(), null);
 			using (TableImportWizard wizard = new TableImportWizard())
 			{
-				string importType = settings.A(this.GetActiveConnection(), Strings.aEL());
+				string importType = settings.BuildCreateScript(this.GetActiveConnection(), Strings.aEL());
 				wizard.OpenForTable(this, this, this.GetConnectionParams(), this.GetActiveConnection(), this.tableList, settings, importType);
 			}
 		}
@@ -428,7 +428,7 @@ namespace QueryEditor
 			List<string> fields = this.BuildJoinSuggestions(statements);
 			foreach (ScriptParser.ParsedStatement statement in statements)
 			{
-				TableInfo table = this.FindObjectByName(statement.A(), true);
+				TableInfo table = this.FindObjectByName(statement.Name, true);
 				if (table != null)
 				{
 					if (flag && addAllColumns)
@@ -445,7 +445,7 @@ namespace QueryEditor
 						fields = null;
 					}
 					this.GetActiveConnection().ResolveTable(table, this.connectionParams.Plugin);
-					List<DBColumn> list = table.C(this.GetActiveConnection());
+					List<DBColumn> list = table.LoadColumns(this.GetActiveConnection());
 					if (list != null)
 					{
 						foreach (DBColumn dbcolumn in list)
@@ -458,7 +458,7 @@ namespace QueryEditor
 							}
 							else
 							{
-								this.ResultSetViewer.AddColumn(dbcolumn.ColumnName, statement.a(), statement.A());
+								this.ResultSetViewer.AddColumn(dbcolumn.ColumnName, statement.Alias, statement.Name);
 							}
 						}
 					}
@@ -498,7 +498,7 @@ namespace QueryEditor
 				if (table != null)
 				{
 					this.WaitForTableLoad(table);
-					List<FkField> foreignKeys = table.hO;
+					List<FkField> foreignKeys = table.ForeignKeys;
 					if (foreignKeys != null)
 					{
 						foreach (FkField fkField in foreignKeys)
@@ -508,7 +508,7 @@ namespace QueryEditor
 								TableInfo other = tables[j];
 								// A match needs both the referenced table name and the owner to be
 								// equal, so a same-named table in another schema is not joined.
-								if (other != null && !object.ReferenceEquals(other, table) && other.hp.Equals(fkField.OtherTableName) && other.hS.Equals(fkField.OtherTableOwner))
+								if (other != null && !object.ReferenceEquals(other, table) && other.TableName.Equals(fkField.OtherTableName) && other.OwnerName.Equals(fkField.OtherTableOwner))
 								{
 									// The suggestion joins the later statement's text and the
 									// referenced field with the earlier statement's text and the
@@ -516,11 +516,11 @@ namespace QueryEditor
 									list.Add(string.Concat(new string[]
 									{
 										Strings.BFe(),
-										statements[j].B(),
+										statements[j].DisplayName(),
 										Strings.PJ(),
 										fkField.OtherFieldName,
 										Strings.Rb(),
-										statements[i].B(),
+										statements[i].DisplayName(),
 										Strings.PJ(),
 										fkField.ThisFieldName
 									}));
@@ -557,7 +557,7 @@ namespace QueryEditor
 			bool found = this.ResolveCompletions(explicitRequest, out text);
 			if (found)
 			{
-				if (mode == Toggle.BIT)
+				if (mode == Toggle.Enabled)
 				{
 					this.ResultSetViewer.SetMode(LookupForm.ViewMode.Qualified);
 				}
@@ -602,9 +602,9 @@ namespace QueryEditor
 			int num = 0;
 			for (int i = array.Length - 1; i >= 0; i--)
 			{
-				global::App.Connections.BJ token = new global::App.Connections.BJ(array[i], 0);
+				SqlToken token = new SqlToken(array[i], 0);
 				num++;
-				if (token.b())
+				if (token.HasText())
 				{
 					// AutoCompleteTick splits these entries on '|' and parses the second part as
 					// the distance, so the joining string must produce exactly that shape.
@@ -647,7 +647,7 @@ namespace QueryEditor
 			List<TableInfo> list = new List<TableInfo>(statements.Count);
 			foreach (ScriptParser.ParsedStatement statement in statements)
 			{
-				list.Add(this.FindObjectByName(statement.A(), true));
+				list.Add(this.FindObjectByName(statement.Name, true));
 			}
 			return list;
 		}
@@ -671,7 +671,7 @@ namespace QueryEditor
 				if (table != null)
 				{
 					this.EnsureConnection().ResolveTable(table, this.connectionParams.Plugin);
-					text = (table.A(this.EnsureConnection(), Strings.L(), -1, false, true));
+					text = (table.BuildColumnList(this.EnsureConnection(), Strings.L(), -1, false, true));
 				}
 			}
 			if (word.Length > 0)
@@ -782,7 +782,7 @@ namespace QueryEditor
 						List<string> list2 = this.GetRecentTokens();
 						if (list2.Count > 0 && list2[0].StartsWith(Strings.BtC(), StringComparison.OrdinalIgnoreCase))
 						{
-							this.TryShowCompletion(false, Toggle.BIT);
+							this.TryShowCompletion(false, Toggle.Enabled);
 							this.LastStatusMessage = Strings.E();
 						}
 					}
@@ -857,7 +857,7 @@ namespace QueryEditor
 		private bool ResolveCompletions(bool explicitRequest, out string match)
 		{
 			SqlTokenizer tokenizer = new SqlTokenizer(this.sqlEditor.Text, this.sqlEditor.CurrentPosition);
-			global::App.Connections.BJ token;
+			SqlToken token;
 			List<ScriptParser.ParsedStatement> list;
 			int topPositon;
 			token = tokenizer.FindSignificantToken(true, out topPositon);
@@ -871,18 +871,18 @@ namespace QueryEditor
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Tables);
 			this.ResultSetViewer.SetPrefixEnabled(false);
 			this.ResultSetViewer.dialect = tokenizer;
-			list = new ScriptParser().a(tokenizer.GetAliasText());
+			list = new ScriptParser().ParseTableList(tokenizer.GetAliasText());
 			this.ResultSetViewer.SetJoinPairs(list);
-			if (token.gb == global::App.Connections.BJ.bcr.aJj || token.gb == global::App.Connections.BJ.bcr.aJP || token.gb == global::App.Connections.BJ.bcr.aJM || token.gb == global::App.Connections.BJ.bcr.aJN)
+			if (token.Kind == SqlToken.TokenKind.Select || token.Kind == SqlToken.TokenKind.Where || token.Kind == SqlToken.TokenKind.OrderBy || token.Kind == SqlToken.TokenKind.GroupBy)
 			{
 				this.FillFromTokens(explicitRequest, tokenizer);
 			}
-			else if (token.gb == global::App.Connections.BJ.bcr.aJk || token.gb == global::App.Connections.BJ.bcr.aJK)
+			else if (token.Kind == SqlToken.TokenKind.From || token.Kind == SqlToken.TokenKind.Join)
 			{
 				this.FillFromTokenList(tokenizer, true);
 				this.ResultSetViewer.SetMode(LookupForm.ViewMode.Compact);
 			}
-			else if (token.gb == global::App.Connections.BJ.bcr.aJi)
+			else if (token.Kind == SqlToken.TokenKind.Into)
 			{
 				this.ResultSetViewer.SetMode(LookupForm.ViewMode.Reserved);
 				this.FillFromCaret(tokenizer);
@@ -948,7 +948,7 @@ namespace QueryEditor
 				return;
 			}
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
-			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
+			List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(text);
 			this.PopulateCompletionList(statements, this.ResultSetViewer.GetMode() == LookupForm.ViewMode.Simple);
 			// Falls back to the first tab when no table resolved to any column.
 			if (this.ResultSetViewer.chosenColumns.Count == 0)
@@ -968,7 +968,7 @@ namespace QueryEditor
 				return;
 			}
 			this.ResultSetViewer.SelectTab(App.DataBagWizard.LookupTab.Fields);
-			List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(text);
+			List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(text);
 			this.PopulateCompletionList(statements, true);
 		}
 
@@ -1017,7 +1017,7 @@ namespace QueryEditor
 				if (flag)
 				{
 					string aliasText = tokenizer.GetAliasText();
-					List<ScriptParser.ParsedStatement> statements = new ScriptParser().a(aliasText);
+					List<ScriptParser.ParsedStatement> statements = new ScriptParser().ParseTableList(aliasText);
 					this.PopulateCompletionList(statements, false);
 				}
 			}
@@ -1230,7 +1230,7 @@ namespace QueryEditor
 		private void RefreshConnectionState()
 		{
 			bool flag = AppSettings.A().b().o();
-			this.EnsureConnection().A(flag);
+			this.EnsureConnection().SetAutoCommit(flag);
 			if (!flag)
 			{
 				this.IsTransactionOpen = true;
