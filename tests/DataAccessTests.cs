@@ -111,11 +111,12 @@ namespace App.Tests
             db.Disconnect();
         }
 
-        // Job 24: the catalog of a table with a primary key, a foreign key and an index.
+        // Job 24: the catalog of a table with a primary key, a foreign key and an index, of a view and of a function.
         [Fact]
         public void ReadsCatalogOfTableWithKeysAndIndex()
         {
             Database3 db = Open();
+            Run(db, "drop view if exists h1_view");
             Run(db, "drop table if exists h1_child");
             Run(db, "drop table if exists h1_parent");
             Run(db, "create table h1_parent (id int primary key)");
@@ -133,6 +134,15 @@ namespace App.Tests
             Assert.Equal("h1_parent", fk.OtherTableName);
             Assert.Equal("id", fk.OtherFieldName);
             Assert.Contains(table.EnsureIndexes(db), i => i.Name == "h1_child_name" && i.ColNames == "name");
+
+            // Views and procedures with their parameters (a null name pattern lists them all).
+            Run(db, "create or replace view h1_view as select id from h1_child");
+            Run(db, "create or replace function h1_add(a int, b int) returns int as 'select a + b' language sql");
+            Assert.Equal("VIEW", db.FindTables(null, "public", "h1_view", "VIEW", null).Single().ObjectKind);
+            ProcedureInfo procedure = db.FindProcedures("public", null, null).Single(p => p.TableName == "h1_add");
+            Assert.Equal(new[] { App.Connections.ColumnType.ReturnValue, App.Connections.ColumnType.Input, App.Connections.ColumnType.Input }, db.ReadParameters(procedure).Select(c => c.ColumnType));
+            Run(db, "drop function h1_add(int, int)");
+            Run(db, "drop view h1_view");
 
             Run(db, "drop table h1_child");
             Run(db, "drop table h1_parent");
