@@ -140,7 +140,7 @@ namespace App.Tests
             Run(db, "create or replace function h1_add(a int, b int) returns int as 'select a + b' language sql");
             Assert.Equal("VIEW", db.FindTables(null, "public", "h1_view", "VIEW", null).Single().ObjectKind);
             ProcedureInfo procedure = db.FindProcedures("public", null, null).Single(p => p.TableName == "h1_add");
-            Assert.Equal(new[] { App.Connections.ColumnType.ReturnValue, App.Connections.ColumnType.Input, App.Connections.ColumnType.Input }, db.ReadParameters(procedure).Select(c => c.ColumnType));
+            Assert.Equal(new[] { "ReturnValue", "Input", "Input" }, db.ReadParameters(procedure).Select(c => c.ColumnType.ToString()));
             Run(db, "drop function h1_add(int, int)");
             Run(db, "drop view h1_view");
 
