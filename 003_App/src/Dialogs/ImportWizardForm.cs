@@ -125,7 +125,7 @@ namespace Dialogs {
             string ddlstr = ddlPage.GetText();
             StringBuilder sb = new StringBuilder();
 
-            if (!database.ExecuteStatement(ddlstr, sb)) {
+            if (!database.ExecuteSingleStatement(ddlstr, sb)) {
                 Logger.ShowError(LazyStringTable.CreateTableFailedPrefix() + sb);
                 return false;
             }
@@ -136,7 +136,7 @@ namespace Dialogs {
             TableInfo tableDef = connection.ImportTableByName(tableName, out int index);
             if (tableDef != null) {
                 tableNamePanel.AddTable(tableDef);
-                tableNamePanel.SelectTable(tableDef.GetQualifiedName(LazyStringTable.EmptyText()));
+                tableNamePanel.SelectTable(tableDef.QuoteQualifiedName(LazyStringTable.EmptyText()));
             } else {
                 Logger.ShowError(Strings.AlthoughTheCreateTableStatementRanSuccessfullyTheN);
                 return false;

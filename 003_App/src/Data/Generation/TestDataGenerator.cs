@@ -67,7 +67,7 @@ namespace Data.Generation
                 {
                     continue;
                 }
-                WinSQL.Logic.DBColumn dbColumn = table.A(fieldInfo.ColumnName);
+                WinSQL.Logic.DBColumn dbColumn = table.FindColumn(fieldInfo.ColumnName);
                 // Stops the whole run on the first field with no matching table column, before any
                 // row is written.
                 if (dbColumn == null)
@@ -77,7 +77,10 @@ namespace Data.Generation
                     LogFileManager.GetInstance().WriteToDefault(LazyStringTable.UN(), status.ErrorMessage, false);
                     return status;
                 }
-                columns.Add(new DbColumnInfo(dbColumn));
+                // Parameters are made by the connection, which binds only its own kind.
+                DbColumnInfo parameter = database.CreateParameters(1, null)[0];
+                parameter.CloneFrom(dbColumn);
+                columns.Add(parameter);
             }
 
             // Cleared before loading so rows from an earlier run are not reused and ExecutePending
