@@ -30,7 +30,7 @@ namespace QueryEditor
                 return;
             }
             TableInfo i = GetObjectForNode(tn);
-            var index = i?.B(indexNode.Text);
+            var index = i?.FindIndex(indexNode.Text);
             if (index == null) {
                 return;
             }
@@ -63,10 +63,10 @@ namespace QueryEditor
             if (connectionParams.Plugin?.lm != null && connectionParams.Plugin.lm.Lj) {
                 var sqlObject = new IndexDefinition();
 
-                sqlObject.c(i.a(LazyStringTable.E()));
+                sqlObject.c(i.QuoteQualifiedName(LazyStringTable.E()));
                 sqlObject.C(index.Name);
-                sqlObject.b(i.hp);
-                sqlObject.A(i.hS);
+                sqlObject.b(i.TableName);
+                sqlObject.A(i.OwnerName);
 
                 var sql = connectionParams.Plugin.lm.LJ.A(sqlObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
                 var dm = new ResultTable();
@@ -86,7 +86,7 @@ namespace QueryEditor
                 }
             }
             if (ResultsPanel != null) {
-                StatusLabel.Text = "Properties of index " + i.a(LazyStringTable.E()) + "." + index.Name + ".";
+                StatusLabel.Text = "Properties of index " + i.QuoteQualifiedName(LazyStringTable.E()) + "." + index.Name + ".";
             }
             detailsList.ResumeLayout(true);
         }
@@ -94,7 +94,7 @@ namespace QueryEditor
         private void ShowColumnDetails(TreeNode procedureNode) {
             ShowResultPanel(Density.Small, false);
             var obj = ConstraintList[procedureNode.Index];
-            var defaultSettings = obj.a(GetActiveConnection());
+            var defaultSettings = obj.GetColumns(GetActiveConnection());
             if (defaultSettings == null) {
                 return;
             }
@@ -118,7 +118,7 @@ namespace QueryEditor
             detailsList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             detailsList.ResumeLayout(true);
             if (ResultsPanel != null) {
-                StatusLabel.Text = "Properties of field " + obj.A(LazyStringTable.E());
+                StatusLabel.Text = "Properties of field " + obj.GetQualifiedName(LazyStringTable.E());
             }
         }
 
@@ -154,7 +154,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
@@ -164,7 +164,7 @@ namespace QueryEditor
             if (GetActiveConnection().ExecuteAndFill(dv.GetQueryBundle(), dv, dBColumnList, -1).IsAcceptable(true)) {
                 ResultGrid.SetDataSource(dv);
             }
-            ResultGrid.DbColumns(dBColumnList);
+            ResultGrid.DbColumns = dBColumnList;
             ResultGrid.RefreshRowCount();
             try {
                 ResultGrid.FitColumnWidths();
@@ -181,7 +181,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
@@ -210,7 +210,7 @@ namespace QueryEditor
             string[] array = null;
             DataTreeNode dt = node as DataTreeNode;
             if (dt != null) {
-                array = dt.Tags();
+                array = dt.Tags;
             }
             string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             var sql2 = data.LJ.A(GetActiveConnection(), sql, 1);
@@ -238,10 +238,10 @@ namespace QueryEditor
                         SelectedImageIndex = 192,
                         Tag = NodeKind.xk
                     };
-                    dT.Tags(dv.GetRow(i3));
+                    dT.Tags = dv.GetRow(i3);
                     DataTreeNode dt = dT;
                     if (data.akt) {
-                        dt.Payload(data.aks[0]);
+                        dt.Payload = data.aks[0];
                     }
                     node.Nodes.Add(dt);
                 }
@@ -411,42 +411,42 @@ namespace QueryEditor
                 DBColumn column = EnsureConnection().GetColumnAt((ushort)(col + 1));
                 columns.Add(column);
                 layouts.Add(new ColumnLayout());
-                layouts[col].un = AppSettings.A().b().j() && column.IsNumericType();
+                layouts[col].RightAlign = AppSettings.A().b().j() && column.IsNumericType();
                 if (column.IsNumericType()) {
                     // Numeric width is the reported column length plus 2, or the display size when
                     // the length is 0, and never less than 12. A length of 10 gives 12; a length
                     // of 15 gives 17.
-                    layouts[col].uN = ((column.ColumnLength == 0L) ? column.DisplaySize : (column.ColumnLength + 2L));
-                    if (layouts[col].uN < 12L) {
-                        layouts[col].uN = 12L;
+                    layouts[col].Width = ((column.ColumnLength == 0L) ? column.DisplaySize : (column.ColumnLength + 2L));
+                    if (layouts[col].Width < 12L) {
+                        layouts[col].Width = 12L;
                     }
                 } else if (column.IsBinaryType()) {
                     // A binary value prints as two characters per byte, so width is twice the
                     // length. Lengths above 2048 bytes are held to 4096 characters.
                     if (column.ColumnLength > 2048L) {
-                        layouts[col].uN = 4096L;
+                        layouts[col].Width = 4096L;
                     } else {
-                        layouts[col].uN = column.ColumnLength * 2L;
+                        layouts[col].Width = column.ColumnLength * 2L;
                     }
                 } else {
-                    layouts[col].uN = column.ColumnLength;
+                    layouts[col].Width = column.ColumnLength;
                 }
                 // The order of these clamps matters. The settings maximum comes first, so the
                 // label-length and 4-character floors can still push a column wider than that
                 // maximum. A 20-character label keeps a column at 20 even when the maximum is 10.
-                if (layouts[col].uN > maxWidth) {
-                    layouts[col].uN = maxWidth;
+                if (layouts[col].Width > maxWidth) {
+                    layouts[col].Width = maxWidth;
                 }
-                if (layouts[col].uN < column.ColumnLabel.Length) {
-                    layouts[col].uN = column.ColumnLabel.Length;
+                if (layouts[col].Width < column.ColumnLabel.Length) {
+                    layouts[col].Width = column.ColumnLabel.Length;
                 }
-                if (layouts[col].uN < 4L) {
-                    layouts[col].uN = 4L;
+                if (layouts[col].Width < 4L) {
+                    layouts[col].Width = 4L;
                 }
                 // The header and the separator are both padded to the same width as the data
                 // cells, so the columns line up.
-                header.Append(FileHelper.A(column.ColumnLabel, (int)layouts[col].uN, ' ')).Append(' ');
-                separator.Append(FileHelper.A(LazyStringTable.E(), (int)layouts[col].uN, '-')).Append(' ');
+                header.Append(FileHelper.A(column.ColumnLabel, (int)layouts[col].Width, ' ')).Append(' ');
+                separator.Append(FileHelper.A(LazyStringTable.E(), (int)layouts[col].Width, '-')).Append(' ');
             }
             if (AppSettings.A().b().am() && Logger.d()) {
                 LogFileManager.GetInstance().WriteToDefault(connectionParams.GetDsnOrFriendlyName(), header?.ToString() + Logger.Ma, false);
@@ -473,8 +473,8 @@ namespace QueryEditor
                 if (IsTransactionOpen) {
                     break;
                 }
-                if (EnsureConnection().g() || displayRowsLimit != -1 && rowCount >= displayRowsLimit) {
-                    AppendOutputSafe(EnsureConnection().g() ? Strings.ResultsTruncatedByUser : Strings.LimitedRecordsDisplayed);
+                if (EnsureConnection().IsOpenState() || displayRowsLimit != -1 && rowCount >= displayRowsLimit) {
+                    AppendOutputSafe(EnsureConnection().IsOpenState() ? Strings.ResultsTruncatedByUser : Strings.LimitedRecordsDisplayed);
                     break;
                 }
                 for (int i = 0; i < columnCount; i++) {
@@ -487,17 +487,17 @@ namespace QueryEditor
                             // Longer text is cut to the column width, so every row keeps the same
                             // layout. Binary cells and null cells are shown by fixed markers
                             // instead of their values.
-                            str = ((cell.Value.Length > (int)layouts[i].uN) ? cell.Value.Substring(0, (int)layouts[i].uN) : cell.Value);
+                            str = ((cell.Value.Length > (int)layouts[i].Width) ? cell.Value.Substring(0, (int)layouts[i].Width) : cell.Value);
                         }
                     } else {
                         str = "{null}";
                     }
                     // Columns flagged earlier for numeric alignment use the other padding helper.
                     // Every other column uses the same padding as the header.
-                    if (layouts[i].un) {
-                        line.Append(FileHelper.a(str, (int)layouts[i].uN, ' ')).Append("| ");
+                    if (layouts[i].RightAlign) {
+                        line.Append(FileHelper.a(str, (int)layouts[i].Width, ' ')).Append("| ");
                     } else {
-                        line.Append(FileHelper.A(str, (int)layouts[i].uN, ' ')).Append("| ");
+                        line.Append(FileHelper.A(str, (int)layouts[i].Width, ' ')).Append("| ");
                     }
                 }
                 rowCount += 1L;
@@ -540,7 +540,7 @@ namespace QueryEditor
                 return LazyStringTable.E();
             }
             var obj = ConstraintList[tn.Index];
-            var sql = obj.A(GetActiveConnection(), connectionParams.Plugin);
+            var sql = obj.BuildCondition(GetActiveConnection(), connectionParams.Plugin);
             SqlEditor.Text = sql;
             return sql;
         }
@@ -556,7 +556,7 @@ namespace QueryEditor
             if (table == null) {
                 return LazyStringTable.E();
             }
-            var arr = table.B(GetActiveConnection(), connectionParams.Plugin);
+            var arr = table.LoadTriggers(GetActiveConnection(), connectionParams.Plugin);
             // Picks the trigger by the node's position among its siblings, so the order of the
             // tree must match the order of the returned array.
             var sql = arr[node.Index].Script;
@@ -583,7 +583,7 @@ namespace QueryEditor
             if (obj == null) {
                 return LazyStringTable.E();
             }
-            var sql = obj.a(GetActiveConnection(), connectionParams.Plugin);
+            var sql = obj.RenderAlterTemplate(GetActiveConnection(), connectionParams.Plugin);
             SqlEditor.Text = sql;
             return sql;
         }
@@ -732,14 +732,14 @@ namespace QueryEditor
             if (IsTransactionOpen) {
                 Logger.A("Scrolling stopped by user.");
                 EndExecution();
-                EnsureConnection().H();
+                EnsureConnection().Activate(false);
                 return;
             }
             Logger.b();
             var queryParams = queryBundles[PendingCount];
             // Several result sets are allowed when the setting is on, or when the plugin option
             // matches, ignoring case.
-            bool flag = AppSettings.A().b().k() || (connectionParams.Plugin != null && connectionParams.Plugin.D(Strings.AllowMultipleResults)
+            bool flag = AppSettings.A().b().k() || (connectionParams.Plugin != null && connectionParams.Plugin.GetValue(Strings.AllowMultipleResults)
                 .Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase));
             ExecutionEnd = DateTime.Now;
             IsReloading = true;

@@ -45,11 +45,11 @@ namespace Data.Generation
             // Switches catalog only when one is given and differs from the current one.
             if (!string.IsNullOrEmpty(testData.CatalogName) && !database.GetDatabaseName().Equals(testData.CatalogName))
             {
-                database.ExecuteScript(testData.CatalogName);
+                database.ChangeDatabase(testData.CatalogName);
             }
             if (testData.UseTransaction)
             {
-                database.FetchRows(false);
+                database.SetAutoCommit(false);
             }
             TableInfo table = new TableInfo(testData.TableName);
             database.ResolveTable(table, null);
@@ -67,7 +67,7 @@ namespace Data.Generation
                 {
                     continue;
                 }
-                WinSQL.Logic.DBColumn dbColumn = table.A(fieldInfo.ColumnName);
+                WinSQL.Logic.DBColumn dbColumn = table.FindColumn(fieldInfo.ColumnName);
                 // Stops the whole run on the first field with no matching table column, before any
                 // row is written.
                 if (dbColumn == null)
@@ -77,7 +77,10 @@ namespace Data.Generation
                     LogFileManager.GetInstance().WriteToDefault(LazyStringTable.UN(), status.ErrorMessage, false);
                     return status;
                 }
-                columns.Add(new DbColumnInfo(dbColumn));
+                // Parameters are made by the connection, which binds only its own kind.
+                DbColumnInfo parameter = database.CreateParameters(1, null)[0];
+                parameter.CloneFrom(dbColumn);
+                columns.Add(parameter);
             }
 
             // Cleared before loading so rows from an earlier run are not reused and ExecutePending
@@ -163,7 +166,7 @@ namespace Data.Generation
             // With auto-commit turned off above, the rows are kept only once committed.
             if (testData.UseTransaction)
             {
-                database.CommitChanges();
+                database.Commit();
             }
             return status;
         }
