@@ -47,12 +47,12 @@ namespace App.Editing
 			string queryFile = "";
 			// The setup script is chosen by the backend name; any other engine stops here before
 			// any script runs.
-			if ( fa.E().BackendRdbmsName.Contains( "Microsoft SQL Server" ) )
+			if ( fa.GetConnectionInfo().BackendRdbmsName.Contains( "Microsoft SQL Server" ) )
 				queryFile = "sql_server.txt";
-			else if ( fa.E().BackendRdbmsName.Contains( "MySql" ) )
+			else if ( fa.GetConnectionInfo().BackendRdbmsName.Contains( "MySql" ) )
 				queryFile = "mysql.txt";
 			else
-				throw new OdbcException( "Unknown Database engine: " + fa.E().BackendRdbmsName );
+				throw new OdbcException( "Unknown Database engine: " + fa.GetConnectionInfo().BackendRdbmsName );
 
 			string query = System.IO.File.ReadAllText( @"C:/temp/" + queryFile );
 			ColumnStatusBase ret = fa.A( new QueryBundle( query, null ) );
@@ -247,7 +247,7 @@ namespace App.Editing
 			cph.Uid = "Admin";
 			cph.Pwd = "<password>";
 
-			fa = App.Connections.AppContext.A(
+			fa = App.Connections.AppContext.CreateDatabase(
 				App.Connections.AppContext.CachingMode.aKc );
 
 

@@ -155,15 +155,15 @@ namespace App.History
                     // position in the queue.
                     return (row + 1).ToString() ?? LazyStringTable.GetString8();
                 case 1:
-                    return entry.Status.ToString() ?? LazyStringTable.GetString8();
+                    return entry.Kind.ToString() ?? LazyStringTable.GetString8();
                 case 2:
-                    return entry.FileName;
+                    return entry.Message;
                 case 3:
                     return entry.Timestamp.ToString(System.Globalization.CultureInfo.CurrentCulture);
                 case 4:
-                    return entry.PageCount.ToString() + LazyStringTable.GetString5185();
+                    return entry.Duration.ToString() + LazyStringTable.GetString5185();
                 case 5:
-                    return entry.PageSize.ToString() ?? LazyStringTable.GetString8();
+                    return entry.RowsAffected.ToString() ?? LazyStringTable.GetString8();
                 default:
                     return LazyStringTable.GetString520();
             }
@@ -295,7 +295,7 @@ namespace App.History
             {
                 HistoryEntry entry = entries.ElementAt(i);
                 // A null Message throws here, and the search ignores case.
-                if (entry.FileName.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                if (entry.Message.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     filteredEntries.Add(entry);
                 }
@@ -313,9 +313,9 @@ namespace App.History
             int index = entries.Count - row;
             index--;
             if (index < 0 || index >= entries.Count)
-                return HistoryEntry.EntryKind.Idle;
+                return HistoryEntry.EntryKind.Unknown;
             var message = entries.ElementAt(index);
-            return message.Status;
+            return message.Kind;
         }
 
         /// <Summary>
@@ -336,7 +336,7 @@ namespace App.History
                 var readBytes = message.Read(reader);
                 // Validity is checked before the -1 end marker, so a read at end of file that
                 // leaves the entry invalid is logged as an error.
-                if (!message.IsBusy)
+                if (!message.IsValid)
                 {
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetString5192() + name + LazyStringTable.GetString5193() + count.ToString() + LazyStringTable.GetString2095());
                     break;
