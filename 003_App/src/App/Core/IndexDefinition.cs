@@ -90,5 +90,14 @@ namespace App.Core
 			array[1] = Name ?? Resources2.LazyStringTable.GetString8();
 			return array;
 		}
+
+		// The obfuscated names of the setters above, in declaration order, as QueryEditorForm
+		// calls them.
+		public void A(string value) => Name = value;
+		public void a(string value) => Title = value;
+		public void B(string value) => Version = value;
+		public void b(string value) => Subject = value;
+		public void C(string value) => Owner = value;
+		public void c(string value) => Remark = value;
 	}
 }

@@ -65,6 +65,10 @@ namespace App.Core
 			Title = 0,
 			Body = 1,
 			Footer = 2,
+			// The obfuscated names of the three, in order, as QueryEditorForm uses them.
+			akR = Title,
+			akr = Body,
+			akS = Footer,
 		}
 	}
 }
