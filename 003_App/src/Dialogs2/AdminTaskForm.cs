@@ -371,7 +371,7 @@ namespace Dialogs2
                 // The query text sits in Notes; "$database$" is replaced by the schema name, or
                 // the fallback string when there is no table.
                 string sqlQuery = SqlFormatter.GetInstance().Format(_cph, _tsqlRenderer, taskInput.Notes, null, null);
-                sqlQuery = FileHelper.Replace(sqlQuery, "$database$", _tableInfo == null ? Strings.AdministrativetaskM : _tableInfo.SchemaName);
+                sqlQuery = FileHelper.Replace(sqlQuery, "$database$", _tableInfo == null ? Strings.AdministrativetaskM : _tableInfo.OwnerName);
                 if (string.IsNullOrEmpty(sqlQuery))
                 {
                     Logger.Write(Logger.LogLevel.Error2, Strings.NosqlfoundofcontrolN + taskInput.Region);
@@ -399,7 +399,7 @@ namespace Dialogs2
             }
             else if (taskInput.Summary.Equals(Strings.ConnectionDatabaseName))
             {
-                return _tableInfo.GetQualifiedName(Strings.AdministrativetaskM);
+                return _tableInfo.QuoteQualifiedName(Strings.AdministrativetaskM);
             }
             else if (taskInput.Summary.Equals(Strings.DatabaseNameForWhereClause))
             {
@@ -407,7 +407,7 @@ namespace Dialogs2
             }
             else if (taskInput.Summary.Equals(Strings.SchemaNameForWhereClause))
             {
-                return _tableInfo.SchemaName;
+                return _tableInfo.OwnerName;
             }
             else return taskInput.Summary;
         }
@@ -475,7 +475,7 @@ namespace Dialogs2
             Logger.SetWaitCursor((Control)this, true);
             // The wait cursor is reset only on a normal return; an exception from Execute leaves
             // it set.
-            ColumnStatusBase resultSetWithMessages = _tsqlRenderer.Execute(new QueryBundle(data, null));
+            ColumnStatusBase resultSetWithMessages = _tsqlRenderer.ExecuteBundle(new QueryBundle(data, null));
 
             if (resultSetWithMessages.IsAcceptable(true))
             {

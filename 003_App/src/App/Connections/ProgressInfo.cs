@@ -12,11 +12,11 @@ namespace App.Connections
 		public bool Completed;
 
 		/// <summary>
-		/// The rows done so far, as the progress display shows them.
+		/// Rows done in percent of all rows; 0 while the total is not known.
 		/// </summary>
 		public int GetPercent()
 		{
-			return (int)Current;
+			return Total > 0 ? (int)(Current * 100 / Total) : 0;
 		}
 	}
 }

@@ -80,9 +80,9 @@ namespace App.DataBagWizard
             table = data;
             connection = conn;
             Text = Strings.DatabagWizard;
-            titleLabel.Text = $"{LazyStringTable.GetTitlePrefix()}{data.FormatName(LazyStringTable.GetWaitText())}";
+            titleLabel.Text = $"{LazyStringTable.GetTitlePrefix()}{data.QuoteQualifiedName(LazyStringTable.GetWaitText())}";
             proceedButton.Text = proceedText;
-            fileNameTextBox.Text = ExportJob.BuildFileName(strBagName, data.Name);
+            fileNameTextBox.Text = ExportJob.BuildOutputPath(strBagName, data.TableName);
             ShowDialog(wnd);
         }
 
@@ -114,7 +114,7 @@ namespace App.DataBagWizard
             {
                 // Passing true requests an abort. The button is then disabled so the request is
                 // sent only once.
-                exportJob.UpdateStatus(true);
+                exportJob.GetProgress(true);
                 proceedButton.Enabled = false;
             }
         }
@@ -126,7 +126,7 @@ namespace App.DataBagWizard
             {
                 return;
             }
-            var status = exportJob.UpdateStatus(false);
+            var status = exportJob.GetProgress(false);
             progressBar.Value = status.GetPercent();
             statusLabel.Text = $"{LazyStringTable.GetProgressPrefix()}{status.Current}{LazyStringTable.GetOfText()}{status.Total}";
             if (status.Completed)
@@ -172,7 +172,7 @@ namespace App.DataBagWizard
             }
             try
             {
-                exportJob.Run(connection, database, table, fileNameTextBox.Text, maxRows);
+                exportJob.ExportTable(connection, database, table, fileNameTextBox.Text, maxRows);
             }
             catch(Exception x)
             {
