@@ -104,7 +104,7 @@ namespace App.DataBagWizard
             {
                 foreach (TableInfo table in this.tables)
                 {
-                    ListItem resourceListItem = new ListItem(LazyStringTable.GetTableHint(), table.GetQualifiedName(LazyStringTable.GetDefaultQuote()), 57, table);
+                    ListItem resourceListItem = new ListItem(LazyStringTable.GetTableHint(), table.QuoteQualifiedName(LazyStringTable.GetDefaultQuote()), 57, table);
                     tableList.Items.Add(resourceListItem);
                 }
             }
@@ -112,7 +112,7 @@ namespace App.DataBagWizard
             {
                 foreach (TableInfo table2 in this.views)
                 {
-                    ListItem resourceListItem2 = new ListItem(LazyStringTable.GetViewHint(), table2.GetQualifiedName(LazyStringTable.GetDefaultQuote()), 192, table2);
+                    ListItem resourceListItem2 = new ListItem(LazyStringTable.GetViewHint(), table2.QuoteQualifiedName(LazyStringTable.GetDefaultQuote()), 192, table2);
                     tableList.Items.Add(resourceListItem2);
                 }
             }
@@ -152,7 +152,7 @@ namespace App.DataBagWizard
                     if (!(tableList.Items[list_index] is ListItem resourceListItem)) { continue; }
                     if (!(resourceListItem.GetTag() is TableInfo table)) { continue; }
 
-                    string folder_name_ = ExportJob.GetFilePath(directoryTextBox.Text, table.Name);
+                    string folder_name_ = ExportJob.BuildOutputPath(directoryTextBox.Text, table.TableName);
                     if (File.Exists(folder_name_))
                     {
                         if (!Logger.Confirm(LazyStringTable.GetFileExistsPrefix() + folder_name_ + LazyStringTable.GetOverwriteQuestionSuffix(), LazyStringTable.GetOverwriteCaption()))
@@ -242,17 +242,17 @@ namespace App.DataBagWizard
                 // the timer passes the abort flag to its GetProgress.
                 if (abortRequested) { break; }
 
-                database.RefreshTable(table, this.connectionParams.Plugin);
-                currentTableName = table.GetQualifiedName(LazyStringTable.GetDefaultQuote());
-                string folder_name = ExportJob.GetFilePath(directoryTextBox.Text, table.Name);
+                database.ResolveTable(table, this.connectionParams.Plugin);
+                currentTableName = table.QuoteQualifiedName(LazyStringTable.GetDefaultQuote());
+                string folder_name = ExportJob.BuildOutputPath(directoryTextBox.Text, table.TableName);
 
                 try
                 {
-                    currentJob.Export(this.connectionParams, database, table, folder_name, -1);
+                    currentJob.ExportTable(this.connectionParams, database, table, folder_name, -1);
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetExportFailedPrefix() + table.GetQualifiedName(LazyStringTable.GetDefaultQuote()) + LazyStringTable.GetErrorSeparator() + e.Message);
+                    Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetExportFailedPrefix() + table.QuoteQualifiedName(LazyStringTable.GetDefaultQuote()) + LazyStringTable.GetErrorSeparator() + e.Message);
                 }
                 // Counted whether the export succeeded or threw, so the bar reaches its maximum
                 // even when tables fail; failures appear only in the log.

@@ -110,20 +110,20 @@ namespace App.DataBagWizard
       resultsTree.Nodes.Add(triggersNode);
       foreach (TableInfo table in matchedTables)
       {
-        TreeNode node = new TreeNode(table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()), 57, 57);
+        TreeNode node = new TreeNode(table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()), 57, 57);
         tablesNode.Nodes.Add(node);
         // Tag holds the matched object, and ShowScript picks what to render by testing its type.
         node.Tag = table;
       }
       foreach (TableInfo view in matchedViews)
       {
-        TreeNode node = new TreeNode(view.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()), 192, 192);
+        TreeNode node = new TreeNode(view.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()), 192, 192);
         viewsNode.Nodes.Add(node);
         node.Tag = view;
       }
       foreach (ProcedureInfo procedure in matchedProcedures)
       {
-        TreeNode node = new TreeNode(procedure.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()), 63, 63);
+        TreeNode node = new TreeNode(procedure.GetQualifiedName(Resources2.LazyStringTable.GetEmptyText()), 63, 63);
         routinesNode.Nodes.Add(node);
         node.Tag = procedure;
       }
@@ -145,7 +145,7 @@ namespace App.DataBagWizard
       exportOptions = options;
       database = db;
       matchPartialWordsCheckBox.Checked = true;
-      List<string> owners = db.GetOwners();
+      List<string> owners = db.ListSchemaNames();
       // With no owners the combo stays empty and SelectedIndex stays -1, so StartSearch uses
       // ownerComboBox.SelectedText instead of the empty "all" filter.
       if (owners == null || owners.Count == 0)
@@ -193,7 +193,7 @@ namespace App.DataBagWizard
       updater.statusText = null;
       TableInfo table = item as TableInfo;
       if (table != null)
-        updater.statusText = table.TableType.Equals(Resources2.LazyStringTable.GetTableTypeText()) ? table.GenerateCreateScript(database, exportOptions, false) : table.GetDefinition(database, exportOptions);
+        updater.statusText = table.ObjectKind.Equals(Resources2.LazyStringTable.GetTableTypeText()) ? table.BuildCreateTableScript(database, exportOptions, false) : table.GetDefinition(database, exportOptions);
       ProcedureInfo procedure = item as ProcedureInfo;
       if (procedure != null)
       {
@@ -341,12 +341,12 @@ namespace App.DataBagWizard
         current++;
         if (!string.IsNullOrEmpty(options.ownerFilter))
         {
-          if (!procedure.Owner.Equals(options.ownerFilter, comparison))
+          if (!procedure.SchemaName.Equals(options.ownerFilter, comparison))
           {
             continue;
           }
         }
-        SetStatus(Resources2.LazyStringTable.GetSearchingText() + procedure.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()));
+        SetStatus(Resources2.LazyStringTable.GetSearchingText() + procedure.GetQualifiedName(Resources2.LazyStringTable.GetEmptyText()));
         ReportProgress(total, current);
         if (abortRequested)
         {
@@ -383,7 +383,7 @@ namespace App.DataBagWizard
         {
           // The owner filter follows the same case rule as the text match, so with Match Case off,
           // "DBO" and "dbo" are the same owner.
-          if (!table.Owner.Equals(options.ownerFilter, comparison))
+          if (!table.OwnerName.Equals(options.ownerFilter, comparison))
           {
             continue;
           }
@@ -391,12 +391,12 @@ namespace App.DataBagWizard
         ReportProgress(total, current);
         if (abortRequested)
           break;
-        SetStatus(Resources2.LazyStringTable.GetSearchingText() + table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()));
+        SetStatus(Resources2.LazyStringTable.GetSearchingText() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()));
         // Triggers are found only by walking tables, so they are searched only when tables are
         // also selected.
         if ((options.flags & 8) == 8)
         {
-          List<DbTrigger> triggers = table.GetTriggers(database, exportOptions);
+          List<DbTrigger> triggers = table.LoadTriggers(database, exportOptions);
           if (triggers != null && triggers.Count > 0)
           {
             foreach (DbTrigger trigger in triggers)
@@ -407,7 +407,7 @@ namespace App.DataBagWizard
               }
               TriggerEntry entry = new TriggerEntry
               {
-                tableName = table.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()),
+                tableName = table.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()),
                 triggerName = trigger.TriggerName,
                 script = trigger.Script,
                 triggerType = trigger.TriggerType
@@ -419,12 +419,12 @@ namespace App.DataBagWizard
         // A table matches in this order: exact name, then any column, then index column names. The
         // first hit adds it once and moves to the next table, and the later lookups, which load
         // columns and indexes from the database, are skipped.
-        if (table.Name.Equals(options.searchText, comparison))
+        if (table.TableName.Equals(options.searchText, comparison))
         {
           matchedTables.Add(table);
           continue;
         }
-        database.LoadColumns(table, exportOptions);
+        database.ResolveTable(table, exportOptions);
         bool columnMatched = false;
         foreach (DBColumn column in table.Columns)
         {
@@ -450,7 +450,7 @@ namespace App.DataBagWizard
           matchedTables.Add(table);
           continue;
         }
-        List<DBIndex> indexes = table.GetIndexes(database);
+        List<DBIndex> indexes = table.EnsureIndexes(database);
         bool indexMatched = false;
         if (indexes != null)
         {
@@ -485,12 +485,12 @@ namespace App.DataBagWizard
         current++;
         if (!string.IsNullOrEmpty(options.ownerFilter))
         {
-          if (!view.Owner.Equals(options.ownerFilter, comparison))
+          if (!view.OwnerName.Equals(options.ownerFilter, comparison))
           {
             continue;
           }
         }
-        SetStatus(Resources2.LazyStringTable.GetSearchingText() + view.GetDisplayName(Resources2.LazyStringTable.GetEmptyText()));
+        SetStatus(Resources2.LazyStringTable.GetSearchingText() + view.QuoteQualifiedName(Resources2.LazyStringTable.GetEmptyText()));
         ReportProgress(total, current);
         if (abortRequested)
         {

@@ -101,7 +101,7 @@ namespace App.DataBagWizard {
             viewsPicture.BackColor = Color.Transparent;
 
             // apply theme
-            objectList.Images(ImageCatalog.GetInstance().GetImageList());
+            objectList.Images = ImageCatalog.GetInstance().GetImageList();
 
             // values and defaults
             outputFileBox.Text = WinSqlPref.GetInstance().LastDdlScript;
@@ -134,19 +134,19 @@ namespace App.DataBagWizard {
                 foreach (var table in tables) {
                     // The category text stored here is what GenerateScript compares later to tell
                     // a table from a view, since both carry a TableInfo tag.
-                    var item = new ListItem(LazyStringTable.TableCategory(), table.GetFullName(LazyStringTable.Empty()), 57, table);
+                    var item = new ListItem(LazyStringTable.TableCategory(), table.QuoteQualifiedName(LazyStringTable.Empty()), 57, table);
                     objectList.Items.Add(item);
                 }
             }
             if (viewsCheck.Checked && views != null) {
                 foreach (var view in views) {
-                    var item = new ListItem(LazyStringTable.ViewCategory(), view.GetFullName(LazyStringTable.Empty()), 192, view);
+                    var item = new ListItem(LazyStringTable.ViewCategory(), view.QuoteQualifiedName(LazyStringTable.Empty()), 192, view);
                     objectList.Items.Add(item);
                 }
             }
             if (proceduresCheck.Checked && procedures != null) {
                 foreach (var procedure in procedures) {
-                    var item = new ListItem(LazyStringTable.ProcedureCategory(), procedure.GetFullName(LazyStringTable.Empty()), 63, procedure);
+                    var item = new ListItem(LazyStringTable.ProcedureCategory(), procedure.GetQualifiedName(LazyStringTable.Empty()), 63, procedure);
                     objectList.Items.Add(item);
                 }
             }
@@ -290,14 +290,14 @@ namespace App.DataBagWizard {
                     if (table != null) {
                         // append the table with its indexes and triggers, or the view
                         if (item.GetSecondaryText().Equals(LazyStringTable.TableCategory(), StringComparison.OrdinalIgnoreCase)) {
-                            output.WriteLine(LazyStringTable.TableNameLabel() + table.GetFullName(LazyStringTable.Empty()));
+                            output.WriteLine(LazyStringTable.TableNameLabel() + table.QuoteQualifiedName(LazyStringTable.Empty()));
                             output.WriteLine(LazyStringTable.AtLabel() + DateTime.Now.ToLongTimeString());
                             output.WriteLine(AppSettings.GetInstance().GetScriptOptions().Separator);
-                            output.WriteLine(table.GenerateCreateScript(database, exportOptions, false));
+                            output.WriteLine(table.BuildCreateTableScript(database, exportOptions, false));
 
                             // Indexes and triggers are written only for tables, never for views.
                             if (indexesCheck.Checked) {
-                                List<DBIndex> indexes = table.GetIndexes(database);
+                                List<DBIndex> indexes = table.EnsureIndexes(database);
                                 foreach (DBIndex index in indexes) {
                                     output.WriteLine(LazyStringTable.Empty());
                                     output.WriteLine(LazyStringTable.IndexNameLabel() + index.Name);
@@ -308,35 +308,35 @@ namespace App.DataBagWizard {
                             // Triggers are skipped when there are no export options, even if the
                             // box is checked.
                             if (triggersCheck.Checked && exportOptions != null) {
-                                List<DbTrigger> triggers = table.GetTriggers(database, exportOptions);
+                                List<DbTrigger> triggers = table.LoadTriggers(database, exportOptions);
                                 if (triggers != null) {
                                     foreach (DbTrigger trigger in triggers) {
                                         output.WriteLine(LazyStringTable.Empty());
-                                        output.WriteLine(LazyStringTable.TriggerLabel() + table.GetFullName(LazyStringTable.Empty()));
+                                        output.WriteLine(LazyStringTable.TriggerLabel() + table.QuoteQualifiedName(LazyStringTable.Empty()));
                                         output.WriteLine(trigger.Script);
                                     }
                                 }
                             }
                         } else {
-                            output.WriteLine(LazyStringTable.ViewNameLabel() + table.GetFullName(LazyStringTable.Empty()));
+                            output.WriteLine(LazyStringTable.ViewNameLabel() + table.QuoteQualifiedName(LazyStringTable.Empty()));
                             output.WriteLine(LazyStringTable.AtLabel() + DateTime.Now.ToLongTimeString());
                             output.WriteLine(AppSettings.GetInstance().GetScriptOptions().Separator);
                             output.WriteLine(table.GenerateViewScript(database, exportOptions));
                         }
 
                         // progress report
-                        ReportProgress(++count, LazyStringTable.CompletingLabel() + table.GetFullName(LazyStringTable.Empty()));
+                        ReportProgress(++count, LazyStringTable.CompletingLabel() + table.QuoteQualifiedName(LazyStringTable.Empty()));
                     }
 
                     var procedure = item.GetTag() as ProcedureInfo;
                     if (procedure != null) {
-                        output.WriteLine(LazyStringTable.ProcedureNameLabel() + procedure.GetFullName(LazyStringTable.Empty()));
+                        output.WriteLine(LazyStringTable.ProcedureNameLabel() + procedure.GetQualifiedName(LazyStringTable.Empty()));
                         output.WriteLine(LazyStringTable.AtLabel() + DateTime.Now.ToLongTimeString());
                         output.WriteLine(AppSettings.GetInstance().GetScriptOptions().Separator);
                         output.WriteLine(procedure.GenerateScript(database, exportOptions));
 
                         // progress report
-                        ReportProgress(++count, LazyStringTable.CompletingLabel() + procedure.GetFullName(LazyStringTable.Empty()));
+                        ReportProgress(++count, LazyStringTable.CompletingLabel() + procedure.GetQualifiedName(LazyStringTable.Empty()));
                     }
                     output.WriteLine(LazyStringTable.Empty());
                 }
