@@ -82,10 +82,10 @@ namespace Dialogs2
             closeButton.TabIndex = 3;
 		}
 		
-        public bool ConnectTarget(ConnParamHolder connParams)
+        public bool Connect(ConnParamHolder connParams)
 		{
 			targetParams = connParams;
-            targetDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetDbmsType(targetParams.Dsn));
+            targetDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(targetParams.Dsn));
 
 			ColumnStatusBase status = targetDatabase.Connect(targetParams);
 			bool connected = status.IsAcceptable(true);
@@ -346,7 +346,7 @@ namespace Dialogs2
 			sourceParams.Uid = loadedSettings.SourceUser;
 			sourceQuery = loadedSettings.Query;
 
-			sourceDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetDbmsType(sourceParams.Dsn));
+			sourceDatabase = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.GetModeForDsn(sourceParams.Dsn));
 
             ColumnStatusBase status = sourceDatabase.Connect(sourceParams);
             if (!status.IsAcceptable(true))
@@ -657,7 +657,7 @@ namespace Dialogs2
 							targetParams.Pwd = loadedSettings.TargetPassword;
 							targetParams.Uid = loadedSettings.TargetUser;
 							
-							if (!ConnectTarget(targetParams))
+							if (!Connect(targetParams))
 							{
 								return;
 							}

@@ -66,7 +66,7 @@ namespace QueryEditor
 
             // ConnectAsync is called when ConstraintList is null, before the wizard receives the
             // table, view and constraint lists.
-            if (ConstraintList == null) ConnectAsync();
+            if (ConstraintList == null) LoadProceduresAsync();
             using (BackupWizardForm wizard = new BackupWizardForm()) wizard.ShowWizard(this, GetActiveConnection(), connectionParams, tableList, viewList, ConstraintList);
         }
 
@@ -121,8 +121,8 @@ namespace QueryEditor
                 QuerySet querySet = GetCurrentQuerySet();
                 querySet.FileName = path;
                 querySet.Modified = false;
-                QuerySetStore.SetFileName(path);
-                QuerySetStore.SetModified(false);
+                QuerySetStore.SetFilePath(path);
+                QuerySetStore.SetDirty(false);
             }
 
             // The refresh button is disabled after both workspace and plain-file loads.
@@ -159,8 +159,8 @@ namespace QueryEditor
                 QuerySet querySet = GetCurrentQuerySet();
                 querySet.Modified = false;
                 querySet.FileName = LazyStringTable.GetEmptyText();
-                QuerySetStore.SetModified(false);
-                QuerySetStore.SetFileName(LazyStringTable.GetEmptyText());
+                QuerySetStore.SetDirty(false);
+                QuerySetStore.SetFilePath(LazyStringTable.GetEmptyText());
             }
             else
             {
@@ -204,8 +204,8 @@ namespace QueryEditor
                             querySet = CreateQuerySet(fileLine);
                             querySet.FileName = fileLine;
                             querySet.Modified = false;
-                            QuerySetStore.SetFileName(fileLine);
-                            QuerySetStore.SetModified(false);
+                            QuerySetStore.SetFilePath(fileLine);
+                            QuerySetStore.SetDirty(false);
                         }
                         // The editor buffer is cleared at each new set, so the editor ends up
                         // showing only the last set's text.
@@ -254,7 +254,7 @@ namespace QueryEditor
 
         private void OnOpenRecentFile(object sender, EventArgs e)
         {
-            string text = SearchOptions.GetSelectedItem();
+            string text = SearchOptions.DbColumns();
             if (string.IsNullOrEmpty(text)) return; 
             this.AppendQueryText(text, true);
         }
@@ -274,21 +274,21 @@ namespace QueryEditor
             if (node.Parent.Tag.Equals(NodeKind.Table))
             {
                 EnsureConnection().ResolveTable(tableList.ElementAt(index), connectionParams.Plugin);
-                var columns = tableList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = tableList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.View))
             {
                 EnsureConnection().ResolveTable(viewList.ElementAt(index), connectionParams.Plugin);
-                var columns = viewList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = viewList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(viewList.ElementAt(index), columns, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.SystemTable))
             {
                 EnsureConnection().ResolveTable(TableList.ElementAt(index), connectionParams.Plugin);
-                var columns = TableList.ElementAt(index).GetColumns(EnsureConnection());
+                var columns = TableList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), columns, node);
             }
 
@@ -302,7 +302,7 @@ namespace QueryEditor
                 if (schemaTables != null)
                 {
                     var table = schemaTables[node.Parent.Index];
-                    var columns = table.GetColumns(EnsureConnection());
+                    var columns = table.LoadColumns(EnsureConnection());
                     AddColumnNodes(table, columns, node);
                 }
             }
@@ -320,13 +320,13 @@ namespace QueryEditor
 
             if (node.Parent.Tag.Equals(NodeKind.Table))
             {
-                var indexes = tableList.ElementAt(index).GetIndexes(EnsureConnection());
+                var indexes = tableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), indexes, node);
             }
 
             if (node.Parent.Tag.Equals(NodeKind.SystemTable))
             {
-                var indexes = TableList.ElementAt(index).GetIndexes(EnsureConnection());
+                var indexes = TableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), indexes, node);
             }
 
@@ -337,7 +337,7 @@ namespace QueryEditor
                 if (schemaTables != null)
                 {
                     var table = schemaTables[node.Parent.Index];
-                    var indexes = table.GetIndexes(EnsureConnection());
+                    var indexes = table.EnsureIndexes(EnsureConnection());
                     AddColumnNodes(table, indexes, node);
                 }
             }
@@ -349,7 +349,7 @@ namespace QueryEditor
             if (!IsPlaceholderNode(TablesNode)) return; 
             Logger.SetBusy(this, true);
 
-            if (ConstraintList == null) ConnectAsync();
+            if (ConstraintList == null) LoadProceduresAsync();
 
             // When no procedures are available, the placeholder is removed, so the node shows as
             // empty and is not fetched again.
@@ -389,7 +389,7 @@ namespace QueryEditor
             // so a later expand tries again. An empty list clears the node.
             if (columns == null)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetColumnLoadErrorPrefix() + table.GetQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetColumnLoadErrorPrefix() + table.QuoteQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
             }
             else
             {
@@ -412,7 +412,7 @@ namespace QueryEditor
             if (!IsPlaceholderNode(parentNode)) return; 
             if (indexes == null)
             {
-                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetIndexLoadErrorPrefix() + table.GetQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
+                Logger.Log(Logger.LogLevel.Error2, LazyStringTable.GetIndexLoadErrorPrefix() + table.QuoteQualifiedName(LazyStringTable.GetEmptyText()) + LazyStringTable.GetLoadErrorSuffix());
             }
             else
             {
@@ -444,7 +444,7 @@ namespace QueryEditor
 
             // Triggers are always looked up in tableList by the parent's index, whatever kind the
             // parent node is.
-            var triggers = tableList[tableIndex].GetTriggers(GetActiveConnection(), connectionParams.Plugin);
+            var triggers = tableList[tableIndex].LoadTriggers(GetActiveConnection(), connectionParams.Plugin);
             if (triggers == null || triggers.Count == 0)
             {
                 return;
@@ -766,7 +766,7 @@ namespace QueryEditor
                             connectionParams.Plugin = plugin;
                             // An accepted plugin is saved under the DSN or friendly name and
                             // written to settings right away.
-                            AppSettings.GetInstance().SetPlugin(connectionParams.GetDsnOrFriendlyName(), plugin.GetId());
+                            AppSettings.GetInstance().SetPlugin(connectionParams.GetDsnOrFriendlyName(), plugin.GetKey());
                             AppSettings.GetInstance().Save();
                         }
                     }
@@ -895,7 +895,7 @@ namespace QueryEditor
             ToolbarForwardButton.Enabled = true;
             MainForm.GetInstance().HideQueryPopup();
             var elapsed = DateTime.Now - ExecutionStart;
-            QuerySetStore.SetStatus(String.Format(Strings.ExecutionTime, elapsed.ToString(LazyStringTable.GetElapsedTimeFormat())));
+            QuerySetStore.SetMessage(String.Format(Strings.ExecutionTime, elapsed.ToString(LazyStringTable.GetElapsedTimeFormat())));
             sqlEditor.Focus();
             // The Results tab is selected only when bit 2 of the layout flags is clear and no
             // layout file is in use.
@@ -909,7 +909,7 @@ namespace QueryEditor
 
             if (IsSilentMode == false && Logger.IsFeatureEnabled())
             {
-                EditorBridge?.Notify(connectionParams.GetDsnOrFriendlyName());
+                EditorBridge?.SaveInBackground(connectionParams.GetDsnOrFriendlyName());
             }
             IsSilentMode = false;
 
@@ -919,10 +919,10 @@ namespace QueryEditor
                 {
                     // Export targets are read from markers in each result's script text. Each
                     // marker that is present produces one export of that grid.
-                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
-                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second().GetBundle().ScriptWithoutParams);
+                    var csvFile = ConfigParser.GetMarkerValue(LazyStringTable.GetCsvExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var htmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetHtmlExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var xmlFile = ConfigParser.GetMarkerValue(LazyStringTable.GetXmlExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
+                    var textFile = ConfigParser.GetMarkerValue(LazyStringTable.GetTextExportMarker(), pair.Second.GetQueryBundle().ScriptWithoutParams);
                     if (!String.IsNullOrEmpty(csvFile))
                     {
                         // Existing CSV, HTML and XML targets are deleted before export. The text
@@ -934,7 +934,7 @@ namespace QueryEditor
                         }
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Csv, csvFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Csv, csvFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -951,7 +951,7 @@ namespace QueryEditor
 
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Html, htmlFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Html, htmlFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -968,7 +968,7 @@ namespace QueryEditor
 
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Xml, xmlFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.Xml, xmlFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -980,7 +980,7 @@ namespace QueryEditor
                     {
                         try
                         {
-                            pair.First().ExportData(FilterableDataGrid.CopyMode.Text, textFile, false);
+                            pair.First.ExportData(FilterableDataGrid.CopyMode.TabDelimited, textFile, false);
                         }
                         catch (Exception ex)
                         {
@@ -1091,8 +1091,8 @@ namespace QueryEditor
             }
 
             // A status of 0 means no text, and the box is set to the empty text.
-            var notesStatus = DefaultSchema.LoadComment(true, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var notes);
-            var paramStatus = DefaultSchema.LoadComment(false, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var paramText);
+            var notesStatus = DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var notes);
+            var paramStatus = DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), this.GetActiveConnection(), catalogName, schemaName, objectName, out var paramText);
             NotesTextBox.Text = notesStatus == 0 ? LazyStringTable.GetEmptyText() : notes;
             ParamTextBox.Text = paramStatus == 0 ? LazyStringTable.GetEmptyText() : paramText;
             NotesTextBox.Modified = false;
@@ -1207,7 +1207,7 @@ namespace QueryEditor
                 first = FontSizeCombo.Text;
             }
             string second = String.IsNullOrEmpty(ToolbarLineBox.Text) ? null : ToolbarLineBox.Text + LazyStringTable.GetSchemaSuffix();
-            QuerySetStore.SetStatus(Strings.FetchCatalogAsynchronously);
+            QuerySetStore.SetMessage(Strings.FetchCatalogAsynchronously);
             IsClosing = false;
 
             // The catalog is fetched on a named background thread, so the UI stays responsive

@@ -89,7 +89,7 @@ namespace QueryEditor
                     // place of the server text.
                     if (reply != null)
                     {
-                        extendedText = reply.B(0);
+                        extendedText = reply.GetString(0);
                     }
                     else
                     {
@@ -237,7 +237,7 @@ namespace QueryEditor
             }
 
             var scriptParser = new ScriptParser(query);
-            List<QueryParameter> parameters = scriptParser.A();
+            List<QueryParameter> parameters = scriptParser.ReadEntries();
             // When parameters are found, the dialog is created once and reused; cancelling it
             // stops the run before any bundle is built.
             if (parameters.Count > 0)
@@ -258,15 +258,15 @@ namespace QueryEditor
 
             // The split count bounds the loop below; each index returns one statement from the
             // same executor.
-            int numSplitSqlCommands = batchExecutor.A(query, AppSettings.A().c());
+            int numSplitSqlCommands = batchExecutor.FindMatches(query, AppSettings.GetInstance().GetConnectionProfile());
             bool formatStatements = AppSettings.A().b().k()
-                || connectionParams.Plugin != null && connectionParams.Plugin.D(LazyStringTable.BsP()).Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase);
+                || connectionParams.Plugin != null && connectionParams.Plugin.GetValue(LazyStringTable.BsP()).Equals(LazyStringTable.GetString849(), StringComparison.InvariantCultureIgnoreCase);
 
             bool changeDetected = false;
 
             for (int i = 0; i < numSplitSqlCommands; ++i)
             {
-                string tmp = batchExecutor.A(i).Trim();
+                string tmp = batchExecutor.GetSegment(i).Trim();
 
                 tmp = PluginScriptRewriter.A(tmp, connectionParams.Plugin);
                 string qq = formatStatements ? SqlFormatter.A().B(tmp, true) : tmp;
@@ -334,7 +334,7 @@ namespace QueryEditor
             FetchLimit = 0;
             PendingCount = 0;
 
-            EnsureConnection().i();
+            EnsureConnection().Deactivate();
 
             try
             {
@@ -351,7 +351,7 @@ namespace QueryEditor
             {
                 Logger.A(Logger.LogLevel.Error2, LazyStringTable.Bsx() + ex.Message);
                 EndExecution();
-                EnsureConnection().H();
+                EnsureConnection().Activate(false);
             }
         }
 
@@ -419,7 +419,7 @@ namespace QueryEditor
             {
                 foreach (string s1 in availableDsn)
                 {
-                    var query = new SelectableItem() { Lm = s1, LM = FileHelper.k(s1), LN = true };
+                    var query = new SelectableItem() { SchemaName = s1, ObjectName = FileHelper.k(s1), IsSelected = true };
                     pluginDsn.Add(query);
                 }
             }
@@ -438,7 +438,7 @@ namespace QueryEditor
             if (selectedSchemaObj == null) return null;
 
             EnsureConnection().ResolveTable(selectedSchemaObj, connectionParams.Plugin);
-            return selectedSchemaObj.C(this.GetActiveConnection());
+            return selectedSchemaObj.LoadColumns(this.GetActiveConnection());
         }
 
         private void LoadSupportedDataTypes()
@@ -540,9 +540,9 @@ namespace QueryEditor
                 // A user cancel or the global row cap (-1 means no cap) stops the loop with a
                 // message; the per-call limit below stops it silently and applies only when
                 // positive.
-                if (EnsureConnection().g() || ((maximumRows != -1) && rowCount >= maximumRows))
+                if (EnsureConnection().IsOpenState() || ((maximumRows != -1) && rowCount >= maximumRows))
                 {
-                    this.AppendOutputSafe(EnsureConnection().g() ? WinSQL.Properties.Strings.ResultsTruncatedByUser : WinSQL.Properties.Strings.MaxResultsetCountReached);
+                    this.AppendOutputSafe(EnsureConnection().IsOpenState() ? WinSQL.Properties.Strings.ResultsTruncatedByUser : WinSQL.Properties.Strings.MaxResultsetCountReached);
                     break;
                 }
                 if (rowCountLimit > 0)
@@ -627,8 +627,8 @@ namespace QueryEditor
         private void RefreshFilterLists()
         {
             var availableCatalogs = GetActiveConnection();
-            string selectedCatalog = availableCatalogs.f();
-            List<string> catalogsList = availableCatalogs.b();
+            string selectedCatalog = availableCatalogs.GetDatabaseName();
+            List<string> catalogsList = availableCatalogs.ListCatalogNames();
 
             if (catalogsList != null)
             {
@@ -660,7 +660,7 @@ namespace QueryEditor
 
             ToolbarLineBox.Text = connectionParams.CatalogFilter ?? LazyStringTable.E();
 
-            var schemasList = availableCatalogs.C();
+            var schemasList = availableCatalogs.ListSchemaNames();
             if (schemasList == null)
                 return;
 
@@ -712,12 +712,12 @@ namespace QueryEditor
             {
                 if (pref == null)
                 {
-                    buffer.Append(bs.hp).Append(LazyStringTable.j());
+                    buffer.Append(bs.TableName).Append(LazyStringTable.j());
                 }
                 else
                 {
-                    int item1Cmdres = this.DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.a(LazyStringTable.E()), LazyStringTable.E(), out string textFromBg4);
-                    int item2Cmdres = this.DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.a(LazyStringTable.E()), LazyStringTable.E(), out string textFromCatalogTableCountQuery);
+                    int item1Cmdres = this.DefaultSchema.ExportTo(true, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.QuoteQualifiedName(LazyStringTable.E()), LazyStringTable.E(), out string textFromBg4);
+                    int item2Cmdres = this.DefaultSchema.ExportTo(false, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), LazyStringTable.BTB(), bs.QuoteQualifiedName(LazyStringTable.E()), LazyStringTable.E(), out string textFromCatalogTableCountQuery);
 
                     string tableRowCount = LazyStringTable.E();
                     if (item1Cmdres != -1)
@@ -738,7 +738,7 @@ namespace QueryEditor
                     }
                     tableRowCount = FileHelper.l(tableRowCount);
 
-                    string newLine = bs.hp + pref + tableRowCount;
+                    string newLine = bs.TableName + pref + tableRowCount;
                     buffer.Append(newLine).Append(LazyStringTable.j());
                 }
             }
@@ -783,9 +783,9 @@ namespace QueryEditor
                     {
                         foreach (TableInfo bs in tableList)
                         {
-                            if (tableName.Equals(bs.hp, StringComparison.CurrentCultureIgnoreCase))
+                            if (tableName.Equals(bs.TableName, StringComparison.CurrentCultureIgnoreCase))
                             {
-                                string meta = bs.A(this.EnsureConnection(), (ExportOptions)null, false);
+                                string meta = bs.BuildCreateTableScript(this.EnsureConnection(), (ExportOptions)null, false);
                                 if (string.IsNullOrEmpty(meta) == false)
                                 {
                                     buffer.AppendLine(meta);
@@ -798,9 +798,9 @@ namespace QueryEditor
                 {
                     foreach (TableInfo bs in tableList)
                     {
-                        if (prompt.Contains(bs.hp.ToLower()) == true)
+                        if (prompt.Contains(bs.TableName.ToLower()) == true)
                         {
-                            string meta = bs.A(this.EnsureConnection(), (ExportOptions)null, false);
+                            string meta = bs.BuildCreateTableScript(this.EnsureConnection(), (ExportOptions)null, false);
                             if (string.IsNullOrEmpty(meta) == false)
                             {
                                 buffer.AppendLine(meta);
@@ -818,9 +818,9 @@ namespace QueryEditor
                 {
                     foreach (ProcedureInfo bs in ConstraintList)
                     {
-                        if (prompt.Contains(bs.hb.ToLower()) == true)
+                        if (prompt.Contains(bs.TableName.ToLower()) == true)
                         {
-                            string meta = bs.A(this.EnsureConnection(), connectionParams.Plugin);
+                            string meta = bs.BuildCondition(this.EnsureConnection(), connectionParams.Plugin);
                             if (string.IsNullOrEmpty(meta) == false)
                             {
                                 buffer.AppendLine(meta);
@@ -836,7 +836,7 @@ namespace QueryEditor
 
         private void RefreshAllObjects()
         {
-            RefreshTreeAsync();
+            RefreshObjectTree();
             LoadPluginNodes();
             EnsureDiagramNodes();
             LoadSupportedDataTypes();
@@ -900,7 +900,7 @@ namespace QueryEditor
             else
             {
                 var item = new ListViewItem(LazyStringTable.BTc(), 27);
-                item.SubItems.Add(connectionParams.Plugin.a());
+                item.SubItems.Add(connectionParams.Plugin.GetName());
                 detailsList.Items.Add(item);
             }
         }
@@ -934,7 +934,7 @@ namespace QueryEditor
         {
             ShowResultPanel(Density.Small, false);
 
-            var metaData = bs.hn;
+            var metaData = bs.Columns;
             detailsList.SuspendLayout();
             detailsList.Clear();
 
@@ -944,7 +944,7 @@ namespace QueryEditor
             string nameLabel = (nodeKind == NodeKind.xd) ? LazyStringTable.BGu() : LazyStringTable.BGP();
             var item = new ListViewItem(nameLabel, 27);
 
-            item.SubItems.Add(bs.a(LazyStringTable.E()));
+            item.SubItems.Add(bs.QuoteQualifiedName(LazyStringTable.E()));
             detailsList.Items.Add(item);
 
             item = new ListViewItem(LazyStringTable.BTE(), 27);
@@ -962,31 +962,31 @@ namespace QueryEditor
                         // is already loaded.
                         if (nodeKind == NodeKind.xa)
                         {
-                            bs.C(this.GetActiveConnection());
-                            bs.c(this.GetActiveConnection());
+                            bs.LoadColumns(this.GetActiveConnection());
+                            bs.EnsurePrimaryKeys(this.GetActiveConnection());
                         }
                         item = new ListViewItem(LazyStringTable.BTe(), 27);
                         // A row count of -1 is shown as not available.
-                        if (bs.hr == -1)
+                        if (bs.RowCount == -1)
                             item.SubItems.Add(WinSQL.Properties.Strings.NotAvailable);
                         else
-                            item.SubItems.Add(bs.hr.ToString() ?? LazyStringTable.E());
+                            item.SubItems.Add(bs.RowCount.ToString() ?? LazyStringTable.E());
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTF(), 27);
-                        item.SubItems.Add(bs.D(this.GetActiveConnection()));
+                        item.SubItems.Add(bs.BuildPrimaryKeyList(this.GetActiveConnection()));
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTf(), 27);
-                        item.SubItems.Add(bs.A(true, true));
+                        item.SubItems.Add(bs.GetRelationText(true, true));
                         detailsList.Items.Add(item);
                         item = new ListViewItem(LazyStringTable.BTG(), 27);
-                        item.SubItems.Add(bs.A(false, true));
+                        item.SubItems.Add(bs.GetRelationText(false, true));
                         detailsList.Items.Add(item);
                         break;
                     }
             }
 
             item = new ListViewItem(LazyStringTable.BTg(), 27);
-            item.SubItems.Add(bs.a());
+            item.SubItems.Add(bs.DescribeFlags());
             detailsList.Items.Add(item);
 
             detailsList.ResumeLayout(true);
@@ -994,7 +994,7 @@ namespace QueryEditor
             // DDL is shown only when the results panel exists.
             if (ResultsPanel != null)
             {
-                StatusLabel.Text = LazyStringTable.BTH() + bs.a(LazyStringTable.E());
+                StatusLabel.Text = LazyStringTable.BTH() + bs.QuoteQualifiedName(LazyStringTable.E());
                 ShowNodeDdl(tableNode);
             }
 

@@ -119,12 +119,12 @@ namespace QueryEditor
 			DialectInfo dialect = AppSettings.A().c();
 			// Splits the script into statements for the dialect and returns how many there are.
 			// Each statement is formatted separately by index below.
-			int count = batch.A(sql, dialect);
+			int count = batch.FindMatches(sql, dialect);
 			SqlFormatter formatter = new SqlFormatter(EnsureConnection().GetConnectionInfo().IdentifierQuoteChar);
 			StringBuilder result = new StringBuilder();
 			for (int i = 0; i < count; i++)
 			{
-				SqlScriptResult formatted = formatter.Analyze(batch.A(i));
+				SqlScriptResult formatted = formatter.Analyze(batch.GetSegment(i));
 				// A statement that fails analysis is still appended in its formatted form, so no
 				// text is dropped from the editor; the error is only logged.
 				if (formatted.GetHasErrors())
@@ -204,12 +204,12 @@ namespace QueryEditor
 			{
 				string sql = GetSqlText();
 				ScriptParser parser = new ScriptParser(sql);
-				List<ScriptParser.ParsedStatement> statements = parser.A(true);
+				List<ScriptParser.ParsedStatement> statements = parser.ParseSourceTables(true);
 				string name = LazyStringTable.E();
 				// Without a parsed statement, the export name falls back to the default.
 				if (statements != null && statements.Count > 0)
 				{
-					name = statements[0].A();
+					name = statements[0].Name;
 				}
 				ScriptExporter exporter = new ScriptExporter(EnsureConnection(), connectionParams.Plugin, null);
 				form.ShowExportDialog(GetSqlText(), name, this, exporter, connectionParams);
@@ -532,7 +532,7 @@ namespace QueryEditor
 				{
 					return false;
 				}
-				objectName = table.a(LazyStringTable.E());
+				objectName = table.QuoteQualifiedName(LazyStringTable.E());
 				childName = objectTree.SelectedNode.Text;
 				kindName = LazyStringTable.BTM();
 			}
@@ -613,7 +613,7 @@ namespace QueryEditor
 			info.Append(LazyStringTable.BTP()).Append(connectionParams.DriverName ?? LazyStringTable.qh()).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTp()).Append(true).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTQ()).Append(true).Append(LazyStringTable.BIW());
-			info.Append(LazyStringTable.BTq()).Append(connectionParams.Plugin == null ? LazyStringTable.BTR() : connectionParams.Plugin.a()).Append(LazyStringTable.BIW());
+			info.Append(LazyStringTable.BTq()).Append(connectionParams.Plugin == null ? LazyStringTable.BTR() : connectionParams.Plugin.GetName()).Append(LazyStringTable.BIW());
 			info.Append(LazyStringTable.BTr()).Append(true).Append(LazyStringTable.BIW());
 			return info.ToString();
 		}
@@ -714,7 +714,7 @@ namespace QueryEditor
 				// The chosen filter is stored in CurrentFileTitle and applied by the reload.
 				// ClearFilterAndRefresh resets it to null.
 				CurrentFileTitle = filter;
-				ShowTableDataAsync(CurrentTable);
+				ShowTableData(CurrentTable);
 			}
 		}
 
@@ -774,7 +774,7 @@ namespace QueryEditor
 					if (tableNode != null)
 					{
 						TableInfo table = GetObjectForNode(tableNode);
-						DBIndex index = table?.B(objectTree.SelectedNode.Text);
+						DBIndex index = table?.FindIndex(objectTree.SelectedNode.Text);
 						if (index != null)
 						{
 							// Only for an index whose IsPk is not 1. A primary-key index leaves
@@ -810,7 +810,7 @@ namespace QueryEditor
 			CurrentFileTitle = null;
 			if (CurrentTable != null)
 			{
-				ShowTableDataAsync(CurrentTable);
+				ShowTableData(CurrentTable);
 			}
 		}
 
@@ -821,7 +821,7 @@ namespace QueryEditor
 		{
 			try
 			{
-				EnsureConnection().CommitChanges();
+				EnsureConnection().Commit();
 				// The pending flag is cleared only after the commit returns without throwing. On
 				// failure it stays set and the error is logged.
 				HasPendingTransaction = false;
@@ -863,14 +863,14 @@ namespace QueryEditor
 			{
 				return;
 			}
-			string sql = LazyStringTable.rB() + grid.CurrentTable.a(LazyStringTable.E()) + Logger.Ma + LazyStringTable.Rt();
-			List<PkField> pkFields = grid.CurrentTable.d(GetActiveConnection());
+			string sql = LazyStringTable.rB() + grid.CurrentTable.QuoteQualifiedName(LazyStringTable.E()) + Logger.Ma + LazyStringTable.Rt();
+			List<PkField> pkFields = grid.CurrentTable.EnsurePrimaryKeys(GetActiveConnection());
 			// A true result from EnsurePrimaryKey aborts the action.
 			if (EnsurePrimaryKey(grid.CurrentTable, grid.DbColumns, pkFields))
 			{
 				return;
 			}
-			List<DBColumn> tableColumns = grid.CurrentTable.b();
+			List<DBColumn> tableColumns = grid.CurrentTable.GetPrimaryKeyColumns();
 			bool hasCondition = false;
 			foreach (DBColumn gridColumn in grid.DbColumns)
 			{
@@ -902,7 +902,7 @@ namespace QueryEditor
 				}
 				else
 				{
-					ShowTableDataAsync(grid.CurrentTable);
+					ShowTableData(grid.CurrentTable);
 					EnableAutoComplete();
 				}
 			}
@@ -955,7 +955,7 @@ namespace QueryEditor
 				return;
 			}
 			GetActiveConnection().ResolveTable(grid.CurrentTable, connectionParams.Plugin);
-			if (grid.CurrentTable.hn == null)
+			if (grid.CurrentTable.Columns == null)
 			{
 				Logger.A(Logger.LogLevel.Error2, LazyStringTable.BTt());
 				return;
@@ -970,9 +970,9 @@ namespace QueryEditor
 			{
 				rowIndex = hit.RowIndex;
 			}
-			List<DBColumn> columns = grid.GetDataSource().B();
-			grid.GetDataSource().a(grid.CurrentTable.hn);
-			List<PkField> pkFields = grid.CurrentTable.d(GetActiveConnection());
+			List<DBColumn> columns = grid.GetDataSource().GetColumns();
+			grid.GetDataSource().SetColumns(grid.CurrentTable.Columns);
+			List<PkField> pkFields = grid.CurrentTable.EnsurePrimaryKeys(GetActiveConnection());
 			if (EnsurePrimaryKey(grid.CurrentTable, columns, pkFields))
 			{
 				return;
@@ -986,7 +986,7 @@ namespace QueryEditor
 			// data.
 			if (grid == ResultGrid)
 			{
-				ShowTableDataAsync(grid.CurrentTable);
+				ShowTableData(grid.CurrentTable);
 			}
 		}
 
@@ -1083,7 +1083,7 @@ namespace QueryEditor
 				TableInfo table = GetObjectForNode(node);
 				if (table != null)
 				{
-					tableName = table.a(LazyStringTable.E());
+					tableName = table.QuoteQualifiedName(LazyStringTable.E());
 				}
 			}
 			// The action is chosen from the first file's extension alone. Any other dropped files
