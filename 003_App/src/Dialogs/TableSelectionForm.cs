@@ -235,7 +235,7 @@ namespace Dialogs
             buttonPanel.SuspendLayout();
             headerPanel.SuspendLayout();
             SuspendLayout();
-            objectList.ToggleOnDoubleClick(false);
+            objectList.ToggleOnDoubleClick = false;
             objectList.Dock = DockStyle.Fill;
             objectList.DrawMode = DrawMode.OwnerDrawFixed;
             objectList.FormattingEnabled = true;
