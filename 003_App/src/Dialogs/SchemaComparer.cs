@@ -332,7 +332,7 @@ internal class SchemaComparer : DiffSessionBase {
 			if (SourceConnection.Plugin == null) {
 				prefix = LazyStringTable.E();
 			} else {
-				prefix = SourceConnection.Plugin.D(
+				prefix = SourceConnection.Plugin.GetValue(
 					LazyStringTable.BfJ());
 			}
 

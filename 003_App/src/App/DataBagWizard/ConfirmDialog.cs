@@ -16,7 +16,7 @@ namespace App.DataBagWizard
 	/// The offline restore wizard: choose a backup file, the objects to restore and the restore
 	/// options, then restore them into the window's data source.
 	/// </summary>
-	public class ConfirmDialog : Form, DatabaseContext
+	internal class ConfirmDialog : Form, DatabaseContext
 	{
 		private readonly BackupJob job = new BackupJob();
 
