@@ -112,7 +112,7 @@ namespace App.DataBagWizard
             finishButton.Text = FinishText;
             // The name box holds the file's base name before the loop, so the loop can preselect a
             // table of the same name.
-            newTableNameBox.Text = FileHelper.GetBaseName(settings.FileName);
+            newTableNameBox.Text = FileHelper.GetBaseName(settings.FilePath);
 
             int matchIndex = -1;
             int index = 0;
@@ -120,10 +120,10 @@ namespace App.DataBagWizard
             {
                 // Columns are loaded for every table so each one can be flagged by whether its
                 // column count equals the file's.
-                targetDatabase.LoadColumns(table, parameters.Plugin);
+                targetDatabase.ResolveTable(table, parameters.Plugin);
                 tableList.AddItem(table, table.Columns != null && table.Columns.Count == settings.ColumnCount);
                 // Only the first table whose name matches the base name, ignoring case, is kept.
-                if (matchIndex == -1 && table.Name.Equals(newTableNameBox.Text, StringComparison.CurrentCultureIgnoreCase))
+                if (matchIndex == -1 && table.TableName.Equals(newTableNameBox.Text, StringComparison.CurrentCultureIgnoreCase))
                 {
                     matchIndex = index;
                 }
@@ -140,19 +140,19 @@ namespace App.DataBagWizard
 
             // CharacterCasing also forces the case of anything the user types later, not just this
             // initial text.
-            if (database.GetDriverProfile().ManuallyTypedTableNamesMustUpperCase())
+            if (database.GetConnectionInfo().ManuallyTypedTableNamesMustUpperCase())
             {
                 newTableNameBox.CharacterCasing = CharacterCasing.Upper;
-                newTableNameBox.Text = FileHelper.GetBaseName(settings.FileName).ToUpper();
+                newTableNameBox.Text = FileHelper.GetBaseName(settings.FilePath).ToUpper();
             }
-            else if (database.GetDriverProfile().ManuallyTypedTableNamesMustLowerCase())
+            else if (database.GetConnectionInfo().ManuallyTypedTableNamesMustLowerCase())
             {
                 newTableNameBox.CharacterCasing = CharacterCasing.Lower;
-                newTableNameBox.Text = FileHelper.GetBaseName(settings.FileName).ToLower();
+                newTableNameBox.Text = FileHelper.GetBaseName(settings.FilePath).ToLower();
             }
             else
             {
-                newTableNameBox.Text = FileHelper.GetBaseName(settings.FileName);
+                newTableNameBox.Text = FileHelper.GetBaseName(settings.FilePath);
             }
 
             statusLabel.Text = LazyStringTable.DefaultText();
@@ -162,10 +162,10 @@ namespace App.DataBagWizard
 
             // A script from the same backend can be reused. The file name inside it becomes the
             // placeholder, and Navigate swaps the placeholder for the typed table name.
-            if (targetDatabase.GetDriverProfile().BackendRdbmsName.Equals(settings.SourceRdbms))
+            if (targetDatabase.GetConnectionInfo().BackendRdbmsName.Equals(settings.Label))
             {
-                scriptEditor.Text = settings.CreateTableScript;
-                scriptEditor.Text = FileHelper.ReplaceText(scriptEditor.Text, settings.FileName, LazyStringTable.TableNamePlaceholder());
+                scriptEditor.Text = settings.Charset;
+                scriptEditor.Text = FileHelper.ReplaceText(scriptEditor.Text, settings.TableName, LazyStringTable.TableNamePlaceholder());
             }
             else
             {
@@ -217,7 +217,7 @@ namespace App.DataBagWizard
                     tableList.SetSelected(tableList.Items.Count - 1, true);
                     // Sets the transfer target on the new-table path. The existing-table path sets
                     // it in Navigate.
-                    targetTableName = table.GetQualifiedName(LazyStringTable.DefaultText());
+                    targetTableName = table.QuoteQualifiedName(LazyStringTable.DefaultText());
                 }
                 else
                 {
@@ -367,7 +367,7 @@ namespace App.DataBagWizard
                         }
                         else
                         {
-                            targetTableName = selected.GetQualifiedName(LazyStringTable.DefaultText());
+                            targetTableName = selected.QuoteQualifiedName(LazyStringTable.DefaultText());
                             tabControl.SelectTab(prePostPage);
                             backButton.Enabled = true;
                         }
@@ -587,7 +587,7 @@ namespace App.DataBagWizard
             targetTableGroup.TabIndex = 0;
             targetTableGroup.TabStop = false;
             targetTableGroup.Text = LazyStringTable.TargetTableGroupText();
-            tableList.ToggleOnDoubleClick(false);
+            tableList.ToggleOnDoubleClick = false;
             tableList.DrawMode = DrawMode.OwnerDrawFixed;
             tableList.FormattingEnabled = true;
             tableList.ItemHeight = 16;
