@@ -56,4 +56,7 @@ public class NodeData : ScriptOptions
 			NodeKind = JoinType.Cross;
 		}
 	}
+
+	/// <summary>What the node opens as, in the query editor's plugin tree.</summary>
+	public QueryEditor.DBEnum ObjectType;
 }

@@ -235,8 +235,8 @@ if (connectionParams.Plugin == null)
 Logger.A(this, Strings.APluginIsNotAvailableToRunThisFeatureYouCanOnlyRun);
 return;
 }
-var logic = connectionParams.Plugin.ln;
-if (!logic.A())
+var logic = connectionParams.Plugin.ScriptText;
+if (!logic.Dirty)
 {
 Logger.A(this, LazyStringTable.BUF() + EnsureConnection().GetConnectionInfo().BackendRdbmsName);
 return;
@@ -245,21 +245,21 @@ RunPluginPrerequisites();
 String clusterName = GetSqlText();
 // The setup commands run on the connection before the main command, each only when the plugin
 // supplies its text.
-if (logic.kX && !string.IsNullOrEmpty(logic.kw))
+if (logic.TitleVisible && !string.IsNullOrEmpty(logic.TitleText))
 {
-EnsureConnection().ExecuteSingleStatement(logic.A(ScriptTokens.ScriptTokenKind.akR, clusterName), (StringBuilder)null);
+EnsureConnection().ExecuteSingleStatement(logic.ResolveSlot(ScriptTokens.ScriptTokenKind.akR, clusterName), (StringBuilder)null);
 }
-if (!string.IsNullOrEmpty(logic.kx))
+if (!string.IsNullOrEmpty(logic.BodyText))
 {
-EnsureConnection().ExecuteSingleStatement(logic.A(ScriptTokens.ScriptTokenKind.akr, clusterName), (StringBuilder)null);
+EnsureConnection().ExecuteSingleStatement(logic.ResolveSlot(ScriptTokens.ScriptTokenKind.akr, clusterName), (StringBuilder)null);
 }
-String requestMethodCommand = logic.A(ScriptTokens.ScriptTokenKind.akS, clusterName);
+String requestMethodCommand = logic.ResolveSlot(ScriptTokens.ScriptTokenKind.akS, clusterName);
 // The main command runs only when it is non-blank, with auto-clear off and silent mode on.
 if (requestMethodCommand != null && requestMethodCommand.Trim().Length > 0)
 {
 AutoClearResults = false;
 IsSilentMode = true;
-DefaultResultTarget = (logic.kW ? ExecutionMode.Top : ExecutionMode.Left);
+DefaultResultTarget = (logic.BodyVisible ? ExecutionMode.Top : ExecutionMode.Left);
 RunQuery(requestMethodCommand);
 }
 }
@@ -529,7 +529,7 @@ Logger.a(ex.Message);
 }
 else
 {
-Logger.a(string.Format(Strings.UnableToGenerateExe, construct.aDz));
+Logger.a(string.Format(Strings.UnableToGenerateExe, construct.LastError));
 }
 }
 }

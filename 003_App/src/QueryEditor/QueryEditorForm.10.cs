@@ -437,7 +437,7 @@ namespace QueryEditor
             // plugin without trigger support, the node stays empty for good.
             node.Nodes.Clear();
             int tableIndex = node.Parent.Index;
-            if (connectionParams.Plugin == null || connectionParams.Plugin.Capabilities.SupportsTriggers == false)
+            if (connectionParams.Plugin == null || connectionParams.Plugin.TriggerTemplate.IsEnabled == false)
             {
                 return;
             }
@@ -751,7 +751,7 @@ namespace QueryEditor
                 // actual backend and the current plugin names a different backend.
                 if (connectionParams.Plugin != null && !connectionParams.Plugin.IsDefault() && PluginRegistry.GetInstance().FindByBackend(backendName) != null)
                 {
-                    if (!connectionParams.Plugin.GetBackendName().Equals(backendName))
+                    if (!connectionParams.Plugin.GetName().Equals(backendName))
                     {
                         connectionParams.Plugin = null;
                     }
@@ -1020,7 +1020,7 @@ namespace QueryEditor
                 return;
             }
 
-            if (connectionParams.Plugin != null && connectionParams.Plugin.GetBackendName().StartsWith(LazyStringTable.GetSchemaPluginPrefix(), StringComparison.OrdinalIgnoreCase))
+            if (connectionParams.Plugin != null && connectionParams.Plugin.GetName().StartsWith(LazyStringTable.GetSchemaPluginPrefix(), StringComparison.OrdinalIgnoreCase))
             {
                 // The schema inspector is created once, and its fix runs only on that first
                 // creation.

@@ -113,7 +113,7 @@ namespace QueryEditor
             {
                 return LazyStringTable.Empty();
             }
-            return EnsureConnection().GetDataSyncInfo(tableList, viewList, ConstraintList, false);
+            return EnsureConnection().GetSchemaText(tableList, viewList, ConstraintList, false);
         }
 
         public void StartBackgroundWork()
@@ -1116,7 +1116,7 @@ namespace QueryEditor
             TabPage page = new TabPage(LazyStringTable.ResultTabPrefix() + FetchLimit.ToString());
             page.Controls.Add(panel);
             // The icon reflects whether the result set is read-only.
-            if (resultSet.IsReadOnly())
+            if (resultSet.HasScriptParams())
             {
                 page.ImageIndex = 195;
             }

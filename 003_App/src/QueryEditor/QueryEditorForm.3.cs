@@ -57,7 +57,7 @@ namespace QueryEditor
             System.Windows.Forms.TabPage page = new System.Windows.Forms.TabPage(title);
             page.Controls.Add(grid);
             // The tab icon differs for editable and read-only result sets.
-            if (resultSet.IsEditable())
+            if (resultSet.HasScriptParams())
             { page.ImageIndex = 195; }
             else
             { page.ImageIndex = 53; }
@@ -402,7 +402,7 @@ namespace QueryEditor
         private bool EnsureExplainTable()
         {
             // No connection parameters means there is no plugin to ask for a script.
-            if (connectionParams == null) return false; string explainDdl = connectionParams.Plugin.SqlTemplates.GetExplainTableScript();
+            if (connectionParams == null) return false; string explainDdl = connectionParams.Plugin.GetValue("ExplainTableScript");
             // The script is passed through the formatter for this connection before it is split
             // into statements.
             if (string.IsNullOrEmpty(explainDdl)) return false; string script = App.Connections.SqlFormatter.Instance().BuildScript(connectionParams, EnsureConnection(), explainDdl, null, null); App.Connections.BatchExecutor batch = new App.Connections.BatchExecutor();

@@ -60,7 +60,7 @@ namespace QueryEditor
             detailsList.Items.Add(vi);
             // Extra metadata rows are added only when the plugin supplies this query object. A
             // failed query is logged, and the basic rows stay visible.
-            if (connectionParams.Plugin?.lm != null && connectionParams.Plugin.lm.Lj) {
+            if (connectionParams.Plugin?.IndexDetailsTemplate != null && connectionParams.Plugin.IndexDetailsTemplate.IsEnabled) {
                 var sqlObject = new IndexDefinition();
 
                 sqlObject.c(i.QuoteQualifiedName(LazyStringTable.E()));
@@ -68,7 +68,7 @@ namespace QueryEditor
                 sqlObject.b(i.TableName);
                 sqlObject.A(i.OwnerName);
 
-                var sql = connectionParams.Plugin.lm.LJ.A(sqlObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
+                var sql = connectionParams.Plugin.IndexDetailsTemplate.Generator.BuildColumnValues(sqlObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
                 var dm = new ResultTable();
                 var dCols = new List<DBColumn>();
                 dm.SetQueryBundle(new QueryBundle(sql));
@@ -156,7 +156,7 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags;
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
+            string sql = data.Generator.BuildColumnValues(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
@@ -183,7 +183,7 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags;
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
+            string sql = data.Generator.BuildColumnValues(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
@@ -212,8 +212,8 @@ namespace QueryEditor
             if (dt != null) {
                 array = dt.Tags;
             }
-            string sql = data.LJ.A(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
-            var sql2 = data.LJ.A(GetActiveConnection(), sql, 1);
+            string sql = data.Generator.BuildColumnValues(new IndexDefinition(), array, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
+            var sql2 = data.Generator.GenerateScript(GetActiveConnection(), sql, 1);
             SqlEditor.Text = sql2;
         }
 
@@ -222,7 +222,7 @@ namespace QueryEditor
             // Selected index 0 means a default row limit of 1000. Any other choice uses the combo
             // box text.
             sQLObject.A(FontSizeCombo.SelectedIndex == 0 ? "1000" : FontSizeCombo.Text);
-            string sql = data.LJ.A(sQLObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
+            string sql = data.Generator.BuildColumnValues(sQLObject, null, GetActiveConnection().LoadDataTypes(connectionParams.Plugin));
             IResultSet dv = new ResultTable();
             List<DBColumn> dBColumnList = new List<DBColumn>();
             dv.SetQueryBundle(new QueryBundle(sql));
@@ -240,8 +240,8 @@ namespace QueryEditor
                     };
                     dT.Tags = dv.GetRow(i3);
                     DataTreeNode dt = dT;
-                    if (data.akt) {
-                        dt.Payload = data.aks[0];
+                    if (data.IsExpanded) {
+                        dt.Payload = data.Children[0];
                     }
                     node.Nodes.Add(dt);
                 }

@@ -415,7 +415,7 @@ namespace QueryEditor
             // returned as is instead of the DSN list.
             if (connectionParams is null) return pluginDsn;
 
-            if (connectionParams.Plugin?.lM == null)
+            if (connectionParams.Plugin?.Catalogs == null)
             {
                 foreach (string s1 in availableDsn)
                 {
@@ -425,7 +425,7 @@ namespace QueryEditor
             }
             else
             {
-                return connectionParams.Plugin.lM;
+                return connectionParams.Plugin.Catalogs;
             }
 
             return pluginDsn;
@@ -471,12 +471,12 @@ namespace QueryEditor
             if (Logger.d() == false) return;
             // Plugin nodes are added only when the check passes and the plugin provides a
             // non-empty list.
-            if (connectionParams?.Plugin?.ll == null || connectionParams.Plugin.ll.Count == 0) return;
+            if (connectionParams?.Plugin?.ObjectNodes == null || connectionParams.Plugin.ObjectNodes.Count == 0) return;
 
-            List<NodeData> sortedJavaObjs = connectionParams.Plugin.ll;
+            List<NodeData> sortedJavaObjs = connectionParams.Plugin.ObjectNodes;
             foreach (NodeData javaObj in sortedJavaObjs)
             {
-                TreeNode node = new TreeNode(javaObj.aku)
+                TreeNode node = new TreeNode(javaObj.Label)
                 {
                     ImageIndex = 194,
                     SelectedImageIndex = 194,
@@ -814,7 +814,7 @@ namespace QueryEditor
             {
                 // Procedure details are added only when the plugin enables them and the procedure
                 // list is loaded.
-                if (connectionParams.Plugin.lO.Lj == true && ConstraintList != null)
+                if (connectionParams.Plugin.Scope.IsEnabled == true && ConstraintList != null)
                 {
                     foreach (ProcedureInfo bs in ConstraintList)
                     {

@@ -911,7 +911,7 @@ namespace QueryEditor
 		private void InsertTemplate(object sender, EventArgs e)
 		{
 			string sql = GetSqlText();
-			sql = EnsureConnection().A(sql);
+			sql = EnsureConnection().GetNativeSql(sql);
 			sqlEditor.ReplaceSelection(sql);
 		}
 

@@ -618,7 +618,7 @@ namespace QueryEditor
 				}
 				// The extended info node appears only for tables on a non-generic plugin that
 				// enables that feature.
-				if (kind == NodeKind.Table && connectionParams.Plugin != null && !connectionParams.Plugin.IsGeneric() && connectionParams.Plugin.Features.ShowExtendedInfo)
+				if (kind == NodeKind.Table && connectionParams.Plugin != null && !connectionParams.Plugin.IsDefault() && connectionParams.Plugin.GetValue("ShowExtendedInfo").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase))
 				{
 					childNode = new TreeNode(LazyStringTable.ExtendedInfoNode()) { ImageIndex = 55, SelectedImageIndex = 55, Tag = NodeKind.ExtendedInfo };
 					AddLoadingPlaceholder(childNode);

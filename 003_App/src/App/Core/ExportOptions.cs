@@ -5,6 +5,7 @@ using System.Xml;
 using Controls;
 using Data.Generation;
 using WinSQL.Logic;
+using Dialogs2;
 
 namespace App.Core
 {
@@ -133,6 +134,133 @@ namespace App.Core
                 IsEnabled = !string.IsNullOrEmpty(text),
                 Generator = new ScriptBuilder { Template = text }
             };
+        }
+
+        // The parts of the plugin the query editor reads (h8). They come from the same values as
+        // the templates above: a value named like the member; lists the file does not fill stay
+        // empty.
+
+        /// <summary>
+        /// Kinds of task a plugin adds to the query editor: to its toolbar menu or to the
+        /// "additional tasks" submenu.
+        /// </summary>
+        public enum PluginType
+        {
+            ApplicationMenu,
+            QueryMenu
+        }
+
+        private readonly Dictionary<PluginType, List<ScheduleBlock>> tasks = new Dictionary<PluginType, List<ScheduleBlock>>();
+
+        /// <summary>Extra rows for the index details, filled from an IndexDefinition.</summary>
+        public ScriptOptions IndexDetailsTemplate
+        {
+            get { return LoadTemplate(nameof(IndexDetailsTemplate)); }
+        }
+
+        /// <summary>
+        /// The plugin's script command: two setup statements (title, body) and the command itself
+        /// (footer), each with the connection's text put in; Dirty is set when the plugin has one.
+        /// </summary>
+        public ScriptTokens ScriptText
+        {
+            get
+            {
+                return new ScriptTokens
+                {
+                    Dirty = !string.IsNullOrEmpty(GetValue(nameof(ScriptText))),
+                    TitleVisible = !string.IsNullOrEmpty(GetValue("ScriptSetup")),
+                    TitleText = GetValue("ScriptSetup"),
+                    BodyText = GetValue("ScriptPrepare"),
+                    BodyVisible = GetValue("ScriptResultsOnTop").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase),
+                    FooterText = GetValue(nameof(ScriptText))
+                };
+            }
+        }
+
+        /// <summary>The catalogs the plugin lists in place of the driver's; null when it lists none.</summary>
+        public List<SelectableItem> Catalogs;
+
+        /// <summary>The plugin's own tree nodes, shown under the connection's root node.</summary>
+        public List<NodeData> ObjectNodes = new List<NodeData>();
+
+        public bool IsDefault()
+        {
+            return GetValue("Default").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public List<ScheduleBlock> GetByType(PluginType type)
+        {
+            List<ScheduleBlock> list;
+            if (!tasks.TryGetValue(type, out list))
+            {
+                list = new List<ScheduleBlock>();
+                tasks[type] = list;
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The task with that menu text, of either kind; null when the plugin has none.
+        /// </summary>
+        public ScheduleBlock FindCallback(string name)
+        {
+            foreach (List<ScheduleBlock> list in tasks.Values)
+            {
+                foreach (ScheduleBlock block in list)
+                {
+                    if (block.ScheduleName == name)
+                    {
+                        return block;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Adds the statements that must run before an explain, one a line of the plugin's value;
+        /// returns whether there are any.
+        /// </summary>
+        public bool FindCallbacksForExplainPrerequisites(List<string> list)
+        {
+            foreach (string line in GetValue("ExplainPrerequisites").Split('\n'))
+            {
+                if (line.Trim().Length > 0)
+                {
+                    list.Add(line.Trim());
+                }
+            }
+            return list.Count > 0;
+        }
+
+        /// <summary>
+        /// The plugin node with that label, searched through the children too; null when none.
+        /// </summary>
+        public NodeData FindNodeData(string label)
+        {
+            return FindNodeData(ObjectNodes, label);
+        }
+
+        private static NodeData FindNodeData(List<NodeData> nodes, string label)
+        {
+            if (nodes == null)
+            {
+                return null;
+            }
+            foreach (NodeData node in nodes)
+            {
+                if (node.Label == label)
+                {
+                    return node;
+                }
+                NodeData child = FindNodeData(node.Children, label);
+                if (child != null)
+                {
+                    return child;
+                }
+            }
+            return null;
         }
     }
 }

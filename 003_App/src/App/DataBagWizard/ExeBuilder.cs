@@ -17,6 +17,9 @@ namespace App.DataBagWizard
     {
         private const string EndMark = "WSQLDATA";
 
+        /// <summary>The message of the last failed build.</summary>
+        internal string LastError;
+
         /// <summary>
         /// Returns false, with the error shown, when the executable cannot be written.
         /// </summary>
@@ -37,6 +40,7 @@ namespace App.DataBagWizard
             }
             catch (Exception ex)
             {
+                LastError = ex.Message;
                 Logger.ShowError(ex.Message);
                 return false;
             }
