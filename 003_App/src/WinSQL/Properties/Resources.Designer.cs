@@ -372,5 +372,815 @@ namespace WinSQL.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff1DB {
+            get {
+                return ResourceManager.GetString("DBDiff1DB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff1Plugin {
+            get {
+                return ResourceManager.GetString("DBDiff1Plugin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff1Pwd {
+            get {
+                return ResourceManager.GetString("DBDiff1Pwd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff1Uid {
+            get {
+                return ResourceManager.GetString("DBDiff1Uid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff2DB {
+            get {
+                return ResourceManager.GetString("DBDiff2DB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff2Plugin {
+            get {
+                return ResourceManager.GetString("DBDiff2Plugin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff2Pwd {
+            get {
+                return ResourceManager.GetString("DBDiff2Pwd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiff2UID {
+            get {
+                return ResourceManager.GetString("DBDiff2UID", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffCS {
+            get {
+                return ResourceManager.GetString("DBDiffCS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffCmpViews {
+            get {
+                return ResourceManager.GetString("DBDiffCmpViews", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffExcCol {
+            get {
+                return ResourceManager.GetString("DBDiffExcCol", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffExcTbl {
+            get {
+                return ResourceManager.GetString("DBDiffExcTbl", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffExcView {
+            get {
+                return ResourceManager.GetString("DBDiffExcView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffGenDrp {
+            get {
+                return ResourceManager.GetString("DBDiffGenDrp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffImage {
+            get {
+                return ResourceManager.GetString("DBDiffImage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffIncCol {
+            get {
+                return ResourceManager.GetString("DBDiffIncCol", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffIncTbl {
+            get {
+                return ResourceManager.GetString("DBDiffIncTbl", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffIncView {
+            get {
+                return ResourceManager.GetString("DBDiffIncView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffPTF {
+            get {
+                return ResourceManager.GetString("DBDiffPTF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffReportXslt {
+            get {
+                return ResourceManager.GetString("DBDiffReportXslt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffSFile {
+            get {
+                return ResourceManager.GetString("DBDiffSFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffUST {
+            get {
+                return ResourceManager.GetString("DBDiffUST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffUSV {
+            get {
+                return ResourceManager.GetString("DBDiffUSV", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DBDiffVObj {
+            get {
+                return ResourceManager.GetString("DBDiffVObj", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DataDiffReportXslt {
+            get {
+                return ResourceManager.GetString("DataDiffReportXslt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DbdFldrMsg {
+            get {
+                return ResourceManager.GetString("DbdFldrMsg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string DbdFldrStru {
+            get {
+                return ResourceManager.GetString("DbdFldrStru", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Empty {
+            get {
+                return ResourceManager.GetString("Empty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string EncKey {
+            get {
+                return ResourceManager.GetString("EncKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string FileNamePrefix2 {
+            get {
+                return ResourceManager.GetString("FileNamePrefix2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string FileNamePrefix3 {
+            get {
+                return ResourceManager.GetString("FileNamePrefix3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string N {
+            get {
+                return ResourceManager.GetString("N", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string PeriodWithWhitespace {
+            get {
+                return ResourceManager.GetString("PeriodWithWhitespace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock1 {
+            get {
+                return ResourceManager.GetString("ReportBlock1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock10 {
+            get {
+                return ResourceManager.GetString("ReportBlock10", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock11 {
+            get {
+                return ResourceManager.GetString("ReportBlock11", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock12 {
+            get {
+                return ResourceManager.GetString("ReportBlock12", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock13 {
+            get {
+                return ResourceManager.GetString("ReportBlock13", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock14 {
+            get {
+                return ResourceManager.GetString("ReportBlock14", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock15 {
+            get {
+                return ResourceManager.GetString("ReportBlock15", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock16 {
+            get {
+                return ResourceManager.GetString("ReportBlock16", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock17 {
+            get {
+                return ResourceManager.GetString("ReportBlock17", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock18 {
+            get {
+                return ResourceManager.GetString("ReportBlock18", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock2 {
+            get {
+                return ResourceManager.GetString("ReportBlock2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock3 {
+            get {
+                return ResourceManager.GetString("ReportBlock3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock4 {
+            get {
+                return ResourceManager.GetString("ReportBlock4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock5 {
+            get {
+                return ResourceManager.GetString("ReportBlock5", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock6 {
+            get {
+                return ResourceManager.GetString("ReportBlock6", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock7 {
+            get {
+                return ResourceManager.GetString("ReportBlock7", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock8 {
+            get {
+                return ResourceManager.GetString("ReportBlock8", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportBlock9 {
+            get {
+                return ResourceManager.GetString("ReportBlock9", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportFooterText {
+            get {
+                return ResourceManager.GetString("ReportFooterText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeader1 {
+            get {
+                return ResourceManager.GetString("ReportHeader1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeader2 {
+            get {
+                return ResourceManager.GetString("ReportHeader2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeader3 {
+            get {
+                return ResourceManager.GetString("ReportHeader3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeader4 {
+            get {
+                return ResourceManager.GetString("ReportHeader4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeader5 {
+            get {
+                return ResourceManager.GetString("ReportHeader5", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeaderNameEnd {
+            get {
+                return ResourceManager.GetString("ReportHeaderNameEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportHeaderNameStart {
+            get {
+                return ResourceManager.GetString("ReportHeaderNameStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ReportTitleText {
+            get {
+                return ResourceManager.GetString("ReportTitleText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string XSLTFile {
+            get {
+                return ResourceManager.GetString("XSLTFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string XSLTFldr {
+            get {
+                return ResourceManager.GetString("XSLTFldr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string XSLTSubFldr {
+            get {
+                return ResourceManager.GetString("XSLTSubFldr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Y {
+            get {
+                return ResourceManager.GetString("Y", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string asHtmlIn {
+            get {
+                return ResourceManager.GetString("asHtmlIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string boldTagEnd {
+            get {
+                return ResourceManager.GetString("boldTagEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string boldTagStart {
+            get {
+                return ResourceManager.GetString("boldTagStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string colonWithSpace {
+            get {
+                return ResourceManager.GetString("colonWithSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string divIdStyle {
+            get {
+                return ResourceManager.GetString("divIdStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string divStyleHeaderOff {
+            get {
+                return ResourceManager.GetString("divStyleHeaderOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string divStyleHeaderOn {
+            get {
+                return ResourceManager.GetString("divStyleHeaderOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string encodingUTF {
+            get {
+                return ResourceManager.GetString("encodingUTF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerBark {
+            get {
+                return ResourceManager.GetString("headerBark", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerTableEnd {
+            get {
+                return ResourceManager.GetString("headerTableEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerTableGreater {
+            get {
+                return ResourceManager.GetString("headerTableGreater", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerTableLesser {
+            get {
+                return ResourceManager.GetString("headerTableLesser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerTableStart {
+            get {
+                return ResourceManager.GetString("headerTableStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string headerTbodyStart {
+            get {
+                return ResourceManager.GetString("headerTbodyStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableEnd {
+            get {
+                return ResourceManager.GetString("tableEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableEndAngleBracket {
+            get {
+                return ResourceManager.GetString("tableEndAngleBracket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableEndForBorder {
+            get {
+                return ResourceManager.GetString("tableEndForBorder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableEndTr {
+            get {
+                return ResourceManager.GetString("tableEndTr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableStartBorder {
+            get {
+                return ResourceManager.GetString("tableStartBorder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string tableStartWidth {
+            get {
+                return ResourceManager.GetString("tableStartWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string thStartHtml {
+            get {
+                return ResourceManager.GetString("thStartHtml", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string trRw0 {
+            get {
+                return ResourceManager.GetString("trRw0", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string trStart {
+            get {
+                return ResourceManager.GetString("trStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string trStartHtml {
+            get {
+                return ResourceManager.GetString("trStartHtml", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string trStartLwRw1 {
+            get {
+                return ResourceManager.GetString("trStartLwRw1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string xmlVersion {
+            get {
+                return ResourceManager.GetString("xmlVersion", resourceCulture);
+            }
+        }
+        
     }
 }

@@ -8818,5 +8818,77 @@ namespace WinSQL.Properties {
             }
         }
         
+        internal static string AskOverwrite {
+            get {
+                return ResourceManager.GetString("AskOverwrite", resourceCulture);
+            }
+        }
+        
+        internal static string BackupFileExtension {
+            get {
+                return ResourceManager.GetString("BackupFileExtension", resourceCulture);
+            }
+        }
+        
+        internal static string DirectoryNotExists {
+            get {
+                return ResourceManager.GetString("DirectoryNotExists", resourceCulture);
+            }
+        }
+        
+        internal static string DirectoryNotExistsSuffix {
+            get {
+                return ResourceManager.GetString("DirectoryNotExistsSuffix", resourceCulture);
+            }
+        }
+        
+        internal static string Log {
+            get {
+                return ResourceManager.GetString("Log", resourceCulture);
+            }
+        }
+        
+        internal static string OpenFileExplorerFailed {
+            get {
+                return ResourceManager.GetString("OpenFileExplorerFailed", resourceCulture);
+            }
+        }
+        
+        internal static string OpenTheLogFile {
+            get {
+                return ResourceManager.GetString("OpenTheLogFile", resourceCulture);
+            }
+        }
+        
+        internal static string SaveAnOfflineBackup {
+            get {
+                return ResourceManager.GetString("SaveAnOfflineBackup", resourceCulture);
+            }
+        }
+        
+        internal static string StoredProcedure {
+            get {
+                return ResourceManager.GetString("StoredProcedure", resourceCulture);
+            }
+        }
+        
+        internal static string Table {
+            get {
+                return ResourceManager.GetString("Table", resourceCulture);
+            }
+        }
+        
+        internal static string TheFileExists {
+            get {
+                return ResourceManager.GetString("TheFileExists", resourceCulture);
+            }
+        }
+        
+        internal static string Working {
+            get {
+                return ResourceManager.GetString("Working", resourceCulture);
+            }
+        }
+        
     }
 }
