@@ -103,7 +103,7 @@ namespace App.DataBagWizard{
             viewsCheckBox.Checked = true;
             BindEvents();
             fileNameTextBox.Text = GenerateDefaultFile(cph.Dsn);
-            objectList.Images(ImageCatalog.GetInstance().GetImageList());
+            objectList.Images = ImageCatalog.GetInstance().GetImageList();
             objectList.CheckOnClick = true;
             objectList.CreateContextMenu();
             ObjectTypes();
@@ -135,21 +135,21 @@ namespace App.DataBagWizard{
             objectList.Items.Clear();
             if (tablesCheckBox.Checked && tables != null){
                 foreach (TableInfo bu in tables){
-                    ListItem ds = new ListItem(Properties.Strings.Table, bu.GetDisplayName(Properties.Strings.Ready), 57, bu);
+                    ListItem ds = new ListItem(Properties.Strings.Table, bu.QuoteQualifiedName(Properties.Strings.Ready), 57, bu);
                     objectList.Items.Add(ds);
                 }
             }
 
             if (viewsCheckBox.Checked && views != null){
                 foreach (TableInfo bu in views){
-                    ListItem ds = new ListItem(Properties.Strings.View, bu.GetDisplayName(Properties.Strings.Ready), 192, bu);
+                    ListItem ds = new ListItem(Properties.Strings.View, bu.QuoteQualifiedName(Properties.Strings.Ready), 192, bu);
                     objectList.Items.Add(ds);
                 }
             }
 
             if (proceduresCheckBox.Checked && procedures != null){
                 foreach (ProcedureInfo bu2 in procedures){
-                    ListItem ds = new ListItem(Properties.Strings.StoredProcedure, bu2.GetDisplayName(Properties.Strings.Ready), 63, bu2);
+                    ListItem ds = new ListItem(Properties.Strings.StoredProcedure, bu2.GetQualifiedName(Properties.Strings.Ready), 63, bu2);
                     objectList.Items.Add(ds);
                 }
             }
@@ -238,9 +238,9 @@ namespace App.DataBagWizard{
                         ListItem ds = item as ListItem;
                         if (ds == null) continue;
                         TableInfo bu = ds.GetTag() as TableInfo;
-                        if (bu != null && bu.ObjectType.Equals(Properties.Strings.Table, StringComparison.OrdinalIgnoreCase))
+                        if (bu != null && bu.ObjectKind.Equals(Properties.Strings.Table, StringComparison.OrdinalIgnoreCase))
                             exportTables.Add(bu);
-                        else if (bu != null && bu.ObjectType.Equals(Properties.Strings.View, StringComparison.OrdinalIgnoreCase))
+                        else if (bu != null && bu.ObjectKind.Equals(Properties.Strings.View, StringComparison.OrdinalIgnoreCase))
                             exportViews.Add(bu);
                         else{
                             ProcedureInfo bu2 = ds.GetTag() as ProcedureInfo;
