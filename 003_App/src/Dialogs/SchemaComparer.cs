@@ -677,13 +677,13 @@ internal class SchemaComparer : DiffSessionBase {
 			TableInfo source, TableInfo target, ComparisonBase progress) {
 			int result = 1;
 			// Triggers are compared only when both sides have a plugin and both plugins return the
-			// same B(); otherwise the cell shows ReportTitle.
+			// same GetKey(); otherwise the cell shows ReportTitle.
 			if (SourceConnection.Plugin == null || TargetConnection.Plugin == null) return 2;
             if (!this.IsOptionEnabled(ScriptObjectOptions.Tables, ScriptObjectOptions.Triggers)) {
 				return 2;
 			}
-			if (SourceConnection.Plugin.B() !=
-			    TargetConnection.Plugin.B()) {
+			if (SourceConnection.Plugin.GetKey() !=
+			    TargetConnection.Plugin.GetKey()) {
 				return 2;
 			}
 			progress?.Invoke(
