@@ -193,11 +193,11 @@ namespace App.DataBagWizard
       updater.statusText = null;
       TableInfo table = item as TableInfo;
       if (table != null)
-        updater.statusText = table.ObjectKind.Equals(Resources2.LazyStringTable.GetTableTypeText()) ? table.BuildCreateTableScript(database, exportOptions, false) : table.GetDefinition(database, exportOptions);
+        updater.statusText = table.ObjectKind.Equals(Resources2.LazyStringTable.GetTableTypeText()) ? table.BuildCreateTableScript(database, exportOptions, false) : table.RenderAlterTemplate(database, exportOptions);
       ProcedureInfo procedure = item as ProcedureInfo;
       if (procedure != null)
       {
-        updater.statusText = procedure.GetDefinition(database, exportOptions);
+        updater.statusText = procedure.BuildCondition(database, exportOptions);
       }
       TriggerEntry trigger = item as TriggerEntry;
       if (trigger != null)
@@ -352,7 +352,7 @@ namespace App.DataBagWizard
         {
           break;
         }
-        string definition = procedure.GetDefinition(database, exportOptions);
+        string definition = procedure.BuildCondition(database, exportOptions);
         // Objects with no readable definition are skipped and never match.
         if (string.IsNullOrEmpty(definition))
         {
@@ -496,7 +496,7 @@ namespace App.DataBagWizard
         {
           break;
         }
-        string definition = view.GetDefinition(database, exportOptions);
+        string definition = view.RenderAlterTemplate(database, exportOptions);
         if (string.IsNullOrEmpty(definition))
         {
           continue;

@@ -321,7 +321,7 @@ namespace App.DataBagWizard {
                             output.WriteLine(LazyStringTable.ViewNameLabel() + table.QuoteQualifiedName(LazyStringTable.Empty()));
                             output.WriteLine(LazyStringTable.AtLabel() + DateTime.Now.ToLongTimeString());
                             output.WriteLine(AppSettings.GetInstance().GetScriptOptions().Separator);
-                            output.WriteLine(table.GenerateViewScript(database, exportOptions));
+                            output.WriteLine(table.RenderAlterTemplate(database, exportOptions));
                         }
 
                         // progress report
@@ -333,7 +333,7 @@ namespace App.DataBagWizard {
                         output.WriteLine(LazyStringTable.ProcedureNameLabel() + procedure.GetQualifiedName(LazyStringTable.Empty()));
                         output.WriteLine(LazyStringTable.AtLabel() + DateTime.Now.ToLongTimeString());
                         output.WriteLine(AppSettings.GetInstance().GetScriptOptions().Separator);
-                        output.WriteLine(procedure.GenerateScript(database, exportOptions));
+                        output.WriteLine(procedure.BuildCondition(database, exportOptions));
 
                         // progress report
                         ReportProgress(++count, LazyStringTable.CompletingLabel() + procedure.GetQualifiedName(LazyStringTable.Empty()));
