@@ -614,7 +614,7 @@ namespace QueryEditor
                 // Where a result set goes depends on both the current and the default result
                 // target. A Left or Top default overrides the current target, and any combination
                 // not listed records 0 rows.
-                if ((ResultTarget == ExecutionMode.Bottom && DefaultResultTarget == ExecutionMode.Bottom) || DefaultResultTarget == ExecutionMode.Left)
+                if ((ResultTarget == ExecutionMode.Left && DefaultResultTarget == ExecutionMode.Bottom) || DefaultResultTarget == ExecutionMode.Left)
                 {
                     rows = this.ExecuteQuery(status, true, bundle);
                 }
