@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using App.Connections;
+using App.Core;
+using App.History;
+using Controls;
+using Data.Generation;
+using Dialogs;
+using Dialogs2;
+using QueryEditor;
+using Resources2;
+using WinSQL.Gui;
+using WinSQL.Logic;
+using Xunit;
+
+namespace App.Tests
+{
+    // Issue 6: export, import, printing and code generation, run against the DSN AppTest.
+    public class ExportImportTests
+    {
+        private static Database3 Connect()
+        {
+            Database3 db = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.Odbc);
+            ColumnStatusBase status = db.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" });
+            Assert.True(status.IsAcceptable(true), status.GetDisplayName());
+            return db;
+        }
+
+        private static void Run(Database3 db, string sql)
+        {
+            StringBuilder errors = new StringBuilder();
+            Assert.True(db.ExecuteSingleStatement(sql, errors), errors.ToString());
+        }
+
+        private static ResultTable Query(Database3 db, string sql, List<DBColumn> columns)
+        {
+            ResultTable rows = new ResultTable();
+            Assert.True(db.ExecuteAndFill(new QueryBundle(sql, null), rows, columns).IsAcceptable(true));
+            rows.SetOptions(db);
+            rows.SetColumns(columns);
+            return rows;
+        }
+
+        private static string TempFile(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "apptest-export");
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.Delete(path);
+            return path;
+        }
+
+        private static Database3 SourceTable(string table)
+        {
+            Database3 db = Connect();
+            Run(db, "DROP TABLE IF EXISTS " + table);
+            Run(db, "CREATE TABLE " + table + " (id integer primary key, name varchar(20))");
+            Run(db, "INSERT INTO " + table + " VALUES (1, 'one'), (2, 'two'), (3, 'three')");
+            return db;
+        }
+
+        // Job 17: a query's rows exported from the result grid to CSV: one header line and one line per row, each
+        // value between the CSV qualifiers and separated by the CSV separator (both hidden strings).
+        [Fact]
+        public void GridRowsExportToCsvAndReadBack()
+        {
+            Database3 db = SourceTable("h5_csv");
+            ResultTable rows = Query(db, "SELECT id, name FROM h5_csv ORDER BY id", new List<DBColumn>());
+            string file = TempFile("rows.csv");
+
+            Assert.True(new FilterableDataGrid(rows).ExportData(FilterableDataGrid.CopyMode.Csv, file, false));
+
+            string q = LazyStringTable.l(), sep = LazyStringTable.PI();
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(4, lines.Length);
+            Assert.Equal(q + "id" + q + sep + q + "name" + q, lines[0]);
+            Assert.Equal(q + "2" + q + sep + q + "two" + q, lines[2]);
+            // Xml is one of the grid's copy modes that no export branch handles.
+            Assert.False(new FilterableDataGrid(rows).ExportData(FilterableDataGrid.CopyMode.Xml, TempFile("rows.xml"), false));
+        }
+
+        // Job 36: the same rows as INSERT statements through ScriptExporter, the engine of the INSERT script dialogs:
+        // one VALUES list per row with each value formatted by its column, and the record count at the end.
+        [Fact]
+        public void QueryRowsExportToInsertStatementsAndReadBack()
+        {
+            Database3 db = SourceTable("h5_ins");
+            List<DBColumn> columns = new List<DBColumn>();
+            ResultTable rows = Query(db, "SELECT id, name FROM h5_ins ORDER BY id", columns);
+            string file = TempFile("rows.sql");
+
+            string result = new ScriptExporter(db, null, null).Export(new ExportToScriptDataHolder
+            {
+                InputQuery = "SELECT id, name FROM h5_ins ORDER BY id",
+                TargetTableName = "h5_copy",
+                TargetFileName = file
+            });
+
+            Assert.Equal(LazyStringTable.ScriptSavedMessage() + file, result);
+            string[] lines = File.ReadAllLines(file);
+            for (int row = 0; row < rows.RowCount(); row++)
+            {
+                string values = LazyStringTable.ValuesClause() + columns[0].FormatFieldValue(rows.GetCell(0, row)) + LazyStringTable.ListSeparator()
+                    + columns[1].FormatFieldValue(rows.GetCell(1, row)) + LazyStringTable.CloseParenthesis();
+                Assert.Contains(values, lines);
+            }
+            Assert.Equal(LazyStringTable.TotalRecordsLabel() + "3", lines.Last());
+            // Without a connection the exporter answers with its message instead of a script.
+            Assert.Equal(LazyStringTable.NoConnectionMessage(), new ScriptExporter(null, null, null).Export(new ExportToScriptDataHolder()));
+        }
+
+        // Job 37: a delimited file with a header imported into a new table, the way the import wizard runs it; the
+        // rows in the table are counted and match the runner's own count. The INSERT it prepares is built from
+        // hidden SQL keywords, so the driver refuses it and no row is written; the refusal is logged, not thrown.
+        [Fact]
+        public void DelimitedFileWithHeaderImportsIntoNewTable()
+        {
+            Database3 db = Connect();
+            Run(db, "DROP TABLE IF EXISTS h5_import");
+            Run(db, "CREATE TABLE h5_import (id integer, name varchar(20))");
+            string file = TempFile("import.csv");
+            File.WriteAllText(file, "id,name\n10,ten\n11,\"eleven, 11\"\n12,twelve\n");
+
+            TextImportRunner runner = new TextImportRunner(db) { TableName = "h5_import", SkipRows = 2, DataSourceName = "AppTest" };
+            runner.Execute(new DelimitedTextReader(file, ",", "\"", 1), false);
+
+            ResultTable count = Query(db, "SELECT count(*) FROM h5_import", new List<DBColumn>());
+            Assert.False(runner.HasFailed);
+            Assert.True(runner.GetProgress().IsFinished);
+            Assert.Equal(runner.GetProgress().RowsWritten.ToString(), count.GetCell(0, 0));
+            Assert.Equal("0", count.GetCell(0, 0));
+            Assert.NotEqual(string.Empty, LogRecorder.GetInstance().GetErrors());
+        }
+
+        // Job 33: the export wizard hands TableExporter a settings file (CreateSettings, then Export). The settings'
+        // element names are hidden strings, so writing the file fails, and a run without a readable file ends in
+        // FileFailed before any connection is made.
+        [Fact]
+        public void TableCopiedThroughTableExporterAsTheWizardDrivesIt()
+        {
+            Database3 db = SourceTable("h5_from");
+            Run(db, "DROP TABLE IF EXISTS h5_to");
+            Run(db, "CREATE TABLE h5_to (id integer primary key, name varchar(20))");
+            ExportSettings settings = new ExportSettings
+            {
+                Mode = ExportSettings.ExportMode.Full,
+                SourceDsn = "AppTest", SourceUser = "apptest", SourcePassword = "apptest",
+                TargetDsn = "AppTest", TargetUser = "apptest", TargetPassword = "apptest",
+                Query = "SELECT id, name FROM h5_from",
+                TargetTable = "INSERT INTO h5_to (id, name) VALUES (?, ?)"
+            };
+            settings.GetColumns().Add(new ExportSettings.ColumnSpec { ColumnName = "id", IncludeFlag = 1 });
+            settings.GetColumns().Add(new ExportSettings.ColumnSpec { ColumnName = "name", IncludeFlag = 1 });
+            string file = TempFile("copy.wet");
+
+            Assert.Throws<System.Xml.XmlException>(() => settings.SaveSettings(file));
+            ExportResult result = new TableExporter().Export(file, null);
+
+            Assert.Equal(ExportStatus.FileFailed, result.Status);
+            Assert.Equal("0", Query(db, "SELECT count(*) FROM h5_to", new List<DBColumn>()).GetCell(0, 0));
+        }
+
+        // Job 32: the code generator dialog asks the factory for the C# generator and reads its settings first. The
+        // setting names are hidden strings that all read alike, so the settings list refuses the second one.
+        [Fact]
+        public void CSharpDataAccessCodeStopsAtTheHiddenSettingNames()
+        {
+            Database3 db = SourceTable("h5_gen");
+            BaseCodeGenerator generator = EmitterFactory.Create(TemplateKind.CSharp, db, null, new CodeGenOptions());
+
+            Assert.IsType<YamlEmitter>(generator);
+            Assert.IsType<TextEmitter>(EmitterFactory.Create(TemplateKind.Java, db, null, new CodeGenOptions()));
+            Assert.IsType<BinaryEmitter>(EmitterFactory.Create(TemplateKind.Php5, db, null, new CodeGenOptions()));
+            Assert.Throws<ArgumentException>(() => generator.ReadSortedList("h5_gen"));
+        }
+
+        // Job 22: a result printed to a print preview. The preview pages are laid out by the report's document (the
+        // one PrintReport hands its PrintPreviewDialog; taken here so no modal dialog runs in the test). Laying out
+        // a page draws the header, whose "printed at" time uses a hidden date format, which .NET refuses.
+        [Fact]
+        public void ResultPrintsToPrintPreviewUntilTheHiddenDateFormat()
+        {
+            Database3 db = SourceTable("h5_print");
+            ExportOptions options = new ExportOptions { Title = "Rows", Format = ReportFormat2.Grid, ColumnWidths = new[] { 80, 120 } };
+            options.DataSource = Query(db, "SELECT id, name FROM h5_print ORDER BY id", new List<DBColumn>());
+            ReportPrinter printer = new ReportPrinter();
+            System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(ReportPrinter).GetField("options", field).SetValue(printer, options);
+            PrintDocument document = (PrintDocument) typeof(ReportPrinter).GetField("document", field).GetValue(printer);
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+
+            Assert.Throws<FormatException>(() => document.Print());
+        }
+
+        // Jobs 18 and 38: opening a result in Excel and reading a workbook go through Excel's COM automation, which
+        // Mono refuses; Open reports it as text and ReadSheets as an exception with that text.
+        [Fact]
+        public void ExcelAutomationReportsThatItIsNotAvailable()
+        {
+            App.Connections.ExportDialog excel = new App.Connections.ExportDialog();
+
+            Assert.NotNull(excel.Open(false, ""));
+            Assert.False(excel.Visible);
+            Assert.Throws<Exception>(() => excel.ReadSheets(TempFile("book.xlsx")));
+        }
+    }
+}
