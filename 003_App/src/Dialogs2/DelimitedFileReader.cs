@@ -36,7 +36,7 @@ namespace Dialogs2
         {
             if (stream != null)
             {
-                stream.A();
+                stream.Close();
             }
         }
 
@@ -95,7 +95,7 @@ namespace Dialogs2
             else
             {
                 // Applied only after a successful open, so a failed stream is never configured.
-                stream.A(settings.PayloadSize);
+                stream.Seek(settings.PayloadSize);
                 return null;
             }
         }
@@ -125,7 +125,7 @@ namespace Dialogs2
                 for (ushort column = 0; column < settings.ColumnCount; column++)
                 {
                     string field;
-                    int read = stream.A(out field);
+                    int read = stream.ReadString(out field);
                     // A short row fails the whole read and reports the zero-based row and column
                     // where data ran out.
                     if (read == -1)

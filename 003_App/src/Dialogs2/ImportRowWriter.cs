@@ -101,15 +101,15 @@ namespace Dialogs2
             // be told apart downstream.
             if (value == null || value.Equals(LazyStringTable.qZ()))
             {
-                output.a(LazyStringTable.ayc());
+                output.WriteString(LazyStringTable.ayc());
             }
             else if (columns[column].IsDateType() && WinSqlPref.GetInstance().EscapeDateDuringTextImport)
             {
-                output.a(LazyStringTable.xK() + value + LazyStringTable.xI());
+                output.WriteString(LazyStringTable.xK() + value + LazyStringTable.xI());
             }
             else
             {
-                output.a(value);
+                output.WriteString(value);
             }
         }
 

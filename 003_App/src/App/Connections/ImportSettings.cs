@@ -41,7 +41,7 @@ namespace App.Connections
 			if (Table != null && Table.Columns != null && Table.Columns.Count != 0)
 			{
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append(Resources2.LazyStringTable.GetString1693()).Append(database.A(tableName, false)).Append(Resources2.LazyStringTable.GetString1544()).Append(Logger.NewLine);
+				stringBuilder.Append(Resources2.LazyStringTable.GetString1693()).Append(database.QuoteIdentifiers(tableName, false)).Append(Resources2.LazyStringTable.GetString1544()).Append(Logger.NewLine);
 				StringBuilder stringBuilder2 = new StringBuilder();
 				bool flag = true;
 				foreach (DBColumn dbcolumn in Table.Columns)
@@ -74,7 +74,7 @@ namespace App.Connections
 			}
 			VirtualDataGrid grid = new VirtualDataGrid();
 			grid.BindDataSource(GetValueGrid());
-			return grid.BuildInsertStatement(tableName, database.E().BackendRdbmsName, null);
+			return grid.BuildInsertStatement(tableName, database.GetConnectionInfo().BackendRdbmsName, null);
 		}
 
 		/// <summary>
