@@ -210,7 +210,7 @@ namespace Dialogs2
             string script = tableNameView.GetScript();
             StringBuilder errors = new StringBuilder();
 
-            if (!targetDatabase.ExecuteScript(script, errors))
+            if (!targetDatabase.ExecuteSingleStatement(script, errors))
             {
                 error = errors.ToString();
                 return null;
@@ -371,7 +371,7 @@ namespace Dialogs2
                 return;
             }
 
-            List<TableInfo> tables = targetDatabase == null ? sourceTables : targetDatabase.GetTables(null, null, null, LazyStringTable.GetTableTypeName(), null);
+            List<TableInfo> tables = targetDatabase == null ? sourceTables : targetDatabase.FindTables(null, null, null, LazyStringTable.GetTableTypeName(), null);
 
             columnSelectionPage.LoadTables(tables, sourceColumns.Count);
 		}
@@ -596,7 +596,7 @@ namespace Dialogs2
 
 			columnMappingPanel.SaveIgnoreFlags();
 
-            string path = Path.Combine(folder, targetTable.GetQualifiedName(LazyStringTable.GetBlank()) + LazyStringTable.GetTemplateExtension());
+            string path = Path.Combine(folder, targetTable.QuoteQualifiedName(LazyStringTable.GetBlank()) + LazyStringTable.GetTemplateExtension());
 			outputFilePage.SetFilePath(path);
 
             columnMappings = columnMappingPanel.GetColumnMappings();
@@ -680,7 +680,7 @@ namespace Dialogs2
 
             // Built against the source with the query to find the result columns. The target
             // script below is rebuilt with a null query.
-            if (sourceDatabase.BuildCreateTableScript(targetPanel.GetTargetTableName(true), sourceQuery, out script, sourceColumns))
+            if (sourceDatabase.TryBuildCreateTable(targetPanel.GetTargetTableName(true), sourceQuery, out script, sourceColumns))
             {
                 tableNameView.SetScript(script);
             }
@@ -702,26 +702,26 @@ namespace Dialogs2
 				currentStep = WizardStep.TableNaming;
                 // A MaxTableNameLength of 0 or less is treated as no limit. For example, with a
                 // limit of 30 a 35-character name is truncated to 30.
-                if (targetDatabase.GetDbmsInfo().MaxTableNameLength > 0 && targetDatabase.GetDbmsInfo().MaxTableNameLength < targetPanel.GetTargetTableName(false).Length)
+                if (targetDatabase.GetConnectionInfo().MaxTableNameLength > 0 && targetDatabase.GetConnectionInfo().MaxTableNameLength < targetPanel.GetTargetTableName(false).Length)
                 {
-                    Logger.ShowMessage(this, LazyStringTable.GetTableNameTooLongPrefix() + targetDatabase.GetDbmsInfo().MaxTableNameLength + LazyStringTable.GetTableNameTooLongSuffix(), LazyStringTable.GetWarningTitle());
-                    targetPanel.TruncateName(targetDatabase.GetDbmsInfo().MaxTableNameLength);
+                    Logger.ShowMessage(this, LazyStringTable.GetTableNameTooLongPrefix() + targetDatabase.GetConnectionInfo().MaxTableNameLength + LazyStringTable.GetTableNameTooLongSuffix(), LazyStringTable.GetWarningTitle());
+                    targetPanel.TruncateName(targetDatabase.GetConnectionInfo().MaxTableNameLength);
                 }
 
 				// only automatically set the schema for new tables, not existing tables
-				if (targetDatabase.GetDbmsInfo().SchemaIsSupported && targetPanel.GetTargetTableName(false).IndexOf('.') == -1)
+				if (targetDatabase.GetConnectionInfo().SchemaIsSupported && targetPanel.GetTargetTableName(false).IndexOf('.') == -1)
 				{
 					// Prefixed with the connected user as schema only when the name has no '.', so
 					// "Orders" becomes user + separator + "Orders".
-					targetPanel.SetTargetName(targetDatabase.GetDbmsInfo().ConnectedUserName + LazyStringTable.GetSchemaSeparator() + targetPanel.GetTargetTableName(false));
+					targetPanel.SetTargetName(targetDatabase.GetConnectionInfo().ConnectedUserName + LazyStringTable.GetSchemaSeparator() + targetPanel.GetTargetTableName(false));
 				}
 
                 // set the table name to lower or upper case if the target dbms needs it
-				if (targetDatabase.GetDbmsInfo().ManuallyTypedTableNamesMustLowerCase())
+				if (targetDatabase.GetConnectionInfo().ManuallyTypedTableNamesMustLowerCase())
 				{
 					targetPanel.ChangeNameCase(true);
 				}
-				else if (targetDatabase.GetDbmsInfo().ManuallyTypedTableNamesMustUpperCase())
+				else if (targetDatabase.GetConnectionInfo().ManuallyTypedTableNamesMustUpperCase())
 				{
 					targetPanel.ChangeNameCase(false);
 				}
@@ -729,7 +729,7 @@ namespace Dialogs2
 				// Rebuilt on the target after renaming, so the script uses the final name and the
 				// target's dialect. On failure the warning is shown but the naming page still
 				// opens.
-				if (targetDatabase.BuildCreateTableScript(targetPanel.GetTargetTableName(true), null, out script, sourceColumns))
+				if (targetDatabase.TryBuildCreateTable(targetPanel.GetTargetTableName(true), null, out script, sourceColumns))
 				{
 					tableNameView.SetScript(script);
 				}
@@ -846,7 +846,7 @@ namespace Dialogs2
 			if (targetDatabase != null)
 			{
 				// Target columns are loaded before SetColumnLists reads targetTable.Columns.
-				targetDatabase.LoadColumns(targetTable, targetParams.Plugin);
+				targetDatabase.ResolveTable(targetTable, targetParams.Plugin);
 			}
 
 			pagePanel.Controls.Clear();
@@ -912,7 +912,7 @@ namespace Dialogs2
 			}
 			else
 			{
-			    summary.Append(LazyStringTable.GetTargetTableLabel() + targetTable.GetQualifiedName(LazyStringTable.GetBlank())).Append(Logger.NewLine);
+			    summary.Append(LazyStringTable.GetTargetTableLabel() + targetTable.QuoteQualifiedName(LazyStringTable.GetBlank())).Append(Logger.NewLine);
 				
 				List<DBColumn> columns = new List<DBColumn>();
 				List<bool> newColumnFlags = new List<bool>();
@@ -924,9 +924,9 @@ namespace Dialogs2
 					newColumnFlags.Add(mapping.IsNewColumn);
 				}
 
-                string quoteChar = targetDatabase.GetDbmsInfo().IdentifierQuoteChar;
+                string quoteChar = targetDatabase.GetConnectionInfo().IdentifierQuoteChar;
 
-				generatedScript = targetDatabase.BuildInsertStatement(targetTable, columns, newColumnFlags, quoteChar);
+				generatedScript = targetDatabase.BuildColumnList(targetTable, columns, newColumnFlags, quoteChar);
 
                 summary.Append(LazyStringTable.GetScriptLabel()).Append(Logger.NewLine).Append(Logger.NewLine);
                 summary.Append(generatedScript).Append(Logger.NewLine);
@@ -994,8 +994,8 @@ namespace Dialogs2
                 // have been shown before this runs.
                 settings.TargetTable = generatedScript;
                 settings.TargetUser = targetParams.Uid;
-                settings.Footnote = targetTable.Schema;
-                settings.Title = targetTable.Name;
+                settings.Footnote = targetTable.OwnerName;
+                settings.Title = targetTable.TableName;
             }
 
 			settings.SaveSettings(fileName);
