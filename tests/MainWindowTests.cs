@@ -97,5 +97,28 @@ namespace App.Tests
                 File.Delete(output);
             }
         }
+
+        // The edition checks grant only what the licence state grants: an expired trial nothing, a standard licence
+        // the standard features only, the beta's trial everything.
+        [Fact]
+        public void EditionChecksFollowTheLicenceState()
+        {
+            var saved = App.Core.Logger.LicenseState;
+            try
+            {
+                App.Core.Logger.LicenseState = App.Core.CheckState2.TrialExpired;
+                Assert.False(App.Core.Logger.IsStandard());
+                Assert.False(App.Core.Logger.IsPro());
+                App.Core.Logger.LicenseState = App.Core.CheckState2.StandardLicensed;
+                Assert.True(App.Core.Logger.IsStandard());
+                Assert.False(App.Core.Logger.IsFullVersion());
+                App.Core.Logger.LicenseState = App.Core.CheckState2.Trial;
+                Assert.True(App.Core.Logger.IsPro());
+            }
+            finally
+            {
+                App.Core.Logger.LicenseState = saved;
+            }
+        }
     }
 }
