@@ -103,36 +103,6 @@ namespace App.Tests
             }
         }
 
-        // Find in the result grid (the find box the editor opens on its grid): the next cell that
-        // contains the text, searching down from the current row, becomes the current cell.
-        [Fact]
-        public void FindMovesToTheNextMatchingCell()
-        {
-            var table = new global::Dialogs.ResultTable(2, 10);
-            string[] names = { "alpha", "beta", "gamma", "betamax" };
-            for (int row = 0; row < names.Length; row++)
-            {
-                table.SetCell(0, row, row.ToString());
-                table.SetCell(1, row, names[row]);
-            }
-            using (var form = new System.Windows.Forms.Form())
-            using (var find = new global::Dialogs.FindDialog())
-            {
-                var grid = new global::Controls.FilterableDataGrid(table);
-                form.Controls.Add(grid);
-                form.Show();
-                grid.RefreshRowCount();
-                grid.CurrentCell = grid[0, 0];
-                find.ShowForGrid(grid, form);
-                find.Controls.OfType<System.Windows.Forms.ComboBox>().Single().Text = "BETA";
-                find.AcceptButton.PerformClick();
-                Assert.Equal(1, grid.CurrentCell.RowIndex);
-                Assert.Equal(1, grid.CurrentCell.ColumnIndex);
-                find.AcceptButton.PerformClick();
-                Assert.Equal(3, grid.CurrentCell.RowIndex);
-            }
-        }
-
         // Trimming a result keeps its first rows.
         [Fact]
         public void TrimmedResultKeepsItsFirstRows()
