@@ -2,7 +2,7 @@
 # Installs what a new machine lacks, starts PostgreSQL on 127.0.0.1 and makes the test DSN "AppTest" in ~/.odbc.ini.
 set -euo pipefail
 need=()
-for p in mono-devel xvfb xauth unixodbc odbc-postgresql postgresql python3-aiosmtpd; do dpkg -s "$p" >/dev/null 2>&1 || need+=("$p"); done
+for p in mono-devel xvfb xauth unixodbc odbc-postgresql postgresql python3-aiosmtpd fonts-dejavu-core; do dpkg -s "$p" >/dev/null 2>&1 || need+=("$p"); done
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi

@@ -7,7 +7,7 @@ pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 export MONO_IOMAP=all
 rm -f /tmp/app-tests.xml
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Debug/net48/App.Tests.dll -noshadow -xml /tmp/app-tests.xml "$@"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Debug/net48/App.Tests.dll -noshadow -parallel none -xml /tmp/app-tests.xml "$@"
 rc=$?
 if [ -f /tmp/app-tests.xml ]; then
   python3 - <<'PY'
