@@ -182,7 +182,7 @@ namespace App.Editing2
             foreach (var table in tables)
             {
                 // Only plain tables are offered; other object kinds are skipped.
-                if (table.GetKind() != ImportTableKind.Table)
+                if (table.GetKind() != ObjectKind.HF)
                 {
                     continue;
                 }
