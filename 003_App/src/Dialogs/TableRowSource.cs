@@ -60,12 +60,12 @@ namespace Dialogs {
 		/// result set has columns.
 		/// </summary>
 		public List<string> ReadRow() {
-			if (currentRow >= resultSet.GetRowCount()) {
+			if (currentRow >= resultSet.RowCount()) {
 				return null;
 			}
 			List<string> row = new List<string>(resultSet.GetColumnCount());
 			for (int column = 0; column < resultSet.GetColumnCount(); column++) {
-				row.Add(resultSet.GetValue(column, currentRow, false));
+				row.Add(resultSet.GetCell(column, currentRow, false));
 			}
 			currentRow++;
 			return row;
@@ -79,7 +79,7 @@ namespace Dialogs {
 		}
 
 		public long GetRowCount() {
-			return resultSet.GetRowCount();
+			return resultSet.RowCount();
 		}
 
 		public string GetMessage() {
