@@ -186,7 +186,7 @@ namespace App.Editing2
             this.groupBox = new System.Windows.Forms.GroupBox();
             this.sqlTextBox = new ScintillaNET.Scintilla();
             this.textBox = new System.Windows.Forms.TextBox();
-            this.tablesComboBox = new Dialogs.ObjectListBox();
+            this.tablesComboBox = new ObjectListBox();
             this.radioNew = new System.Windows.Forms.RadioButton();
             this.radioOld = new System.Windows.Forms.RadioButton();
             this.groupBox.SuspendLayout();
