@@ -111,7 +111,7 @@ namespace Data.Generation {
 			}
 
 			var dv = new ExportableResult(serializedColumns.Columns.Count);
-			LastError = dv.A(text3, serializedColumns.Columns);
+			LastError = dv.LookupValue(text3, serializedColumns.Columns);
 			if (LastError == null) {
 				return dv;
 			}
@@ -121,7 +121,7 @@ namespace Data.Generation {
 
 		public bool SaveResultSet(FilterableDataGrid grid, string path) {
 			var dv = grid.GetDataSource();
-			var qb = grid.DbColumns();
+			var qb = grid.DbColumns;
 			if (string.IsNullOrEmpty(path)) {
 				return false;
 			}
@@ -136,7 +136,7 @@ namespace Data.Generation {
 			var serializedColumns = new SerializedColumns();
 			serializedColumns.Columns.AddRange(qb);
 			FileHelper.a(serializedColumns, text + Strings.TQ());
-			if (!dv.A(text)) {
+			if (!dv.IsKnownColumn(text)) {
 				LastError = Strings.Ts();
 				return false;
 			}
