@@ -60,13 +60,13 @@ namespace App.DataBagWizard
             if (table != null)
             {
                 this.columnList.LoadColumns(table);
-                this.tableNameLabel.Text = table.a(LazyStringTable.E());
+                this.tableNameLabel.Text = table.QuoteQualifiedName(LazyStringTable.E());
             }
             // Returns null whenever the dialog ends with anything but OK, including the window
             // being closed.
             if (this.ShowDialog(owner) == System.Windows.Forms.DialogResult.OK)
             {
-                return this.columnList.Images;
+                return this.columnList.Images();
             }
             return null;
         }
