@@ -55,16 +55,16 @@ namespace App.Editing
 				throw new OdbcException( "Unknown Database engine: " + fa.GetConnectionInfo().BackendRdbmsName );
 
 			string query = System.IO.File.ReadAllText( @"C:/temp/" + queryFile );
-			ColumnStatusBase ret = fa.A( new QueryBundle( query, null ) );
+			ColumnStatusBase ret = fa.ExecuteBundle( new QueryBundle( query, null ) );
 
 			Debug.Assert( ret.IsAcceptable( true ), "ExecQuery failed: " + ret.DisplayName );
 
 			// Each statement is closed before the next call reuses the connection.
-			fa.H();
+			fa.CloseCursor();
 
 			List<TableInfo> lstTables;
 			try {
-				lstTables = fa.A( null, null, "fetest", "TABLE", null );
+				lstTables = fa.FindTables( null, null, "fetest", "TABLE", null );
 
 				// Exactly one table named fetest must exist; none or several ends the routine
 				// after a log entry.
@@ -77,7 +77,7 @@ namespace App.Editing
 			}
 
 			TableInfo oneTable = lstTables.ElementAt( 0 );
-			List<DBColumn> columnsInUsersTable = fa.a( oneTable );
+			List<DBColumn> columnsInUsersTable = fa.ReadColumns( oneTable );
 
 			if ( columnsInUsersTable == null ) {
 				return;
@@ -94,10 +94,10 @@ namespace App.Editing
 			PopulateAllTables();
 
 			string oneQuery = System.IO.File.ReadAllText( @"C:/temp/ddl.txt" );
-			ret = fa.A( new QueryBundle( oneQuery, null ) );
+			ret = fa.ExecuteBundle( new QueryBundle( oneQuery, null ) );
 			Debug.Assert( ret.IsAcceptable( true ) );
 
-			fa.H();
+			fa.CloseCursor();
 
 			Logger.A( null, "DDLs loaded!", "Debug message" );
 
@@ -106,20 +106,20 @@ namespace App.Editing
 		void CreateAllTables()
 		{
 			string query = System.IO.File.ReadAllText( @"C:/temp/ddl.txt" );
-			List<DbColumnInfo> colQP = fa.A( 2, null );
+			List<DbColumnInfo> colQP = fa.CreateParameters( 2, null );
 			// The statement is prepared with parameter info before values are uploaded; the upload
 			// is skipped if preparation fails.
-			ColumnStatusBase ret = fa.A( query, colQP, true );
+			ColumnStatusBase ret = fa.ExecuteStatement( query, colQP, true );
 
 			if ( ret.IsAcceptable( true ) ) {
 				IResultSet colPVL = new ResultTable();
 
-				ret = fa.A( colPVL, colQP );
+				ret = fa.ExecuteWithParams( colPVL, colQP );
 				Debug.Assert( ret.IsAcceptable( true ), "UploadParamValues failed: " +
 					ret.DisplayName );
 			}
 
-			fa.H();
+			fa.CloseCursor();
 		}
 
 
@@ -128,16 +128,16 @@ namespace App.Editing
 
 			string query = System.IO.File.ReadAllText( @"C:/temp/q.sql" );
 
-			ColumnStatusBase ret = fa.A( new QueryBundle( query, null ) );
+			ColumnStatusBase ret = fa.ExecuteBundle( new QueryBundle( query, null ) );
 			Debug.Assert( ret.IsAcceptable( true ) );
 
 			// The count returned from the result here is then used as the number of result
 			// columns.
-			short rowCount = fa.A( ret );
+			short rowCount = fa.GetStatusCode( ret );
 			Logger.A( "Row Count = " + rowCount.ToString() );
 
 
-			List<DBColumn> columnsInUsersTable = fa.A( rowCount );
+			List<DBColumn> columnsInUsersTable = fa.ReadResultColumns( rowCount );
 			Int32 columnCount;
 			for ( Int16 ctr = 0; ctr < rowCount; ctr++ ) {
 				DBColumn oneColumn = columnsInUsersTable.ElementAt( ctr );
@@ -149,7 +149,7 @@ namespace App.Editing
 			// Fetches rows until the fetch status is no longer acceptable, which also covers the
 			// end of the data.
 			while ( true ) {
-				ret = fa.h();
+				ret = fa.FetchNextRow();
 				if ( !ret.IsAcceptable( true ) )
 					break;
 
@@ -162,44 +162,44 @@ namespace App.Editing
 
 
 					DBColumn oneColumn = columnsInUsersTable.ElementAt( col );
-					CellValue oneResultItem = fa.A( oneColumn );
-					res.Append( oneResultItem.A() ).Append( LazyStringTable.aL() );
+					CellValue oneResultItem = fa.GetCellValue( oneColumn );
+					res.Append( oneResultItem.Value ).Append( LazyStringTable.aL() );
 				}
 				Logger.A( res.ToString() );
 				columnCount++;
 			}   //All records fetched
 
 			/* Close the open statement */
-			fa.H();
+			fa.CloseCursor();
 		}
 
 		public void ReportStatistics()
 		{
 			DateTime start = DateTime.Now;
 			List<TableInfo> lstTables =
-			fa.A( null, null, null, "TABLE", null );
+			fa.FindTables( null, null, null, "TABLE", null );
 
 
 			StringBuilder comboContentStBldr = new StringBuilder( 32768 );
 			foreach ( TableInfo oneTable in lstTables ) {
-				oneTable.C( fa );
+				oneTable.LoadColumns( fa );
 
 				List<DBIndex> lstIndexes =
-				oneTable.c( fa );
+				oneTable.EnsureIndexes( fa );
 
 			}
 
-			lstTables = fa.A( null, null, null, "VIEW", null );
+			lstTables = fa.FindTables( null, null, null, "VIEW", null );
 
 			foreach ( TableInfo oneTable in lstTables ) {
-				oneTable.C( fa );
+				oneTable.LoadColumns( fa );
 			}
 
 			List<TableInfo> lstPROC =
-			fa.A( null, null, null, "P", null );
+			fa.FindTables( null, null, null, "P", null );
 
 			foreach ( TableInfo oneProc in lstPROC ) {
-				oneProc.C( fa );
+				oneProc.LoadColumns( fa );
 			}
 
 			DateTime end = DateTime.Now;
@@ -212,29 +212,29 @@ namespace App.Editing
 		{
 			string query = System.IO.File.ReadAllText( @"C:/temp/drop_4_1_objects.txt" );
 
-			ColumnStatusBase ret = fa.A( new QueryBundle( query, null ) );
+			ColumnStatusBase ret = fa.ExecuteBundle( new QueryBundle( query, null ) );
 			// A failed drop is only logged, so objects that do not exist yet do not stop the
 			// reset.
 			if ( !ret.IsAcceptable( true ) )
 				Logger.A( ret.DisplayName );
 
-			fa.H();
+			fa.CloseCursor();
 
 
 			query = System.IO.File.ReadAllText( @"C:/temp/drop_4_2_objects.txt" );
-			ret = fa.A( new QueryBundle( query, null ) );
+			ret = fa.ExecuteBundle( new QueryBundle( query, null ) );
 			if ( !ret.IsAcceptable( true ) )
 				Logger.A( ret.DisplayName );
 
-			fa.H();
+			fa.CloseCursor();
 
 
 			query = System.IO.File.ReadAllText( @"C:/temp/drop_4_3_objects.txt" );
-			ret = fa.A( new QueryBundle( query, null ) );
+			ret = fa.ExecuteBundle( new QueryBundle( query, null ) );
 			if ( !ret.IsAcceptable( true ) )
 				Logger.A( ret.DisplayName );
 
-			fa.H();
+			fa.CloseCursor();
 		}
 
 		public void Connect()
@@ -251,7 +251,7 @@ namespace App.Editing
 				App.Connections.AppContext.CachingMode.aKc );
 
 
-			ColumnStatusBase ret = fa.A( cph );
+			ColumnStatusBase ret = fa.Connect( cph );
 			if ( ret.IsAcceptable( true ) )
 				ReportStatistics();
 
