@@ -34,7 +34,7 @@ private void FetchCatalog( String connStr, string className )
 // IsBusy is cleared first and is expected to be set during the load calls below. It chooses the
 // "using cache" or "without cache" wording in the final status message.
 IsBusy = false;
-Database3 db = global::App.Connections.AppContext.A( connectionParams != null && connectionParams.Jdbc ? global::App.Connections.AppContext.CachingMode.with_profiling_and_schema_v2 : global::App.Connections.AppContext.CachingMode.with_profiling_and_schema );
+Database3 db = global::App.Connections.AppContext.CreateDatabase( connectionParams != null && connectionParams.Jdbc ? global::App.Connections.AppContext.CachingMode.with_profiling_and_schema_v2 : global::App.Connections.AppContext.CachingMode.with_profiling_and_schema );
 ColumnStatusBase status = db.Connect( connectionParams );
 if ( !status.IsAcceptable( true ) )
 {
@@ -72,7 +72,7 @@ foreach ( TableInfo col in tableList )
 {
 if ( connectionParams != null )
 {
-Logger.A( LazyStringTable.BUC() + connectionParams.GetDsnOrFriendlyName() + LazyStringTable.oN() + col.a( LazyStringTable.E() ) );
+Logger.A( LazyStringTable.BUC() + connectionParams.GetDsnOrFriendlyName() + LazyStringTable.oN() + col.QuoteQualifiedName(LazyStringTable.E()) );
 db.ResolveTable(col, connectionParams.Plugin);
 }
 ShowTableData(col);
@@ -82,7 +82,7 @@ break;
 }
 }
 }
-db.A();
+db.Disconnect();
 StartBackgroundWork();
 DateTime endTime = DateTime.Now;
 TimeSpan delta = endTime - startTime;
@@ -184,7 +184,7 @@ IsSelectingTab = false;
 private void ShowAssociatedRecords(TableInfo col, ExportableResult grid, List<DBColumn> details, String logicName)
 {
 LoadTableResults(col, details, grid);
-String msg = String.Format( Strings.DisplayingAssociatedRecords, col.a( LazyStringTable.E() ), logicName );
+String msg = String.Format( Strings.DisplayingAssociatedRecords, col.QuoteQualifiedName(LazyStringTable.E()), logicName );
 HintForm.GetInstance().ShowHint(msg, false);
 HintForm.GetInstance().ShowForDuration(3500, this);
 Point loc = new Point(ResultGrid.Width, ResultGrid.Height);
@@ -202,7 +202,7 @@ SourceObject.RefreshRowCount();
 SourceObject.FitColumnWidths();
 Point loc = SourceObject.PointToScreen( new Point( 0, 0 ) );
 int screenWidth = Screen.PrimaryScreen.Bounds.Width;
-String msg = String.Format( Strings.DisplayingAssociatedRecords, col.a( LazyStringTable.E() ), logicName );
+String msg = String.Format( Strings.DisplayingAssociatedRecords, col.QuoteQualifiedName(LazyStringTable.E()), logicName );
 HintForm.GetInstance().ShowHint(msg, false);
 HintForm.GetInstance().ShowForDuration(3500, this);
 // The hint is 500 px wide. It goes to the right of the grid unless that would run past the primary
@@ -221,7 +221,7 @@ ResultTabs.SelectedTab = t;
 SourceObject.Focus();
 DataPair newTag = new DataPair(SourceObject, grid);
 PopulateResultTab(newTag);
-newTag.First().DoubleClick += HandleGridClick;
+newTag.First.DoubleClick += HandleGridClick;
 }
 public void GetScriptText(object sender, EventArgs e)
 {
@@ -259,14 +259,14 @@ if (requestMethodCommand != null && requestMethodCommand.Trim().Length > 0)
 {
 AutoClearResults = false;
 IsSilentMode = true;
-DefaultResultTarget = (logic.kW ? ExecutionMode.YarnWebHdfs : ExecutionMode.HadoopWebHdfs);
+DefaultResultTarget = (logic.kW ? ExecutionMode.Top : ExecutionMode.Left);
 RunQuery(requestMethodCommand);
 }
 }
 private void OpenCellValue(object sender, EventArgs e)
 {
 int selectedIndex = SearchOptions.CurrentCell.RowIndex;
-String requestMethodCommand = EditorBridge.A(2, selectedIndex, false );
+String requestMethodCommand = EditorBridge.GetCell(2, selectedIndex, false );
 IsSilentMode = true;
 SelectTabByName(LazyStringTable.RK());
 RunQuery(requestMethodCommand);
@@ -293,7 +293,7 @@ if (LastSaveTime >= tenMinAgo)
 {
 return;
 }
-EnsureConnection().j();
+EnsureConnection().RunSchemaQuery();
 LastSaveTime = DateTime.Now;
 }
 private void CloseAiChat(object sender, EventArgs e)
@@ -338,7 +338,7 @@ if (!string.IsNullOrEmpty(file))
 // A given file replaces the query set's file name before the prompt runs, so the prompt offers
 // that name.
 qSet.FileName = file;
-QuerySetStore.a(file);
+QuerySetStore.SetFilePath(file);
 }
 String filename = qSet.GetFileNamePromptIfBlank(forceToPromptForFilename);
 if (string.IsNullOrEmpty(filename))
@@ -354,8 +354,8 @@ RecentFiles2.GetInstance().RecordAccess(filename);
 if (FileHelper.A(sqlEditor.Text, filename, false))
 {
 ToolbarRefreshButton.Enabled = false;
-QuerySetStore.a(false);
-QuerySetStore.a(filename);
+QuerySetStore.SetDirty(false);
+QuerySetStore.SetFilePath(filename);
 qSet.Modified = false;
 }
 else
@@ -436,14 +436,14 @@ return;
 // The query is formatted before splitting, so the saved text is the formatted first statement.
 query = SqlFormatter.A().A( query );
 BatchExecutor splitter = new BatchExecutor();
-int noOfSqlStatementsSplitByString = splitter.A(query, AppSettings.A().c());
+int noOfSqlStatementsSplitByString = splitter.FindMatches(query, AppSettings.GetInstance().GetConnectionProfile());
 String queryToSave = query;
 // Named queries hold a single statement. When the script splits into more than one, only the first
 // is saved.
 if (noOfSqlStatementsSplitByString > 1)
 {
 Logger.A(this, Strings.NamedQueriesCanOnlyContainOneSqlStatementOnlyTheFi);
-queryToSave = splitter.A(0);
+queryToSave = splitter.GetSegment(0);
 }
 SettingsStore savingQuery = new SettingsStore();
 savingQuery.SaveSettings(querysetSaveDetails, queryToSave);
@@ -474,11 +474,11 @@ else
 rows = new List<FilterableDataGrid>();
 rows.Add(ResultGrid);
 }
-exeMetaInfo.aDu = rows.Count;
+exeMetaInfo.GridCount = rows.Count;
 String expExecRoot;
 try
 {
-expExecRoot = FileHelper.F(exeMetaInfo.aDw);
+expExecRoot = FileHelper.F(exeMetaInfo.OutputFileName);
 }
 catch (Exception ex)
 {
@@ -513,7 +513,7 @@ Logger.a(ex.Message);
 }
 if ((answer & 2) == 2)
 {
-String expExecDir = Path.GetDirectoryName(exeMetaInfo.aDw);
+String expExecDir = Path.GetDirectoryName(exeMetaInfo.OutputFileName);
 if (expExecDir != null)
 {
 try
@@ -568,7 +568,7 @@ return;
 }
 try
 {
-connectionParams.SerializeToDisk(bak.BuildFilePath(LazyStringTable.BiG(), bak.PageNumber, 0, 0));
+FileHelper.SerializeXml(connectionParams, bak.BuildFilePath(LazyStringTable.BiG(), bak.PageNumber, 0, 0));
 // The editor state is captured into the selected set before serializing, so the unsaved text of
 // the visible set is included.
 CaptureQuerySetState(QuerySetCombo.SelectedIndex);
@@ -613,7 +613,7 @@ if (!TryGetNodeNames(objectTree.SelectedNode, out database, out schema, out cate
 {
 return;
 }
-String catcomment = DefaultSchema.A(isCatalogComment, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), category, database, schema, txt.Text);
+String catcomment = DefaultSchema.GetDetailsText(isCatalogComment, connectionParams.GetDsnOrFriendlyName(), GetActiveConnection(), category, database, schema, txt.Text);
 if (catcomment != null)
 {
 Logger.a(string.Format(Strings.UnableToSaveComments, catcomment));
@@ -777,7 +777,7 @@ try
 {
 foreach (TableInfo table in tableList)
 {
-if (table.A(name, EnsureConnection()))
+if (table.MatchesNameInDialect(name, EnsureConnection()))
 {
 return table;
 }
@@ -786,7 +786,7 @@ if (!AppSettings.A().b().aE())
 {
 foreach (TableInfo table2 in TableList)
 {
-if (table2.A(name, EnsureConnection()))
+if (table2.MatchesNameInDialect(name, EnsureConnection()))
 {
 return table2;
 }
@@ -794,7 +794,7 @@ return table2;
 }
 if (includeViews)
 {
-return viewList.FirstOrDefault(view => view.A(name, EnsureConnection()));
+return viewList.FirstOrDefault(view => view.MatchesNameInDialect(name, EnsureConnection()));
 }
 }
 catch (Exception e)
@@ -852,8 +852,8 @@ try
 {
 ExcludedPrefixes = new List<String>();
 AllowedPrefixes = new List<String>();
-String pidCols = connectionParams.Plugin.D( LazyStringTable.Xf() );
-AllowSystemTables = connectionParams.Plugin.D( LazyStringTable.BUj() ).Equals( LazyStringTable.Op(), StringComparison.OrdinalIgnoreCase );
+String pidCols = connectionParams.Plugin.GetValue( LazyStringTable.Xf() );
+AllowSystemTables = connectionParams.Plugin.GetValue( LazyStringTable.BUj() ).Equals( LazyStringTable.Op(), StringComparison.OrdinalIgnoreCase );
 if (!string.IsNullOrEmpty(pidCols))
 {
 // Plugin prefix lists are separated by '|'. Empty entries are dropped and each entry is trimmed.
@@ -865,7 +865,7 @@ foreach (String s in parts)
 ExcludedPrefixes.Add(s.Trim());
 }
 }
-String app = connectionParams.Plugin.D( LazyStringTable.BUK() );
+String app = connectionParams.Plugin.GetValue( LazyStringTable.BUK() );
 if (!string.IsNullOrEmpty(app))
 {
 char[] delimiters = new char[] { '|' };
@@ -907,8 +907,8 @@ DefaultViewMode = ConnectionState.Idle;
 }
 private void UpdateStatus()
 {
-QuerySetStore.A((connectionParams.Options & 1) == 1);
-QuerySetStore.A(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.GetConnectionInfo().BackendRdbmsName + LazyStringTable.Qp());
+QuerySetStore.SetConnectionState((connectionParams.Options & 1) == 1);
+QuerySetStore.SetMessage(connectionParams.GetDsnOrFriendlyName() + LazyStringTable.Rh() + Database.GetConnectionInfo().BackendRdbmsName + LazyStringTable.Qp());
 }
 public void FocusEditor()
 {
@@ -940,7 +940,7 @@ querySets[index].CursorPosition = sqlEditor.CurrentPosition;
 }
 private void ShowStatusText(String text)
 {
-QuerySetStore.b(text);
+QuerySetStore.SetMessage(text);
 }
 private void LogMessage(String text)
 {
@@ -962,7 +962,7 @@ Text = connectionParams.GetDsnOrFriendlyName();
 private void OnFilterApplied(object sender, EventArgs e)
 {
 ToolbarFilterBox.Text = ToolbarFilterBox.Text.Trim();
-EditorBridge.a(ToolbarFilterBox.Text);
+EditorBridge.FilterEntries(ToolbarFilterBox.Text);
 SearchOptions.RefreshRowCount();
 SearchOptions.Invalidate();
 }
@@ -1083,13 +1083,13 @@ public void ToggleAutoCommit()
 {
 if (connectionParams.IsAutoCommit())
 {
-EnsureConnection().a( false );
+EnsureConnection().SetAutoCommit( false );
 // Bit 1 of Options mirrors auto-commit, and UpdateStatus reads the same bit back.
 connectionParams.Options = (connectionParams.Options & ~1);
 }
 else
 {
-EnsureConnection().a( true );
+EnsureConnection().SetAutoCommit( true );
 connectionParams.Options = (connectionParams.Options | 1);
 }
 UpdateStatus();
