@@ -273,7 +273,7 @@ namespace App.DataBagWizard
 
                         // Runs the picker's CREATE script against the target database. Failure
                         // text gathers in the errors buffer and is shown to the user.
-                        if (!database.ExecuteScript(targetPicker.GetScript(), errors))
+                        if (!database.ExecuteSingleStatement(targetPicker.GetScript(), errors))
                         {
                             Logger.ShowError(@"Failed to construct SQL for table creation: " + errors);
                             return;
@@ -282,7 +282,8 @@ namespace App.DataBagWizard
 
                         // Reloads the columns from the database to confirm that the table really
                         // exists. Zero columns is treated as a failed create.
-                        var count = database.LoadTableColumns(table, connParams.Plugin);
+                        database.ResolveTable(table, connParams.Plugin);
+                        var count = table.Columns == null ? 0 : table.Columns.Count;
 
                         if (count < 1)
                         {
