@@ -97,7 +97,7 @@ namespace Dialogs2
             }
             else
             {
-                targetDatabase.SetPlugin(connParams.Plugin);
+                targetDatabase.LoadDataTypes(connParams.Plugin);
             }
 			return connected;
 		}
