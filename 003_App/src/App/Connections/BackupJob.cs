@@ -530,7 +530,7 @@ namespace App.Connections
 			{
 				if (BackupJob.ExecuteScript(context, database, logName, item.GetQuotedTableName()) == 2)
 				{
-					this.GetOptions().aer++;
+					this.GetOptions().ErrorCount++;
 					LogFileManager.GetInstance().WriteToDefault(logName, Resources2.LazyStringTable.GetString1738() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()) + Logger.NewLine + item.GetQuotedTableName(), false);
 					return false;
 				}
@@ -562,7 +562,7 @@ namespace App.Connections
 			// skipped.
 			if (table.HasAutoIncrementColumn() && context.ConnectionParams.Plugin != null)
 			{
-				string text = context.ConnectionParams.Plugin.D(scriptKey);
+				string text = context.ConnectionParams.Plugin.GetValue(scriptKey);
 				if (!string.IsNullOrEmpty(text))
 				{
 					text = SqlFormatter.A().A(context.ConnectionParams, database, text, table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()), null);
