@@ -282,12 +282,8 @@ namespace App.DataBagWizard
 
                         // Reloads the columns from the database to confirm that the table really
                         // exists. Zero columns is treated as a failed create.
-<<<<<<< HEAD
                         database.ResolveTable(table, connParams.Plugin);
                         var count = table.Columns == null ? 0 : table.Columns.Count;
-=======
-                        var count = database.ResolveTable(table, connParams.Plugin);
->>>>>>> main
 
                         if (count < 1)
                         {
