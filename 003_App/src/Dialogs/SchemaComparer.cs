@@ -1141,7 +1141,7 @@ internal class SchemaComparer : DiffSessionBase {
 
 				// Procedures that the source plugin's e() accepts are skipped before any row is
 				// filled, so their row stays empty.
-				if (this.SourceConnection.Plugin != null && this.SourceConnection.Plugin.e(procedure.GetQualifiedName(LazyStringTable.E()))) {
+				if (this.SourceConnection.Plugin != null && this.SourceConnection.Plugin.IsExcluded(procedure.GetQualifiedName(LazyStringTable.E()))) {
 					continue;
 				}
 
@@ -1197,8 +1197,8 @@ internal class SchemaComparer : DiffSessionBase {
 					    this.TargetConnection.Plugin == null) {
 						table.SetCell(3, index + 1, ReportFooter);
 					} else {
-						string sourceScript = procedure.A(this.SourceDatabase, SourceConnection.Plugin);
-						string targetScript = targetProcedure.A(this.TargetDatabase, TargetConnection.Plugin);
+						string sourceScript = procedure.BuildCondition(this.SourceDatabase, SourceConnection.Plugin);
+						string targetScript = targetProcedure.BuildCondition(this.TargetDatabase, TargetConnection.Plugin);
 						if (sourceScript.Equals(targetScript, this.GetStringComparison())) {
 							table.SetCell(3, index + 1, SourceLabel);
 						} else {
@@ -1482,7 +1482,7 @@ internal class SchemaComparer : DiffSessionBase {
 				int percent = (index + 1) * 100 / SourceViews.Count;
 				this.ReportProgress(4, percent, Properties.Strings.FetchingInfoFor + view.QuoteQualifiedName(LazyStringTable.E()), progress);
 
-				if (SourceConnection.Plugin != null && SourceConnection.Plugin.e(view.QuoteQualifiedName(LazyStringTable.E()))) {
+				if (SourceConnection.Plugin != null && SourceConnection.Plugin.IsExcluded(view.QuoteQualifiedName(LazyStringTable.E()))) {
 					continue;
 				}
 
@@ -1533,8 +1533,8 @@ internal class SchemaComparer : DiffSessionBase {
 					    this.TargetConnection.Plugin == null) {
 						table.SetCell(3, index + 1, ReportFooter);
 					} else {
-						string sourceScript = view.a(SourceDatabase, SourceConnection.Plugin);
-						string targetScript = targetView.a(TargetDatabase, TargetConnection.Plugin);
+						string sourceScript = view.RenderAlterTemplate(SourceDatabase, SourceConnection.Plugin);
+						string targetScript = targetView.RenderAlterTemplate(TargetDatabase, TargetConnection.Plugin);
 						if (sourceScript.Equals(targetScript, this.GetStringComparison())) {
 							table.SetCell(3, index + 1, SourceLabel);
 						} else {
@@ -1576,7 +1576,7 @@ internal class SchemaComparer : DiffSessionBase {
 				string suggestion = LazyStringTable.PJ();
 				string missing;
 				if (SourceConnection.Plugin != null) {
-					string createScript = view.a(SourceDatabase, SourceConnection.Plugin);
+					string createScript = view.RenderAlterTemplate(SourceDatabase, SourceConnection.Plugin);
 					if (!string.IsNullOrEmpty(createScript)) {
 						suggestion = LazyStringTable.BGX() + Properties.Strings.SuggestedCVS +
 						     LazyStringTable.BGx() + base.ConvertToHtml(createScript);

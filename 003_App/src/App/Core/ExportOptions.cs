@@ -262,5 +262,23 @@ namespace App.Core
             }
             return null;
         }
+
+        /// <summary>
+        /// Whether the plugin hides the named object: its excluded-prefix list (the value the
+        /// query editor's LoadPluginLists reads, entries separated by '|') holds a prefix the
+        /// name starts with, ignoring case (h10, for the schema and data diff).
+        /// </summary>
+        public bool IsExcluded(string name)
+        {
+            foreach (string prefix in GetValue(Resources2.LazyStringTable.Xf()).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (name != null && name.StartsWith(prefix.Trim(), StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
     }
 }

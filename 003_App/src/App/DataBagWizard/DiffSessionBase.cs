@@ -101,12 +101,12 @@ namespace App.DataBagWizard
 			// still closes cleanly. The fields are not cleared afterwards.
 			if (SourceDatabase != null)
 			{
-				SourceDatabase.Dispose();
+				SourceDatabase.Disconnect();
 			}
 
 			if (TargetDatabase != null)
 			{
-				TargetDatabase.Dispose();
+				TargetDatabase.Disconnect();
 			}
 		}
 
@@ -504,7 +504,7 @@ namespace App.DataBagWizard
 			basenode.AppendChild(node1);
 
 			node1 = doc.CreateElement(Resources.DBDiff1Plugin);
-			node1.InnerText = SourceConnection.Plugin == null ? Resources.Empty : SourceConnection.Plugin.getName();
+			node1.InnerText = SourceConnection.Plugin == null ? Resources.Empty : SourceConnection.Plugin.GetName();
 			basenode.AppendChild(node1);
 
 			// Connection settings for C2
@@ -524,7 +524,7 @@ namespace App.DataBagWizard
 			basenode.AppendChild(node2);
 
 			node2 = doc.CreateElement(Resources.DBDiff2Plugin);
-			node2.InnerText = TargetConnection.Plugin == null ? Resources.Empty : TargetConnection.Plugin.getName();
+			node2.InnerText = TargetConnection.Plugin == null ? Resources.Empty : TargetConnection.Plugin.GetName();
 			basenode.AppendChild(node2);
 
 			// Misc properties

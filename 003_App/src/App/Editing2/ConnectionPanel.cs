@@ -92,7 +92,7 @@ namespace App.Editing2
             ConnectionDialog2 dialog = new ConnectionDialog2(this.schedulerMode);
 
             // ask the user for the connection
-            ConnParamHolder connection = dialog.A(this, true);
+            ConnParamHolder connection = dialog.ShowFor(this, true);
 
             // A null result means the user gave no connection; the fields stay unchanged, but the
             // status is still refreshed.
@@ -112,7 +112,7 @@ namespace App.Editing2
                     {
                         // In scheduler mode FirstSnapshot keeps its earlier value rather than
                         // being cleared.
-                        this.FirstSnapshot = dialog.a();
+                        this.FirstSnapshot = dialog.GetDatabase();
                     }
                 }
                 else
@@ -122,7 +122,7 @@ namespace App.Editing2
 
                     if (!this.schedulerMode)
                     {
-                        this.SecondSnapshot = dialog.a();
+                        this.SecondSnapshot = dialog.GetDatabase();
                     }
                 }
 
@@ -135,11 +135,11 @@ namespace App.Editing2
                 schemaCombo.Items.Add(aPB());
 
                 // iterate over the schema list in the database, and assign it:
-                if(dialog.A() != null && dialog.A().Count > 0)
+                if(dialog.GetSchemas() != null && dialog.GetSchemas().Count > 0)
                 {
                     // Index 0 always holds the default entry added above, so real schemas start at
                     // index 1; SaveSettings relies on this.
-                    foreach (String schema in dialog.A())
+                    foreach (String schema in dialog.GetSchemas())
                         schemaCombo.Items.Add(schema);
                 }
 

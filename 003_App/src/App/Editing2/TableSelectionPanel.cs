@@ -215,7 +215,7 @@ namespace App.Editing2
             if (left == null)
                 return;
 
-            List<TableInfo> tables = left.A((string)null, leftOwner, filter, objectKind, (ObjectFilter)null);
+            List<TableInfo> tables = left.FindTables((string)null, leftOwner, filter, objectKind, (ObjectFilter)null);
             foreach (TableInfo table in tables)
             {
                 // Stop is checked once per table, so the current table finishes. Items already
@@ -224,15 +224,15 @@ namespace App.Editing2
                     break;
 
                 // Checked before any status update or load work for the table.
-                if (leftConnection.Plugin != null && leftConnection.Plugin.e(table.QuoteQualifiedName(LazyStringTable.GetString8())))
+                if (leftConnection.Plugin != null && leftConnection.Plugin.IsExcluded(table.QuoteQualifiedName(LazyStringTable.GetString8())))
                     continue;
 
                 SetStatus(LazyStringTable.GetString4248() + table.QuoteQualifiedName(LazyStringTable.GetString8()));
-                left.A(table, leftConnection.Plugin);
+                left.ResolveTable(table, leftConnection.Plugin);
                 // The right-side object is looked up by the left table's qualified name, under the
                 // right owner.
                 TableInfo rightTable = new TableInfo(table.QuoteQualifiedName(LazyStringTable.GetString8())) { OwnerName = rightOwner };
-                int result = right.A(rightTable, rightConnection.Plugin);
+                int result = right.ResolveTable(rightTable, rightConnection.Plugin);
                 // Tables whose lookup result lacks bit 2 are dropped without a message.
                 if ((result & 2) != 2)
                     continue;
