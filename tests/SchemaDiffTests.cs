@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using App.Connections;
+using System.Data.Odbc;
+using System.IO;
+using System.Reflection;
+using Dialogs;
+using WinSQL.Logic;
+using Xunit;
+
+namespace App.Tests
+{
+    // Schema diff against the test data source AppTest: two schemas that differ by one column.
+    public class SchemaDiffTests : IDisposable
+    {
+        private readonly string schema = "h10_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "h10tests_" + Guid.NewGuid().ToString("N"));
+
+        public SchemaDiffTests()
+        {
+            WinSQL.Config.WinSqlPref.GetInstance().DisableJdbc = true;
+            Directory.CreateDirectory(folder);
+            Sql("create schema " + schema + "_a");
+            Sql("create schema " + schema + "_b");
+            Sql("create table " + schema + "_a.t (id int, name varchar(30), extra_col int)");
+            Sql("create table " + schema + "_b.t (id int, name varchar(30))");
+        }
+
+        public void Dispose()
+        {
+            Sql("drop schema if exists " + schema + "_a cascade");
+            Sql("drop schema if exists " + schema + "_b cascade");
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+            {
+                connection.Open();
+                using (var command = new OdbcCommand(sql, connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private static ConnParamHolder Params()
+        {
+            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+        }
+
+        // WinSQL.Properties.Resources is a hidden resource (its base name is a hidden string): every lookup throws, so
+        // no compare session can even be built. The test gives it a resource manager that answers blanks, as the
+        // program's other hidden strings read, to reach the comparison itself.
+        private sealed class BlankResources : System.Resources.ResourceManager
+        {
+            public override string GetString(string name, System.Globalization.CultureInfo culture)
+            {
+                return string.Empty;
+            }
+        }
+
+        private static readonly FieldInfo resourceManager = typeof(WinSQL.Properties.Resources).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private static object Get(object target, string field)
+        {
+            return typeof(App.DataBagWizard.DiffSessionBase).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static void Set(object target, string field, object value)
+        {
+            typeof(App.DataBagWizard.DiffSessionBase).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        private static int CompareColumns(SchemaComparer comparer, TableInfo source, TableInfo target)
+        {
+            return (int)typeof(SchemaComparer).GetMethod("CompareTableColumns", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { source, target, null });
+        }
+
+        [Fact]
+        public void TheComparisonFindsTheColumnMissingInTheTarget()
+        {
+            Sql("create table " + schema + "_a.u (id int, same_col varchar(10))");
+            Sql("create table " + schema + "_b.u (id int, same_col varchar(10))");
+            resourceManager.SetValue(null, new BlankResources());
+            var comparer = new SchemaComparer { SourceConnection = Params(), TargetConnection = Params() };
+            try
+            {
+                Assert.True(comparer.ConnectBoth(), comparer.ErrorMessage);
+                // The marks a report pass sets from the two labels (BuildReport).
+                Set(comparer, "SourceLabel", "[same]");
+                Set(comparer, "TargetLabel", "[differs]");
+                var source = (Database3)Get(comparer, "SourceDatabase");
+                var target = (Database3)Get(comparer, "TargetDatabase");
+                TableInfo sourceT = source.FindTables(null, schema + "_a", "t", "TABLE", null).Single();
+                TableInfo targetT = target.FindTables(null, schema + "_b", "t", "TABLE", null).Single();
+                TableInfo sourceU = source.FindTables(null, schema + "_a", "u", "TABLE", null).Single();
+                TableInfo targetU = target.FindTables(null, schema + "_b", "u", "TABLE", null).Single();
+
+                // 0: a difference (extra_col has no counterpart), 1: the same columns.
+                Assert.Equal(0, CompareColumns(comparer, sourceT, targetT));
+                // The table's detail text marks the column as missing and the shared ones as the same.
+                Assert.Matches(@"extra_col\W*\[differs\]", sourceT.Description);
+                Assert.Matches(@"name\W*\[same\]", sourceT.Description);
+                Assert.Equal(1, CompareColumns(comparer, sourceU, targetU));
+            }
+            finally
+            {
+                comparer.CloseConnections();
+                resourceManager.SetValue(null, null);
+            }
+        }
+    }
+}
