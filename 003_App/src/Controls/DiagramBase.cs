@@ -249,7 +249,7 @@ namespace Controls
 			Rectangle area = new Rectangle(0, 0, (int)(ClientSize.Width / scale) + 1, (int)(ClientSize.Height / scale) + 1);
 			foreach (LinkComparer link in Yg)
 			{
-				link.IsDashed = ReferenceEquals(link, selectedLink);
+				link.IsDashed = !PrintMode && ReferenceEquals(link, selectedLink);
 				link.Draw(g, area);
 			}
 			foreach (TableNode node in YG)
@@ -334,6 +334,19 @@ namespace Controls
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// Set while the diagram is drawn for a printed page: the selected link is not marked.
+		/// </summary>
+		public bool PrintMode { get; set; }
+
+		/// <summary>
+		/// Draws the diagram onto the given graphics (a printed page) as it draws on screen.
+		/// </summary>
+		public void PaintTo(PaintEventArgs e)
+		{
+			OnPaint(e);
 		}
 	}
 }
