@@ -2,7 +2,7 @@
 # Installs what a new machine lacks, starts PostgreSQL on 127.0.0.1 and makes the test DSN "AppTest" in ~/.odbc.ini.
 set -euo pipefail
 need=()
-for p in mono-devel xvfb xauth unixodbc odbc-postgresql postgresql python3-aiosmtpd fonts-dejavu-core; do dpkg -s "$p" >/dev/null 2>&1 || need+=("$p"); done
+for p in mono-devel xvfb xauth unixodbc odbc-postgresql postgresql python3-aiosmtpd fonts-dejavu-core cups printer-driver-cups-pdf; do dpkg -s "$p" >/dev/null 2>&1 || need+=("$p"); done
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
@@ -31,3 +31,8 @@ Database=apptest
 Username=apptest
 Password=apptest
 INI
+# A printer for print preview under Mono (it refuses to preview without one): CUPS with its PDF printer.
+pgrep -x cupsd >/dev/null || cupsd
+for i in 1 2 3 4 5; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E
+lpadmin -d PDF
