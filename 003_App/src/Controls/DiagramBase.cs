@@ -240,6 +240,19 @@ namespace Controls
 			scale = zoomIn ? Math.Min(4f, scale * 1.25f) : Math.Max(0.25f, scale / 1.25f);
 		}
 
+		/// <summary>
+		/// Set while the diagram is drawn onto a printed page, where no link shows as selected.
+		/// </summary>
+		public bool PrintMode { get; set; }
+
+		/// <summary>
+		/// Draws the diagram with the given graphics, as it is drawn on screen (used to print it).
+		/// </summary>
+		public void PaintTo(PaintEventArgs e)
+		{
+			OnPaint(e);
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
@@ -249,7 +262,7 @@ namespace Controls
 			Rectangle area = new Rectangle(0, 0, (int)(ClientSize.Width / scale) + 1, (int)(ClientSize.Height / scale) + 1);
 			foreach (LinkComparer link in Yg)
 			{
-				link.IsDashed = ReferenceEquals(link, selectedLink);
+				link.IsDashed = !PrintMode && ReferenceEquals(link, selectedLink);
 				link.Draw(g, area);
 			}
 			foreach (TableNode node in YG)
