@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using App.Connections;
 using App.Core;
+using App.DataBagWizard;
 using App.History;
 using Controls;
 using Data.Generation;
@@ -207,6 +208,83 @@ namespace App.Tests
             Assert.NotNull(excel.Open(false, ""));
             Assert.False(excel.Visible);
             Assert.Throws<Exception>(() => excel.ReadSheets(TempFile("book.xlsx")));
+        }
+            private static TableInfo CatalogTable(Database3 db, string name)
+        {
+            TableInfo table = db.FindTables(null, null, name, null, null).Single();
+            db.ResolveTable(table, null);
+            return table;
+        }
+
+        // Job 25: the CREATE TABLE script of a catalog table (shown by SqlScriptDialog) names the table and each of its
+        // columns with its type.
+        [Fact]
+        public void CreateTableScriptOfACatalogTable()
+        {
+            Database3 db = SourceTable("h5_ddl");
+            TableInfo table = CatalogTable(db, "h5_ddl");
+
+            string script = table.BuildCreateTableScript(db, null);
+
+            Assert.Contains("h5_ddl", script);
+            foreach (DBColumn column in table.Columns)
+            {
+                Assert.Contains(column.ColumnName, script);
+            }
+        }
+
+        // Job 35: the export-to-text forms hand ExportRunner the catalog's tables; it selects each by its qualified
+        // name, whose owner separator is a hidden string, so the query names no table and the export counts an error.
+        [Fact]
+        public void CatalogTableExportToTextCountsTheFailedSelect()
+        {
+            Database3 db = SourceTable("h5_text");
+            TableInfo table = CatalogTable(db, "h5_text");
+            string folder = Path.GetDirectoryName(TempFile("x"));
+            ExportRunner runner = new ExportRunner();
+
+            runner.ExportAll(db, new DialectOption { Mode = DialectOption.ModeKind.Primary, Description = folder, IsEnabled = true }, new List<TableInfo> { table }, null);
+
+            Assert.True(runner.IsDone);
+            Assert.False(runner.IsSucceeded());
+            Assert.Equal(1, runner.TablesDone);
+            Assert.Equal(1, runner.ErrorCount);
+            Assert.Equal(0, runner.TotalRows);
+        }
+
+        // Job 34: running a saved export template (.wet) hands the file to TableExporter with the template form as
+        // listener; a file that is not an export template ends in FileFailed.
+        [Fact]
+        public void SavedTemplateThatIsNotReadableEndsInFileFailed()
+        {
+            string file = TempFile("broken.wet");
+            File.WriteAllText(file, "not a template");
+            using (ExecuteTemplateForm form = new ExecuteTemplateForm())
+            {
+                Assert.Equal(ExportStatus.FileFailed, new TableExporter().Export(file, form).Status);
+                Assert.False(form.IsCancelled());
+            }
+        }
+
+        // Job 21: the result grids go into the copied runner executable: the wizard's texts and every row are appended
+        // as an XML document, followed by its length and the closing mark the runner looks for.
+        [Fact]
+        public void ResultSavedIntoTheExecutable()
+        {
+            Database3 db = SourceTable("h5_exe");
+            ResultTable rows = Query(db, "SELECT id, name FROM h5_exe ORDER BY id", new List<DBColumn>());
+            string exe = TempFile("runner.exe");
+            File.WriteAllBytes(exe, new byte[] { 1, 2, 3 });
+
+            Assert.True(new ExeBuilder().A(exe, new List<FilterableDataGrid> { new FilterableDataGrid(rows) }, new ExeBuildOptions { QueryResults = "Rows", Remarks = "saved" }));
+
+            byte[] bytes = File.ReadAllBytes(exe);
+            Assert.Equal("WSQLDATA", Encoding.ASCII.GetString(bytes, bytes.Length - 8, 8));
+            long length = BitConverter.ToInt64(bytes, bytes.Length - 16);
+            Assert.Equal(bytes.Length - 16 - 3, length);
+            string xml = Encoding.UTF8.GetString(bytes, 3, (int)length);
+            Assert.Contains("<Value>three</Value>", xml);
+            Assert.Contains("<Remarks>saved</Remarks>", xml);
         }
     }
 }
