@@ -12,10 +12,10 @@ namespace App.Tests
     // program creates for an ODBC data source (AppContext.CreateDatabase, as QueryEditorForm does).
     public class DataAccessTests
     {
-        private static Database3 Open(string uid = "apptest", string pwd = "apptest")
+        private static Database3 Open()
         {
             Database3 db = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
-            ColumnStatusBase status = db.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = uid, Pwd = pwd, Options = ConnParamHolder.AutoCommitOption });
+            ColumnStatusBase status = db.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest", Options = ConnParamHolder.AutoCommitOption });
             Assert.True(status.IsAcceptable(true), status.DisplayName);
             return db;
         }
@@ -36,7 +36,7 @@ namespace App.Tests
         }
 
         // Job 2: a connection is made with good credentials and the driver's answer reaches the caller; wrong ones are
-        // refused with the driver's message.
+        // refused with the driver's message (an unknown user: the test server accepts any password of a known one).
         [Fact]
         public void ConnectsWithGoodCredentialsAndRefusesWrongOnes()
         {
