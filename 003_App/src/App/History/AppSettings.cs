@@ -781,6 +781,7 @@ namespace App.History
 		public FontSpec GetQueryModel() => LoadPreferences();
 		public FontSpec GetHolders() => LoadPreferences();
 		public FontSpec GetEditorSettings() => LoadPreferences();
+		public FontSpec GetExportSettings() => LoadPreferences();
 		public int GetMaxHistoryEntries() => LoadPreferences().ao();
 
 		public void GetDsnSettings(out string sDataSource, ref string sDsn, out string sUserId, out string sPassword,

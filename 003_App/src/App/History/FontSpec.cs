@@ -315,6 +315,18 @@ namespace App.History
         public bool IsSubstitutionEnabled() => P();
 
         /// <summary>
+        /// The date format an exported result is written with. No option of OptionsForm holds
+        /// one, so it is the user's culture's short date pattern.
+        /// </summary>
+        public string GetDateFormat() => System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+
+        /// <summary>
+        /// The number format an exported result is written with: the culture's number format
+        /// with its usual count of decimals ("N2" for most cultures).
+        /// </summary>
+        public string GetNumberFormat() => "N" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalDigits;
+
+        /// <summary>
         /// The editor font of these preferences.
         /// </summary>
         public Font CreateFont()
