@@ -348,18 +348,5 @@ namespace Controls
 			}
 			return null;
 		}
-
-		/// <summary>
-		/// Set while the diagram is drawn for a printed page: the selected link is not marked.
-		/// </summary>
-		public bool PrintMode { get; set; }
-
-		/// <summary>
-		/// Draws the diagram onto the given graphics (a printed page) as it draws on screen.
-		/// </summary>
-		public void PaintTo(PaintEventArgs e)
-		{
-			OnPaint(e);
-		}
 	}
 }
