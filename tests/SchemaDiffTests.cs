@@ -10,7 +10,8 @@ using Xunit;
 
 namespace App.Tests
 {
-    // Schema diff against the test data source AppTest: two schemas that differ by one column.
+    // Schema diff and data diff against the test data source AppTest: two schemas whose tables differ by one column
+    // or by one row's value.
     public class SchemaDiffTests : IDisposable
     {
         private readonly string schema = "h10_" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -22,14 +23,13 @@ namespace App.Tests
             Directory.CreateDirectory(folder);
             Sql("create schema " + schema + "_a");
             Sql("create schema " + schema + "_b");
-            Sql("create table " + schema + "_a.t (id int, name varchar(30), extra_col int)");
-            Sql("create table " + schema + "_b.t (id int, name varchar(30))");
         }
 
         public void Dispose()
         {
             Sql("drop schema if exists " + schema + "_a cascade");
             Sql("drop schema if exists " + schema + "_b cascade");
+            Directory.Delete(folder, true);
         }
 
         private static void Sql(string sql)
@@ -80,6 +80,8 @@ namespace App.Tests
         [Fact]
         public void TheComparisonFindsTheColumnMissingInTheTarget()
         {
+            Sql("create table " + schema + "_a.t (id int, name varchar(30), extra_col int)");
+            Sql("create table " + schema + "_b.t (id int, name varchar(30))");
             Sql("create table " + schema + "_a.u (id int, same_col varchar(10))");
             Sql("create table " + schema + "_b.u (id int, same_col varchar(10))");
             resourceManager.SetValue(null, new BlankResources());
@@ -107,6 +109,39 @@ namespace App.Tests
             finally
             {
                 comparer.CloseConnections();
+                resourceManager.SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void TheDataDiffReportShowsTheChangedRowOnly()
+        {
+            Sql("create table " + schema + "_a.d (id int, v varchar(20))");
+            Sql("create table " + schema + "_b.d (id int, v varchar(20))");
+            Sql("insert into " + schema + "_a.d values (1, 'value_same'), (2, 'value_src')");
+            Sql("insert into " + schema + "_b.d values (1, 'value_same'), (2, 'value_tgt')");
+            resourceManager.SetValue(null, new BlankResources());
+            try
+            {
+                var session = new App.Editing2.ComparisonOptions
+                {
+                    SourceConnection = Params(),
+                    TargetConnection = Params(),
+                    vv = Path.Combine(folder, "data.html")
+                };
+                var set = new App.DataBagWizard.FilterSet { Title = schema + "_a.d", Description = schema + "_b.d" };
+                set.Criteria.Add(new App.DataBagWizard.FilterCriterion { Value = "id", IsNegated = true });
+                set.Criteria.Add(new App.DataBagWizard.FilterCriterion { Value = "v", IsActive = true });
+                session.apR.Add(set);
+
+                Assert.True(session.RunComparison(null), session.ErrorMessage);
+                string report = File.ReadAllText(session.vv);
+                Assert.Contains("value_src", report);
+                Assert.Contains("value_tgt", report);
+                Assert.DoesNotContain("value_same", report);
+            }
+            finally
+            {
                 resourceManager.SetValue(null, null);
             }
         }
