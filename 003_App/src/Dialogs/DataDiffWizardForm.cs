@@ -27,7 +27,9 @@ namespace Dialogs
 
 		private readonly TemplateChoicePage templatePage = new TemplateChoicePage { PageType = TemplateChoicePage.PageKind.DataDiff };
 
-		private readonly ConnectionPanel connectionPage = new ConnectionPanel(true);
+		// Not scheduler mode: the table page lists tables through the connections the panel keeps
+		// (FirstSnapshot/SecondSnapshot), which it keeps only outside scheduler mode.
+		private readonly ConnectionPanel connectionPage = new ConnectionPanel(false);
 
 		private readonly FilterPanel filterPage = new FilterPanel();
 
