@@ -89,7 +89,7 @@ namespace App.Core {
                 Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2445() + x.Message);
             }
 
-            IWin32Window v = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null; // Dialogs.MainForm.GetInstance(): put back once MainForm builds
+            IWin32Window v = global::Dialogs.MainForm.GetInstance();
             if (u.ShowDialog(v) == DialogResult.OK) {
                 string fileName = u.FileName;
                 WinSQL.Config.WinSqlPref.GetInstance().LastFileOpenFolder = Path.GetDirectoryName(fileName);
@@ -121,7 +121,7 @@ namespace App.Core {
                 r.SelectedPath = q;
             }
 
-            IWin32Window s = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null; // Dialogs.MainForm.GetInstance(): put back once MainForm builds
+            IWin32Window s = global::Dialogs.MainForm.GetInstance();
             if (r.ShowDialog(s) != DialogResult.OK) {
                 r.Dispose();
                 return null;

@@ -3,8 +3,8 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Data.Generation;
-//using Dialogs;
-//using Dialogs2;
+using Dialogs;
+using Dialogs2;
 using Resources2;
 
 namespace App.Core {
@@ -220,7 +220,7 @@ namespace App.Core {
         }
 
         public static void ShowMessageOnMain(string text) {
-            ShowMessage(Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null, text); // MainForm.GetInstance(): put back once MainForm builds
+            ShowMessage(MainForm.GetInstance(), text);
         }
 
         public static void ShowMessage(Control parent, string text) {
