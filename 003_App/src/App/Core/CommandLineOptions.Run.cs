@@ -20,7 +20,7 @@ namespace App.Core
             string script;
             if (!FileHelper.TryReadAllText(InputFile, out script))
             {
-                Logger.ShowMessageOnMain(string.Format(WinSQL.Properties.Strings.UnableToLoadFile, InputFile));
+                Logger.ShowMessage(null, string.Format(WinSQL.Properties.Strings.UnableToLoadFile, InputFile));
                 ExitCode = 1;
                 return;
             }
@@ -29,7 +29,7 @@ namespace App.Core
             ColumnStatusBase status = database.Connect(connection);
             if (status == null || !status.IsAcceptable(false))
             {
-                Logger.ShowMessageOnMain(status?.GetDisplayName());
+                Logger.ShowMessage(null, status?.GetDisplayName());
                 ExitCode = 2;
                 return;
             }
