@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using App.Connections;
+using App.DataBagWizard;
+using App.Editing2;
+using App.History;
+using Dialogs2;
+using WinSQL.Logic;
+using Xunit;
+using AppContext = App.Connections.AppContext;
+
+namespace App.Tests
+{
+    public class BackupDataBagTests : IDisposable
+    {
+        private readonly string schema = "h11_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "h11tests_" + Guid.NewGuid().ToString("N"));
+        private readonly List<Database3> connections = new List<Database3>();
+
+        public BackupDataBagTests()
+        {
+            WinSQL.Config.WinSqlPref.GetInstance().DisableJdbc = true;
+            Directory.CreateDirectory(folder);
+            Sql("create schema " + schema);
+        }
+
+        public void Dispose()
+        {
+            foreach (Database3 db in connections)
+            {
+                db.Disconnect();
+            }
+            Sql("drop schema if exists " + schema + " cascade");
+        }
+
+        private static ConnParamHolder Params()
+        {
+            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+        }
+
+        private Database3 Connect()
+        {
+            Database3 db = AppContext.CreateDatabase(AppContext.GetModeForDsn("AppTest"));
+            ColumnStatusBase status = db.Connect(Params());
+            Assert.True(status.IsAcceptable(true), status.GetDisplayName());
+            connections.Add(db);
+            return db;
+        }
+
+        private static object Sql(string sql)
+        {
+            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+            {
+                connection.Open();
+                using (var command = new OdbcCommand(sql, connection))
+                {
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+
+        private TableInfo LoadTable(Database3 db, string owner, string name)
+        {
+            TableInfo table = db.FindTables(null, owner, name, "TABLE", null).Single();
+            db.ResolveTable(table, null);
+            return table;
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        // Offline backup of two tables, then the restore wizard reading the backup. Each table's entry file is
+        // written with its definitions, but the rows are not: the row query TableInfo.BuildInsertStatement
+        // starts with the hidden keyword LazyStringTable.CachedText1829() (blanks), so the server answers
+        // 'syntax error at or near "id"', ExportJob.ExportTable returns false and the table gets no package
+        // entry (logged). Then BackupJob.ExportProject formats the backup's date with the hidden pattern
+        // LazyStringTable.GetString1733(), a single blank, which DateTime.ToString rejects with a
+        // FormatException out of the file page; the backup lists no object, so nothing is restored.
+        [Fact]
+        public void TwoTablesAreBackedUpAndTheRestoreStopsAtTheHiddenDateFormat()
+        {
+            Sql("create table " + schema + ".a (id int, name varchar(20))");
+            Sql("create table " + schema + ".b (id int, made date)");
+            Sql("insert into " + schema + ".a values (1, 'x')");
+            Database3 db = Connect();
+            var tables = new List<TableInfo> { LoadTable(db, schema, "a"), LoadTable(db, schema, "b") };
+            string file = Path.Combine(folder, "AppTest.bak");
+            // As BackupWizardForm.SetStack runs it, with triggers.
+            var job = new BackupJob();
+            Assert.True(job.ExportObjects(db, Params(), tables, new List<TableInfo>(), new List<ProcedureInfo>(), file, true));
+            Assert.True(job.WasCancelled);
+            Assert.Equal(4, job.ProcessedCount);
+            Assert.True(File.Exists(file));
+            string[] entries = Directory.GetFiles(folder).Where(f => f != file).ToArray();
+            Assert.Equal(2, entries.Length);
+            foreach (string entry in entries)
+            {
+                ImportSettings settings = new ExportJob().LoadFile(db, entry);
+                Assert.Equal(2, settings.ColumnCount);
+                Assert.Equal("id", settings.Table.Columns[0].ColumnName);
+                Assert.Equal(db.GetConnectionInfo().BackendRdbmsName, settings.Label);
+            }
+
+            using (var wizard = new ConfirmDialog())
+            {
+                Set(wizard, "database", db);
+                Set(wizard, "connection", Params());
+                var page = new BackupFilePage(wizard);
+                Assert.Throws<FormatException>(() => page.LoadBackupFile(file));
+                // ExportProject had set IsBusy before the date was formatted, so the wizard goes on to its
+                // object and options pages; with no table in the backup there is nothing to restore.
+                Assert.True(wizard.a().IsBusy);
+                MethodInfo showStep = wizard.GetType().GetMethod("ShowStep", BindingFlags.Instance | BindingFlags.NonPublic);
+                showStep.Invoke(wizard, new object[] { 1 });
+                showStep.Invoke(wizard, new object[] { 2 });
+                Assert.Equal(2, (int)Field(wizard, "step"));
+                Assert.Empty(wizard.a().GetProjectItems());
+                Assert.Empty(wizard.GetTables());
+            }
+        }
+
+        // A data bag made of a table as DataBagWizardForm.RunExport makes it, then read and imported into
+        // another table as TableImportWizard.RunTransfer does. The bag's header, column definitions and create
+        // script are written and read back, but its rows are not: the row query (TableInfo.BuildInsertStatement) starts
+        // with the hidden keyword LazyStringTable.CachedText1829() and its column separator GetString1545() is
+        // blank too, so the server reports 'syntax error at or near "id"' and ExportTable returns false with
+        // that message. The row count query (TableInfo.CountRows) is built of hidden keywords too and fails,
+        // so the bag holds -1 rows and the import brings none.
+        [Fact]
+        public void ATableMadeIntoADataBagStopsAtTheHiddenRowQueryAndImportsNoRows()
+        {
+            Sql("create table " + schema + ".src (id int, name varchar(20))");
+            Sql("insert into " + schema + ".src values (1, 'a'), (2, 'b')");
+            Sql("create table " + schema + ".dst (id int, name varchar(20))");
+            Database3 db = Connect();
+            TableInfo source = LoadTable(db, schema, "src");
+            string file = ExportJob.BuildOutputPath(folder, source.TableName);
+            var job = new ExportJob();
+            Assert.False(job.ExportTable(Params(), db, source, file, -1));
+            Assert.Contains("syntax error at or near \"id\"", job.GetErrorMessage());
+            // The failed count leaves the row total at -1, for which GetProgress reports a fresh zero progress.
+            Assert.False(job.GetProgress(false).Completed);
+
+            ImportSettings settings = job.LoadFile(db, file);
+            Assert.Equal(2, settings.ColumnCount);
+            Assert.Equal(new[] { "id", "name" }, settings.Table.Columns.Select(c => c.ColumnName));
+            Assert.Equal(db.GetConnectionInfo().BackendRdbmsName, settings.Label);
+            Assert.Equal(-1, settings.RowCount);
+
+            // The import wizard's editors take their styles from the hidden resource WinSQL.Properties.Resources
+            // (StyleManager.EnsureSettingsFile, key LazyStringTable.Bs()), so the wizard itself does not open.
+            Assert.Throws<System.Resources.MissingManifestResourceException>(() => new TableImportWizard());
+            // Its transfer, as TableImportWizard.RunTransfer runs it, into the other table.
+            ConnParamHolder parameters = Params();
+            var runner = new TextImportRunner(db)
+            {
+                DataSourceName = parameters.Dsn,
+                SkipRows = settings.ColumnCount,
+                Password = parameters.Pwd,
+                TableName = schema + ".dst",
+                UserId = parameters.Uid
+            };
+            runner.Execute(new DelimitedFileReader(settings), true);
+            Assert.Equal(0L, runner.GetProgress().RowsWritten);
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from " + schema + ".dst")));
+        }
+    }
+}
