@@ -13,11 +13,16 @@ if [ ! -f "$data/PG_VERSION" ]; then
   rm -rf "$data"; mkdir -p "$data"; chown postgres "$data"
   su postgres -c "$pgbin/initdb -D $data -A trust -U postgres" >/dev/null
 fi
-if ! su postgres -c "$pgbin/pg_ctl -D $data status" >/dev/null 2>&1; then
+# Over TCP a password is checked (the tests log in with a wrong one); the socket in /tmp is for this setup.
+printf 'local all all trust\nhost all all 127.0.0.1/32 scram-sha-256\n' > "$data/pg_hba.conf"
+if su postgres -c "$pgbin/pg_ctl -D $data status" >/dev/null 2>&1; then
+  su postgres -c "$pgbin/pg_ctl -D $data reload" >/dev/null
+else
   su postgres -c "$pgbin/pg_ctl -D $data -l $data/log -w -o \"-c listen_addresses=127.0.0.1 -p 5432 -k /tmp\" start" >/dev/null
 fi
-psql="psql -h 127.0.0.1 -U postgres -v ON_ERROR_STOP=1 -q"
-$psql -tc "select 1 from pg_roles where rolname='apptest'" | grep -q 1 || $psql -c "create role apptest login password 'apptest' superuser"
+psql="psql -h /tmp -U postgres -v ON_ERROR_STOP=1 -q"
+$psql -tc "select 1 from pg_roles where rolname='apptest'" | grep -q 1 || $psql -c "create role apptest login superuser"
+$psql -c "alter role apptest password 'apptest'"
 $psql -tc "select 1 from pg_database where datname='apptest'" | grep -q 1 || $psql -c "create database apptest owner apptest"
 drv=$(ls /usr/lib/x86_64-linux-gnu/odbc/psqlodbcw.so 2>/dev/null || find / -name psqlodbcw.so -print -quit 2>/dev/null)
 odbcinst -q -d -n PostgreSQL >/dev/null 2>&1 || printf '[PostgreSQL]\nDescription=PostgreSQL Unicode\nDriver=%s\n' "$drv" >> /etc/odbcinst.ini

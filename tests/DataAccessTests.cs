@@ -36,7 +36,7 @@ namespace App.Tests
         }
 
         // Job 2: a connection is made with good credentials and the driver's answer reaches the caller; wrong ones are
-        // refused with the driver's message (an unknown user: the test server accepts any password of a known one).
+        // refused with the driver's message.
         [Fact]
         public void ConnectsWithGoodCredentialsAndRefusesWrongOnes()
         {
@@ -45,9 +45,9 @@ namespace App.Tests
             db.Disconnect();
 
             Database3 wrong = AppContext.CreateDatabase(AppContext.CachingMode.Odbc);
-            ColumnStatusBase refused = wrong.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "nosuchuser", Pwd = "wrong" });
+            ColumnStatusBase refused = wrong.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "wrong" });
             Assert.False(refused.IsAcceptable(true));
-            Assert.Contains("nosuchuser", refused.DisplayName);
+            Assert.Contains("password", refused.DisplayName);
         }
 
         // Job 9: a script of two statements runs as one batch; the column names and rows of both results are read
