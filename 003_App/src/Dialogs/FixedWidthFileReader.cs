@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using App.History;
 using Resources2;
 
 namespace Dialogs
@@ -10,19 +8,13 @@ namespace Dialogs
     /// the widths of the columns joined by the list separator; the first skipLines lines are passed
     /// over.
     /// </summary>
-    public class FixedWidthFileReader : IRecordReader
+    public class FixedWidthFileReader : TextLineReader
     {
-        private readonly string fileName;
         private readonly List<int> widths = new List<int>();
-        private readonly int skipLines;
-        private StreamReader reader;
-        private long rowNumber;
-        private long rowCount;
 
         public FixedWidthFileReader(string fileName, string widths, int skipLines)
+            : base(fileName, skipLines)
         {
-            this.fileName = fileName;
-            this.skipLines = skipLines;
             foreach (string width in (widths ?? string.Empty).Split(new[] { LazyStringTable.CommaText() }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 int value;
@@ -33,45 +25,12 @@ namespace Dialogs
             }
         }
 
-        public string GetError()
-        {
-            return File.Exists(fileName) ? null : fileName + LazyStringTable.Td();
-        }
-
-        public string GetMessage()
-        {
-            try
-            {
-                rowCount = 0;
-                foreach (string line in File.ReadLines(fileName))
-                {
-                    rowCount++;
-                }
-                rowCount = rowCount > skipLines ? rowCount - skipLines : 0;
-                reader = new StreamReader(fileName, true);
-                for (int i = 0; i < skipLines && reader.ReadLine() != null; i++)
-                {
-                }
-                return null;
-            }
-            catch (IOException ex)
-            {
-                return fileName + LazyStringTable.Qv() + ex.Message;
-            }
-        }
-
         /// <summary>
-        /// Cuts the next line into the column widths; a short line gives empty trailing fields and
-        /// the text past the last width is dropped. Null at the end of the file.
+        /// Cuts a line into the column widths; a short line gives empty trailing fields and the text
+        /// past the last width is dropped.
         /// </summary>
-        public List<string> ReadRow()
+        protected override List<string> SplitLine(string line)
         {
-            string line = reader?.ReadLine();
-            if (line == null)
-            {
-                return null;
-            }
-            rowNumber++;
             List<string> fields = new List<string>(widths.Count);
             int start = 0;
             foreach (int width in widths)
@@ -87,22 +46,6 @@ namespace Dialogs
                 start += width;
             }
             return fields;
-        }
-
-        public long GetRowNumber()
-        {
-            return rowNumber;
-        }
-
-        public long GetRowCount()
-        {
-            return rowCount;
-        }
-
-        public void Finish()
-        {
-            reader?.Dispose();
-            reader = null;
         }
     }
 }
