@@ -158,9 +158,6 @@ namespace App.Tests
             Assert.Equal(db.GetConnectionInfo().BackendRdbmsName, settings.Label);
             Assert.Equal(-1, settings.RowCount);
 
-            // The import wizard's editors take their styles from the hidden resource WinSQL.Properties.Resources
-            // (StyleManager.EnsureSettingsFile, key LazyStringTable.Bs()), so the wizard itself does not open.
-            Assert.Throws<System.Resources.MissingManifestResourceException>(() => new TableImportWizard());
             // Its transfer, as TableImportWizard.RunTransfer runs it, into the other table.
             ConnParamHolder parameters = Params();
             var runner = new TextImportRunner(db)

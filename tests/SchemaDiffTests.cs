@@ -49,9 +49,9 @@ namespace App.Tests
             return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
         }
 
-        // WinSQL.Properties.Resources is a hidden resource (its base name is a hidden string): every lookup throws, so
-        // no compare session can even be built. The test gives it a resource manager that answers blanks, as the
-        // program's other hidden strings read, to reach the comparison itself.
+        // WinSQL.Properties.Resources is a hidden resource: its placeholder is empty, so every lookup reads null, and
+        // the report's cells made of those nulls end the comparison with a NullReferenceException. The test gives
+        // it a resource manager that answers blanks, as the program's hidden strings read, to reach the comparison.
         private sealed class BlankResources : System.Resources.ResourceManager
         {
             public override string GetString(string name, System.Globalization.CultureInfo culture)
