@@ -148,7 +148,7 @@ namespace App.Tests
             string file = ExportJob.BuildOutputPath(folder, source.TableName);
             var job = new ExportJob();
             Assert.False(job.ExportTable(Params(), db, source, file, -1));
-            Assert.Contains("syntax error at or near \"id\"", job.GetErrorMessage());
+            Assert.Matches("syntax error at or near \"+id\"+", job.GetErrorMessage());
             // The failed count leaves the row total at -1, for which GetProgress reports a fresh zero progress.
             Assert.False(job.GetProgress(false).Completed);
 

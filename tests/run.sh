@@ -6,6 +6,8 @@ dotnet build -nologo -v q -clp:NoSummary App.Tests.csproj || { echo "0 passed, 1
 pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 export MONO_IOMAP=all
+# A fresh settings folder each run: the program's data folders and settings file start out absent.
+export XDG_CONFIG_HOME=$(mktemp -d)
 rm -f /tmp/app-tests.xml
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Debug/net48/App.Tests.dll -noshadow -parallel none -xml /tmp/app-tests.xml "$@"
 rc=$?
