@@ -23,3 +23,42 @@ namespace System.Runtime.CompilerServices
     {
     }
 }
+
+namespace App.Tests
+{
+    using System.IO;
+    using System.Reflection;
+    using System.Windows.Forms;
+
+    internal static class EditorWindow
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // A query editor connected to the test DSN, made as MainForm's Startup makes it after its beta-expiry check:
+        // the palette (InitPalette), then OpenQueryEditor. The data folders get a folder of their own first, since
+        // the settings file holds the blank-named path under the program's.
+        internal static QueryEditor.QueryEditorForm Open()
+        {
+            typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            var main = global::Dialogs.MainForm.GetInstance();
+            main.Handle.ToString();
+            if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
+                typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
+            var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+            var editor = (QueryEditor.QueryEditorForm)typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
+                .Invoke(main, new object[] { connection, true, null });
+            return editor;
+        }
+
+        // Lets the window's thread run for the given time (results come back through Invoke).
+        internal static void Pump(int milliseconds)
+        {
+            for (var end = System.DateTime.Now.AddMilliseconds(milliseconds); System.DateTime.Now < end;)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+}
