@@ -8,13 +8,14 @@ runner="$pkgs/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 export MONO_IOMAP=all
 # A fresh settings folder each run: the program's data folders and settings file start out absent.
 export XDG_CONFIG_HOME=$(mktemp -d)
-rm -f /tmp/app-tests.xml
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Debug/net48/App.Tests.dll -noshadow -parallel none -xml /tmp/app-tests.xml "$@"
+xml=$(mktemp --suffix .xml)
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Debug/net48/App.Tests.dll -noshadow -parallel none -xml "$xml" "$@"
 rc=$?
-if [ -f /tmp/app-tests.xml ]; then
-  python3 - <<'PY'
-import xml.etree.ElementTree as ET
-a = ET.parse('/tmp/app-tests.xml').getroot().find('assembly')
+if [ -s "$xml" ]; then
+  echo "results: $xml"
+  XML="$xml" python3 - <<'PY'
+import os, xml.etree.ElementTree as ET
+a = ET.parse(os.environ['XML']).getroot().find('assembly')
 t, f, e = int(a.get('total')), int(a.get('failed')), int(a.get('errors', '0'))
 print(f"{t - f - int(a.get('skipped'))} passed, {f + e} failed")
 PY
