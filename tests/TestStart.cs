@@ -35,8 +35,13 @@ namespace App.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         // A query editor connected to the test DSN, made as MainForm's Startup makes it after its beta-expiry check:
-        // the palette (InitPalette), then OpenQueryEditor. The data folders get a folder of their own first, since
-        // the settings file holds the blank-named path under the program's.
+        // the JDBC gateway started (a DSN's kind is looked up once that start is over), the palette (InitPalette),
+        // then OpenQueryEditor. The data folders get a folder of their own first, since the settings file holds the
+        // blank-named path under the program's.
+        // The beta has expired, and every title reset (MainForm.SetDocumentTitle with no file name, as each new
+        // query page makes) runs UpdateTitle's expiry check again: it shows its message and closes the main window,
+        // which disposes the editors in it. The tests begin behind that check, so the test main window refuses to
+        // close; the check itself runs as written.
         internal static QueryEditor.QueryEditorForm Open()
         {
             typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static)
@@ -44,7 +49,11 @@ namespace App.Tests
             var main = global::Dialogs.MainForm.GetInstance();
             main.Handle.ToString();
             if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
+            {
+                main.FormClosing += (sender, e) => e.Cancel = true;
+                main.StartJdbcGateway();
                 typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
+            }
             var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
             var editor = (QueryEditor.QueryEditorForm)typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
                 .Invoke(main, new object[] { connection, true, null });
