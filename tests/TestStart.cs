@@ -34,8 +34,8 @@ namespace App.Tests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        // A query editor connected to the test DSN, made as MainForm's Startup makes it after its beta-expiry check:
-        // the JDBC gateway started (a DSN's kind is looked up once that start is over), the palette (InitPalette),
+        // A query editor connected to the test DSN, made as MainForm's Startup makes it after its beta-expiry check
+        // (the tests do Startup's part, so its timer is stopped as its tick does first): the main window shown, the JDBC gateway started (a DSN's kind is looked up once that start is over), the palette (InitPalette),
         // then OpenQueryEditor. The data folders get a folder of their own first, since the settings file holds the
         // blank-named path under the program's.
         // The beta has expired, and every title reset (MainForm.SetDocumentTitle with no file name, as each new
@@ -47,10 +47,11 @@ namespace App.Tests
             typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
             var main = global::Dialogs.MainForm.GetInstance();
-            main.Handle.ToString();
             if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
             {
+                ((Timer)typeof(global::Dialogs.MainForm).GetField("startupTimer", Private).GetValue(main)).Enabled = false;
                 main.FormClosing += (sender, e) => e.Cancel = true;
+                main.Show();
                 main.StartJdbcGateway();
                 typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
             }

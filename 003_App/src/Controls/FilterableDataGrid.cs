@@ -725,7 +725,8 @@ namespace Controls {
             int col_end = 0;
             int row_start = 2147483646;
             int row_end = 0;
-            if (displayedOnly) {
+            // Mono's DataGridView never sets FirstDisplayedCell; without it every selected cell is scanned.
+            if (displayedOnly && FirstDisplayedCell != null) {
                 int firstDisplayedRow = FirstDisplayedCell.RowIndex;
                 // The counts include partly visible rows and columns, so the scan may reach one
                 // row or column past those fully shown.

@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Controls;
+using QueryEditor;
+using Xunit;
+
+namespace App.Tests
+{
+    // The query editor window (issue 4) on the test DSN AppTest, opened as the main window opens it (EditorWindow).
+    // Query > Execute (RunQuery) stops on hidden strings before it runs anything: ScriptParser2 takes any text holding
+    // a space for a macro call (pattern GetString1546, one blank) and ParseCall throws; past that the status line's
+    // time format (Bgb, one blank) would throw. The tests show that stop, then run the rest of the job, RunStatements,
+    // as RunQuery would.
+    public class QueryEditorTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private const string Script = "select 1 as a\nGO\nselect 2 as b union all select 3";
+
+        private static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        // The editor with the script typed in and run: the statement delimiter is "GO" alone on its line, as the user
+        // sets it in the options (its default is a hidden string).
+        private static QueryEditorForm RunScript()
+        {
+            var options = App.History.AppSettings.GetInstance().LoadPreferences();
+            options.B("GO");
+            options.h(true);
+            options.i(false);
+            QueryEditorForm editor = EditorWindow.Open();
+            Get<Control>(editor, "sqlEditor").Text = Script;
+            Assert.Throws<ArgumentOutOfRangeException>(() => editor.RunQuery(null));
+            typeof(QueryEditorForm).GetMethod("RunStatements", Any).Invoke(editor, new object[] { Script });
+            var done = Get<ToolStripSplitButton>(editor, "ToolbarRecentButton");
+            for (DateTime end = DateTime.Now.AddSeconds(30); !done.Enabled && DateTime.Now < end;)
+            {
+                EditorWindow.Pump(50);
+            }
+            Assert.True(done.Enabled);
+            return editor;
+        }
+
+        // Job 9: a script of two statements fills two result grids, each with its statement's rows.
+        [Fact]
+        public void ScriptOfTwoStatementsFillsTwoResultGrids()
+        {
+            using (QueryEditorForm editor = RunScript())
+            {
+                var grids = Get<TabControl>(editor, "ResultTabs").TabPages.Cast<TabPage>()
+                    .SelectMany(page => page.Controls.OfType<FilterableDataGrid>()).ToList();
+                Assert.Equal(2, grids.Count);
+                Assert.Equal(new[] { "1" }, Column(grids[0]));
+                Assert.Equal(new[] { "2", "3" }, Column(grids[1]));
+            }
+        }
+
+        // Job 13: each statement run leaves a history entry, the newest first, shown in the History tab's grid.
+        [Fact]
+        public void RunLeavesHistoryEntries()
+        {
+            using (QueryEditorForm editor = RunScript())
+            {
+                var history = Get<App.History.QueryHistory>(editor, "EditorBridge");
+                Assert.Equal(2, history.RowCount());
+                Assert.Equal("select 2 as b union all select 3", history.GetCell(2, 0));
+                Assert.Equal("2", history.GetCell(5, 0));
+                Assert.Equal("select 1 as a", history.GetCell(2, 1));
+                Assert.Equal(2, Get<global::Dialogs.QueryHistoryGrid>(editor, "SearchOptions").RowCount);
+            }
+        }
+
+        private static string[] Column(FilterableDataGrid grid)
+        {
+            var data = (IResultSet)typeof(FilterableDataGrid).GetField("GridDataSource", Any).GetValue(grid);
+            return Enumerable.Range(0, grid.RowCount).Select(row => data.GetCell(0, row, false)).ToArray();
+        }
+    }
+}
