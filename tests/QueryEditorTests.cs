@@ -70,6 +70,51 @@ namespace App.Tests
             }
         }
 
+        // Job 16: the result grid's "Copy to clipboard" puts the header line and the selected row on the clipboard.
+        // Which copy a menu item makes hinges on hidden strings: the items' tags (Tag0..Tag5) and the ones
+        // CopyDataToClipboard compares them with (CopyTagMode1..8) all read as one blank, so every item copies so.
+        [Fact]
+        public void ResultGridCopiesToClipboard()
+        {
+            using (QueryEditorForm editor = RunScript())
+            {
+                Clipboard.Clear();
+                var grid = (FilterableDataGrid)Get<TabControl>(editor, "ResultTabs").TabPages[1].Controls[0];
+                grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
+                grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => "Copy to clipboard".Equals(item.Text)).PerformClick();
+                grid.ContextMenuStrip.Close();
+                for (DateTime end = DateTime.Now.AddSeconds(10); !Clipboard.ContainsText() && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                Assert.Equal(new[] { "b", "2" }, Clipboard.GetText().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(line => line.Trim()));
+            }
+        }
+
+        // Job 24: refreshing the catalog (F5) builds the tree anew: the database as its root, with the server's data
+        // types. Its tables folder stays empty: the table type asked for is a hidden string (LazyStringTable.aF()).
+        [Fact]
+        public void CatalogRefreshRebuildsTree()
+        {
+            using (QueryEditorForm editor = EditorWindow.Open())
+            {
+                var tree = Get<TreeView>(editor, "objectTree");
+                for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes.Count == 0 && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                TreeNode before = tree.Nodes[0];
+                typeof(QueryEditorForm).GetMethod("OnRefreshCatalogClick", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
+                for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes[0] == before && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                Assert.NotSame(before, tree.Nodes[0]);
+                Assert.Equal("apptest", tree.Nodes[0].Text);
+                Assert.Contains(tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()), type => type.Text == "int4");
+            }
+        }
+
         private static string[] Column(FilterableDataGrid grid)
         {
             var data = (IResultSet)typeof(FilterableDataGrid).GetField("GridDataSource", Any).GetValue(grid);

@@ -41,7 +41,7 @@ namespace App.Tests
         // The beta has expired, and every title reset (MainForm.SetDocumentTitle with no file name, as each new
         // query page makes) runs UpdateTitle's expiry check again: it shows its message and closes the main window,
         // which disposes the editors in it. The tests begin behind that check, so the test main window refuses to
-        // close; the check itself runs as written.
+        // close; the check itself runs as written, and its message is answered with OK.
         internal static QueryEditor.QueryEditorForm Open()
         {
             typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static)
@@ -51,6 +51,8 @@ namespace App.Tests
             {
                 ((Timer)typeof(global::Dialogs.MainForm).GetField("startupTimer", Private).GetValue(main)).Enabled = false;
                 main.FormClosing += (sender, e) => e.Cancel = true;
+                var okExpiredBeta = new Timer { Interval = 100, Enabled = true };
+                okExpiredBeta.Tick += (sender, e) => DismissExpiredBetaMessage();
                 main.Show();
                 main.StartJdbcGateway();
                 typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
@@ -59,6 +61,21 @@ namespace App.Tests
             var editor = (QueryEditor.QueryEditorForm)typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
                 .Invoke(main, new object[] { connection, true, null });
             return editor;
+        }
+
+        // The expiry message is a modal box (unless the command line asks for messages to be logged, as xunit's
+        // "-xml" does by chance); a user would press OK, the test does the same.
+        private static void DismissExpiredBetaMessage()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                var text = form.GetType().GetField("msgbox_text", Private);
+                if (text != null && WinSQL.Properties.Strings.BetaVersionHasExpired.Equals(text.GetValue(form)))
+                {
+                    form.Close();
+                    return;
+                }
+            }
         }
 
         // Lets the window's thread run for the given time (results come back through Invoke).
