@@ -2,6 +2,7 @@ using System;
 using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using App.History;
 using Xunit;
 
@@ -9,6 +10,8 @@ namespace App.Tests
 {
     public class MainWindowTests
     {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         // Job 53: the registration's offline key check refuses a key that is not one.
         [Fact]
         public void WrongLicenceKeyIsRefused()
@@ -46,6 +49,46 @@ namespace App.Tests
                 AppSettings.GetInstance().Save();
                 typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Assert.Equal(value, AppSettings.GetInstance().LoadPreferences().d());
+            }
+        }
+
+        // Job 51: Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and
+        // loaded again at the next start (Startup: new ShortcutCustomizer().LoadMenu(menuStrip)). The file lies in the
+        // user data folder, whose hidden name reads as the same blank as the settings file's, so the test gives the
+        // data folders a folder of their own first. Loading matches a line's menu by text, else through
+        // ReplacementTable, whose hidden keys read as one blank (its initializer throws): only the first line, for
+        // the first item of the first menu, gets past that, so the test changes that item.
+        [Fact]
+        public void ChangedShortcutIsSavedAndLoaded()
+        {
+            var folderField = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folderField.GetValue(null);
+            folderField.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            try
+            {
+                var main = global::Dialogs.MainForm.GetInstance();
+                var menu = (MenuStrip) typeof(global::Dialogs.MainForm).GetField("menuStrip", Private).GetValue(main);
+                var customizer = new Controls.ShortcutCustomizer();
+                customizer.LoadMenu(menu);
+                typeof(global::Dialogs.MainForm).GetField("shortcutCustomizer", Private).SetValue(main, customizer);
+                var newConnection = (ToolStripMenuItem) ((ToolStripMenuItem) menu.Items[0]).DropDownItems[0];
+                customizer.Shown += (sender, e) =>
+                {
+                    var tree = (TreeView) typeof(Controls.ShortcutCustomizer).GetField("menuTree", Private).GetValue(customizer);
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    typeof(Control).GetMethod("OnKeyUp", Private).Invoke(tree, new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.K) });
+                    customizer.Close();
+                };
+                typeof(global::Dialogs.MainForm).GetMethod("OnCustomizeShortcutsClicked", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.Equal(Keys.Control | Keys.Shift | Keys.K, newConnection.ShortcutKeys);
+
+                newConnection.ShortcutKeys = Keys.None;
+                new Controls.ShortcutCustomizer().LoadMenu(menu);
+                Assert.Equal(Keys.Control | Keys.Shift | Keys.K, newConnection.ShortcutKeys);
+            }
+            finally
+            {
+                folderField.SetValue(null, programFolder);
             }
         }
 

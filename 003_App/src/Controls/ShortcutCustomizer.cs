@@ -241,8 +241,8 @@ namespace Controls
             return System.IO.Path.Combine(FileHelper.GetUserDataFolder(), "keyboard.txt");
         }
         /// <summary>
-        /// Builds KeysConverter text from the released key: "%" Alt, "^" Ctrl, "+" Shift, then a
-        /// letter or "{Fn}". Ctrl+Shift+K gives "^+K"; Alt+F5 gives "%{F5". Only F1-F24 and A-Z
+        /// Builds KeysConverter text from the released key: "Alt+", "Ctrl+", "Shift+", then a
+        /// letter or "Fn". Ctrl+Shift+K gives "Ctrl+Shift+K"; Alt+F5 gives "Alt+F5". Only F1-F24 and A-Z
         /// assign anything; submenu parents are ignored.
         /// </summary>
         void OnTreeKeyUp(object sender, KeyEventArgs e)
@@ -254,23 +254,22 @@ namespace Controls
             string modifiers = "";
             if (e.Alt)
             {
-                modifiers += "%";
+                modifiers += "Alt+";
             }
             if (e.Control)
             {
-                modifiers += "^";
+                modifiers += "Ctrl+";
             }
             if (e.Shift)
             {
-                modifiers += "+";
+                modifiers += "Shift+";
             }
             try
             {
                 if (e.KeyCode >= Keys.F1 && e.KeyCode <= Keys.F24) // F1 - F24
                 {
-                    // F-key number from its offset to F1: F5 gives 5. The closing brace is not
-                    // appended.
-                    string shortcut = modifiers + "{F" + ((int)e.KeyCode - (int)Keys.F1 + 1);
+                    // F-key number from its offset to F1: F5 gives 5.
+                    string shortcut = modifiers + "F" + ((int)e.KeyCode - (int)Keys.F1 + 1);
                     if (!IsShortcutRejected(shortcut))
                     {
                         shortcutLabel.Text = shortcut;
@@ -366,7 +365,8 @@ namespace Controls
         /// </summary>
         ToolStripMenuItem ApplyShortcutLine(string line, ToolStripItemCollection items)
         {
-            int i = line.IndexOf(": ", StringComparison.Ordinal);
+            // The saved prefix went through CleanText, which trims the space after its last colon.
+            int i = line.IndexOf(':');
             // A line with a prefix never reaches the "=" branch at this level; if no parent
             // matches, the line is dropped.
             if (i > 0)
