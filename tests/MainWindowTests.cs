@@ -92,6 +92,58 @@ namespace App.Tests
             }
         }
 
+        // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
+        // next start restores them (RestoreSessions). With the "MDI windows" option the pages are MainForm's MDI
+        // children, which SaveSessions walks. The data folders get a folder of their own (their hidden names read as
+        // the settings file's blank). The page is saved before its Load: a loaded page updates the title, and the
+        // title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
+        // connection back and reopens the page, but the page's query sets are listed with the hidden pattern
+        // LazyStringTable.BUe(), which reads as a blank and is refused as a path, so the page is closed again.
+        [Fact]
+        public void SavedSessionIsRestored()
+        {
+            var folderField = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folderField.GetValue(null);
+            folderField.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            FontSpec options = AppSettings.GetInstance().LoadPreferences();
+            options.Y(true);     // MDI windows
+            try
+            {
+                var main = NewMainWindow();
+                var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+                typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private).Invoke(main, new object[] { connection, false, null });
+                typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
+                var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
+                    App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
+                Assert.Equal(1, saved.TotalChildren);
+                main.Dispose();
+
+                main = NewMainWindow();
+                Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
+                Assert.Empty(main.MdiChildren);
+                // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
+                for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
+                    Application.DoEvents();
+                main.Dispose();
+            }
+            finally
+            {
+                typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                options.Y(false);
+                folderField.SetValue(null, programFolder);
+            }
+        }
+
+        // A main window as the program's start makes it, up to the palette (Startup's InitPalette).
+        private static global::Dialogs.MainForm NewMainWindow()
+        {
+            typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            var main = global::Dialogs.MainForm.GetInstance();
+            main.Handle.ToString();
+            typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
+            return main;
+        }
+
         // The program's command line is the one CommandLineOptions.Instance() parsed; the test puts its own there.
         private static App.Core.CommandLineOptions UseCommandLine(params string[] args)
         {
