@@ -53,20 +53,15 @@ namespace App.Tests
         }
 
         // Job 51: Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and
-        // loaded again at the next start (Startup: new ShortcutCustomizer().LoadMenu(menuStrip)). The file lies in the
-        // user data folder, whose hidden name reads as the same blank as the settings file's, so the test gives the
-        // data folders a folder of their own first. Loading matches a line's menu by text, else through
-        // ReplacementTable, whose hidden keys read as one blank (its initializer throws): only the first line, for
-        // the first item of the first menu, gets past that, so the test changes that item.
+        // loaded again at the next start (Startup: new ShortcutCustomizer().LoadMenu(menuStrip)). Loading matches a
+        // line's menu by text, else through ReplacementTable, whose hidden keys read as one blank (its initializer
+        // throws): only the first line, for the first item of the first menu, gets past that, so the test changes it.
         [Fact]
         public void ChangedShortcutIsSavedAndLoaded()
         {
-            var folderField = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
-            object programFolder = folderField.GetValue(null);
-            folderField.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
-            try
+            WithMainWindows(() =>
             {
-                var main = global::Dialogs.MainForm.GetInstance();
+                var main = NewMainWindow();
                 var menu = (MenuStrip) typeof(global::Dialogs.MainForm).GetField("menuStrip", Private).GetValue(main);
                 var customizer = new Controls.ShortcutCustomizer();
                 customizer.LoadMenu(menu);
@@ -85,60 +80,76 @@ namespace App.Tests
                 newConnection.ShortcutKeys = Keys.None;
                 new Controls.ShortcutCustomizer().LoadMenu(menu);
                 Assert.Equal(Keys.Control | Keys.Shift | Keys.K, newConnection.ShortcutKeys);
-            }
-            finally
-            {
-                folderField.SetValue(null, programFolder);
-            }
+            });
         }
 
         // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
         // next start restores them (RestoreSessions). With the "MDI windows" option the pages are MainForm's MDI
-        // children, which SaveSessions walks. The data folders get a folder of their own (their hidden names read as
-        // the settings file's blank). The page is saved before its Load: a loaded page updates the title, and the
-        // title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
+        // children, which SaveSessions walks. The page is saved before its Load: a loaded page updates the title, and
+        // the title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
         // connection back and reopens the page, but the page's query sets are listed with the hidden pattern
         // LazyStringTable.BUe(), which reads as a blank and is refused as a path, so the page is closed again.
         [Fact]
         public void SavedSessionIsRestored()
         {
-            var folderField = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
-            object programFolder = folderField.GetValue(null);
-            folderField.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
             FontSpec options = AppSettings.GetInstance().LoadPreferences();
             options.Y(true);     // MDI windows
             try
             {
-                var main = NewMainWindow();
-                var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
-                typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private).Invoke(main, new object[] { connection, false, null });
-                typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
-                var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
-                    App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
-                Assert.Equal(1, saved.TotalChildren);
-                main.Dispose();
+                WithMainWindows(() =>
+                {
+                    var main = NewMainWindow();
+                    var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+                    typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private).Invoke(main, new object[] { connection, false, null });
+                    typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
+                    var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
+                        App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
+                    Assert.Equal(1, saved.TotalChildren);
 
-                main = NewMainWindow();
-                Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
-                Assert.Empty(main.MdiChildren);
-                // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
-                for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
-                    Application.DoEvents();
-                main.Dispose();
+                    main = NewMainWindow();
+                    Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
+                    Assert.Empty(main.MdiChildren);
+                    // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
+                    for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
+                        Application.DoEvents();
+                });
             }
             finally
             {
-                typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 options.Y(false);
-                folderField.SetValue(null, programFolder);
             }
         }
 
-        // A main window as the program's start makes it, up to the palette (Startup's InitPalette).
+        private static readonly FieldInfo MainWindowInstance =
+            typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+        // Runs a job on main windows of its own (NewMainWindow) in data folders of their own: the data folders' hidden
+        // names read as the same blank as the settings file's, which holds that path.
+        private static void WithMainWindows(Action job)
+        {
+            var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folder.GetValue(null);
+            folder.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            try
+            {
+                job();
+            }
+            finally
+            {
+                ((Form) MainWindowInstance.GetValue(null))?.Dispose();
+                MainWindowInstance.SetValue(null, null);
+                folder.SetValue(null, programFolder);
+            }
+        }
+
+        // A main window as the start leaves it behind its beta-expiry check: the startup timer stopped, as its tick
+        // does before Startup, and Startup's palette made (InitPalette).
         private static global::Dialogs.MainForm NewMainWindow()
         {
-            typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ((Form) MainWindowInstance.GetValue(null))?.Dispose();
+            MainWindowInstance.SetValue(null, null);
             var main = global::Dialogs.MainForm.GetInstance();
+            ((Timer) typeof(global::Dialogs.MainForm).GetField("startupTimer", Private).GetValue(main)).Enabled = false;
             main.Handle.ToString();
             typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
             return main;
