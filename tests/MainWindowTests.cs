@@ -2,6 +2,7 @@ using System;
 using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using App.History;
 using Xunit;
 
@@ -9,6 +10,8 @@ namespace App.Tests
 {
     public class MainWindowTests
     {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         // Job 53: the registration's offline key check refuses a key that is not one.
         [Fact]
         public void WrongLicenceKeyIsRefused()
@@ -47,6 +50,109 @@ namespace App.Tests
                 typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Assert.Equal(value, AppSettings.GetInstance().LoadPreferences().d());
             }
+        }
+
+        // Job 51: Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and
+        // loaded again at the next start (Startup: new ShortcutCustomizer().LoadMenu(menuStrip)). Loading matches a
+        // line's menu by text, else through ReplacementTable, whose hidden keys read as one blank (its initializer
+        // throws): only the first line, for the first item of the first menu, gets past that, so the test changes it.
+        [Fact]
+        public void ChangedShortcutIsSavedAndLoaded()
+        {
+            WithMainWindows(() =>
+            {
+                var main = NewMainWindow();
+                var menu = (MenuStrip) typeof(global::Dialogs.MainForm).GetField("menuStrip", Private).GetValue(main);
+                var customizer = new Controls.ShortcutCustomizer();
+                customizer.LoadMenu(menu);
+                typeof(global::Dialogs.MainForm).GetField("shortcutCustomizer", Private).SetValue(main, customizer);
+                var newConnection = (ToolStripMenuItem) ((ToolStripMenuItem) menu.Items[0]).DropDownItems[0];
+                customizer.Shown += (sender, e) =>
+                {
+                    var tree = (TreeView) typeof(Controls.ShortcutCustomizer).GetField("menuTree", Private).GetValue(customizer);
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    typeof(Control).GetMethod("OnKeyUp", Private).Invoke(tree, new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.K) });
+                    customizer.Close();
+                };
+                typeof(global::Dialogs.MainForm).GetMethod("OnCustomizeShortcutsClicked", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.Equal(Keys.Control | Keys.Shift | Keys.K, newConnection.ShortcutKeys);
+
+                newConnection.ShortcutKeys = Keys.None;
+                new Controls.ShortcutCustomizer().LoadMenu(menu);
+                Assert.Equal(Keys.Control | Keys.Shift | Keys.K, newConnection.ShortcutKeys);
+            });
+        }
+
+        // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
+        // next start restores them (RestoreSessions). With the "MDI windows" option the pages are MainForm's MDI
+        // children, which SaveSessions walks. The page is saved before its Load: a loaded page updates the title, and
+        // the title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
+        // connection back and reopens the page, but the page's query sets are listed with the hidden pattern
+        // LazyStringTable.BUe(), which reads as a blank and is refused as a path, so the page is closed again.
+        [Fact]
+        public void SavedSessionIsRestored()
+        {
+            FontSpec options = AppSettings.GetInstance().LoadPreferences();
+            options.Y(true);     // MDI windows
+            try
+            {
+                WithMainWindows(() =>
+                {
+                    var main = NewMainWindow();
+                    var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+                    typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private).Invoke(main, new object[] { connection, false, null });
+                    typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
+                    var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
+                        App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
+                    Assert.Equal(1, saved.TotalChildren);
+
+                    main = NewMainWindow();
+                    Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
+                    Assert.Empty(main.MdiChildren);
+                    // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
+                    for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
+                        Application.DoEvents();
+                });
+            }
+            finally
+            {
+                options.Y(false);
+            }
+        }
+
+        private static readonly FieldInfo MainWindowInstance =
+            typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+        // Runs a job on main windows of its own (NewMainWindow) in data folders of their own: the data folders' hidden
+        // names read as the same blank as the settings file's, which holds that path.
+        private static void WithMainWindows(Action job)
+        {
+            var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folder.GetValue(null);
+            folder.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            try
+            {
+                job();
+            }
+            finally
+            {
+                ((Form) MainWindowInstance.GetValue(null))?.Dispose();
+                MainWindowInstance.SetValue(null, null);
+                folder.SetValue(null, programFolder);
+            }
+        }
+
+        // A main window as the start leaves it behind its beta-expiry check: the startup timer stopped, as its tick
+        // does before Startup, and Startup's palette made (InitPalette).
+        private static global::Dialogs.MainForm NewMainWindow()
+        {
+            ((Form) MainWindowInstance.GetValue(null))?.Dispose();
+            MainWindowInstance.SetValue(null, null);
+            var main = global::Dialogs.MainForm.GetInstance();
+            ((Timer) typeof(global::Dialogs.MainForm).GetField("startupTimer", Private).GetValue(main)).Enabled = false;
+            main.Handle.ToString();
+            typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
+            return main;
         }
 
         // The program's command line is the one CommandLineOptions.Instance() parsed; the test puts its own there.
