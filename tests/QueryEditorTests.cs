@@ -22,16 +22,16 @@ namespace App.Tests
 
         // The editor with the script typed in and run: the statement delimiter is "GO" alone on its line, as the user
         // sets it in the options (its default is a hidden string).
-        private static QueryEditorForm RunScript()
+        private static QueryEditorForm RunScript(string script = Script)
         {
             var options = App.History.AppSettings.GetInstance().LoadPreferences();
             options.B("GO");
             options.h(true);
             options.i(false);
             QueryEditorForm editor = EditorWindow.Open();
-            Get<Control>(editor, "sqlEditor").Text = Script;
+            Get<Control>(editor, "sqlEditor").Text = script;
             Assert.Throws<ArgumentOutOfRangeException>(() => editor.RunQuery(null));
-            typeof(QueryEditorForm).GetMethod("RunStatements", Any).Invoke(editor, new object[] { Script });
+            typeof(QueryEditorForm).GetMethod("RunStatements", Any).Invoke(editor, new object[] { script });
             var done = Get<ToolStripSplitButton>(editor, "ToolbarRecentButton");
             for (DateTime end = DateTime.Now.AddSeconds(30); !done.Enabled && DateTime.Now < end;)
             {
@@ -47,8 +47,7 @@ namespace App.Tests
         {
             using (QueryEditorForm editor = RunScript())
             {
-                var grids = Get<TabControl>(editor, "ResultTabs").TabPages.Cast<TabPage>()
-                    .SelectMany(page => page.Controls.OfType<FilterableDataGrid>()).ToList();
+                var grids = Grids(editor);
                 Assert.Equal(2, grids.Count);
                 Assert.Equal(new[] { "1" }, Column(grids[0]));
                 Assert.Equal(new[] { "2", "3" }, Column(grids[1]));
@@ -79,7 +78,7 @@ namespace App.Tests
             using (QueryEditorForm editor = RunScript())
             {
                 Clipboard.Clear();
-                var grid = (FilterableDataGrid)Get<TabControl>(editor, "ResultTabs").TabPages[1].Controls[0];
+                FilterableDataGrid grid = Grids(editor)[1];
                 grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
                 grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => "Copy to clipboard".Equals(item.Text)).PerformClick();
                 grid.ContextMenuStrip.Close();
@@ -114,6 +113,21 @@ namespace App.Tests
                 Assert.Contains(tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()), type => type.Text == "int4");
             }
         }
+
+        // A statement the server refuses shows the server's message on the Messages tab; the script goes on with the
+        // next statement, whose rows get a grid.
+        [Fact]
+        public void RefusedStatementShowsServerMessage()
+        {
+            using (QueryEditorForm editor = RunScript("select * from e4_no_such_table\nGO\nselect 4 as d"))
+            {
+                Assert.Contains("relation \"e4_no_such_table\" does not exist", Get<RichTextBox>(editor, "OutputBox").Text);
+                Assert.Equal(new[] { "4" }, Column(Grids(editor).Single()));
+            }
+        }
+
+        private static System.Collections.Generic.List<FilterableDataGrid> Grids(QueryEditorForm editor) =>
+            Get<TabControl>(editor, "ResultTabs").TabPages.Cast<TabPage>().SelectMany(page => page.Controls.OfType<FilterableDataGrid>()).ToList();
 
         private static string[] Column(FilterableDataGrid grid)
         {
