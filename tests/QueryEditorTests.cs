@@ -22,7 +22,7 @@ namespace App.Tests
 
         // The editor with the script typed in and run: the statement delimiter is "GO" alone on its line, as the user
         // sets it in the options (its default is a hidden string).
-        private static QueryEditorForm RunScript(string script = Script)
+        private static QueryEditorForm RunScript(string script = Script, Action<QueryEditorForm> before = null)
         {
             var options = App.History.AppSettings.GetInstance().LoadPreferences();
             options.B("GO");
@@ -30,6 +30,7 @@ namespace App.Tests
             options.i(false);
             QueryEditorForm editor = EditorWindow.Open();
             Get<Control>(editor, "sqlEditor").Text = script;
+            before?.Invoke(editor);
             Assert.Throws<ArgumentOutOfRangeException>(() => editor.RunQuery(null));
             typeof(QueryEditorForm).GetMethod("RunStatements", Any).Invoke(editor, new object[] { script });
             var done = Get<ToolStripSplitButton>(editor, "ToolbarRecentButton");
@@ -123,6 +124,27 @@ namespace App.Tests
             {
                 Assert.Contains("relation \"e4_no_such_table\" does not exist", Get<RichTextBox>(editor, "OutputBox").Text);
                 Assert.Equal(new[] { "4" }, Column(Grids(editor).Single()));
+            }
+        }
+
+        // Job 9, results as text (Query > Results in text): each statement's column, a rule, its rows and their count
+        // are written to the Messages tab, and no grid is made. The choice is saved, so the test puts grids back.
+        [Fact]
+        public void ResultsAsTextGoToMessages()
+        {
+            using (QueryEditorForm editor = RunScript(before: e => Assert.Throws<ArgumentOutOfRangeException>(() => e.SetResultsToText(null, EventArgs.Empty))))
+            {
+                try
+                {
+                    var lines = Get<RichTextBox>(editor, "OutputBox").Text.Split('\n').Select(line => line.Trim().TrimEnd('|').Trim());
+                    Assert.Equal(new[] { "a", "------------", "1", "Rows affected 1", "b", "------------", "2", "3", "Rows affected 2" },
+                        lines.Where(line => line.Length > 0));
+                    Assert.Empty(Grids(editor));
+                }
+                finally
+                {
+                    Assert.Throws<ArgumentOutOfRangeException>(() => editor.SetResultsToGrid(null, EventArgs.Empty));
+                }
             }
         }
 
