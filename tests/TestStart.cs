@@ -35,17 +35,20 @@ namespace App.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         // A query editor connected to the test DSN, made as MainForm's Startup makes it after its beta-expiry check
-        // (the tests do Startup's part, so its timer is stopped as its tick does first): the main window shown, the JDBC gateway started (a DSN's kind is looked up once that start is over), the palette (InitPalette),
-        // then OpenQueryEditor. The data folders get a folder of their own first, since the settings file holds the
-        // blank-named path under the program's.
+        // (the tests do Startup's part, so its timer is stopped as its tick does first): the main window shown, the
+        // JDBC gateway started (a DSN's kind is looked up once that start is over), the palette (InitPalette), then
+        // OpenQueryEditor. The data folders get a folder of their own first, since the settings file holds the
+        // blank-named path under the program's; disposing the editor gives them back (the editor's folder holds
+        // that blank-named path in its turn, so settings made later must not be made there).
         // The beta has expired, and every title reset (MainForm.SetDocumentTitle with no file name, as each new
         // query page makes) runs UpdateTitle's expiry check again: it shows its message and closes the main window,
         // which disposes the editors in it. The tests begin behind that check, so the test main window refuses to
         // close; the check itself runs as written, and its message is answered with OK.
         internal static QueryEditor.QueryEditorForm Open()
         {
-            typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folder.GetValue(null);
+            folder.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
             var main = global::Dialogs.MainForm.GetInstance();
             if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
             {
@@ -60,6 +63,7 @@ namespace App.Tests
             var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
             var editor = (QueryEditor.QueryEditorForm)typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
                 .Invoke(main, new object[] { connection, true, null });
+            editor.Disposed += (sender, e) => folder.SetValue(null, programFolder);
             return editor;
         }
 
