@@ -128,7 +128,8 @@ namespace App.Tests
         }
 
         // Job 9, results as text (Query > Results in text): each statement's column, a rule, its rows and their count
-        // are written to the Messages tab, and no grid is made. The choice is saved, so the test puts grids back.
+        // are written to the Messages tab (with the statement before them when an option says so), and no grid is
+        // made. The choice is saved, so the test puts grids back.
         [Fact]
         public void ResultsAsTextGoToMessages()
         {
@@ -136,9 +137,10 @@ namespace App.Tests
             {
                 try
                 {
-                    var lines = Get<RichTextBox>(editor, "OutputBox").Text.Split('\n').Select(line => line.Trim().TrimEnd('|').Trim());
-                    Assert.Equal(new[] { "a", "------------", "1", "Rows affected 1", "b", "------------", "2", "3", "Rows affected 2" },
-                        lines.Where(line => line.Length > 0));
+                    string text = string.Join("/", Get<RichTextBox>(editor, "OutputBox").Text.Split('\n')
+                        .Select(line => line.Trim().TrimEnd('|').Trim()).Where(line => line.Length > 0));
+                    Assert.Contains("a/------------/1/Rows affected 1/", text);
+                    Assert.Contains("b/------------/2/3/Rows affected 2", text);
                     Assert.Empty(Grids(editor));
                 }
                 finally
