@@ -143,6 +143,77 @@ namespace App.Tests
             Assert.Contains("standin-echo-large", again.PrintConfiguration());
         }
 
+        // The AI tab of a query editor, configured for Ollama at the stand-in in the configuration dialog: a question
+        // typed in the tab comes back with the stand-in's answer.
+        [Fact]
+        public void AiTabAnswersAQuestion()
+        {
+            using (QueryEditor.QueryEditorForm editor = EditorWindow.Open())
+            {
+                Controls.AiAssistant chat = ConfigureOllamaAtStandIn(editor);
+                Field<TextBox>(chat, "promptBox").Text = "Which tables are there?";
+                typeof(Controls.AiAssistant).GetMethod("OnSendClick", Private).Invoke(chat, new object[] { null, EventArgs.Empty });
+
+                Assert.Contains("Stand-in answer (model standin-echo-large, 2 messages): Which tables are there?", FirstAnswer(chat));
+            }
+        }
+
+        // Explain with AI (the editor's menu) sends the editor's SQL to the provider; the stand-in echoes the question.
+        [Fact]
+        public void ExplainWithAiSendsTheEditorsSql()
+        {
+            using (QueryEditor.QueryEditorForm editor = EditorWindow.Open())
+            {
+                Controls.AiAssistant chat = ConfigureOllamaAtStandIn(editor);
+                Field<ScintillaNET.Scintilla>(editor, "sqlEditor").Text = "select count(*) from a8_orders";
+                Field<ToolStripItem>(editor, "ToolbarPrintItem").PerformClick();
+
+                Assert.EndsWith("select count(*) from a8_orders", FirstAnswer(chat).Trim());
+            }
+        }
+
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
+
+        // In the AI configuration dialog, picks Ollama at the stand-in; then waits until the editor has told its AI tab's
+        // provider about the connected database.
+        private Controls.AiAssistant ConfigureOllamaAtStandIn(QueryEditor.QueryEditorForm editor)
+        {
+            Directory.CreateDirectory(App.Core.FileHelper.GetWinSqlConfigDir());
+            WinSQL.Config.WinSqlPref.GetInstance().AiProviderName = AiProviderFactory.PvOllama;
+            using (Dialogs2.AiConfigDialog dialog = new Dialogs2.AiConfigDialog())
+            {
+                Dialogs2.ProviderOptionsPanel panel = dialog.Controls.OfType<Dialogs2.ProviderOptionsPanel>().Single();
+                panel.Controls.OfType<TextBox>().Single().Text = url;
+                panel.Controls.OfType<ComboBox>().Single().Text = "standin-echo-large";
+                typeof(Dialogs2.AiConfigDialog).GetMethod("OnOkClick", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+
+            Controls.AiAssistant chat = Field<Controls.AiAssistant>(editor, "ActiveSession");
+            Assert.True(Pump(() => Field<AiProvider>(chat, "provider")?.IsSystemPromptAssigned() == true));
+            return chat;
+        }
+
+        // The first answer shown in the tab, once it is there.
+        private static string FirstAnswer(Controls.AiAssistant chat)
+        {
+            RichTextBox conversation = Field<RichTextBox>(chat, "conversationBox");
+            Assert.True(Pump(() => conversation.Text.Contains(Constants.WinSQLAI)));
+            return conversation.Text.Substring(conversation.Text.IndexOf(Constants.WinSQLAI));
+        }
+
+        private static bool Pump(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(60); !done() && DateTime.Now < end;)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+
+            return done();
+        }
+
         // The configuration dialog shows the chosen provider's settings; leaving Ollama's URL field fills the model
         // list from that server.
         [Fact]
