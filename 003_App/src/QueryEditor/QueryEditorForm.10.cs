@@ -64,9 +64,9 @@ namespace QueryEditor
             // Only the Pro edition can use this; the check returns early in other editions.
             if (!MainForm.GetInstance().CheckProEdition()) return;
 
-            // ConnectAsync is called when ConstraintList is null, before the wizard receives the
+            // The procedures are fetched when ConstraintList is null, before the wizard receives the
             // table, view and constraint lists.
-            if (ConstraintList == null) LoadProceduresAsync();
+            if (ConstraintList == null) ConstraintList = EnsureConnection().FindProcedures(null, null, this);
             using (BackupWizardForm wizard = new BackupWizardForm()) wizard.ShowWizard(this, GetActiveConnection(), connectionParams, tableList, viewList, ConstraintList);
         }
 
@@ -271,21 +271,21 @@ namespace QueryEditor
             var parentIndex = node.Parent.Index;
             var index = parentIndex;
 
-            if (node.Parent.Tag.Equals(NodeKind.Table))
+            if (node.Parent.Tag.Equals(NodeKind.xa))
             {
                 EnsureConnection().ResolveTable(tableList.ElementAt(index), connectionParams.Plugin);
                 var columns = tableList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), columns, node);
             }
 
-            if (node.Parent.Tag.Equals(NodeKind.View))
+            if (node.Parent.Tag.Equals(NodeKind.xd))
             {
                 EnsureConnection().ResolveTable(viewList.ElementAt(index), connectionParams.Plugin);
                 var columns = viewList.ElementAt(index).LoadColumns(EnsureConnection());
                 AddColumnNodes(viewList.ElementAt(index), columns, node);
             }
 
-            if (node.Parent.Tag.Equals(NodeKind.SystemTable))
+            if (node.Parent.Tag.Equals(NodeKind.xF))
             {
                 EnsureConnection().ResolveTable(TableList.ElementAt(index), connectionParams.Plugin);
                 var columns = TableList.ElementAt(index).LoadColumns(EnsureConnection());
@@ -318,13 +318,13 @@ namespace QueryEditor
             var parentIndex = node.Parent.Index;
             var index = parentIndex;
 
-            if (node.Parent.Tag.Equals(NodeKind.Table))
+            if (node.Parent.Tag.Equals(NodeKind.xa))
             {
                 var indexes = tableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(tableList.ElementAt(index), indexes, node);
             }
 
-            if (node.Parent.Tag.Equals(NodeKind.SystemTable))
+            if (node.Parent.Tag.Equals(NodeKind.xF))
             {
                 var indexes = TableList.ElementAt(index).EnsureIndexes(EnsureConnection());
                 AddColumnNodes(TableList.ElementAt(index), indexes, node);
@@ -349,7 +349,7 @@ namespace QueryEditor
             if (!IsPlaceholderNode(TablesNode)) return; 
             Logger.SetBusy(this, true);
 
-            if (ConstraintList == null) LoadProceduresAsync();
+            if (ConstraintList == null) ConstraintList = EnsureConnection().FindProcedures(null, null, this);
 
             // When no procedures are available, the placeholder is removed, so the node shows as
             // empty and is not fetched again.
@@ -370,12 +370,12 @@ namespace QueryEditor
                     Tag = NodeKind.Procedure
                 };
                 TablesNode.Nodes.Add(procedureNode);
-                // Each procedure node gets one child of kind ProcedureScript beneath it.
+                // Each procedure node gets one child of kind ProcedureText beneath it.
                 TreeNode scriptNode = new TreeNode(Strings.ProcedureScript)
                 {
                     SelectedImageIndex = 66,
                     ImageIndex = 66,
-                    Tag = NodeKind.ProcedureScript
+                    Tag = NodeKind.ProcedureText
                 };
                 procedureNode.Nodes.Add(scriptNode);
             }

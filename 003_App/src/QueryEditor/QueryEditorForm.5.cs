@@ -535,7 +535,7 @@ namespace QueryEditor
             } else if (mode == 2) {
                 SelectTabByName("PLUGIN - DisplayTableSql");
             }
-            var tn = FindAncestorNode(node, NodeKind.xI, true);
+            var tn = FindAncestorNode(node, NodeKind.Procedure, true);
             if (tn == null) {
                 return LazyStringTable.E();
             }

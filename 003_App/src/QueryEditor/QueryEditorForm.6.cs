@@ -919,10 +919,10 @@ namespace QueryEditor
             ProceduresNode = new TreeNode(LazyStringTable.BTD()) { ImageIndex = 12, SelectedImageIndex = 12, Tag = NodeKind.xe };
             rootNode.Nodes.Add(ProceduresNode);
 
-            RootNode = new TreeNode(LazyStringTable.nW()) { ImageIndex = 192, SelectedImageIndex = 192, Tag = NodeKind.xD };
+            RootNode = new TreeNode(LazyStringTable.nW()) { ImageIndex = 192, SelectedImageIndex = 192, Tag = NodeKind.ViewsFolder };
             rootNode.Nodes.Add(RootNode);
 
-            TablesNode = new TreeNode(LazyStringTable.BTd()) { ImageIndex = 195, SelectedImageIndex = 195, Tag = NodeKind.xh };
+            TablesNode = new TreeNode(LazyStringTable.BTd()) { ImageIndex = 195, SelectedImageIndex = 195, Tag = NodeKind.TablesFolder };
             rootNode.Nodes.Add(TablesNode);
 
             // Only the tables node gets a loading placeholder here so it can be expanded before

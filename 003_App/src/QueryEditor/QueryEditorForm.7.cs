@@ -518,9 +518,9 @@ namespace QueryEditor
 				childName = LazyStringTable.E();
 				kindName = LazyStringTable.BTl();
 			}
-			else if (kind == NodeKind.xc)
+			else if (kind == NodeKind.Column)
 			{
-				// For a child (xc) node, the grandparent's kind is what gets searched for, so the
+				// For a child (Column) node, the grandparent's kind is what gets searched for, so the
 				// selected node must sit at least two levels deep or this throws.
 				TreeNode tableNode = FindAncestorNode(objectTree.SelectedNode, (NodeKind)objectTree.SelectedNode.Parent.Parent.Tag, true);
 				if (tableNode == null)
@@ -536,7 +536,7 @@ namespace QueryEditor
 				childName = objectTree.SelectedNode.Text;
 				kindName = LazyStringTable.BTM();
 			}
-			else if (kind == NodeKind.xI)
+			else if (kind == NodeKind.Procedure)
 			{
 				objectName = objectTree.SelectedNode.Text;
 				childName = LazyStringTable.E();
@@ -758,7 +758,7 @@ namespace QueryEditor
 				bool isView = tag.Equals(NodeKind.xd);
 				bool isItem = tag.Equals(NodeKind.xb);
 				bool isProcedure = tag.Equals(NodeKind.xF);
-				bool isIndex = tag.Equals(NodeKind.xG);
+				bool isIndex = tag.Equals(NodeKind.Index);
 
 				ExecutionState.ToolItem05.Visible = isTable || isView || isItem || isProcedure;
 				ExecutionState.ToolItem10.Visible = isTable || isView || isItem || isProcedure;
@@ -767,7 +767,7 @@ namespace QueryEditor
 				ExecutionState.ToolItem06.Visible = isTable;
 				ExecutionState.ToolItem07.Visible = isTable || isView || isItem;
 				ExecutionState.ToolItem13.Visible = isIndex;
-				ExecutionState.ToolItem15.Visible = tag.Equals(NodeKind.xI);
+				ExecutionState.ToolItem15.Visible = tag.Equals(NodeKind.Procedure);
 				if (isIndex)
 				{
 					TreeNode tableNode = FindAncestorNode(objectTree.SelectedNode, NodeKind.xa, true);
@@ -783,7 +783,7 @@ namespace QueryEditor
 						}
 					}
 				}
-				ExecutionState.ToolItem04.Visible = tag.Equals(NodeKind.xj) || tag.Equals(NodeKind.xE) || tag.Equals(NodeKind.xl);
+				ExecutionState.ToolItem04.Visible = tag.Equals(NodeKind.ProcedureText) || tag.Equals(NodeKind.ViewText) || tag.Equals(NodeKind.Trigger);
 				ExecutionState.ToolItem04.Enabled = IsAiChatAvailable();
 			}
 			catch (Exception ex)

@@ -849,7 +849,7 @@ namespace QueryEditor
             if (GetActiveConnection() == null)
                 return;
 
-            TreeNode tableNode = FindAncestorNode(objectTree.SelectedNode, NodeKind.Table, true);
+            TreeNode tableNode = FindAncestorNode(objectTree.SelectedNode, NodeKind.xa, true);
             if (tableNode == null)
                 return;
 
@@ -1147,7 +1147,7 @@ namespace QueryEditor
             {
                 BrowseNode(node);
             }
-            else if (node.Tag.Equals(NodeKind.Table) || node.Tag.Equals(NodeKind.SystemTable) || node.Tag.Equals(NodeKind.Synonym))
+            else if (node.Tag.Equals(NodeKind.xa) || node.Tag.Equals(NodeKind.xF) || node.Tag.Equals(NodeKind.Synonym))
             {
                 LoadDataInBackground(node);
             }

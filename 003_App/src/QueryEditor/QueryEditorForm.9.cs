@@ -389,12 +389,12 @@ namespace QueryEditor
 		}
 
 		/// <summary>
-		/// A node whose only child is tagged NodeKind.XZ is treated as a placeholder. The child's
+		/// A node whose only child is tagged NodeKind.Placeholder is treated as a placeholder. The child's
 		/// Tag must not be null here.
 		/// </summary>
 		private bool IsPlaceholderNode(TreeNode node)
 		{
-			return node.Nodes.Count == 1 && node.Nodes[0].Tag.Equals(NodeKind.XZ);
+			return node.Nodes.Count == 1 && node.Nodes[0].Tag.Equals(NodeKind.Placeholder);
 		}
 
 		public bool IsLoadedState()

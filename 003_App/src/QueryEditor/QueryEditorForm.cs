@@ -604,21 +604,21 @@ namespace QueryEditor
 				TreeNode tableNode = new TreeNode(table.QuoteQualifiedName(LazyStringTable.DefaultText())) { ImageIndex = imageIndex, SelectedImageIndex = imageIndex, Tag = kind };
 				parentNode.Nodes.Add(tableNode);
 
-				TreeNode childNode = new TreeNode(LazyStringTable.GetString627()) { ImageIndex = 21, SelectedImageIndex = 21, Tag = NodeKind.Columns };
+				TreeNode childNode = new TreeNode(LazyStringTable.GetString627()) { ImageIndex = 21, SelectedImageIndex = 21, Tag = NodeKind.ColumnsFolder };
 				// The placeholder child makes the node expandable before its content is fetched;
 				// it is replaced when the node expands.
 				AddLoadingPlaceholder(childNode);
 				tableNode.Nodes.Add(childNode);
 
-				if (kind == NodeKind.Table || kind == NodeKind.SystemTable)
+				if (kind == NodeKind.xa || kind == NodeKind.xF)
 				{
-					childNode = new TreeNode(LazyStringTable.IndexesNode()) { ImageIndex = 25, SelectedImageIndex = 25, Tag = NodeKind.Indexes };
+					childNode = new TreeNode(LazyStringTable.IndexesNode()) { ImageIndex = 25, SelectedImageIndex = 25, Tag = NodeKind.IndexesFolder };
 					AddLoadingPlaceholder(childNode);
 					tableNode.Nodes.Add(childNode);
 				}
 				// The extended info node appears only for tables on a non-generic plugin that
 				// enables that feature.
-				if (kind == NodeKind.Table && connectionParams.Plugin != null && !connectionParams.Plugin.IsDefault() && connectionParams.Plugin.GetValue("ShowExtendedInfo").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase))
+				if (kind == NodeKind.xa && connectionParams.Plugin != null && !connectionParams.Plugin.IsDefault() && connectionParams.Plugin.GetValue("ShowExtendedInfo").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase))
 				{
 					childNode = new TreeNode(LazyStringTable.ExtendedInfoNode()) { ImageIndex = 55, SelectedImageIndex = 55, Tag = NodeKind.ExtendedInfo };
 					AddLoadingPlaceholder(childNode);
@@ -628,14 +628,14 @@ namespace QueryEditor
 				childNode = new TreeNode(LazyStringTable.PropertiesNode()) { ImageIndex = 75, SelectedImageIndex = 75, Tag = NodeKind.Properties };
 				tableNode.Nodes.Add(childNode);
 
-				if (kind == NodeKind.Table || kind == NodeKind.View)
+				if (kind == NodeKind.xa || kind == NodeKind.xd)
 				{
-					childNode = new TreeNode(LazyStringTable.TriggersNode()) { ImageIndex = 90, SelectedImageIndex = 90, Tag = NodeKind.Triggers };
+					childNode = new TreeNode(LazyStringTable.TriggersNode()) { ImageIndex = 90, SelectedImageIndex = 90, Tag = NodeKind.TriggersFolder };
 					tableNode.Nodes.Add(childNode);
 				}
-				if (kind == NodeKind.View)
+				if (kind == NodeKind.xd)
 				{
-					childNode = new TreeNode(LazyStringTable.DefinitionNode()) { ImageIndex = 195, SelectedImageIndex = 195, Tag = NodeKind.Definition };
+					childNode = new TreeNode(LazyStringTable.DefinitionNode()) { ImageIndex = 195, SelectedImageIndex = 195, Tag = NodeKind.ViewText };
 					tableNode.Nodes.Add(childNode);
 				}
 			}
@@ -904,7 +904,7 @@ namespace QueryEditor
 			// only for object kinds that have data to show.
 			bool showSplit = Logger.IsFullVersion()
 				&& (kind == NodeKind.ProcedureItem || kind == NodeKind.FunctionItem || kind == NodeKind.SynonymItem
-					|| kind == NodeKind.Table || kind == NodeKind.View || kind == NodeKind.SystemTable || kind == NodeKind.ColumnItem);
+					|| kind == NodeKind.xa || kind == NodeKind.xd || kind == NodeKind.xF || kind == NodeKind.ColumnItem);
 
 			if (showSplit)
 			{

@@ -1,0 +1,126 @@
+using System;
+using System.ComponentModel;
+using System.Data.Odbc;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using QueryEditor;
+using WinSQL.ai;
+using Xunit;
+
+namespace App.Tests
+{
+    // The query editor's catalog tree (issue 4, job 24) and its "Explain with AI" (issue 8, job 49), after a catalog
+    // refresh (F5). The tables, views and system tables folders stay empty: the ODBC table types asked for are hidden
+    // strings (LazyStringTable.aF(), aP(), ao()). The procedures folder is filled when it is expanded.
+    public class CatalogTreeTests : IClassFixture<AiServerFixture>
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string url;
+
+        public CatalogTreeTests(AiServerFixture server)
+        {
+            url = server.Url;
+            Sql("create schema if not exists c24_s; create or replace function c24_s.c24_double(n int) returns int language sql as 'select 2 * n'");
+        }
+
+        // Expanding the procedures folder loads the database's procedures, each with its script node beneath;
+        // selecting one shows its parameters.
+        [Fact]
+        public void ExpandingTheProceduresFolderLoadsThem()
+        {
+            using (QueryEditorForm editor = EditorWindow.Open())
+            {
+                TreeNode procedure = ExpandProcedures(editor);
+                Assert.Empty(Get<TreeNode>(editor, "tablesNode").Nodes);
+                Assert.Equal(WinSQL.Properties.Strings.ProcedureScript, procedure.Nodes.Cast<TreeNode>().Single().Text);
+
+                procedure.TreeView.SelectedNode = procedure;
+                Assert.Contains(Get<ListView>(editor, "detailsList").Items.Cast<ListViewItem>(), item => item.Text == "n" && item.SubItems[2].Text == "int4");
+            }
+        }
+
+        // Explain with AI, in the tree's menu, is offered on a procedure's script node (not on the procedure) and sends
+        // that script, as GetTableScript gives it, to the AI tab. Without a database plugin the script is a hidden
+        // string (ProcedureInfo.BuildCondition: LazyStringTable.CachedText1798()), and so is the question's opening
+        // (LazyStringTable.Bsy()): the question is blank, and the AI tab sends nothing.
+        [Fact]
+        public void ExplainWithAiIsOfferedForAProceduresScript()
+        {
+            using (QueryEditorForm editor = EditorWindow.Open())
+            {
+                Controls.AiAssistant chat = ConfigureOllamaAtStandIn(editor);
+                TreeNode procedure = ExpandProcedures(editor);
+                Assert.False(ExplainItem(editor, procedure).Available);
+                ToolStripItem explain = ExplainItem(editor, procedure.Nodes[0]);
+                Assert.True(explain.Available);
+
+                explain.PerformClick();
+                Assert.True(string.IsNullOrWhiteSpace((string)typeof(QueryEditorForm).GetMethod("GetTableScript", Any).Invoke(editor, new object[] { procedure, 3 })));
+                Assert.Empty(Get<RichTextBox>(chat, "conversationBox").Text);
+            }
+        }
+
+        // The node selected and the tree's menu made ready for it, as its opening does; returns its Explain with AI item.
+        private static ToolStripItem ExplainItem(QueryEditorForm editor, TreeNode node)
+        {
+            node.TreeView.SelectedNode = node;
+            typeof(QueryEditorForm).GetMethod("UpdateContextMenu", Any).Invoke(editor, new object[] { node.TreeView.ContextMenuStrip, new CancelEventArgs() });
+            object items = Get<object>(editor, "ExecutionState");
+            return (ToolStripItem)items.GetType().GetField("ToolItem04", Any).GetValue(items);
+        }
+
+        // The refreshed tree's procedures folder, expanded; returns the test's procedure in it.
+        private static TreeNode ExpandProcedures(QueryEditorForm editor)
+        {
+            var tree = Get<TreeView>(editor, "objectTree");
+            for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes.Count == 0 && DateTime.Now < end;)
+            {
+                EditorWindow.Pump(50);
+            }
+            TreeNode before = tree.Nodes[0];
+            typeof(QueryEditorForm).GetMethod("OnRefreshCatalogClick", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
+            for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes[0] == before && DateTime.Now < end;)
+            {
+                EditorWindow.Pump(50);
+            }
+            TreeNode folder = Get<TreeNode>(editor, "TablesNode");
+            folder.Expand();
+            return folder.Nodes.Cast<TreeNode>().Single(node => node.Text.StartsWith("c24_s") && node.Text.EndsWith("c24_double"));
+        }
+
+        // Ollama at the stand-in, picked in the AI configuration dialog, as AiTests does.
+        private Controls.AiAssistant ConfigureOllamaAtStandIn(QueryEditorForm editor)
+        {
+            System.IO.Directory.CreateDirectory(App.Core.FileHelper.GetWinSqlConfigDir());
+            WinSQL.Config.WinSqlPref.GetInstance().AiProviderName = AiProviderFactory.PvOllama;
+            using (Dialogs2.AiConfigDialog dialog = new Dialogs2.AiConfigDialog())
+            {
+                Dialogs2.ProviderOptionsPanel panel = dialog.Controls.OfType<Dialogs2.ProviderOptionsPanel>().Single();
+                panel.Controls.OfType<TextBox>().Single().Text = url;
+                panel.Controls.OfType<ComboBox>().Single().Text = "standin-echo-large";
+                typeof(Dialogs2.AiConfigDialog).GetMethod("OnOkClick", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+            Controls.AiAssistant chat = Get<Controls.AiAssistant>(editor, "ActiveSession");
+            for (DateTime end = DateTime.Now.AddSeconds(60); Get<AiProvider>(chat, "provider")?.IsSystemPromptAssigned() != true && DateTime.Now < end;)
+            {
+                EditorWindow.Pump(50);
+            }
+            return chat;
+        }
+
+        private static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        private static object Sql(string sql)
+        {
+            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+            {
+                connection.Open();
+                using (var command = new OdbcCommand(sql, connection))
+                {
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+    }
+}
