@@ -4,6 +4,7 @@ using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using App.DataBagWizard;
 using QueryEditor;
 using WinSQL.ai;
 using Xunit;
@@ -58,6 +59,49 @@ namespace App.Tests
                 explain.PerformClick();
                 Assert.True(string.IsNullOrWhiteSpace((string)typeof(QueryEditorForm).GetMethod("GetTableScript", Any).Invoke(editor, new object[] { procedure, 3 })));
                 Assert.Empty(Get<RichTextBox>(chat, "conversationBox").Text);
+            }
+        }
+
+        // The tree's diagram branch (job 30): "<Add diagram>" asks for the diagram's name, adds the diagram and opens it
+        // in the relationship designer, which offers the tables to put in it. The designer then saves the diagram as XML,
+        // whose element names are hidden strings (RelationDesigner.SaveToFile: LazyStringTable.Bkn()): XmlDocument refuses
+        // the blank name.
+        [Fact]
+        public void AddDiagramOpensTheDesigner()
+        {
+            using (QueryEditorForm editor = EditorWindow.Open())
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(30); Get<TreeNode>(editor, "TriggersNode") == null && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                bool tablesOffered = false;
+                var answer = new Timer { Interval = 100, Enabled = true };
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
+                    {
+                        if (form is InputDialog)
+                        {
+                            Get<TextBox>(form, "inputTextBox").Text = "c24_diagram";
+                            typeof(InputDialog).GetMethod("OnOkClick", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
+                        else if (form is global::Dialogs.TableSelectionForm)
+                        {
+                            tablesOffered = true;
+                            form.Close();
+                        }
+                    }
+                };
+                TreeNode add = Get<TreeNode>(editor, "TriggersNode");
+                Assert.Throws<System.Xml.XmlException>(() => add.TreeView.SelectedNode = add);
+                answer.Dispose();
+
+                TreeNode diagram = add.TreeView.SelectedNode;
+                Assert.Equal("c24_diagram", diagram.Text);
+                Assert.Same(add.Parent, diagram.Parent);
+                Assert.True(tablesOffered);
+                Assert.IsType<global::Dialogs.RelationDesigner>(Get<object>(editor, "ActiveSchema"));
             }
         }
 

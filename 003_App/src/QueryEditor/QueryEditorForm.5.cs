@@ -647,7 +647,7 @@ namespace QueryEditor
             TriggersNode = new TreeNode("<" + Strings.AddDiagram + ">");
             TriggersNode.ImageIndex = 130;
             TriggersNode.SelectedImageIndex = 130;
-            TriggersNode.Tag = NodeKind.xN;
+            TriggersNode.Tag = NodeKind.NewDiagram;
             DiagramRoot.Nodes.Add(TriggersNode);
             LoadDiagramFiles();
         }

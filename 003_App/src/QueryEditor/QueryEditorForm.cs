@@ -732,7 +732,7 @@ namespace QueryEditor
 					return;
 				}
 			}
-			node = new TreeNode(name) { ImageIndex = 264, SelectedImageIndex = 264, Tag = NodeKind.Diagram };
+			node = new TreeNode(name) { ImageIndex = 264, SelectedImageIndex = 264, Tag = NodeKind.DiagramFile };
 			DiagramRoot.Nodes.Add(node);
 			objectTree.SelectedNode = node;
 		}
@@ -801,7 +801,7 @@ namespace QueryEditor
 			string[] files = Directory.GetFiles(folder, LazyStringTable.DiagramFilePattern());
 			foreach (string file in files)
 			{
-				TreeNode node = new TreeNode(Path.GetFileNameWithoutExtension(file)) { ImageIndex = 264, SelectedImageIndex = 264, Tag = NodeKind.Diagram };
+				TreeNode node = new TreeNode(Path.GetFileNameWithoutExtension(file)) { ImageIndex = 264, SelectedImageIndex = 264, Tag = NodeKind.DiagramFile };
 				DiagramRoot.Nodes.Add(node);
 			}
 		}
