@@ -65,7 +65,8 @@ namespace App.Tests
         // The tree's diagram branch (job 30): "<Add diagram>" asks for the diagram's name, adds the diagram and opens it
         // in the relationship designer, which offers the tables to put in it. The designer then saves the diagram as XML,
         // whose element names are hidden strings (RelationDesigner.SaveToFile: LazyStringTable.Bkn()): XmlDocument refuses
-        // the blank name.
+        // the blank name. Both dialogs end by hiding themselves; Mono's WinForms then leaves the other windows disabled
+        // (.NET enables them again), so the test enables them again.
         [Fact]
         public void AddDiagramOpensTheDesigner()
         {
@@ -94,8 +95,18 @@ namespace App.Tests
                     }
                 };
                 TreeNode add = Get<TreeNode>(editor, "TriggersNode");
-                Assert.Throws<System.Xml.XmlException>(() => add.TreeView.SelectedNode = add);
-                answer.Dispose();
+                try
+                {
+                    Assert.Throws<System.Xml.XmlException>(() => add.TreeView.SelectedNode = add);
+                }
+                finally
+                {
+                    answer.Dispose();
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        form.Enabled = true;
+                    }
+                }
 
                 TreeNode diagram = add.TreeView.SelectedNode;
                 Assert.Equal("c24_diagram", diagram.Text);
