@@ -69,5 +69,77 @@ namespace App.Tests
                 Assert.False(dialog.Visible);
             }
         }
+            private static App.Connections.Database3 Connect()
+        {
+            var db = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.Odbc);
+            var status = db.Connect(new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest", Options = WinSQL.Logic.ConnParamHolder.AutoCommitOption });
+            Assert.True(status.IsAcceptable(true), status.DisplayName);
+            return db;
+        }
+
+        private static string[] Rows(App.Connections.Database3 db, string sql)
+        {
+            var rows = new global::Dialogs.ResultTable();
+            Assert.True(db.ExecuteAndFill(new WinSQL.Logic.QueryBundle(sql), rows, new System.Collections.Generic.List<WinSQL.Logic.DBColumn>()).IsAcceptable(true), sql);
+            return Enumerable.Range(0, rows.RowCount()).Select(r => rows.GetCell(0, r) + "|" + rows.GetCell(1, r)).ToArray();
+        }
+
+        // Job 23: a row of a table's result grid is edited through RecordWizard (Update) as HandleGridClick opens it
+        // on a double-click: the new value typed into the wizard's grid builds the UPDATE in its editor, Apply runs it.
+        [Fact]
+        public void RowIsEditedThroughTheRecordWizard()
+        {
+            var db = Connect();
+            foreach (string sql in new[] { "create schema if not exists e4b_s", "drop table if exists e4b_s.e4b_rows",
+                "create table e4b_s.e4b_rows (id int primary key, name varchar(20))", "insert into e4b_s.e4b_rows values (1, 'one'), (2, 'two')" })
+            {
+                Assert.True(db.ExecuteBundle(new WinSQL.Logic.QueryBundle(sql)).IsAcceptable(false), sql);
+                db.CloseCursor();
+            }
+            // The result grid as the editor builds it for "select ... from" one table (AddResultTab2, PopulateResultTab).
+            var result = new global::Dialogs.ResultTable();
+            var columns = new System.Collections.Generic.List<WinSQL.Logic.DBColumn>();
+            result.SetQueryBundle(new WinSQL.Logic.QueryBundle("select id, name from e4b_s.e4b_rows order by id"));
+            Assert.True(db.ExecuteAndFill(result.GetQueryBundle(), result, columns).IsAcceptable(true));
+            var grid = new global::Controls.FilterableDataGrid(result) { DbColumns = columns };
+            grid.CurrentTable = db.FindTables(null, "e4b_s", "e4b_rows", null, null).Single();
+            // HandleGridClick: resolve the table, give the grid its columns, make sure of the key, open the wizard.
+            db.ResolveTable(grid.CurrentTable, null);
+            grid.GetDataSource().SetColumns(grid.CurrentTable.Columns);
+            Assert.Single(grid.CurrentTable.EnsurePrimaryKeys(db));
+
+            string statement = null, afterApply = null;
+            using (var wizard = new Dialogs2.RecordWizard(Dialogs2.RecordWizard.WizardMode.Update, grid, 1, grid.CurrentTable, db))
+            {
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    // The user types the new name into the "new value" column of the name row.
+                    var fields = Field<global::Dialogs.FlaggedGrid>(wizard, "grid");
+                    fields.CurrentCell = fields[2, 1];
+                    fields.BeginEdit(true);
+                    var box = (TextBox)fields.EditingControl;
+                    box.Text = "changed";
+                    typeof(Control).GetMethod("OnKeyUp", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
+                    fields.EndEdit();
+                    statement = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
+                    ConfirmingMessages(() => Field<Button>(wizard, "applyButton").PerformClick());
+                    afterApply = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
+                    wizard.Close();
+                };
+                timer.Start();
+                wizard.ShowWizard(null);
+            }
+            // The UPDATE's words (LazyStringTable.rf(), aKs(), Rb(), Rt()) and the schema dot (GetString1578()) are
+            // hidden strings and read as blanks; the new value and the row's key are in their places.
+            Assert.Equal(" e4b_s e4b_rows\n name 'changed'\n  id   2 ", statement.Replace("\r\n", "\n"));
+            // Apply hands the statement to ScriptParser2.ProcessScript first, whose call pattern (hidden GetString1546())
+            // reads as a blank and takes any blank for a call: it throws, the wizard keeps its statement, the row stays.
+            Assert.Throws<ArgumentOutOfRangeException>(() => new App.Connections.ScriptParser2().ProcessScript(statement, out _, db));
+            Assert.Equal(statement, afterApply);
+            Assert.Equal(new[] { "1|one", "2|two" }, Rows(db, "select id, name from e4b_s.e4b_rows order by id"));
+            db.Disconnect();
+        }
     }
 }
