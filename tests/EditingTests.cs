@@ -37,6 +37,14 @@ namespace App.Tests
             }
         }
 
+        // The data folders get a folder of their own (the settings file holds the blank-named path under the program's).
+        private static string UseFreshDataFolder()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "app-data-" + System.IO.Path.GetRandomFileName());
+            typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, folder);
+            return folder;
+        }
+
         // Job 6: Edit > Replace (QueryEditorForm.RunSelection(true)) shows the find/replace dialog on the editor's
         // Scintilla. Find lists every whole-word match, selects the first in the editor, and Replace swaps all
         // checked matches in one undo step.
@@ -103,7 +111,8 @@ namespace App.Tests
             Assert.True(db.ExecuteAndFill(result.GetQueryBundle(), result, columns).IsAcceptable(true));
             var grid = new global::Controls.FilterableDataGrid(result) { DbColumns = columns };
             grid.CurrentTable = db.FindTables(null, "e4b_s", "e4b_rows", null, null).Single();
-            // HandleGridClick: resolve the table, give the grid its columns, make sure of the key, open the wizard.
+            // HandleGridClick: refused while the marker file FileHelper.o() looks for exists; resolve the table, give the grid its columns, make sure of the key, open the wizard.
+            Assert.False(App.Core.FileHelper.o());
             db.ResolveTable(grid.CurrentTable, null);
             grid.GetDataSource().SetColumns(grid.CurrentTable.Columns);
             Assert.Single(grid.CurrentTable.EnsurePrimaryKeys(db));
@@ -140,6 +149,19 @@ namespace App.Tests
             Assert.Equal(statement, afterApply);
             Assert.Equal(new[] { "1|one", "2|two" }, Rows(db, "select id, name from e4b_s.e4b_rows order by id"));
             db.Disconnect();
+        }
+
+        // Job 7: Tools > Code templates (PRO, which the trial is) opens TemplateEditorForm; it loads the templates
+        // through TemplateRepository, which makes the template folder and writes the default templates the first time.
+        // Their XML element names are hidden strings (LazyStringTable.cy(), BbO(), Bbo()) and read as blanks, which
+        // XmlDocument refuses: the window does not open.
+        [Fact]
+        public void CodeTemplatesStopOnTheirHiddenXmlNames()
+        {
+            UseFreshDataFolder();
+            Assert.True(global::Dialogs.MainForm.GetInstance().CheckProEdition());
+            Assert.Throws<System.Xml.XmlException>(() => new Dialogs2.TemplateEditorForm());
+            Assert.Empty(System.IO.Directory.GetFiles(App.Core.TemplateRepository.GetTemplatePath(null)));
         }
     }
 }
