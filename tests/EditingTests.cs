@@ -133,12 +133,12 @@ namespace App.Tests
                     typeof(Control).GetMethod("OnKeyUp", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
                     fields.EndEdit();
                     statement = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
-                    ConfirmingMessages(() => Field<Button>(wizard, "applyButton").PerformClick());
+                    Field<Button>(wizard, "applyButton").PerformClick();
                     afterApply = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
                     wizard.Close();
                 };
                 timer.Start();
-                wizard.ShowWizard(null);
+                ConfirmingMessages(() => wizard.ShowWizard(null));
             }
             // The UPDATE's words (LazyStringTable.rf(), aKs(), Rb(), Rt()) and the schema dot (GetString1578()) are
             // hidden strings and read as blanks; the new value and the row's key are in their places.
