@@ -37,23 +37,30 @@ namespace App.Tests
             }
         }
 
-        // The data folders get a folder of their own (the settings file holds the blank-named path under the program's).
-        private static string UseFreshDataFolder()
+        // The data folders get a folder of their own (the settings file holds the blank-named path under the
+        // program's), given back afterwards.
+        private static void InFreshDataFolder(Action action)
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "app-data-" + System.IO.Path.GetRandomFileName());
-            typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, folder);
-            return folder;
+            var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
+            object programFolder = folder.GetValue(null);
+            folder.SetValue(null, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "app-data-" + System.IO.Path.GetRandomFileName()));
+            try
+            {
+                action();
+            }
+            finally
+            {
+                folder.SetValue(null, programFolder);
+            }
         }
 
-        // Job 6: Edit > Replace (QueryEditorForm.RunSelection(true)) shows the find/replace dialog on the editor's
-        // Scintilla. Find lists every whole-word match, selects the first in the editor, and Replace swaps all
-        // checked matches in one undo step.
+        // Job 6: Edit > Replace (MainForm.OnFindReplaceClicked calls the active editor's RunSelection(true)) shows the
+        // find/replace dialog on the editor's Scintilla. Find lists every whole-word match and selects the first in the
+        // editor; Replace swaps all checked matches in one undo step.
         [Fact]
         public void FindAndReplaceInTheEditor()
         {
-            global::Dialogs.MainForm.GetInstance().Handle.ToString();
-            var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
-            using (var editor = new QueryEditor.QueryEditorForm(connection, false))
+            using (var editor = EditorWindow.Open())
             {
                 var sql = Field<ScintillaNET.Scintilla>(editor, "sqlEditor");
                 sql.Text = "select id from t\nwhere id = 1 and idx = 2 or ID = 3";
@@ -70,14 +77,15 @@ namespace App.Tests
 
                 Field<ComboBox>(dialog, "_textReplaceWith").Text = "key";
                 ConfirmingMessages(() => Field<Button>(dialog, "_btnReplace").PerformClick());
-                Assert.Equal("select key from t\nwhere key = 1 and idx = 2 or key = 3", sql.Text.Replace("\r\n", "\n"));
+                Assert.Equal("select key from t\nwhere key = 1 and idx = 2 or key = 3", sql.Text);
                 sql.Undo();
-                Assert.Equal("select id from t\nwhere id = 1 and idx = 2 or ID = 3", sql.Text.Replace("\r\n", "\n"));
+                Assert.Equal("select id from t\nwhere id = 1 and idx = 2 or ID = 3", sql.Text);
                 dialog.Close();
                 Assert.False(dialog.Visible);
             }
         }
-            private static App.Connections.Database3 Connect()
+
+        private static App.Connections.Database3 Connect()
         {
             var db = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.Odbc);
             var status = db.Connect(new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest", Options = WinSQL.Logic.ConnParamHolder.AutoCommitOption });
@@ -158,10 +166,40 @@ namespace App.Tests
         [Fact]
         public void CodeTemplatesStopOnTheirHiddenXmlNames()
         {
-            UseFreshDataFolder();
-            Assert.True(global::Dialogs.MainForm.GetInstance().CheckProEdition());
-            Assert.Throws<System.Xml.XmlException>(() => new Dialogs2.TemplateEditorForm());
-            Assert.Empty(System.IO.Directory.GetFiles(App.Core.TemplateRepository.GetTemplatePath(null)));
+            InFreshDataFolder(() =>
+            {
+                Assert.True(global::Dialogs.MainForm.GetInstance().CheckProEdition());
+                Assert.Throws<System.Xml.XmlException>(() => new Dialogs2.TemplateEditorForm());
+                Assert.Empty(System.IO.Directory.GetFiles(App.Core.TemplateRepository.GetTemplatePath(null)));
+            });
+        }
+
+        // Job 8: File > Open (OnOpenFileClicked -> OpenFile with the chosen path) loads a SQL file into the editor's page
+        // and records it in the recent files; File > Save (SaveQuery, the editor focused) writes the page back to its
+        // file. The recent files are read back as the explorer reads them (Reset, then GetRecentFiles).
+        [Fact]
+        public void SqlFileIsOpenedSavedAndRemembered()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "e4b_" + System.IO.Path.GetRandomFileName() + ".sql");
+            System.IO.File.WriteAllText(file, "select 1");
+            using (var editor = EditorWindow.Open())
+            {
+                // The editor's data folder of its own, where the recent files are kept.
+                System.IO.Directory.CreateDirectory(App.Core.FileHelper.GetAppDataFolder());
+                editor.OpenFile(file);
+                var sql = Field<ScintillaNET.Scintilla>(editor, "sqlEditor");
+                Assert.Equal("select 1", sql.Text);
+                sql.Text = "select 2";
+                sql.Focus();
+                for (DateTime end = DateTime.Now.AddSeconds(10); !sql.Focused && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                editor.SaveQuery(false);
+                Assert.Equal("select 2", System.IO.File.ReadAllText(file));
+                Data.Generation.RecentFiles2.GetInstance().Reset();
+                Assert.Equal(file, Data.Generation.RecentFiles2.GetInstance().GetRecentFiles()[0].FilePath);
+            }
         }
     }
 }
