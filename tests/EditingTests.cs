@@ -195,7 +195,9 @@ namespace App.Tests
                 {
                     EditorWindow.Pump(50);
                 }
-                editor.SaveQuery(false);
+                // Saving resets the window title, whose expired-beta check closes the main window: the editor's closing
+                // asks about its unsaved page, and the user cancels (the test main window refuses to close anyway).
+                ConfirmingMessages(() => editor.SaveQuery(false));
                 Assert.Equal("select 2", System.IO.File.ReadAllText(file));
                 Data.Generation.RecentFiles2.GetInstance().Reset();
                 Assert.Equal(file, Data.Generation.RecentFiles2.GetInstance().GetRecentFiles()[0].FilePath);
