@@ -112,14 +112,19 @@ namespace App.Tests
                 Assert.True(db.ExecuteBundle(new WinSQL.Logic.QueryBundle(sql)).IsAcceptable(false), sql);
                 db.CloseCursor();
             }
-            // The result grid as the editor builds it for "select ... from" one table (AddResultTab2, PopulateResultTab).
+            // The editor gives a result grid its table in PopulateResultTab, when ScriptParser finds the one table the
+            // SELECT reads. The SQL keywords SqlToken knows are hidden strings (StringTable.GetString167() on), so it
+            // finds none: the grid stays without a table, and a double-click on a row (HandleGridClick) only says that
+            // the result set is read-only. The test goes on from there with the grid such a run would give.
+            Assert.Empty(new App.Connections.ScriptParser("select id, name from e4b_s.e4b_rows").ParseSourceTables(true));
             var result = new global::Dialogs.ResultTable();
             var columns = new System.Collections.Generic.List<WinSQL.Logic.DBColumn>();
             result.SetQueryBundle(new WinSQL.Logic.QueryBundle("select id, name from e4b_s.e4b_rows order by id"));
             Assert.True(db.ExecuteAndFill(result.GetQueryBundle(), result, columns).IsAcceptable(true));
             var grid = new global::Controls.FilterableDataGrid(result) { DbColumns = columns };
             grid.CurrentTable = db.FindTables(null, "e4b_s", "e4b_rows", null, null).Single();
-            // HandleGridClick: refused while the marker file FileHelper.o() looks for exists; resolve the table, give the grid its columns, make sure of the key, open the wizard.
+            // HandleGridClick: refused while the marker file FileHelper.o() looks for exists; resolve the table, give the
+            // grid its columns, make sure of the key, open the wizard.
             Assert.False(App.Core.FileHelper.o());
             db.ResolveTable(grid.CurrentTable, null);
             grid.GetDataSource().SetColumns(grid.CurrentTable.Columns);
@@ -132,18 +137,25 @@ namespace App.Tests
                 timer.Tick += (s, e) =>
                 {
                     timer.Stop();
-                    // The user types the new name into the "new value" column of the name row.
-                    var fields = Field<global::Dialogs.FlaggedGrid>(wizard, "grid");
-                    fields.CurrentCell = fields[2, 1];
-                    fields.BeginEdit(true);
-                    var box = (TextBox)fields.EditingControl;
-                    box.Text = "changed";
-                    typeof(Control).GetMethod("OnKeyUp", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
-                    fields.EndEdit();
-                    statement = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
-                    Field<Button>(wizard, "applyButton").PerformClick();
-                    afterApply = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
-                    wizard.Close();
+                    try
+                    {
+                        // The user types the new name into the "new value" column of the name row; each key released
+                        // there (KeyUp) builds the statement anew.
+                        var fields = Field<global::Dialogs.FlaggedGrid>(wizard, "grid");
+                        fields.CurrentCell = fields[2, 1];
+                        fields.BeginEdit(true);
+                        var box = (TextBox)fields.EditingControl;
+                        box.Text = "changed";
+                        typeof(Control).GetMethod("OnKeyUp", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
+                        fields.EndEdit();
+                        statement = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
+                        Field<Button>(wizard, "applyButton").PerformClick();
+                        afterApply = Field<ScintillaNET.Scintilla>(wizard, "editor").Text;
+                    }
+                    finally
+                    {
+                        wizard.Close();
+                    }
                 };
                 timer.Start();
                 ConfirmingMessages(() => wizard.ShowWizard(null));
