@@ -178,7 +178,14 @@ namespace App.Tests
             options.i(false);    // nor end its line
             options.B(false);    // no formatting before running
             // MainForm.Startup starts the JDBC gateway before the run; a DSN's kind is looked up once that start is over.
-            App.Core.ClientSession.GetInstance().StartGateway(App.Core.ServerMonitor.GetInstance().GetPort());
+            // An editor test of this run may have started it already (its port is then taken).
+            try
+            {
+                App.Core.ClientSession.GetInstance().StartGateway(App.Core.ServerMonitor.GetInstance().GetPort());
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+            }
             try
             {
                 var cli = UseCommandLine("-d", "AppTest", "-u", "apptest", "-p", "apptest", "-i", input, "-o", output, "-x");

@@ -49,6 +49,10 @@ namespace App.Tests
             var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
             object programFolder = folder.GetValue(null);
             folder.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
+            // The pages sit in the palette, the "MDI windows" option off as it starts: an MDI child is closed with
+            // the main window's close even when that close is refused. (Every option's hidden key reads as the same
+            // blank, so an option saved by another test sets them all.)
+            App.History.AppSettings.GetInstance().LoadPreferences().Y(false);
             var main = global::Dialogs.MainForm.GetInstance();
             if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
             {
