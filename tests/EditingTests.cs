@@ -54,7 +54,7 @@ namespace App.Tests
             }
         }
 
-        // Job 6: Edit > Replace (MainForm.OnFindReplaceClicked calls the active editor's RunSelection(true)) shows the
+        // Job 6: Edit > Replace (MainForm.OnFindReplaceClicked calls the active editor's RunSelection) shows the
         // find/replace dialog on the editor's Scintilla. Find lists every whole-word match and selects the first in the
         // editor; Replace swaps all checked matches in one undo step.
         [Fact]
@@ -64,7 +64,8 @@ namespace App.Tests
             {
                 var sql = Field<ScintillaNET.Scintilla>(editor, "sqlEditor");
                 sql.Text = "select id from t\nwhere id = 1 and idx = 2 or ID = 3";
-                editor.RunSelection(true);
+                // The page sits in the main window's palette, not among its MDI children.
+                Field<ToolStripMenuItem>(global::Dialogs.MainForm.GetInstance(), "replaceMenuItem").PerformClick();
                 var dialog = App.DataBagWizard.FindReplaceDialog.GetInstance();
                 Assert.True(dialog.Visible);
                 Field<ComboBox>(dialog, "_textToFind").Text = "id";

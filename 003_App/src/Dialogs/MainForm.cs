@@ -732,7 +732,7 @@ namespace Dialogs
 
 		private QueryEditorForm GetActiveEditor()
 		{
-			return base.ActiveMdiChild as QueryEditorForm;
+			return (base.ActiveMdiChild ?? this.palette?.ActiveDocument) as QueryEditorForm;
 		}
 
 		public FindDialog GetHelperWindow()

@@ -16,6 +16,25 @@ namespace Styling
 
         public PaletteTheme Theme { get; } = new PaletteTheme();
 
+        /// <summary>
+        /// The document in front: the topmost window filling the palette (ExplorerBase.AttachTo), as
+        /// the active MDI child is when the editors are MDI children.
+        /// </summary>
+        public Form ActiveDocument
+        {
+            get
+            {
+                foreach (Control control in Controls)
+                {
+                    if (control is Form form && form.Dock == DockStyle.Fill && form.Visible)
+                    {
+                        return form;
+                    }
+                }
+                return null;
+            }
+        }
+
         public ColorPalette()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
