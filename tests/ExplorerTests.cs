@@ -1,0 +1,184 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Controls;
+using QueryEditor;
+using Xunit;
+
+namespace App.Tests
+{
+    // Named queries and the explorer panel (job 14), the session log (job 15) and saved result grids (job 19), run in
+    // the query editor on the test DSN AppTest (EditorWindow), each in the editor's data folder of its own.
+    public class ExplorerTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        // Answers the modal dialog of the given type once it shows (the user's input and OK).
+        private static void Answering<TForm>(Action<TForm> answer, Action action) where TForm : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (TForm form in Application.OpenForms.OfType<TForm>().Where(f => f.Visible).ToList())
+                {
+                    timer.Stop();
+                    answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        private static void Click(Control button) => button.GetType().GetMethod("PerformClick").Invoke(button, null);
+
+        // The editor opened with its statement delimiter "GO" alone on its line (as the user sets it in the options;
+        // its default is a hidden string) and the script typed in.
+        private static QueryEditorForm OpenWith(string script)
+        {
+            var options = App.History.AppSettings.GetInstance().LoadPreferences();
+            options.B("GO");
+            options.h(true);
+            options.i(false);
+            QueryEditorForm editor = EditorWindow.Open();
+            Get<Control>(editor, "sqlEditor").Text = script;
+            return editor;
+        }
+
+        // Query > Execute: RunQuery stops on its hidden strings (see QueryEditorTests); RunStatements is the rest.
+        private static void Run(QueryEditorForm editor, string script)
+        {
+            Assert.Throws<ArgumentOutOfRangeException>(() => editor.RunQuery(null));
+            typeof(QueryEditorForm).GetMethod("RunStatements", Any).Invoke(editor, new object[] { script });
+            var done = Get<ToolStripSplitButton>(editor, "ToolbarRecentButton");
+            for (DateTime end = DateTime.Now.AddSeconds(30); !done.Enabled && DateTime.Now < end;)
+            {
+                EditorWindow.Pump(50);
+            }
+            Assert.True(done.Enabled);
+        }
+
+        // Job 14: File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
+        // asks for a name and saves the query; the explorer panel's "Named queries" list shows it, and its menu's
+        // Open opens it again: a new connection window (the pages sit in the palette, not among MDI children) with
+        // the query's text. The name the dialog suggests comes from a marker comment whose key is a hidden string
+        // (LazyStringTable.BUH()), so it suggests none and the user types one.
+        [Fact]
+        public void NamedQueryIsSavedListedAndOpenedAgain()
+        {
+            using (QueryEditorForm editor = OpenWith("select 14 as j14"))
+            {
+                var main = global::Dialogs.MainForm.GetInstance();
+                typeof(global::Dialogs.MainForm).GetMethod("UpdateEditionMenus", Any).Invoke(main, null);
+                Answering<Dialogs2.SaveNamedQueryDialog>(dialog =>
+                {
+                    Assert.Equal("", Get<ComboBox>(dialog, "queryNameComboBox").Text);
+                    Get<ComboBox>(dialog, "queryNameComboBox").Text = "j14 named";
+                    Click(Get<Control>(dialog, "okButton"));
+                }, () => Get<ToolStripMenuItem>(main, "saveNamedQueryMenuItem").PerformClick());
+
+                var list = Get<ImageListBox>(Get<ExplorerForm>(main, "explorer"), "namedQueryList");
+                Assert.Equal(new[] { "j14 named" }, list.Items.Cast<object>().Select(item => item.ToString()));
+                list.SelectedIndex = 0;
+                var before = Application.OpenForms.OfType<QueryEditorForm>().ToList();
+                list.ContextMenuStrip.Items[0].PerformClick();
+                QueryEditorForm opened = Application.OpenForms.OfType<QueryEditorForm>().Except(before).Single();
+                using (opened)
+                {
+                    var text = Get<Control>(opened, "sqlEditor");
+                    for (DateTime end = DateTime.Now.AddSeconds(30); text.Text != "select 14 as j14" && DateTime.Now < end;)
+                    {
+                        EditorWindow.Pump(50);
+                    }
+                    Assert.Equal("select 14 as j14", text.Text);
+                }
+            }
+        }
+
+        // Job 15: with "Log queries" ticked in the options (FontSpec.aA), each statement run is written to the
+        // session log, a file named after the DSN in the log folder (FileHelper.h()): the statement, then the count of
+        // its rows. The writes stay in the log's buffer: FinishExecution flushes the log at the run's end, after the
+        // status line of the run's time, whose format is a hidden string (LazyStringTable.GetElapsedTimeFormat(), one
+        // blank) and throws; the test flushes it as FinishExecution would go on to.
+        // The log manager keeps the folder of its first use, so the test has it made afresh in the editor's data
+        // folder. The log folder's name (LoadString2486) and the settings file's (CachedString4957) are hidden and
+        // read as one blank: in the program's own data folder the log folder is the settings file's path, and the
+        // log is not written at all (LogFileManager.Write only prints the error).
+        [Fact]
+        public void RunIsWrittenToTheSessionLog()
+        {
+            const string script = "select 15 as j15\nGO\nselect 16 as k";
+            var options = App.History.AppSettings.GetInstance().LoadPreferences();
+            var manager = typeof(Data.Generation.LogFileManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object programManager = manager.GetValue(null);
+            manager.SetValue(null, null);
+            options.aA(true);
+            try
+            {
+                using (QueryEditorForm editor = OpenWith(script))
+                {
+                    Run(editor, script);
+                    var logs = Data.Generation.LogFileManager.GetInstance();
+                    string file = Path.Combine(App.Core.FileHelper.h(), "AppTest" + logs.defaultExtension);
+                    Assert.Throws<FormatException>(() => TimeSpan.Zero.ToString(Resources2.LazyStringTable.GetElapsedTimeFormat()));
+                    Assert.Equal(0, new FileInfo(file).Length);
+                    logs.FlushWriter("AppTest", false);
+                    logs.CloseAll();
+                    string[] lines = File.ReadAllLines(file).Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
+                    Assert.Equal(6, lines.Length);
+                    Assert.EndsWith(WinSQL.Properties.Strings.ExecutingFollowingScript, lines[0]);
+                    Assert.Equal(new[] { "select 15 as j15", "1" }, lines.Skip(1).Take(2));
+                    Assert.EndsWith(WinSQL.Properties.Strings.ExecutingFollowingScript, lines[3]);
+                    Assert.Equal(new[] { "select 16 as k", "1" }, lines.Skip(4));
+                }
+            }
+            finally
+            {
+                options.aA(false);
+                manager.SetValue(null, programManager);
+            }
+        }
+
+        // Job 19: the result grid's "Save grid" asks for a name (FriendlyNameForm) and saves the grid as a package
+        // under that name (FileHelper.G) through ResultSetStore.SaveResultSet: its columns first, then its rows.
+        // It stops there: the grid's rows are written by ResultTable.IsKnownColumn, which has no body in the source
+        // (returns false), so SaveResultSet gives up (LastError is the hidden LazyStringTable.Ts()) and no package is
+        // made; only the columns file is left, and the explorer's "Saved grids" list stays empty. (The part file
+        // extensions, TQ(), ru(), rV(), rv(), are hidden strings too and read as the same blank.)
+        [Fact]
+        public void SavingAGridStopsAfterItsColumns()
+        {
+            const string script = "select 19 as j19, 'x' as s union all select 20, 'y'";
+            using (QueryEditorForm editor = OpenWith(script))
+            {
+                Run(editor, script);
+                FilterableDataGrid grid = Get<TabControl>(editor, "ResultTabs").TabPages.Cast<TabPage>()
+                    .SelectMany(page => page.Controls.OfType<FilterableDataGrid>()).Single();
+                grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
+                ToolStripItem save = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text.StartsWith("Save grid"));
+                Answering<App.DataBagWizard.FriendlyNameForm>(dialog =>
+                {
+                    Get<TextBox>(dialog, "nameTextBox").Text = "j19 grid";
+                    Click(Get<Control>(dialog, "okButton"));
+                }, () => save.PerformClick());
+                grid.ContextMenuStrip.Close();
+
+                string package = App.Core.FileHelper.G("j19 grid");
+                var columns = (WinSQL.Logic.SerializedColumns)App.Core.FileHelper.A(package + Resources2.LazyStringTable.TQ(), typeof(WinSQL.Logic.SerializedColumns), out _);
+                Assert.Equal(new[] { "j19", "s" }, columns.Columns.Select(column => column.ColumnLabel));
+                Assert.False(File.Exists(package));
+                Assert.Equal(0, Get<ImageListBox>(Get<ExplorerForm>(global::Dialogs.MainForm.GetInstance(), "explorer"), "savedGridList").Items.Count);
+            }
+        }
+    }
+}
