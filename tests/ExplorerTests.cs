@@ -69,9 +69,9 @@ namespace App.Tests
         }
 
         // Job 14: File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
-        // asks for a name and saves the query; the explorer panel's "Named queries" list shows it, and its menu's
-        // Open opens it again: a new connection window (the pages sit in the palette, not among MDI children) with
-        // the query's text. The name the dialog suggests comes from a marker comment whose key is a hidden string
+        // asks for a name and saves the query; the explorer panel's "Named queries" list shows it; its menu's Run
+        // runs it on its own connection and puts the result as text on the clipboard, and Open opens it again: a new
+        // connection window (the pages sit in the palette, not among MDI children) with the query's text. The name the dialog suggests comes from a marker comment whose key is a hidden string
         // (LazyStringTable.BUH()), so it suggests none and the user types one.
         [Fact]
         public void NamedQueryIsSavedListedAndOpenedAgain()
@@ -90,6 +90,13 @@ namespace App.Tests
                 var list = Get<ImageListBox>(Get<ExplorerForm>(main, "explorer"), "namedQueryList");
                 Assert.Equal(new[] { "j14 named" }, list.Items.Cast<object>().Select(item => item.ToString()));
                 list.SelectedIndex = 0;
+                Clipboard.Clear();
+                list.ContextMenuStrip.Items[1].PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); !Clipboard.ContainsText() && DateTime.Now < end;)
+                {
+                    EditorWindow.Pump(50);
+                }
+                Assert.Equal(new[] { "j14", "14" }, Clipboard.GetText().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 var before = Application.OpenForms.OfType<QueryEditorForm>().ToList();
                 list.ContextMenuStrip.Items[0].PerformClick();
                 QueryEditorForm opened = Application.OpenForms.OfType<QueryEditorForm>().Except(before).Single();
