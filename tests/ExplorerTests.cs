@@ -71,8 +71,9 @@ namespace App.Tests
         // Job 14: File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
         // asks for a name and saves the query; the explorer panel's "Named queries" list shows it; its menu's Run
         // runs it on its own connection and puts the result as text on the clipboard, and Open opens it again: a new
-        // connection window (the pages sit in the palette, not among MDI children) with the query's text. The name the dialog suggests comes from a marker comment whose key is a hidden string
-        // (LazyStringTable.BUH()), so it suggests none and the user types one.
+        // connection window (the pages sit in the palette, not among MDI children) with the query's text. The name
+        // the dialog suggests comes from a marker comment whose key is a hidden string (LazyStringTable.BUH()), so it
+        // suggests none and the user types one.
         [Fact]
         public void NamedQueryIsSavedListedAndOpenedAgain()
         {
