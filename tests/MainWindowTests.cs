@@ -205,7 +205,7 @@ namespace App.Tests
             }
             finally
             {
-                UseCommandLine();
+                UseCommandLine("-x");
                 File.Delete(input);
                 File.Delete(output);
             }

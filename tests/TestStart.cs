@@ -8,9 +8,13 @@ namespace App.Tests
         // The program makes its settings first (MainForm's constructor). Hidden file and folder names read as one
         // blank, so the settings file and the data folders are one path, and whichever is made first holds it; the
         // tests make the settings first too, before any test can make a folder there.
+        // The program reads its command line once (CommandLineOptions.Instance()); the tests give it "-x" (keep the
+        // result), under which messages are logged instead of shown, as the runner's own "-xml" would read anyway.
         [ModuleInitializer]
         internal static void MakeSettingsFirst()
         {
+            typeof(App.Core.CommandLineOptions).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, App.Core.CommandLineOptions.Parse(new[] { "-x" }, 0));
             App.History.AppSettings.GetInstance();
         }
     }
