@@ -120,6 +120,45 @@ namespace App.Tests
             }
         }
 
+        // Job 52: View > Hide/Show AI tab flips its item and the saved preference (and with it View > Ai chat); View >
+        // Results in query tab flips its check. Their loops re-lay only pages that are MDI children, so the docked
+        // page keeps its tabs. Switch view and the View pane items stop on hidden strings: Switch view's tag is
+        // LazyStringTable.Bic() or yw(), one blank, so it always switches integrated view off; the pane items' tags
+        // (RK, aWV, aWv, aX, BIi) are one blank too, so each selects the page's first tab, the query.
+        [Fact]
+        public void ViewMenuTogglesLayout()
+        {
+            using (var editor = EditorWindow.Open())
+            {
+                var main = global::Dialogs.MainForm.GetInstance();
+                object Item(string name) => typeof(global::Dialogs.MainForm).GetField(name, Private).GetValue(main);
+                void Click(string handler, object item) =>
+                    typeof(global::Dialogs.MainForm).GetMethod(handler, Private).Invoke(main, new[] { item, EventArgs.Empty });
+                var aiTab = (ToolStripMenuItem) Item("aiTabMenuItem");
+                var results = (ToolStripMenuItem) Item("resultsInQueryTabMenuItem");
+                foreach (bool visible in new[] { false, true })
+                {
+                    CheckState resultsCheck = results.CheckState;
+                    Click("OnToggleAiTabClicked", aiTab);
+                    Click("OnResultsInQueryTabClicked", results);
+                    Assert.Equal(visible, aiTab.Checked);
+                    Assert.Equal(Item(visible ? "hideAiTabText" : "showAiTabText"), aiTab.Text);
+                    Assert.Equal(visible, WinSQL.Config.WinSqlPref.GetInstance().AiChatTabVisible);
+                    Assert.Equal(visible, ((ToolStripMenuItem) Item("aiChatViewMenuItem")).Enabled);
+                    Assert.NotEqual(resultsCheck, results.CheckState);
+                }
+
+                Click("OnMenuDropDownOpening", Item("viewMenu"));
+                Click("OnSwitchViewClicked", Item("switchViewMenuItem"));
+                Assert.Equal(0, App.History.AppSettings.GetInstance().GetLayoutFlags() & 1);
+
+                var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(editor);
+                tabs.SelectedIndex = tabs.TabCount - 1;
+                Click("OnViewPaneClicked", Item("historyViewMenuItem"));
+                Assert.Equal(0, tabs.SelectedIndex);
+            }
+        }
+
         private static readonly FieldInfo MainWindowInstance =
             typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
