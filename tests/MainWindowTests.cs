@@ -159,6 +159,40 @@ namespace App.Tests
             }
         }
 
+        // With the "MDI windows" option the pages are MDI children, which View > Results in query tab re-lays. Its
+        // setting is written as the hidden LazyStringTable.CachedText1788() or CachedText1787(), one blank that reads
+        // back as the default, so either way the page keeps its results inside the query tab.
+        [Fact]
+        public void ResultsInQueryTabRelaysMdiPages()
+        {
+            FontSpec options = AppSettings.GetInstance().LoadPreferences();
+            options.Y(true);     // MDI windows
+            try
+            {
+                WithMainWindows(() =>
+                {
+                    var main = NewMainWindow();
+                    var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+                    var page = (QueryEditor.QueryEditorForm) typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
+                        .Invoke(main, new object[] { connection, false, null });
+                    var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(page);
+                    var results = (Control) typeof(QueryEditor.QueryEditorForm).GetField("ResultTabs", Private).GetValue(page);
+                    var item = typeof(global::Dialogs.MainForm).GetField("resultsInQueryTabMenuItem", Private).GetValue(main);
+                    foreach (CheckState check in new[] { CheckState.Unchecked, CheckState.Checked })
+                    {
+                        tabs.TabPages.Clear();
+                        typeof(global::Dialogs.MainForm).GetMethod("OnResultsInQueryTabClicked", Private).Invoke(main, new[] { item, EventArgs.Empty });
+                        Assert.Equal(check, ((ToolStripMenuItem) item).CheckState);
+                        Assert.Same(tabs.TabPages[0], results.Parent.Parent.Parent);
+                    }
+                });
+            }
+            finally
+            {
+                options.Y(false);
+            }
+        }
+
         private static readonly FieldInfo MainWindowInstance =
             typeof(global::Dialogs.MainForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
