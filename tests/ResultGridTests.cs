@@ -67,7 +67,7 @@ namespace App.Tests
 
         // "Search..." opens the find box on the grid: each Find moves the current cell to the next row holding the
         // text, and stops at the last one (its "not found" message has hidden texts, GetString1385/1386); a whole
-        // match skips cells that only contain it.
+        // match skips cells that only contain it; with "all columns" off only the checked columns are searched.
         [Fact]
         public void FindMovesToNextMatchingCell()
         {
@@ -92,6 +92,15 @@ namespace App.Tests
                     Assert.Equal(1, grid.CurrentCell.RowIndex);
                     button.PerformClick();
                     Assert.Equal(1, grid.CurrentCell.RowIndex);
+                    Get<CheckBox>(find, "wholeMatchCheckBox").Checked = false;
+                    Get<CheckBox>(find, "allColumnsCheckBox").Checked = false;
+                    Get<CheckedListBox>(find, "columnsListBox").SetItemChecked(1, true);
+                    grid.CurrentCell = grid[0, 0];
+                    button.PerformClick();
+                    Assert.Equal(0, grid.CurrentCell.RowIndex);
+                    Get<ComboBox>(find, "findComboBox").Text = "9";
+                    button.PerformClick();
+                    Assert.Equal(new System.Drawing.Point(1, 2), new System.Drawing.Point(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
                 }
                 finally
                 {
