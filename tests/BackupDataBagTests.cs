@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +11,7 @@ using Dialogs2;
 using WinSQL.Logic;
 using Xunit;
 using AppContext = App.Connections.AppContext;
+using static App.Tests.TestDb;
 
 namespace App.Tests
 {
@@ -37,11 +37,6 @@ namespace App.Tests
             Sql("drop schema if exists " + schema + " cascade");
         }
 
-        private static ConnParamHolder Params()
-        {
-            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
-        }
-
         private Database3 Connect()
         {
             Database3 db = AppContext.CreateDatabase(AppContext.GetModeForDsn("AppTest"));
@@ -49,18 +44,6 @@ namespace App.Tests
             Assert.True(status.IsAcceptable(true), status.GetDisplayName());
             connections.Add(db);
             return db;
-        }
-
-        private static object Sql(string sql)
-        {
-            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
-            {
-                connection.Open();
-                using (var command = new OdbcCommand(sql, connection))
-                {
-                    return command.ExecuteScalar();
-                }
-            }
         }
 
         private TableInfo LoadTable(Database3 db, string owner, string name)

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +7,7 @@ using App.DataBagWizard;
 using QueryEditor;
 using WinSQL.ai;
 using Xunit;
+using static App.Tests.TestDb;
 
 namespace App.Tests
 {
@@ -165,17 +165,5 @@ namespace App.Tests
         }
 
         private static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-        private static object Sql(string sql)
-        {
-            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
-            {
-                connection.Open();
-                using (var command = new OdbcCommand(sql, connection))
-                {
-                    return command.ExecuteScalar();
-                }
-            }
-        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,6 +12,7 @@ using Dialogs2;
 using WinSQL.Logic;
 using Xunit;
 using AppContext = App.Connections.AppContext;
+using static App.Tests.TestDb;
 
 namespace App.Tests
 {
@@ -44,11 +44,6 @@ namespace App.Tests
             Sql("drop schema if exists " + schema + "_b cascade");
         }
 
-        private static ConnParamHolder Params()
-        {
-            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
-        }
-
         private Database3 Connect()
         {
             Database3 db = AppContext.CreateDatabase(AppContext.GetModeForDsn("AppTest"));
@@ -56,18 +51,6 @@ namespace App.Tests
             Assert.True(status.IsAcceptable(true), status.GetDisplayName());
             connections.Add(db);
             return db;
-        }
-
-        private static object Sql(string sql)
-        {
-            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
-            {
-                connection.Open();
-                using (var command = new OdbcCommand(sql, connection))
-                {
-                    return command.ExecuteScalar();
-                }
-            }
         }
 
         private static long Count(string table)

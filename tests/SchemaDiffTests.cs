@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using App.Connections;
-using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 using Dialogs;
 using WinSQL.Logic;
 using Xunit;
+using static App.Tests.TestDb;
 
 namespace App.Tests
 {
@@ -30,23 +30,6 @@ namespace App.Tests
             Sql("drop schema if exists " + schema + "_a cascade");
             Sql("drop schema if exists " + schema + "_b cascade");
             Directory.Delete(folder, true);
-        }
-
-        private static void Sql(string sql)
-        {
-            using (var connection = new OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
-            {
-                connection.Open();
-                using (var command = new OdbcCommand(sql, connection))
-                {
-                    command.ExecuteNonQuery();
-                }
-            }
-        }
-
-        private static ConnParamHolder Params()
-        {
-            return new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
         }
 
         // WinSQL.Properties.Resources is a hidden resource: its placeholder is empty, so every lookup reads null, and

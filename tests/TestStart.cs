@@ -101,3 +101,27 @@ namespace App.Tests
         }
     }
 }
+
+namespace App.Tests
+{
+    // The test DSN: the program's connection parameters for it, and a plain ODBC connection for setting up tables.
+    internal static class TestDb
+    {
+        internal static WinSQL.Logic.ConnParamHolder Params()
+        {
+            return new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+        }
+
+        internal static object Sql(string sql)
+        {
+            using (var connection = new System.Data.Odbc.OdbcConnection("DSN=AppTest;UID=apptest;PWD=apptest"))
+            {
+                connection.Open();
+                using (var command = new System.Data.Odbc.OdbcCommand(sql, connection))
+                {
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+    }
+}
