@@ -128,17 +128,7 @@ namespace App.Tests
         // The refreshed tree's procedures folder, expanded; returns the test's procedure in it.
         private static TreeNode ExpandProcedures(QueryEditorForm editor)
         {
-            var tree = Get<TreeView>(editor, "objectTree");
-            for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes.Count == 0 && DateTime.Now < end;)
-            {
-                EditorWindow.Pump(50);
-            }
-            TreeNode before = tree.Nodes[0];
-            typeof(QueryEditorForm).GetMethod("OnRefreshCatalogClick", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
-            for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes[0] == before && DateTime.Now < end;)
-            {
-                EditorWindow.Pump(50);
-            }
+            EditorWindow.RefreshCatalog(editor);
             TreeNode folder = Get<TreeNode>(editor, "TablesNode");
             folder.Expand();
             return folder.Nodes.Cast<TreeNode>().Single(node => node.Text.StartsWith("c24_s") && node.Text.EndsWith("c24_double"));

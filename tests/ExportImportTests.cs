@@ -26,7 +26,7 @@ namespace App.Tests
         private static Database3 Connect()
         {
             Database3 db = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.Odbc);
-            ColumnStatusBase status = db.Connect(new ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" });
+            ColumnStatusBase status = db.Connect(TestDb.Params());
             Assert.True(status.IsAcceptable(true), status.GetDisplayName());
             return db;
         }

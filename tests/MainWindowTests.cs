@@ -92,32 +92,20 @@ namespace App.Tests
         [Fact]
         public void SavedSessionIsRestored()
         {
-            FontSpec options = AppSettings.GetInstance().LoadPreferences();
-            options.Y(true);     // MDI windows
-            try
+            WithMdiPage((main, page) =>
             {
-                WithMainWindows(() =>
-                {
-                    var main = NewMainWindow();
-                    var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
-                    typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private).Invoke(main, new object[] { connection, false, null });
-                    typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
-                    var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
-                        App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
-                    Assert.Equal(1, saved.TotalChildren);
+                typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
+                var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
+                    App.Connections.ConnectionInfo.GetSessionFilePath(), typeof(WinSQL.Logic.WinSqlSessions), out _);
+                Assert.Equal(1, saved.TotalChildren);
 
-                    main = NewMainWindow();
-                    Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
-                    Assert.Empty(main.MdiChildren);
-                    // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
-                    for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
-                        Application.DoEvents();
-                });
-            }
-            finally
-            {
-                options.Y(false);
-            }
+                main = NewMainWindow();
+                Assert.True((bool) typeof(global::Dialogs.MainForm).GetMethod("RestoreSessions", Private).Invoke(main, null));
+                Assert.Empty(main.MdiChildren);
+                // RestoreSessions' reconnect thread ends by hiding the status window through the window's thread.
+                for (var end = DateTime.Now.AddSeconds(60); global::Dialogs.StatusWindow.GetInstance().Visible && DateTime.Now < end;)
+                    Application.DoEvents();
+            });
         }
 
         // Job 52: View > Hide/Show AI tab flips its item and the saved preference (and with it View > Ai chat); View >
@@ -165,6 +153,25 @@ namespace App.Tests
         [Fact]
         public void ResultsInQueryTabRelaysMdiPages()
         {
+            WithMdiPage((main, page) =>
+            {
+                var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(page);
+                var results = (Control) typeof(QueryEditor.QueryEditorForm).GetField("ResultTabs", Private).GetValue(page);
+                var item = typeof(global::Dialogs.MainForm).GetField("resultsInQueryTabMenuItem", Private).GetValue(main);
+                foreach (CheckState check in new[] { CheckState.Unchecked, CheckState.Checked })
+                {
+                    tabs.TabPages.Clear();
+                    typeof(global::Dialogs.MainForm).GetMethod("OnResultsInQueryTabClicked", Private).Invoke(main, new[] { item, EventArgs.Empty });
+                    Assert.Equal(check, ((ToolStripMenuItem) item).CheckState);
+                    Assert.Same(tabs.TabPages[0], results.Parent.Parent.Parent);
+                }
+            });
+        }
+
+        // A page opened (not loaded) on a main window of its own with the "MDI windows" option on, so that the page is
+        // one of its MDI children; the option is turned off again afterwards.
+        private static void WithMdiPage(Action<global::Dialogs.MainForm, QueryEditor.QueryEditorForm> job)
+        {
             FontSpec options = AppSettings.GetInstance().LoadPreferences();
             options.Y(true);     // MDI windows
             try
@@ -172,19 +179,9 @@ namespace App.Tests
                 WithMainWindows(() =>
                 {
                     var main = NewMainWindow();
-                    var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
                     var page = (QueryEditor.QueryEditorForm) typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
-                        .Invoke(main, new object[] { connection, false, null });
-                    var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(page);
-                    var results = (Control) typeof(QueryEditor.QueryEditorForm).GetField("ResultTabs", Private).GetValue(page);
-                    var item = typeof(global::Dialogs.MainForm).GetField("resultsInQueryTabMenuItem", Private).GetValue(main);
-                    foreach (CheckState check in new[] { CheckState.Unchecked, CheckState.Checked })
-                    {
-                        tabs.TabPages.Clear();
-                        typeof(global::Dialogs.MainForm).GetMethod("OnResultsInQueryTabClicked", Private).Invoke(main, new[] { item, EventArgs.Empty });
-                        Assert.Equal(check, ((ToolStripMenuItem) item).CheckState);
-                        Assert.Same(tabs.TabPages[0], results.Parent.Parent.Parent);
-                    }
+                        .Invoke(main, new object[] { TestDb.Params(), false, null });
+                    job(main, page);
                 });
             }
             finally

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Controls;
@@ -13,39 +14,47 @@ namespace App.Tests
         [Fact]
         public void FindDialogMovesToTheNextMatchingCell()
         {
-            var table = new ResultTable(2, 3);
-            table.SetHeader("name", 0);
-            table.SetHeader("city", 1);
-            string[,] cells = { { "alice", "Paris" }, { "bob", "Berlin" }, { "carol", "berlin" } };
-            for (int r = 0; r < 3; r++)
-                for (int c = 0; c < 2; c++)
-                    table.SetCell(c, r, cells[r, c]);
-            using (var owner = new Form())
+            WithFindDialogOnCities((grid, dlg) =>
             {
-                var grid = new FilterableDataGrid(table);
-                owner.Controls.Add(grid);
-                grid.RefreshRowCount();
-                owner.Show();
-                grid.CurrentCell = grid.Rows[0].Cells[0];
-                using (var dlg = new FindDialog())
-                {
-                    dlg.ShowForGrid(grid, owner);
-                    dlg.Controls.OfType<ComboBox>().Single().Text = "berlin";
-                    var find = (IButtonControl) dlg.AcceptButton;
+                dlg.Controls.OfType<ComboBox>().Single().Text = "berlin";
+                var find = (IButtonControl) dlg.AcceptButton;
 
-                    find.PerformClick();
-                    Assert.Equal(1, grid.CurrentCell.RowIndex);
-                    Assert.Equal(1, grid.CurrentCell.ColumnIndex);
+                find.PerformClick();
+                Assert.Equal(1, grid.CurrentCell.RowIndex);
+                Assert.Equal(1, grid.CurrentCell.ColumnIndex);
 
-                    find.PerformClick();
-                    Assert.Equal(2, grid.CurrentCell.RowIndex);
-                }
-            }
+                find.PerformClick();
+                Assert.Equal(2, grid.CurrentCell.RowIndex);
+            });
         }
 
         // Match case compares ordinally, and Up searches the rows before the current one.
         [Fact]
         public void FindDialogHonoursMatchCaseAndDirection()
+        {
+            WithFindDialogOnCities((grid, dlg) =>
+            {
+                var boxes = dlg.Controls.OfType<GroupBox>().ToList();
+                var options = boxes.Single(b => b.Controls.OfType<CheckBox>().Any());
+                var direction = boxes.Single(b => b.Controls.OfType<RadioButton>().Any());
+                options.Controls.OfType<CheckBox>().Single(c => c.TabIndex == 1).Checked = true; // match case
+                var text = dlg.Controls.OfType<ComboBox>().Single();
+                var find = (IButtonControl) dlg.AcceptButton;
+
+                text.Text = "berlin";
+                find.PerformClick();
+                Assert.Equal(2, grid.CurrentCell.RowIndex);
+
+                direction.Controls.OfType<RadioButton>().Single(r => r.TabIndex == 0).Checked = true; // up
+                text.Text = "Paris";
+                find.PerformClick();
+                Assert.Equal(0, grid.CurrentCell.RowIndex);
+                Assert.Equal(1, grid.CurrentCell.ColumnIndex);
+            });
+        }
+
+        // A result grid of three people and their cities, in a window, with the find box shown for it.
+        private static void WithFindDialogOnCities(Action<FilterableDataGrid, FindDialog> test)
         {
             var table = new ResultTable(2, 3);
             table.SetHeader("name", 0);
@@ -64,22 +73,7 @@ namespace App.Tests
                 using (var dlg = new FindDialog())
                 {
                     dlg.ShowForGrid(grid, owner);
-                    var boxes = dlg.Controls.OfType<GroupBox>().ToList();
-                    var options = boxes.Single(b => b.Controls.OfType<CheckBox>().Any());
-                    var direction = boxes.Single(b => b.Controls.OfType<RadioButton>().Any());
-                    options.Controls.OfType<CheckBox>().Single(c => c.TabIndex == 1).Checked = true; // match case
-                    var text = dlg.Controls.OfType<ComboBox>().Single();
-                    var find = (IButtonControl) dlg.AcceptButton;
-
-                    text.Text = "berlin";
-                    find.PerformClick();
-                    Assert.Equal(2, grid.CurrentCell.RowIndex);
-
-                    direction.Controls.OfType<RadioButton>().Single(r => r.TabIndex == 0).Checked = true; // up
-                    text.Text = "Paris";
-                    find.PerformClick();
-                    Assert.Equal(0, grid.CurrentCell.RowIndex);
-                    Assert.Equal(1, grid.CurrentCell.ColumnIndex);
+                    test(grid, dlg);
                 }
             }
         }

@@ -99,16 +99,7 @@ namespace App.Tests
             using (QueryEditorForm editor = EditorWindow.Open())
             {
                 var tree = Get<TreeView>(editor, "objectTree");
-                for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes.Count == 0 && DateTime.Now < end;)
-                {
-                    EditorWindow.Pump(50);
-                }
-                TreeNode before = tree.Nodes[0];
-                typeof(QueryEditorForm).GetMethod("OnRefreshCatalogClick", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
-                for (DateTime end = DateTime.Now.AddSeconds(30); tree.Nodes[0] == before && DateTime.Now < end;)
-                {
-                    EditorWindow.Pump(50);
-                }
+                TreeNode before = EditorWindow.RefreshCatalog(editor);
                 Assert.NotSame(before, tree.Nodes[0]);
                 Assert.Equal("apptest", tree.Nodes[0].Text);
                 Assert.Contains(tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()), type => type.Text == "int4");

@@ -68,7 +68,7 @@ namespace App.Tests
                 main.StartJdbcGateway();
                 typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
             }
-            var connection = new WinSQL.Logic.ConnParamHolder { Dsn = "AppTest", Uid = "apptest", Pwd = "apptest" };
+            var connection = TestDb.Params();
             var editor = (QueryEditor.QueryEditorForm)typeof(global::Dialogs.MainForm).GetMethod("OpenQueryEditor", Private)
                 .Invoke(main, new object[] { connection, true, null });
             editor.Disposed += (sender, e) => folder.SetValue(null, programFolder);
@@ -88,6 +88,25 @@ namespace App.Tests
                     return;
                 }
             }
+        }
+
+        // The catalog refresh as its toolbar button runs it (OnRefreshCatalogClick), once the first tree has come;
+        // waits for the new tree and returns the root it replaced.
+        internal static TreeNode RefreshCatalog(QueryEditor.QueryEditorForm editor)
+        {
+            const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            var tree = (TreeView)typeof(QueryEditor.QueryEditorForm).GetField("objectTree", any).GetValue(editor);
+            for (var end = System.DateTime.Now.AddSeconds(30); tree.Nodes.Count == 0 && System.DateTime.Now < end;)
+            {
+                Pump(50);
+            }
+            TreeNode before = tree.Nodes[0];
+            typeof(QueryEditor.QueryEditorForm).GetMethod("OnRefreshCatalogClick", any).Invoke(editor, new object[] { null, System.EventArgs.Empty });
+            for (var end = System.DateTime.Now.AddSeconds(30); tree.Nodes[0] == before && System.DateTime.Now < end;)
+            {
+                Pump(50);
+            }
+            return before;
         }
 
         // Lets the window's thread run for the given time (results come back through Invoke).
