@@ -64,7 +64,6 @@ namespace App.Tests
             {
                 var sql = Field<ScintillaNET.Scintilla>(editor, "sqlEditor");
                 sql.Text = "select id from t\nwhere id = 1 and idx = 2 or ID = 3";
-                // The page sits in the main window's palette, not among its MDI children.
                 Field<ToolStripMenuItem>(global::Dialogs.MainForm.GetInstance(), "replaceMenuItem").PerformClick();
                 var dialog = App.DataBagWizard.FindReplaceDialog.GetInstance();
                 Assert.True(dialog.Visible);

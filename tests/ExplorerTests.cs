@@ -70,8 +70,8 @@ namespace App.Tests
 
         // Job 14: File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
         // asks for a name and saves the query; the explorer panel's "Named queries" list shows it; its menu's Run
-        // runs it on its own connection and puts the result as text on the clipboard, and Open opens it again: a new
-        // connection window (the pages sit in the palette, not among MDI children) with the query's text. The name
+        // runs it on its own connection and puts the result as text on the clipboard, and Open opens it again: the
+        // page already on its connection (OpenOrActivateSession) gets the query's text. The name
         // the dialog suggests comes from a marker comment whose key is a hidden string (LazyStringTable.BUH()), so it
         // suggests none and the user types one.
         [Fact]
@@ -98,18 +98,15 @@ namespace App.Tests
                     EditorWindow.Pump(50);
                 }
                 Assert.Equal(new[] { "j14", "14" }, Clipboard.GetText().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
-                var before = Application.OpenForms.OfType<QueryEditorForm>().ToList();
+                var text = Get<Control>(editor, "sqlEditor");
+                text.Text = "";
                 list.ContextMenuStrip.Items[0].PerformClick();
-                QueryEditorForm opened = Application.OpenForms.OfType<QueryEditorForm>().Except(before).Single();
-                using (opened)
+                for (DateTime end = DateTime.Now.AddSeconds(30); text.Text != "select 14 as j14" && DateTime.Now < end;)
                 {
-                    var text = Get<Control>(opened, "sqlEditor");
-                    for (DateTime end = DateTime.Now.AddSeconds(30); text.Text != "select 14 as j14" && DateTime.Now < end;)
-                    {
-                        EditorWindow.Pump(50);
-                    }
-                    Assert.Equal("select 14 as j14", text.Text);
+                    EditorWindow.Pump(50);
                 }
+                Assert.Equal("select 14 as j14", text.Text);
+                Assert.Single(main.MdiChildren);
             }
         }
 

@@ -84,15 +84,15 @@ namespace App.Tests
         }
 
         // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
-        // next start restores them (RestoreSessions). With the "MDI windows" option the pages are MainForm's MDI
-        // children, which SaveSessions walks. The page is saved before its Load: a loaded page updates the title, and
+        // next start restores them (RestoreSessions). In the default layout, as with the "MDI windows" option, the
+        // pages are MainForm's MDI children, which SaveSessions walks. The page is saved before its Load: a loaded page updates the title, and
         // the title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
         // connection back and reopens the page, but the page's query sets are listed with the hidden pattern
         // LazyStringTable.BUe(), which reads as a blank and is refused as a path, so the page is closed again.
         [Fact]
         public void SavedSessionIsRestored()
         {
-            WithMdiPage((main, page) =>
+            WithPage(false, (main, page) =>
             {
                 typeof(global::Dialogs.MainForm).GetMethod("SaveSessions", Private).Invoke(main, null);
                 var saved = (WinSQL.Logic.WinSqlSessions) App.Core.FileHelper.DeserializeXml(
@@ -109,10 +109,10 @@ namespace App.Tests
         }
 
         // Job 52: View > Hide/Show AI tab flips its item and the saved preference (and with it View > Ai chat); View >
-        // Results in query tab flips its check. Their loops re-lay only pages that are MDI children, so the docked
-        // page keeps its tabs. Switch view and the View pane items stop on hidden strings: Switch view's tag is
-        // LazyStringTable.Bic() or yw(), one blank, so it always switches integrated view off; the pane items' tags
-        // (RK, aWV, aWv, aX, BIi) are one blank too, so each selects the page's first tab, the query.
+        // Results in query tab flips its check and re-lays the open pages, which show the AI tab as set. Switch view and
+        // the View pane items stop on hidden strings: Switch view's tag is LazyStringTable.Bic() or yw(), one blank, so
+        // it always switches integrated view off (the page's tabs are made anew); the pane items' tags (RK, aWV, aWv, aX,
+        // BIi) are one blank too, so each selects the page's first tab, the query.
         [Fact]
         public void ViewMenuTogglesLayout()
         {
@@ -124,6 +124,7 @@ namespace App.Tests
                     typeof(global::Dialogs.MainForm).GetMethod(handler, Private).Invoke(main, new[] { item, EventArgs.Empty });
                 var aiTab = (ToolStripMenuItem) Item("aiTabMenuItem");
                 var results = (ToolStripMenuItem) Item("resultsInQueryTabMenuItem");
+                var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(editor);
                 foreach (bool visible in new[] { false, true })
                 {
                     CheckState resultsCheck = results.CheckState;
@@ -134,13 +135,14 @@ namespace App.Tests
                     Assert.Equal(visible, WinSQL.Config.WinSqlPref.GetInstance().AiChatTabVisible);
                     Assert.Equal(visible, ((ToolStripMenuItem) Item("aiChatViewMenuItem")).Enabled);
                     Assert.NotEqual(resultsCheck, results.CheckState);
+                    Assert.Equal(visible, tabs.TabPages.Contains((TabPage) typeof(QueryEditor.QueryEditorForm).GetField("aiChatTab", Private).GetValue(editor)));
                 }
 
                 Click("OnMenuDropDownOpening", Item("viewMenu"));
                 Click("OnSwitchViewClicked", Item("switchViewMenuItem"));
                 Assert.Equal(0, App.History.AppSettings.GetInstance().GetLayoutFlags() & 1);
 
-                var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(editor);
+                tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(editor);
                 tabs.SelectedIndex = tabs.TabCount - 1;
                 Click("OnViewPaneClicked", Item("historyViewMenuItem"));
                 Assert.Equal(0, tabs.SelectedIndex);
@@ -153,7 +155,7 @@ namespace App.Tests
         [Fact]
         public void ResultsInQueryTabRelaysMdiPages()
         {
-            WithMdiPage((main, page) =>
+            WithPage(true, (main, page) =>
             {
                 var tabs = (TabControl) typeof(QueryEditor.QueryEditorForm).GetField("mainTabs", Private).GetValue(page);
                 var results = (Control) typeof(QueryEditor.QueryEditorForm).GetField("ResultTabs", Private).GetValue(page);
@@ -168,12 +170,12 @@ namespace App.Tests
             });
         }
 
-        // A page opened (not loaded) on a main window of its own with the "MDI windows" option on, so that the page is
-        // one of its MDI children; the option is turned off again afterwards.
-        private static void WithMdiPage(Action<global::Dialogs.MainForm, QueryEditor.QueryEditorForm> job)
+        // A page opened (not loaded) on a main window of its own, in the default layout or with the "MDI windows"
+        // option on; the option is turned off again afterwards.
+        private static void WithPage(bool mdiWindows, Action<global::Dialogs.MainForm, QueryEditor.QueryEditorForm> job)
         {
             FontSpec options = AppSettings.GetInstance().LoadPreferences();
-            options.Y(true);     // MDI windows
+            options.Y(mdiWindows);     // MDI windows
             try
             {
                 WithMainWindows(() =>

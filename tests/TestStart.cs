@@ -53,9 +53,8 @@ namespace App.Tests
             var folder = typeof(App.Core.FileHelper).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
             object programFolder = folder.GetValue(null);
             folder.SetValue(null, Path.Combine(Path.GetTempPath(), "app-data-" + Path.GetRandomFileName()));
-            // The pages sit in the palette, the "MDI windows" option off as it starts: an MDI child is closed with
-            // the main window's close even when that close is refused. (Every option's hidden key reads as the same
-            // blank, so an option saved by another test sets them all.)
+            // The pages fill the palette's document area, the "MDI windows" option off as it starts. (Every option's
+            // hidden key reads as the same blank, so an option saved by another test sets them all.)
             App.History.AppSettings.GetInstance().LoadPreferences().Y(false);
             var main = global::Dialogs.MainForm.GetInstance();
             if (typeof(global::Dialogs.MainForm).GetField("palette", Private).GetValue(main) == null)
@@ -64,6 +63,13 @@ namespace App.Tests
                 main.FormClosing += (sender, e) => e.Cancel = true;
                 var okExpiredBeta = new Timer { Interval = 100, Enabled = true };
                 okExpiredBeta.Tick += (sender, e) => DismissExpiredBetaMessage();
+                foreach (Control area in main.Controls)
+                {
+                    if (area is MdiClient)
+                    {
+                        area.ControlAdded += (sender, e) => RefuseMainWindowsClose((Form)e.Control);
+                    }
+                }
                 main.Show();
                 main.StartJdbcGateway();
                 typeof(global::Dialogs.MainForm).GetMethod("InitPalette", Private).Invoke(main, null);
@@ -73,6 +79,22 @@ namespace App.Tests
                 .Invoke(main, new object[] { connection, true, null });
             editor.Disposed += (sender, e) => folder.SetValue(null, programFolder);
             return editor;
+        }
+
+        // The pages are the main window's MDI children, which its close asks first (CloseReason.MdiFormClosing): a
+        // page that lets it pass has let go of its session before the main window refuses. Test pages refuse it too.
+        private static void RefuseMainWindowsClose(Form page)
+        {
+            var own = (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), page, page.GetType().GetMethod(
+                "OnFormClosing", Private, null, new[] { typeof(object), typeof(FormClosingEventArgs) }, null));
+            page.FormClosing -= own;
+            page.FormClosing += (sender, e) =>
+            {
+                if (e.CloseReason == CloseReason.MdiFormClosing)
+                    e.Cancel = true;
+                else
+                    own(sender, e);
+            };
         }
 
         // The expiry message is a modal box (unless the command line asks for messages to be logged, as xunit's

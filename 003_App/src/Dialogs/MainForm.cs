@@ -732,7 +732,7 @@ namespace Dialogs
 
 		private QueryEditorForm GetActiveEditor()
 		{
-			return (base.ActiveMdiChild ?? this.palette?.ActiveDocument) as QueryEditorForm;
+			return base.ActiveMdiChild as QueryEditorForm;
 		}
 
 		public FindDialog GetHelperWindow()

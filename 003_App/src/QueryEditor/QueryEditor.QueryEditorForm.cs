@@ -1031,6 +1031,12 @@ AppSettings.A().a(false);
 }
 // Every tab is removed first and then re-added in a fixed order: editor, results, messages,
 // history, assistant. Calling this again rebuilds the whole layout and does not add to it.
+// Focus leaves the tabs being removed first: under Mono the tab control, entered again as a removed
+// page passes focus on, reads that page.
+if (Contains(mainTabs))
+{
+ActiveControl = mainTabs;
+}
 mainTabs.Controls.Clear();
 ExplainTab.Controls.Clear();
 // Bit 2 set puts the editor and the result tabs in one horizontally split tab; bit 2 clear gives

@@ -6,9 +6,10 @@ using App.Editing;
 namespace Styling
 {
     /// <summary>
-    /// The main window's docking area: the explorer and the query editors show inside it
-    /// (ExplorerBase.ShowIn), or, with DockPlacement Right, the editors are MDI children beside
-    /// it. Its background is the theme's panel gradient.
+    /// The main window's docking area: the explorer docks inside it (ExplorerBase.ShowIn), and its
+    /// document area, the part no docked window takes, holds the main window's MDI area, where the
+    /// query editors are MDI children: filling it (ExplorerBase.AttachTo), or, with DockPlacement
+    /// Right, as MDI windows. Its background is the theme's panel gradient.
     /// </summary>
     public class ColorPalette : Panel
     {
@@ -16,28 +17,55 @@ namespace Styling
 
         public PaletteTheme Theme { get; } = new PaletteTheme();
 
-        /// <summary>
-        /// The document in front: the topmost window filling the palette (ExplorerBase.AttachTo), as
-        /// the active MDI child is when the editors are MDI children.
-        /// </summary>
-        public Form ActiveDocument
-        {
-            get
-            {
-                foreach (Control control in Controls)
-                {
-                    if (control is Form form && form.Dock == DockStyle.Fill && form.Visible)
-                    {
-                        return form;
-                    }
-                }
-                return null;
-            }
-        }
-
         public ColorPalette()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            Rectangle area = DisplayRectangle;
+            foreach (Control control in Controls)
+            {
+                if (!control.Visible)
+                {
+                    continue;
+                }
+                if (control.Dock == DockStyle.Left)
+                {
+                    area = Rectangle.FromLTRB(control.Right, area.Top, area.Right, area.Bottom);
+                }
+                else if (control.Dock == DockStyle.Right)
+                {
+                    area = Rectangle.FromLTRB(area.Left, area.Top, control.Left, area.Bottom);
+                }
+                else if (control.Dock == DockStyle.Top)
+                {
+                    area = Rectangle.FromLTRB(area.Left, control.Bottom, area.Right, area.Bottom);
+                }
+                else if (control.Dock == DockStyle.Bottom)
+                {
+                    area = Rectangle.FromLTRB(area.Left, area.Top, area.Right, control.Top);
+                }
+            }
+            foreach (Control control in Parent?.Controls ?? Controls)
+            {
+                if (control is MdiClient client)
+                {
+                    Rectangle bounds = area;
+                    bounds.Offset(Location);
+                    client.Dock = DockStyle.None;
+                    if (client.Bounds != bounds)
+                    {
+                        client.Bounds = bounds;
+                    }
+                    if (Parent.Controls.GetChildIndex(client) != 0)
+                    {
+                        client.BringToFront();
+                    }
+                }
+            }
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)

@@ -15,10 +15,16 @@ namespace App.History
             Show();
         }
 
-        /// <summary>Shows the form inside the host as its document, filling it.</summary>
+        /// <summary>
+        /// Shows the form as a document of the host: an MDI child of the host's form, filling the MDI area, which
+        /// the host (the palette) keeps over its document area.
+        /// </summary>
         public void AttachTo(Control host)
         {
-            ShowIn(host, StateKind.Closed);
+            MdiParent = host.FindForm();
+            FormBorderStyle = FormBorderStyle.None;
+            Dock = DockStyle.Fill;
+            Show();
         }
 
         /// <summary>
