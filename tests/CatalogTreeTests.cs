@@ -62,6 +62,46 @@ namespace App.Tests
             }
         }
 
+        // Job 28: the procedures folder's "Run procedure" opens the stored procedure wizard on the selected function,
+        // its parameters listed; Run prepares and executes the call with the values typed in. The call's words are
+        // hidden strings (ProcedureInfo.BuildSql: LazyStringTable.CachedText1795(), CachedText1796(), GetString1544(),
+        // GetString1557(), CachedText1794(), CachedText1797()): the server gets the bare name and refuses it.
+        [Fact]
+        public void RunProcedureExecutesTheCall()
+        {
+            Sql("create or replace function c24_s.h_add(a int, b int) returns int language sql as 'select a + b'");
+            try
+            {
+                using (QueryEditorForm editor = EditorWindow.Open())
+                {
+                    TreeNode procedure = ExpandProcedures(editor, "h_add");
+                    string[] shown = null;
+                    var answer = new Timer { Interval = 100, Enabled = true };
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (var wizard in Application.OpenForms.OfType<global::Dialogs.StoredProcedureWizardForm>().Where(form => form.Visible).ToList())
+                        {
+                            answer.Stop();
+                            var rows = Get<DataGridView>(wizard, "parameterGrid").Rows.Cast<DataGridViewRow>().ToList();
+                            rows.Single(row => "a".Equals(row.Cells[0].Value)).Cells[3].Value = "2";
+                            rows.Single(row => "b".Equals(row.Cells[0].Value)).Cells[3].Value = "3";
+                            Get<Button>(wizard, "runButton").PerformClick();
+                            shown = rows.Select(row => row.Cells[0].Value + "|" + row.Cells[2].Value + "=" + row.Cells[3].Value).Append(Get<Label>(wizard, "statusLabel").Text).ToArray();
+                            wizard.Close();
+                        }
+                    };
+                    MenuItem(editor, procedure, "ToolItem15").PerformClick();
+                    answer.Dispose();
+                    Assert.Equal(new[] { "|ReturnValue=", "a|Input=2", "b|Input=3" }, shown.Take(3));
+                    Assert.StartsWith("ERROR: syntax error at or near \"c24_s\"", shown[3]);
+                }
+            }
+            finally
+            {
+                Sql("drop function c24_s.h_add(int, int)");
+            }
+        }
+
         // The tree's diagram branch (job 30): "<Add diagram>" asks for the diagram's name, adds the diagram and opens it
         // in the relationship designer, which offers the tables to put in it. The designer then saves the diagram as XML,
         // whose element names are hidden strings (RelationDesigner.SaveToFile: LazyStringTable.Bkn()): XmlDocument refuses
@@ -116,22 +156,25 @@ namespace App.Tests
             }
         }
 
-        // The node selected and the tree's menu made ready for it, as its opening does; returns its Explain with AI item.
-        private static ToolStripItem ExplainItem(QueryEditorForm editor, TreeNode node)
+        private static ToolStripItem ExplainItem(QueryEditorForm editor, TreeNode node) => MenuItem(editor, node, "ToolItem04");
+
+        // The node selected and the tree's menu made ready for it, as its opening does; returns the menu's item kept
+        // under that name (ToolItem04: Explain with AI, ToolItem15: Run procedure).
+        private static ToolStripItem MenuItem(QueryEditorForm editor, TreeNode node, string name)
         {
             node.TreeView.SelectedNode = node;
             typeof(QueryEditorForm).GetMethod("UpdateContextMenu", Any).Invoke(editor, new object[] { node.TreeView.ContextMenuStrip, new CancelEventArgs() });
             object items = Get<object>(editor, "ExecutionState");
-            return (ToolStripItem)items.GetType().GetField("ToolItem04", Any).GetValue(items);
+            return (ToolStripItem)items.GetType().GetField(name, Any).GetValue(items);
         }
 
         // The refreshed tree's procedures folder, expanded; returns the test's procedure in it.
-        private static TreeNode ExpandProcedures(QueryEditorForm editor)
+        private static TreeNode ExpandProcedures(QueryEditorForm editor, string name = "c24_double")
         {
             EditorWindow.RefreshCatalog(editor);
             TreeNode folder = Get<TreeNode>(editor, "TablesNode");
             folder.Expand();
-            return folder.Nodes.Cast<TreeNode>().Single(node => node.Text.StartsWith("c24_s") && node.Text.EndsWith("c24_double"));
+            return folder.Nodes.Cast<TreeNode>().Single(node => node.Text.StartsWith("c24_s") && node.Text.EndsWith(name));
         }
 
         // Ollama at the stand-in, picked in the AI configuration dialog, as AiTests does.

@@ -253,7 +253,9 @@ namespace App.Tests
         }
 
         // Job 34: running a saved export template (.wet) hands the file to TableExporter with the template form as
-        // listener; a file that is not an export template ends in FileFailed.
+        // listener; a file that is not an export template ends in FileFailed, told to the form as an error (for its error
+        // log, whose folder's hidden name is here the settings file's path) and a finish: the form asks whether to open
+        // that log, and its Abort turns into Close.
         [Fact]
         public void SavedTemplateThatIsNotReadableEndsInFileFailed()
         {
@@ -261,8 +263,23 @@ namespace App.Tests
             File.WriteAllText(file, "not a template");
             using (ExecuteTemplateForm form = new ExecuteTemplateForm())
             {
-                Assert.Equal(ExportStatus.FileFailed, new TableExporter().Export(file, form).Status);
-                Assert.False(form.IsCancelled());
+                System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                form.Show();
+                ((System.Windows.Forms.TextBox)typeof(ExecuteTemplateForm).GetField("fileNameTextBox", field).GetValue(form)).Text = file;
+                TransparentImageButton execute = (TransparentImageButton)typeof(ExecuteTemplateForm).GetField("executeButton", field).GetValue(form);
+                int asked = 0;
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+                answer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                    .Where(box => box.GetType().Name == "MessageBoxForm").ToList().ForEach(box => { asked++; box.Close(); });
+                execute.PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(10); execute.Text == WinSQL.Properties.Strings.Abort && DateTime.Now < end;)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                answer.Dispose();
+                Assert.Equal(1, asked);
+                Assert.Equal(WinSQL.Properties.Strings.Close, execute.Text);
+                Assert.Equal(ExportStatus.FileFailed, new TableExporter().Export(file, null).Status);
             }
         }
 

@@ -88,15 +88,23 @@ namespace Dialogs
 		private void RunButton_Click(object sender, EventArgs e)
 		{
 			parameterGrid.EndEdit();
+			List<DbColumnInfo> values = database.CreateParameters(parameters.Count, null);
 			for (int index = 0; index < parameters.Count; index++)
 			{
-				DbColumnInfo parameter = parameters[index];
+				DbColumnInfo parameter = values[index];
+				parameter.CloneFrom(parameters[index]);
+				parameter.ColumnType = parameters[index].ColumnType;
 				object value = parameterGrid.Rows[index].Cells[ColumnValue].Value;
 				parameter.Handle = IsInput(parameter) ? value as string : null;
 				parameter.IsNullable = parameter.Handle == null;
 			}
 			Logger.SetWaitCursor(this, true);
-			ColumnStatusBase status = database.ExecuteStatement(procedure.BuildSql(database), parameters, false);
+			ColumnStatusBase status = database.ExecuteStatement(procedure.BuildSql(database), values, false);
+			if (status.IsAcceptable(true))
+			{
+				status = database.ExecuteWithParams(null, values);
+			}
+			database.CloseCursor();
 			Logger.SetWaitCursor(this, false);
 			statusLabel.Text = status.GetDisplayName();
 			if (!status.IsAcceptable(true))
@@ -107,7 +115,7 @@ namespace Dialogs
 			{
 				if (!IsInput(parameters[index]) || parameters[index].ColumnType == App.Connections.ColumnType.InputOutput)
 				{
-					parameterGrid.Rows[index].Cells[ColumnValue].Value = Convert.ToString(parameters[index].Handle);
+					parameterGrid.Rows[index].Cells[ColumnValue].Value = Convert.ToString(values[index].Handle);
 				}
 			}
 		}

@@ -1196,9 +1196,11 @@ namespace Dialogs2 {
                     // The template path field is assigned before the thread starts, so the worker
                     // reads the chosen file.
                     var th = new Thread(this.RunExport);
-                    th.Start();
                     Logger.A(true);
                     this.executeButton.Text = this.abortTitle;
+                    // Started last: Logger.A(true) pumps messages, so a run that ends at once would
+                    // otherwise report its finish before the Abort caption is set over it.
+                    th.Start();
                 }
                 else
                     Logger.a(WinSQL.Properties.Strings.PleaseProvideTheFileNameForAnExistingTemplate);

@@ -379,8 +379,11 @@ namespace Data.Generation
         public ExportResult Export(string settingsPath, IExportListener listener)
         {
             ExportSettings settings = new ExportSettings();
-            if (settings.LoadSettings(settingsPath) != null)
+            string loadError = settings.LoadSettings(settingsPath);
+            if (loadError != null)
             {
+                listener?.ReportError(0L, loadError);
+                listener?.ReportFinished(0L, 1L);
                 return new ExportResult(ExportStatus.FileFailed);
             }
             try
