@@ -124,6 +124,40 @@ namespace App.Tests
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
+        private static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        // Job 26: Tools > Create new table (MainForm.OnCreateTableClicked, the editor's ShowSchemaDialog) opens
+        // NewTableForm; a column name typed into its grid shows in the preview once the cell is left. Before the mend
+        // Mono's EndEdit re-raised CellValueChanged without end as the form was shown (the run died of a stack overflow).
+        [Fact]
+        public void NewTablePreviewFollowsTheColumnGrid()
+        {
+            using (var editor = EditorWindow.Open())
+            {
+                string preview = null;
+                var user = new Timer { Interval = 100, Enabled = true };
+                user.Tick += (sender, e) =>
+                {
+                    var form = Application.OpenForms.OfType<NewTableForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    user.Stop();
+                    ((TextBox)Get(form, "txtTableName")).Text = "h6_new";
+                    var grid = (DataGridView)Get(form, "dgvColumns");
+                    grid.CurrentCell = grid[0, 0];
+                    grid.EditingControl.Text = "h6_col";
+                    grid.CurrentCell = grid[1, 0];
+                    preview = ((Control)Get(form, "txtPreview")).Text;
+                    form.Close();
+                };
+                Call(MainForm.GetInstance(), "OnCreateTableClicked", null, EventArgs.Empty);
+                user.Dispose();
+                Assert.Contains("h6_col", preview);
+            }
+        }
+
         [Fact]
         public void AFolderOfTwoScriptsIsRunByTheBatchRunner()
         {

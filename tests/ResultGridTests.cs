@@ -109,6 +109,40 @@ namespace App.Tests
             }
         }
 
+        // Job 22: "Print result grid" opens the print wizard on its output page; its Print (preview checked) previews
+        // the grid's report (ReportPrinter's pages), not the editor's SQL. Laying out a page stops at the header's
+        // hidden date format (LazyStringTable.DateTimeFormat()), whose FormatException the preview shows in a message
+        // box (ExportImportTests.ResultPrintsToPrintPreviewUntilTheHiddenDateFormat checks that stop).
+        [Fact]
+        public void PrintResultGridPreviewsTheGridReport()
+        {
+            using (QueryEditorForm editor = Run(out FilterableDataGrid grid))
+            {
+                Type pages = null;
+                var user = new Timer { Interval = 100, Enabled = true };
+                user.Tick += (sender, e) =>
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && form.Modal);
+                    if (shown is App.DataBagWizard.PrintWizardForm)
+                    {
+                        Get<Button>(shown, "btnNextPrint").PerformClick();
+                    }
+                    else if (shown is PrintPreviewDialog preview)
+                    {
+                        pages = Get<Delegate>(preview.Document, "PrintPage").Method.DeclaringType;
+                        preview.Close();
+                    }
+                    else
+                    {
+                        shown?.Close();
+                    }
+                };
+                Click(grid, WinSQL.Properties.Strings.PrintResultGrid);
+                user.Dispose();
+                Assert.Equal(typeof(Data.Generation.ReportPrinter), pages);
+            }
+        }
+
         // Quick math (option "Enable quick math"): releasing the mouse over two or more numbers of one column shows
         // the hint over the main window's bottom-right corner; a selection across columns shows none. The hint's
         // text is the hidden resource Resources.QuickMath (key LazyStringTable.bM()) filled with figures formatted

@@ -140,12 +140,13 @@ namespace Dialogs
         }
 
         /// <summary>
-        /// Rebuilds the whole preview after every cell edit; EndEdit commits the pending value
-        /// first so the read sees it.
+        /// Rebuilds the whole preview after every cell edit; EndEdit commits a pending value
+        /// first so the read sees it (only while one is pending: Mono's EndEdit commits again and
+        /// so raises this event again).
         /// </summary>
         private void DgvColumnsCellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            dgvColumns.EndEdit();
+            if (dgvColumns.IsCurrentCellDirty) dgvColumns.EndEdit();
             if (string.IsNullOrWhiteSpace(txtTableName.Text))
             {
                 // Without a table name the preview holds an error message and Create keeps its

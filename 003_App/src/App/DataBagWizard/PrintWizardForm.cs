@@ -66,13 +66,13 @@ namespace App.DataBagWizard
             {
                 this.optionsPanel.SetTitle(title);
             }
-            // Cancel returns Cancelled; any other close returns the action selected on the mode
-            // selector, even if the wizard started on a later page.
+            // Cancel returns Cancelled; a wizard started on a later page returns the mode it was
+            // started with, any other the action selected on the mode selector.
             if (base.ShowDialog(owner) == System.Windows.Forms.DialogResult.Cancel)
             {
                 return DialogAction.Cancelled;
             }
-            return this.modeSelector.GetSelectedAction();
+            return (mode == DialogAction.PrintResults || mode == DialogAction.ViewResults) ? mode : this.modeSelector.GetSelectedAction();
         }
 
         /// <summary>
