@@ -158,11 +158,12 @@ namespace App.Tests
         }
 
         // Job 19: the result grid's "Save grid" asks for a name (FriendlyNameForm) and saves the grid as a package
-        // under that name (FileHelper.G) through ResultSetStore.SaveResultSet: its columns first, then its rows.
-        // It stops there: the grid's rows are written by ResultTable.IsKnownColumn, which has no body in the source
-        // (returns false), so SaveResultSet gives up (LastError is the hidden LazyStringTable.Ts()) and no package is
-        // made; only the columns file is left, and the explorer's "Saved grids" list stays empty. (The part file
-        // extensions, TQ(), ru(), rV(), rv(), are hidden strings too and read as the same blank.)
+        // under that name (FileHelper.G) through ResultSetStore.SaveResultSet: its columns first, then its rows through
+        // ResultTable.IsKnownColumn into a TabularData, which LoadResultSet reads back (ResultTable.LookupValue).
+        // It stops in TabularData's constructor: its data and index temp files are named by the hidden prefixes
+        // StringTable.GetString350() and GetString352(), the same four blanks, so the second handle on that one path
+        // is refused (logged), and the first row written (SetData) throws in WriteRow. Only the columns file is left;
+        // LoadResultSet finds no package. (The part file extensions, TQ(), ru(), rV(), rv(), read as one blank too.)
         [Fact]
         public void SavingAGridStopsAfterItsColumns()
         {
@@ -174,18 +175,19 @@ namespace App.Tests
                     .SelectMany(page => page.Controls.OfType<FilterableDataGrid>()).Single();
                 grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
                 ToolStripItem save = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text.StartsWith("Save grid"));
-                Answering<App.DataBagWizard.FriendlyNameForm>(dialog =>
+                Assert.Throws<NullReferenceException>(() => Answering<App.DataBagWizard.FriendlyNameForm>(dialog =>
                 {
                     Get<TextBox>(dialog, "nameTextBox").Text = "j19 grid";
                     Click(Get<Control>(dialog, "okButton"));
-                }, () => save.PerformClick());
+                }, () => save.PerformClick()));
                 grid.ContextMenuStrip.Close();
 
                 string package = App.Core.FileHelper.G("j19 grid");
                 var columns = (WinSQL.Logic.SerializedColumns)App.Core.FileHelper.A(package + Resources2.LazyStringTable.TQ(), typeof(WinSQL.Logic.SerializedColumns), out _);
                 Assert.Equal(new[] { "j19", "s" }, columns.Columns.Select(column => column.ColumnLabel));
-                Assert.False(File.Exists(package));
-                Assert.Equal(0, Get<ImageListBox>(Get<ExplorerForm>(global::Dialogs.MainForm.GetInstance(), "explorer"), "savedGridList").Items.Count);
+                var store = new Data.Generation.ResultSetStore();
+                Assert.Null(store.LoadResultSet(package));
+                Assert.Equal(Resources2.LazyStringTable.TP() + package + Resources2.LazyStringTable.Td(), store.LastError);
             }
         }
     }

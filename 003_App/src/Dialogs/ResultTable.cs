@@ -45,6 +45,19 @@ namespace Dialogs
         }
 
         public string LookupValue(string g, List<DBColumn> h) {
+            var data = new TabularData();
+            headers.Clear();
+            queryBundle = new QueryBundle();
+            // The returned error text is ignored; on failure the column count stays at the
+            // default.
+            data.DeserializeFromDisk(g, headers, queryBundle);
+            columnCount = data.GetColCount();
+            columns = h;
+            for (int r = 0; r < data.GetRowCount(); r++) {
+                for (int c = 0; c < columnCount; c++) {
+                    SetCell(c, r, data.GetData(c, r));
+                }
+            }
             return null;
         }
 
@@ -96,7 +109,17 @@ namespace Dialogs
         }
 
         public bool IsKnownColumn(string g) {
-            return false;
+            var data = new TabularData();
+            data.SetColCount(columnCount);
+            for (int r = 0; r < rows.Count; r++) {
+                for (int c = 0; c < columnCount; c++) {
+                    data.SetData(c, r, rows[r][c]);
+                }
+            }
+            data.FlushDataBuffers();
+            // The result of SerializeToDisk is discarded, so this always reports true.
+            data.SerializeToDisk(queryBundle, g, headers);
+            return true;
         }
 
         /// <summary>
