@@ -234,14 +234,15 @@ namespace App.Tests
         }
 
         // Job 47: "-d DSN -u user -p password -i file -o file -x" runs the input file's statements on the DSN, writes
-        // their output to the output file and sets the exit code. The terminator is the user's setting (its default
-        // is a hidden string), so the test sets ";" as OptionsForm would.
+        // their output to the output file and sets the exit code. Messages are logged to that file too, often before
+        // the output (at a real start the beta-expiry message; here an input file that can't be read). The
+        // terminator is the user's setting (its default is a hidden string), so the test sets ";" as OptionsForm would.
         [Fact]
         public void CommandLineRunsInputFileOnDsn()
         {
             string table = "h2_cli_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string input = Path.GetTempFileName(), output = Path.GetTempFileName();
-            File.WriteAllText(input, "create table " + table + " (id int);\ninsert into " + table + " values (7);\n");
+            string input = Path.GetTempFileName(), output = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            File.WriteAllText(input, "create table " + table + " (id int);\ninsert into " + table + " values (7);\nselect id * 6 from " + table + ";\n");
             FontSpec options = AppSettings.GetInstance().LoadPreferences();
             options.B(";");      // query terminator
             options.h(false);    // terminator need not stand alone on its line
@@ -258,7 +259,11 @@ namespace App.Tests
             }
             try
             {
-                var cli = UseCommandLine("-d", "AppTest", "-u", "apptest", "-p", "apptest", "-i", input, "-o", output, "-x");
+                var cli = UseCommandLine("-d", "AppTest", "-i", input + ".none", "-o", output, "-x");
+                cli.Execute();
+                Assert.Equal(1, cli.ExitCode);
+
+                cli = UseCommandLine("-d", "AppTest", "-u", "apptest", "-p", "apptest", "-i", input, "-o", output, "-x");
                 Assert.True(cli.KeepResult);
                 cli.Execute();
                 Assert.Equal(0, cli.ExitCode);
@@ -268,6 +273,8 @@ namespace App.Tests
                     Assert.Equal(7, Convert.ToInt32(new OdbcCommand("select id from " + table, connection).ExecuteScalar()));
                     new OdbcCommand("drop table " + table, connection).ExecuteNonQuery();
                 }
+                Assert.Contains("Unable to load file " + input + ".none", File.ReadAllText(output));
+                Assert.Contains("42", File.ReadAllText(output));
 
                 cli = UseCommandLine("-d", "NoSuchDsn", "-i", input, "-o", output, "-x");
                 cli.Execute();

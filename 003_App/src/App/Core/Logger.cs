@@ -256,7 +256,7 @@ namespace App.Core {
                 // A relative path resolves against the current directory.
                 var logFilepath = Path.IsPathRooted(logPath) ? logPath : Path.GetFullPath(logPath);
                 var logText = caption + LazyStringTable.CachedText1914() + text;
-                LogFileManager.GetInstance().WriteToDefault(logFilepath, logText, false);
+                LogFileManager.GetInstance().Write(logFilepath, logText, "", true, false, true);
             }
             return true;
         }
