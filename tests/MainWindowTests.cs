@@ -84,10 +84,10 @@ namespace App.Tests
         }
 
         // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
-        // next start restores them (RestoreSessions). In the default layout, as with the "MDI windows" option, the
-        // pages are MainForm's MDI children, which SaveSessions walks. The page is saved before its Load: a loaded page updates the title, and
-        // the title's beta-expiry check closes the main window. RestoreSessions reads the session and the page's
-        // connection back and reopens the page, but the page's query sets are listed with the hidden pattern
+        // next start restores them (RestoreSessions). In the default layout, as with the "MDI windows" option, the pages
+        // are MainForm's MDI children, which SaveSessions walks. The page is saved before its Load: a loaded page updates
+        // the title, and the title's beta-expiry check closes the main window. RestoreSessions reads the session and the
+        // page's connection back and reopens the page, but the page's query sets are listed with the hidden pattern
         // LazyStringTable.BUe(), which reads as a blank and is refused as a path, so the page is closed again.
         [Fact]
         public void SavedSessionIsRestored()
