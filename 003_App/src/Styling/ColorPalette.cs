@@ -25,6 +25,10 @@ namespace Styling
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
+            if (Parent == null)
+            {
+                return;
+            }
             Rectangle area = DisplayRectangle;
             foreach (Control control in Controls)
             {
@@ -49,7 +53,7 @@ namespace Styling
                     area = Rectangle.FromLTRB(area.Left, area.Top, area.Right, control.Top);
                 }
             }
-            foreach (Control control in Parent?.Controls ?? Controls)
+            foreach (Control control in Parent.Controls)
             {
                 if (control is MdiClient client)
                 {
