@@ -65,7 +65,9 @@ namespace App.Tests
         // Job 28: the procedures folder's "Run procedure" opens the stored procedure wizard on the selected function,
         // its parameters listed; Run prepares and executes the call with the values typed in. The call's words are
         // hidden strings (ProcedureInfo.BuildSql: LazyStringTable.CachedText1795(), CachedText1796(), GetString1544(),
-        // GetString1557(), CachedText1794(), CachedText1797()): the server gets the bare name and refuses it.
+        // GetString1557(), CachedText1794(), CachedText1797()): the server gets the bare name and refuses it. The status
+        // keeps its leading blanks unless an option whose key is hidden is on (ObjectNameFilter.NormalizeLines), so the
+        // message is compared trimmed.
         [Fact]
         public void RunProcedureExecutesTheCall()
         {
@@ -93,7 +95,7 @@ namespace App.Tests
                     MenuItem(editor, procedure, "ToolItem15").PerformClick();
                     answer.Dispose();
                     Assert.Equal(new[] { "|ReturnValue=", "a|Input=2", "b|Input=3" }, shown.Take(3));
-                    Assert.StartsWith("ERROR: syntax error at or near \"c24_s\"", shown[3]);
+                    Assert.StartsWith("ERROR: syntax error at or near \"c24_s\"", shown[3].TrimStart());
                 }
             }
             finally
