@@ -161,15 +161,17 @@ namespace App.Tests
                 new QueryEditor.NativeTypeMapper { Datatype = 4, DisplaySize = 10 },
                 new QueryEditor.NativeTypeMapper { Datatype = 12, DisplaySize = 20 },
             };
-            Assert.True(db.ExecuteStatement("insert into h1_params values (?, ?)", parameters, false).IsAcceptable(true));
+            ColumnStatusBase prepared = db.ExecuteStatement("insert into h1_params values (?, ?)", parameters, false);
+            Assert.True(prepared.IsAcceptable(true), prepared.DisplayName);
             parameters[0].Handle = "7";
             parameters[1].Handle = "seven";
             ColumnStatusBase inserted = db.ExecuteWithParams(null, parameters);
-            Assert.True(inserted.IsAcceptable(true));
+            Assert.True(inserted.IsAcceptable(true), inserted.DisplayName);
             Assert.Equal(1, db.GetRowCount(inserted));
             parameters[0].Handle = "8";
             parameters[1].Handle = null;
-            Assert.True(db.ExecuteWithParams(null, parameters).IsAcceptable(true));
+            inserted = db.ExecuteWithParams(null, parameters);
+            Assert.True(inserted.IsAcceptable(true), inserted.DisplayName);
             db.CloseCursor();
 
             Assert.Equal(new[] { "7:seven", "8:NULL" }, ReadFirstColumn(db, "select id || ':' || coalesce(name, 'NULL') from h1_params order by id"));
