@@ -732,7 +732,7 @@ namespace WinSQL.Logic
 			{
 				if (dt.Hour == 0 && dt.Minute == 0 && dt.Second == 0 && dt.Millisecond == 0)
 					dataType = 9;
-				else if (dt.Year == 0)
+				else if (DateTime.TryParse(userData, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out var timeOnly) && timeOnly.Year == 1)
 					dataType = 10;
 				else
 					dataType = 11;
@@ -1132,7 +1132,7 @@ namespace WinSQL.Logic
 			try
 			{
 				FileInfo fi = new FileInfo(fileName);
-				FileStream fs = fi.Open(FileMode.Open);
+				FileStream fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				MD5 md5 = new MD5Cng();
 				byte[] retval = md5.ComputeHash(fs);
 				fs.Close();
@@ -1274,7 +1274,7 @@ namespace WinSQL.Logic
 
 			string[] texts = text.Split(markers, StringSplitOptions.RemoveEmptyEntries);
 			int ct = texts.Length;
-			if (ct < desiredPosition)
+			if (ct <= desiredPosition + (skipCurrent ? 1 : 0))
 			{
 				return "";
 			}
