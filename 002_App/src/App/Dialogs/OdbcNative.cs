@@ -142,7 +142,7 @@ namespace App.Dialogs
         [DllImport("ODBC32.dll", EntryPoint = "SQLDescribeColW", CharSet = CharSet.Unicode)]
         static extern short SqlDescribeCol(IntPtr statementHandle, ushort column, StringBuilder name, short bufferLength, out short nameLength, out short dataType, out uint columnSize, out short decimalDigits, out short nullable);
         [DllImport("ODBC32.dll", EntryPoint = "SQLRowCount", CharSet = CharSet.Unicode)]
-        static extern short SqlRowCount(IntPtr statementHandle, out int count);
+        static extern short SqlRowCount(IntPtr statementHandle, out IntPtr count);
         [DllImport("ODBC32.dll", EntryPoint = "SQLBindCol", CharSet = CharSet.Unicode)]
         static extern short SqlBindCol(IntPtr statementHandle, short column, short targetType, IntPtr targetValue, int bufferLength, IntPtr indicator);
         [DllImport("ODBC32.dll", EntryPoint = "SQLFetch", CharSet = CharSet.Unicode)]
@@ -171,9 +171,9 @@ namespace App.Dialogs
         static extern short SqlExecDirect(IntPtr statementHandle,
             [MarshalAs(UnmanagedType.LPWStr)]string sql, int length);
         [DllImport("ODBC32.dll", EntryPoint = "SQLGetData", CharSet = CharSet.Unicode)]
-        static extern short SqlGetData(IntPtr statementHandle, ushort column, short targetType, IntPtr buffer, int bufferLength, out int indicator);
+        static extern short SqlGetData(IntPtr statementHandle, ushort column, short targetType, IntPtr buffer, int bufferLength, out IntPtr indicator);
         [DllImport("ODBC32.dll", EntryPoint = "SQLGetData", CharSet = CharSet.Unicode)]
-        static extern short SqlGetData(IntPtr statementHandle, ushort column, short targetType, StringBuilder buffer, int bufferLength, out int indicator);
+        static extern short SqlGetData(IntPtr statementHandle, ushort column, short targetType, StringBuilder buffer, int bufferLength, out IntPtr indicator);
         [DllImport("ODBC32.dll", EntryPoint = "SQLFreeStmt", CharSet = CharSet.Unicode)]
         static extern short SqlFreeStmt(IntPtr statementHandle, ushort option);
         [DllImport("ODBC32.dll", EntryPoint = "SQLDisconnect", CharSet = CharSet.Unicode)]
@@ -389,7 +389,7 @@ namespace App.Dialogs
             // name is then cut to the length the driver reports, rather than read up to the first
             // null.
             short result = SqlDescribeCol(statementHandle, (ushort) column, nameBuffer, (short) (nameBuffer.Capacity - 1), out nameLength, out sqlType, out size, out decimalDigits, out nullable);
-            name = nameBuffer.ToString(0, nameLength);
+            name = nameBuffer.ToString(0, Math.Min((int) nameLength, nameBuffer.Length));
             dataType = (SqlType) sqlType;
             columnSize = size;
             return result;
@@ -397,9 +397,9 @@ namespace App.Dialogs
 
         public static short GetRowCountLong(IntPtr statementHandle, out long count)
         {
-            int rows;
+            IntPtr rows;
             short result = SqlRowCount(statementHandle, out rows);
-            count = rows;
+            count = rows.ToInt64();
             return result;
         }
 
@@ -544,14 +544,17 @@ namespace App.Dialogs
             // true.
             if (IsSuccess(result) & readBack)
             {
-                if (parameterBindings.ContainsKey(statementHandle))
+                lock (parameterBindings)
                 {
-                    List<ParameterBinding> bindings = parameterBindings[statementHandle];
-                    if (bindings != null)
+                    if (parameterBindings.ContainsKey(statementHandle))
                     {
-                        foreach (ParameterBinding binding in bindings)
+                        List<ParameterBinding> bindings = parameterBindings[statementHandle];
+                        if (bindings != null)
                         {
-                            binding.a();
+                            foreach (ParameterBinding binding in bindings)
+                            {
+                                binding.a();
+                            }
                         }
                     }
                 }
@@ -579,20 +582,20 @@ namespace App.Dialogs
         public static short GetDataInto(IntPtr statementHandle, ushort column,
             SqlType targetType, IntPtr buffer, int bufferLength, out int indicator)
         {
-            int length;
+            IntPtr length;
             short result = SqlGetData(statementHandle, column, (short) (int) targetType, buffer, bufferLength, out length);
-            indicator = length;
+            indicator = (int) length.ToInt64();
             return result;
         }
 
         public static short GetDataText(IntPtr statementHandle, ushort column,
             SqlType targetType, StringBuilder buffer, out int indicator)
         {
-            int length;
+            IntPtr length;
             // The builder's capacity is the limit. When the value is longer, the driver returns it
             // in parts across repeated calls, and indicator gives the remaining or total length.
             short result = SqlGetData(statementHandle, column, (short) (int) targetType, buffer, buffer.Capacity, out length);
-            indicator = length;
+            indicator = (int) length.ToInt64();
             return result;
         }
 
