@@ -1447,12 +1447,12 @@ namespace App.Dialogs
                     // Flag 2 follows forward keys and flag 1 reverse keys; these match
                     // FlagMarkedBlue and FlagMarkedRed, which also make the cell draw the link
                     // marker.
-                    if (onMarker && (ColumnFlags[e.ColumnIndex] & 0x02) == 0x02)
+                    if (onMarker && HasColumnFlag(e.ColumnIndex, 0x02))
                     {
                         FollowForeignKey(false, e);
                         handled = true;
                     }
-                    else if (onMarker && (ColumnFlags[e.ColumnIndex] & 0x01) == 0x01)
+                    else if (onMarker && HasColumnFlag(e.ColumnIndex, 0x01))
                     {
                         FollowForeignKey(true, e);
                         handled = true;
