@@ -613,7 +613,7 @@ namespace App.Dialogs
                 {
                     n = 9;
                 }
-                else if (o.Year == 0)
+                else if (DateTime.TryParse(m, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out DateTime p) && p.Year == 1)
                 {
                     n = 10;
                 }
@@ -963,7 +963,7 @@ namespace App.Dialogs
         };
             string[] r = m.Split(q, StringSplitOptions.RemoveEmptyEntries);
             int s = r.Length;
-            if (s < n)
+            if (s <= (p ? n + 1 : n))
             {
                 return StringTable.GetString43();
             }
