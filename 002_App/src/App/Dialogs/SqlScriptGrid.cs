@@ -157,6 +157,7 @@ namespace App.Dialogs
         {
             source = newSource;
             Columns.Clear();
+            ColumnHeadersVisible = false;
 
             for (int column = 0; column < newSource.CountColumns(); column++)
             {
