@@ -49,6 +49,11 @@ namespace App.Dialogs
         {
             // The new field starts 10 characters after the last start; RecalculateLengths then
             // rebuilds every length from the gaps between starts.
+            if ((source.GetDepth() > 0) && !int.TryParse(source.Slice(StartColumn, (source.GetDepth() - 1), false), out _))
+            {
+                return;
+            }
+
             AddRow(GetNextStart() + 10);
             if (RecalculateLengths())
             {
@@ -95,7 +100,7 @@ namespace App.Dialogs
                 {
                     int start = Serializer.C(source.Slice(StartColumn, field, false), -1);
                     int length = Serializer.C(source.Slice(LengthColumn, field, false), -1);
-                    if ((start < 0) || (length < 0))
+                    if ((start < 1) || (length < 0))
                     {
                         result.Insert(field, lineIndex, StringTable.GetString119());
                     }
@@ -256,9 +261,9 @@ namespace App.Dialogs
             }
 
             int lastRow = rowCount - 1;
-            if (int.TryParse(source.Slice(LengthColumn, lastRow, false), out int lastLength))
+            if (int.TryParse(source.Slice(LengthColumn, lastRow, false), out int lastLength)
+                && int.TryParse(source.Slice(LengthColumn, (lastRow - 1), false), out int previousLength))
             {
-                int previousLength = int.Parse(source.Slice(LengthColumn, (lastRow - 1), false));
                 source.Limit(rowCount - 1);
                 source.Insert(LengthColumn, lastRow - 1, (lastLength + previousLength).ToString());
                 RowCount = source.GetDepth();
