@@ -157,8 +157,7 @@ namespace App
         /// <summary>
         /// Each call prints one page: the footer first, then the content of the current phase.
         /// Phases run in this order: cover, tables, views, then other objects. A phase with a null
-        /// or empty list draws nothing, and because HasMorePages is then left false, printing ends
-        /// there.
+        /// or empty list is skipped, and printing ends when no phase after it has anything to draw.
         /// </summary>
         private void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs args)
         {
@@ -168,7 +167,7 @@ namespace App
             {
                 DrawCover(args);
                 phase = PrintPhase.Tables;
-                args.HasMorePages = true;
+                args.HasMorePages = AdvancePastEmptyPhases();
                 ItemIndex = 0;
             }
             else if (phase == PrintPhase.Tables && Job.Tables != null && Job.Tables.Count > 0)
@@ -185,6 +184,7 @@ namespace App
                     // Cleared here so a leftover offset from the last table is not applied to the
                     // first view.
                     RowOffset = 0;
+                    args.HasMorePages = AdvancePastEmptyPhases();
                     return;
                 }
             }
@@ -199,6 +199,7 @@ namespace App
                 {
                     phase = PrintPhase.Keys;
                     ItemIndex = 0;
+                    args.HasMorePages = AdvancePastEmptyPhases();
                     return;
                 }
             }
@@ -217,6 +218,19 @@ namespace App
                 }
                 args.HasMorePages = true;
             }
+        }
+
+        private bool AdvancePastEmptyPhases()
+        {
+            if (phase == PrintPhase.Tables && (Job.Tables == null || Job.Tables.Count == 0))
+            {
+                phase = PrintPhase.Views;
+            }
+            if (phase == PrintPhase.Views && (Job.Views == null || Job.Views.Count == 0))
+            {
+                phase = PrintPhase.Keys;
+            }
+            return phase != PrintPhase.Keys || (Job.Objects != null && Job.Objects.Count > 0);
         }
 
         /// <summary>
@@ -384,11 +398,11 @@ namespace App
             y += lineSize.Height;
 
             args.Graphics.DrawString(StringTable.GetString226(), SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X, y));
-            args.Graphics.DrawString("" + Job.Tables.Count, SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X + 300, y));
+            args.Graphics.DrawString("" + (Job.Tables == null ? 0 : Job.Tables.Count), SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X + 300, y));
             y += lineSize.Height;
 
             args.Graphics.DrawString(StringTable.GetString227(), SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X, y));
-            args.Graphics.DrawString("" + Job.Views.Count, SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X + 300, y));
+            args.Graphics.DrawString("" + (Job.Views == null ? 0 : Job.Views.Count), SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X + 300, y));
             y += lineSize.Height;
 
             args.Graphics.DrawString(StringTable.GetString228(), SubFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(area.X, y));
