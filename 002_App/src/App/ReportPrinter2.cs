@@ -188,7 +188,7 @@ namespace App
                 }
                 for (int column = 0; column < job.ColumnWidths.Length; column++)
                 {
-                    string text = job.Data.Slice(column, row, false);
+                    string text = job.Data.Slice(column, row, false) ?? StringTable.GetString43();
                     if (text.Length > 500)
                     {
                         text = text.Substring(0, 500);
@@ -279,6 +279,7 @@ namespace App
                 y = this.PrintHeader(e, bounds);
             }
             this.PrintFooter(e, bounds, false);
+            bool drawnOnPage = false;
             int blockCount = 0;
             while (blockCount < 500)
             {
@@ -318,7 +319,7 @@ namespace App
                         }
                         // The check keeps room for the caption, the value and a margin. If it
                         // fails, the next page resumes from this column of the same record.
-                        if (y + valueHeight + lineHeight * 4f > bounds.Bottom)
+                        if (drawnOnPage && y + valueHeight + lineHeight * 4f > bounds.Bottom)
                         {
                             currentColumn = i;
                             verticalPage++;
@@ -333,6 +334,7 @@ namespace App
                         cellRect.Y += lineHeight + 5f;
                         cellRect.Height = valueHeight;
                         e.Graphics.DrawString(value, regularFont, Brushes.Black, cellRect);
+                        drawnOnPage = true;
                         if (lineMaxHeight < valueHeight)
                         {
                             lineMaxHeight = valueHeight;
@@ -510,6 +512,37 @@ namespace App
         }
 
         /// <summary>
+        /// Tallest wrapped cell of a row across all columns, so every column slice gives the row
+        /// the same height.
+        /// </summary>
+        private int GetTableRowHeight(Graphics graphics, int row)
+        {
+            int height = 0;
+            for (int column = 0; column < job.ColumnWidths.Length; column++)
+            {
+                string value = job.Data.Slice(column, row, false) ?? StringTable.GetString43();
+                if (value.Equals(StringTable.GetString248(), StringComparison.Ordinal))
+                {
+                    value = StringTable.GetString43();
+                }
+                float cellHeight = lineHeight;
+                try
+                {
+                    cellHeight = graphics.MeasureString(value, regularFont, job.ColumnWidths[column]).Height;
+                }
+                catch (Exception)
+                {
+                    cellHeight = lineHeight;
+                }
+                if (cellHeight > (float)height)
+                {
+                    height = (int)cellHeight;
+                }
+            }
+            return height;
+        }
+
+        /// <summary>
         /// Table layout: rows go down the pages and columns spill onto extra horizontal pages.
         /// Every horizontal slice of a row band is printed before moving on to the next rows.
         /// </summary>
@@ -539,7 +572,7 @@ namespace App
             for (int row = currentRow; row < rowCount; row++)
             {
                 float x = bounds.Left;
-                int rowHeight = 0;
+                int rowHeight = this.GetTableRowHeight(e.Graphics, row);
                 // Out of room: advance to the next column slice, or, after the last slice, return
                 // to slice 0 and resume at this row on a new band.
                 if (y + lineHeight * 3f > bounds.Bottom)
