@@ -1234,6 +1234,8 @@ namespace App.Search
                 line.Length = 0;
             }
 
+            GetDefaultView();
+
             WriteOutput(StringTable.GetString43());
             WriteOutput(rowCount + StringTable.CachedString1310());
             ExecutionLog.GetInstance().AppendEntry(rowCount + StringTable.CachedString1310(), ExecutionLog.MessageKind.Notice);
