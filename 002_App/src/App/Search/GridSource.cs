@@ -43,9 +43,12 @@ namespace App.Search
 			tabularData = new TabularData();
 			columnHeaders = new List<string>();
 			Id = new QueryBundle();
-			// The returned error text is ignored; on failure the column count stays at the
-			// default.
-			tabularData.DeserializeFromDisk(fileName, columnHeaders, Id);
+			// The returned error text is passed back to the caller on failure.
+			string tError = tabularData.DeserializeFromDisk(fileName, columnHeaders, Id);
+			if (tError != null)
+			{
+				return tError;
+			}
 			Ic = tabularData.GetColCount();
 			ID = ColumnDescriptionList;
 			return null;
@@ -146,7 +149,8 @@ namespace App.Search
 				}
 			}
 			tTransferClass.Toggle(columnIndex, isIndexed, indexIsUnique);
-			// The override map is not cleared, so overridden cells still mask the rewritten data.
+			// Override values were copied above, so the override map is dropped before rewriting.
+			overrides = null;
 			tabularData.Reset();
 			for (int r2 = 0; r2 < tRowCount; r2++)
 			{
@@ -203,9 +207,7 @@ namespace App.Search
 
 		public bool Accepts(string fileName)
 		{
-			// The result of SerializeToDisk is discarded, so this always reports true.
-			tabularData.SerializeToDisk(Id, fileName, columnHeaders);
-			return true;
+			return tabularData.SerializeToDisk(Id, fileName, columnHeaders);
 		}
 
 		public static GridSource CheckFileExists(string sqlFileName, string keyName)
