@@ -224,9 +224,9 @@ namespace App.Search
             }
 
             int row = CurrentCell.RowIndex;
-            // Writes to index 2 in both layouts, but in single-value mode the editable column is
-            // 1. Row is not checked for -1 here.
-            CellStore.Insert(ColumnValueIndex, row, text);
+            // Writes to whichever column is editable in the current layout. Row is not checked
+            // for -1 here.
+            CellStore.Insert(singleValueLayout ? ColumnNameOrdinal : ColumnValueIndex, row, text);
             RowFlags[row] |= FlagModified;
             RaiseCellTextChanged(row, text);
             Invalidate();
