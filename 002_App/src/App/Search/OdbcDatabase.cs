@@ -780,14 +780,14 @@ namespace App.Search
 				if (returned.StatusCode == -2)
 				{
 					ResultFromHandle(activeHandle);
-					break;
+					return;
 				}
 				if (returned.StatusCode == -1)
 				{
 					ReportErrors(returned, 3, activeHandle, true);
 					ResultFromHandle(activeHandle);
 					Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.KeyFetchFailed() + returned.Detail);
-					break;
+					return;
 				}
 
 				var argContainer = new CacheKey();
@@ -879,12 +879,14 @@ namespace App.Search
 				if (returned.StatusCode == -2)
 				{
 					ResultFromHandle(activeHandle);
+					activeHandle = IntPtr.Zero;
 					break;
 				}
 				if (returned.StatusCode == -1)
 				{
 					ReportErrors(returned, 3, activeHandle, true);
 					ResultFromHandle(activeHandle);
+					activeHandle = IntPtr.Zero;
 					Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.KeyFetchFailed() + returned.Detail);
 					break;
 				}
@@ -897,7 +899,10 @@ namespace App.Search
 				pkArgContainer.Alias = container[2];
 				tableToBeModified.AddKeyColumn(pkArgContainer);
 			}
-			ResultFromHandle(activeHandle);
+			if (activeHandle != IntPtr.Zero)
+			{
+				ResultFromHandle(activeHandle);
+			}
 
 			// The index fallback also runs after real primary keys were read. It adds only columns
 			// that are not already key columns.
@@ -1422,12 +1427,14 @@ namespace App.Search
 					if (returned.StatusCode == -2)
 					{
 						ResultFromHandle(activeHandle);
+						activeHandle = IntPtr.Zero;
 						throw new DataException(StringTable.StatisticsInvalidHandle());
 					}
 					if (returned.StatusCode == -1)
 					{
 						ReportErrors(returned, 3, activeHandle, true);
 						ResultFromHandle(activeHandle);
+						activeHandle = IntPtr.Zero;
 						throw new DataException(StringTable.StatisticsFailed() + tableToBeModified.QualifiedName(StringTable.GetString43()) + StringTable.GetString161() + returned.Detail);
 					}
 
@@ -1478,7 +1485,10 @@ namespace App.Search
 			{
 				Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.StatisticsReadFailed() + tableToBeModified.QualifiedName(StringTable.GetString43()) + StringTable.GetString161() + exp.Message);
 			}
-			ResultFromHandle(activeHandle);
+			if (activeHandle != IntPtr.Zero)
+			{
+				ResultFromHandle(activeHandle);
+			}
 			return statisticList;
 		}
 
