@@ -72,9 +72,10 @@ namespace App.Search
                 }
 
                 System.IO.MemoryStream img = new System.IO.MemoryStream();
-                // The stream is left positioned at its end; the caller reads it with
+                // The stream is rewound to its start; the caller reads it with
                 // Image.FromStream.
                 bmp.Save(img, System.Drawing.Imaging.ImageFormat.Jpeg); 
+                img.Position = 0;
 
                 return img;
             }
@@ -257,8 +258,12 @@ namespace App.Search
 
         void OnFileTypeChanged(object sender, EventArgs e)
         {
-            // SelectedItem is null when the selection is cleared, so this throws then. Only the
-            // custom entry lets the user type the extension.
+            if (fileTypeList.SelectedItem == null)
+            {
+                return;
+            }
+
+            // Only the custom entry lets the user type the extension.
             if (fileTypeList.SelectedItem.Equals(Localization.StringTable.nf()))
             {
                 extensionLabel.Visible = true;
