@@ -79,7 +79,14 @@ namespace Dialogs
         {
             grid = resultGrid;
             LoadColumns();
-            Show( owner );
+            if (Visible)
+            {
+                Activate();
+            }
+            else
+            {
+                Show( owner );
+            }
         }
 
         private void LoadColumns()
