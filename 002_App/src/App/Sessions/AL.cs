@@ -559,7 +559,7 @@ namespace App.Sessions
 
         /// <summary>
         /// Returns the text after the last delimiter before the position, and sets statementStart
-        /// to where that delimiter was found, or to 0 when none exists.
+        /// to just after that delimiter, or to 0 when none exists.
         /// </summary>
         private string TrimToCurrentStatement(string text, int position)
         {
@@ -574,10 +574,9 @@ namespace App.Sessions
             if (options.WholeLine)
             {
                 statementStart = head.LastIndexOf(StringTable.GetString54() + options.Delimiter + StringTable.GetString54(), options.CaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
-                // The whole-line search pattern starts with a separator before the delimiter. The
-                // -2 adjustment assumes that separator and the one after it are each one character
-                // long.
-                adjust = -2;
+                // The whole-line search pattern has a separator on each side of the delimiter, so
+                // the statement begins after both of them.
+                adjust = 2 * StringTable.GetString54().Length;
             }
             else
             {
@@ -590,7 +589,8 @@ namespace App.Sessions
                 return text;
             }
 
-            return text.Substring(statementStart + options.Delimiter.Length + adjust);
+            statementStart += options.Delimiter.Length + adjust;
+            return text.Substring(statementStart);
         }
     }
 }
