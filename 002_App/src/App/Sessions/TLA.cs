@@ -73,16 +73,16 @@ namespace App.Sessions
             }
 
             StringBuilder block = new StringBuilder();
+            string line = null;
             if (!string.IsNullOrEmpty(pendingText))
             {
-                block.Append(pendingText);
+                line = pendingText;
             }
 
-            // Cleared after use so the same leftover is never prepended twice.
+            // Cleared after use so the same leftover is never processed twice.
             pendingText = null;
             string delimiter = options.GetDelimiter();
-            string line;
-            while ((line = reader.ReadLine()) != null)
+            while (line != null || (line = reader.ReadLine()) != null)
             {
                 line = TextNormalizer.GetInstance().NormalizeLine(line, true);
                 if (!options.CaseSensitive)
@@ -133,6 +133,7 @@ namespace App.Sessions
                 // Every line that holds no delimiter is appended followed by the separator string,
                 // so a statement's text ends with that separator.
                 block.Append(line).Append(StringTable.GetString54());
+                line = null;
             }
 
             // A trailing statement with no closing delimiter is still returned; only an empty
@@ -182,7 +183,8 @@ namespace App.Sessions
                 string message = StringTable.GetString152() + segments.Count + StringTable.GetString153() + index + StringTable.GetString154() + segment.Start + StringTable.GetString155() + segment.End + StringTable.GetString156() + text;
                 System.Diagnostics.Debug.Assert(segment.Start + segment.End <= text.Length, message);
             }
-            return text.Substring(segment.Start, segment.End);
+            int start = Math.Min(segment.Start, text.Length);
+            return text.Substring(start, Math.Min(segment.End, text.Length - start));
         }
 
         /// <summary>
