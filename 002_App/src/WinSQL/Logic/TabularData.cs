@@ -118,9 +118,11 @@ namespace WinSQL.Logic
 			File.Copy(indexFile, IndexFileName, true);
 			if (!ReadMetaFile(metaFile, columnHeaders, qBundle))
 			{
+				OpenFileHandles();
+				TheCache.Invalidate();
 				return StringTable.GetString347() + metaFile;
 			}
-			// Handles are reopened only on success; after a failed meta read they stay closed.
+			// Handles are reopened on success and after a failed meta read alike.
 			OpenFileHandles();
 			TheCache.Invalidate();
 			return null;
@@ -224,6 +226,7 @@ namespace WinSQL.Logic
 				Logger.WriteLog(ST.Error, StringTable.GetString354());
 				return;
 			}
+			FlushDataBuffers();
 			int tRowLength = ColCount * 8;
 			// With 3 columns, row 4 starts at 4*24 = 96.
 			long seekResult = IndexReaderHandle.Seek(row * tRowLength, SeekOrigin.Begin);
@@ -245,7 +248,7 @@ namespace WinSQL.Logic
 			TheCache.Allocate(ColCount, row);
 			// Rows written after the last flush may still be buffered in the writer, so they are
 			// flushed before reading.
-			if (row > LastFlushedRow)
+			if (Math.Min(row + RowWindowCache.WindowSize - 1, LastRow) > LastFlushedRow)
 			{
 				FlushDataBuffers();
 			}
@@ -285,13 +288,13 @@ namespace WinSQL.Logic
 					}
 					CurrentRowData[countTwo].Load(tempIndexBuffer, 0);
 				}
-				// The cells of a row are read one after another from the first cell's position, so
-				// they must lie next to each other in the data file.
-				DataReaderHandle.Seek(CurrentRowData[0].DataLength, SeekOrigin.Begin);
+				// Each cell is read from its own position, since cells need not lie next to each
+				// other in the data file.
 				for (int q = 0; q < ColCount; q++)
 				{
 					if (CurrentRowData[q].IsValid())
 					{
+						DataReaderHandle.Seek(CurrentRowData[q].DataLength, SeekOrigin.Begin);
 						// Here DataOffset holds the byte count.
 						var tStringBuffer = new byte[CurrentRowData[q].DataOffset];
 						DataReaderHandle.Read(tStringBuffer, 0, CurrentRowData[q].DataOffset);
@@ -328,6 +331,7 @@ namespace WinSQL.Logic
 			GetSerializedFileNames(fileName, out dataFile, out indexFile, out metaFile);
 			try
 			{
+				FlushDataBuffers();
 				File.Copy(DataFileName, dataFile, true);
 				File.Copy(IndexFileName, indexFile, true);
 				string tError = SaveMetaFile(qBundle, metaFile, columnHeadersList);
@@ -363,6 +367,11 @@ namespace WinSQL.Logic
 			if (row > LastRow)
 			{
 				WriteADummyRow();
+				for (int count = 0; count < ColCount; count++)
+				{
+					CurrentRowData[count].DataOffset = -1;
+					CurrentRowData[count].DataLength = -1;
+				}
 				LastRow = row;
 				CurrentRowNumberForWriting = LastRow;
 			}
