@@ -64,15 +64,17 @@ namespace App.Connections {
             }
 
             var sb = new StringBuilder();
-            if (!string.IsNullOrEmpty(pendingText)) {
-                _ = sb.Append(pendingText);
-            }
+            var carried = string.IsNullOrEmpty(pendingText) ? null : pendingText;
 
             pendingText = null;
             var delimiter = dialect.GetNormalizedText();
             string line;
-            while ((line = reader.ReadLine()) != null) {
-                line = SqlFormatter.A().a(line, true);
+            while ((line = carried ?? reader.ReadLine()) != null) {
+                if (carried == null) {
+                    line = SqlFormatter.A().a(line, true);
+                }
+
+                carried = null;
                 // Matching uses this comparison copy, but output is cut from the original line at
                 // the same index.
                 var compareLine = !dialect.PreserveCase ? line.ToLower() : line;
@@ -130,7 +132,8 @@ namespace App.Connections {
                     " startIndex = " + range.Start() + " charsToCopy = " + range.Length() + " sourceText = " + sourceText);
             }
 
-            return sourceText.Substring(range.Start(), range.Length());
+            var start = Math.Min(range.Start(), sourceText.Length);
+            return sourceText.Substring(start, Math.Min(range.Length(), sourceText.Length - start));
         }
 
         /// <summary>
