@@ -327,10 +327,10 @@ namespace App.Connections
                     tokens.Add(current.ToString());
                     current.Clear();
                 }
-                else if (!inQuote && (char.IsWhiteSpace(ch) || char.IsPunctuation(ch)))
+                else if (!inQuote && (char.IsWhiteSpace(ch) || (char.IsPunctuation(ch) && ch != '_')))
                 {
-                    // char.IsPunctuation is true for '.', '_', '-', '@' and '#', so outside quotes
-                    // these split words and are dropped. dbo.Orders gives dbo and Orders.
+                    // char.IsPunctuation is true for '.', '-', '@' and '#', so outside quotes
+                    // these split words and are dropped; '_' stays in the word. dbo.Orders gives dbo and Orders.
                     if (current.Length > 0)
                     {
                         tokens.Add(current.ToString());
