@@ -274,7 +274,7 @@ namespace App.Connections
 			sb.Append(Resources2.LazyStringTable.CachedText1809());
 			sb.Append(Resources2.LazyStringTable.CachedText1810()).Append(TableName).Append(Resources2.LazyStringTable.CachedText1811()).Append(OwnerName).Append(Resources2.LazyStringTable.CachedText1812());
 			sb.Append(Resources2.LazyStringTable.CachedText1813());
-			foreach (DBColumn col in Columns)
+			foreach (DBColumn col in LoadColumns(g) ?? new List<DBColumn>())
 			{
 				sb.Append(col.PrintAsXml());
 			}
