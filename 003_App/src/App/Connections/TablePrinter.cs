@@ -63,7 +63,7 @@ namespace App.Connections
 			{
 				DrawCover(e);
 				stage = PrintStage.Tables;
-				e.HasMorePages = true;
+				e.HasMorePages = AdvancePastEmptyStages();
 				itemIndex = 0;
 			}
 			else
@@ -80,6 +80,7 @@ namespace App.Connections
 						stage = PrintStage.Views;
 						itemIndex = 0;
 						resumeIndex = 0;
+						e.HasMorePages = AdvancePastEmptyStages();
 						// Returning here makes views start on a fresh page instead of sharing the
 						// last table's page.
 						return;
@@ -96,6 +97,7 @@ namespace App.Connections
 					{
 						stage = PrintStage.Summaries;
 						itemIndex = 0;
+						e.HasMorePages = AdvancePastEmptyStages();
 						return;
 					}
 				}
@@ -105,8 +107,8 @@ namespace App.Connections
 					{
 						itemIndex++;
 					}
-					// Only this stage leaves HasMorePages false, which ends the document after the
-					// last procedure.
+					// Apart from a stage change with nothing left to print, only this stage leaves
+					// HasMorePages false, which ends the document after the last procedure.
 					if (!(itemIndex < model.relationships.Count))
 					{
 						itemIndex = 0;
@@ -115,6 +117,19 @@ namespace App.Connections
 						e.HasMorePages = true;
 				}
 			}
+		}
+
+		private bool AdvancePastEmptyStages()
+		{
+			if (stage == PrintStage.Tables && (model.tables == null || model.tables.Count == 0))
+			{
+				stage = PrintStage.Views;
+			}
+			if (stage == PrintStage.Views && (model.selectedTables == null || model.selectedTables.Count == 0))
+			{
+				stage = PrintStage.Summaries;
+			}
+			return stage != PrintStage.Summaries || (model.relationships != null && model.relationships.Count > 0);
 		}
 
 		private bool DrawColumns(PrintPageEventArgs e, TableInfo table, bool namesOnly)
