@@ -155,11 +155,15 @@ namespace App.Core
             }
 
             GenerationResult result = null;
-            // Every table is generated, but only the last result is kept. It stays null only when
-            // the table list is empty.
+            // Every table is generated. The first failed result is kept, otherwise the last one.
+            // It stays null only when the table list is empty.
             foreach (TableInfo table in tables)
             {
-                result = this.GenerateForTable(kind, options, fields, table);
+                GenerationResult tableResult = this.GenerateForTable(kind, options, fields, table);
+                if (result == null || result.IsComplete)
+                {
+                    result = tableResult;
+                }
             }
 
             if (result == null)
