@@ -118,6 +118,7 @@ namespace App.Core
           {
             Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2573() + path + Resources2.LazyStringTable.LoadString2574() + str1 + Resources2.LazyStringTable.LoadString2575() + str2 + Resources2.LazyStringTable.GetString1578());
             errors?.Append(Resources2.LazyStringTable.LoadString2576());
+            File.Delete(path);
             return false;
           }
         }
