@@ -276,7 +276,7 @@ namespace App.Core {
             FileStream r = null;
             try {
                 BinaryFormatter s = new BinaryFormatter();
-                r = new FileStream(p, FileMode.Open);
+                r = new FileStream(p, FileMode.Open, FileAccess.Read);
                 object t = s.Deserialize(r);
                 q = Resources2.LazyStringTable.GetString8();
                 return t;
@@ -545,7 +545,17 @@ namespace App.Core {
                     }
                     return 1;
                 }
-                ZipFile.ExtractToDirectory(p, q);
+                using(ZipArchive u = ZipFile.OpenRead(p)) {
+                    foreach(ZipArchiveEntry v in u.Entries) {
+                        string y = Path.Combine(q, v.FullName);
+                        if(string.IsNullOrEmpty(v.Name)) {
+                            Directory.CreateDirectory(y);
+                            continue;
+                        }
+                        Directory.CreateDirectory(Path.GetDirectoryName(y));
+                        v.ExtractToFile(y, true);
+                    }
+                }
                 return 1;
             } catch (Exception x) {
                 Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.LoadString2455() + p + Resources2.LazyStringTable.GetString1609() + x.Message);
@@ -599,7 +609,7 @@ namespace App.Core {
                 if (r.Hour == 0 && r.Minute == 0 && r.Second == 0 && r.Millisecond == 0) {
                     q = 9;
                 }
-                else if (r.Year == 0) {
+                else if (DateTime.TryParse(p, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.NoCurrentDateDefault, out DateTime t) && t.Year == 1) {
                     q = 10;
                 }
                 else {
@@ -901,7 +911,7 @@ namespace App.Core {
         public static string ComputeFileMd5(string p) {
             try {
                 var q = new FileInfo(p);
-                FileStream r = q.Open(FileMode.Open);
+                FileStream r = q.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 MD5 s = new MD5Cng();
                 byte[] t = s.ComputeHash(r);
                 r.Close();
