@@ -799,7 +799,7 @@ namespace App.Core {
                             , out decimalDigits
                             , out nullable);
 
-            columnName = ColumnName.ToString(0, NameLengthPtr);
+            columnName = ColumnName.ToString(0, Math.Min((int)NameLengthPtr, ColumnName.Length));
             dataType = (SqlType)DataTypeCode;
             // The 64-bit column size is narrowed to uint. Sizes above 4294967295 lose their high
             // bits.
@@ -1016,12 +1016,14 @@ namespace App.Core {
             // Output parameters are read back only when execution succeeded and the caller asked
             // for it. The non-short-circuit & still evaluates IsSuccess, which has no side
             // effects.
-            if (IsSuccess(retCode) & readOutput && boundParameterBuffers.ContainsKey(statementHandle)) {
-                List<ParamBuffer> buffers = boundParameterBuffers[statementHandle];
-                // The list entry can be present but null. The loop is skipped in that case.
-                if (buffers != null) {
-                    foreach (ParamBuffer buffer in buffers) {
-                        buffer.a();
+            lock (boundParameterBuffers) {
+                if (IsSuccess(retCode) & readOutput && boundParameterBuffers.ContainsKey(statementHandle)) {
+                    List<ParamBuffer> buffers = boundParameterBuffers[statementHandle];
+                    // The list entry can be present but null. The loop is skipped in that case.
+                    if (buffers != null) {
+                        foreach (ParamBuffer buffer in buffers) {
+                            buffer.a();
+                        }
                     }
                 }
             }
