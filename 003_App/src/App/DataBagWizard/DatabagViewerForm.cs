@@ -156,6 +156,7 @@ namespace App.DataBagWizard
 				importFinished = false;
 				// Hidden while the import runs and shown again when the timer sees it finish.
 				guideMeButton.Visible = false;
+				importButton.Enabled = false;
 				// Each click creates a new timer. Ticks run on the UI thread and read only the two
 				// fields the worker writes, so the worker never touches a control.
 				progressTimer = new System.Windows.Forms.Timer{Interval=500};
@@ -256,6 +257,7 @@ namespace App.DataBagWizard
 			importFinished = false;
 			statusLabel.Text = String.Empty;
 			guideMeButton.Visible = true;
+			importButton.Enabled = true;
 			OpenImportWizard();
         }
 		private void ApplyLocalizedText()
