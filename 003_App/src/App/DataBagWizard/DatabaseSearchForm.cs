@@ -147,7 +147,7 @@ namespace App.DataBagWizard
       matchPartialWordsCheckBox.Checked = true;
       List<string> owners = db.ListSchemaNames();
       // With no owners the combo stays empty and SelectedIndex stays -1, so StartSearch uses
-      // ownerComboBox.SelectedText instead of the empty "all" filter.
+      // ownerComboBox.Text instead of the empty "all" filter.
       if (owners == null || owners.Count == 0)
       {
         ownerComboBox.Enabled = false;
@@ -293,7 +293,7 @@ namespace App.DataBagWizard
       worker.options = new SearchOptions
       {
         searchText = searchTextBox.Text,
-        ownerFilter = ownerComboBox.SelectedIndex == 0 ? Resources2.LazyStringTable.GetEmptyText() : ownerComboBox.SelectedText,
+        ownerFilter = ownerComboBox.SelectedIndex == 0 ? Resources2.LazyStringTable.GetEmptyText() : ownerComboBox.Text,
         wholeWordsOnly = !matchPartialWordsCheckBox.Checked,
         matchCase = matchCaseCheckBox.Checked
       };
