@@ -236,8 +236,10 @@ namespace App.DataBagWizard {
         //// </summary>
         ////----------------------------------------------------------------------------
         private void GenerateScript() {
+            TextFileWriter output = null;
+            try {
             // open file
-            var output = new TextFileWriter(outputFileBox.Text, false);
+            output = new TextFileWriter(outputFileBox.Text, false);
 
             // header
             output.WriteLine(LazyStringTable.ScriptHeader());
@@ -344,12 +346,16 @@ namespace App.DataBagWizard {
 
             // process complete
             ReportProgress(count, LazyStringTable.DoneLabel());
+            } catch (Exception ex) {
+                Invoke(new MethodInvoker(() => Logger.ShowError(ex.Message)));
+            } finally {
+            if (output != null) output.Close();
             // -100 is the done signal UpdateProgress waits for; it restores the buttons and may
             // close the form.
             ReportProgress(-100, null);
-            output.Close();
             // Called here from the worker and again inside UpdateProgress on the UI thread.
             Logger.SetBusy(false);
+            }
         }
 
         ////----------------------------------------------------------------------------
