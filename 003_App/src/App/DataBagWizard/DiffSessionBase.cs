@@ -529,7 +529,7 @@ namespace App.DataBagWizard
 
 			// Misc properties
 			node2 = doc.CreateElement(Resources.DBDiffCmpViews);
-			node2.InnerText = (CaseSensitive) ? Resources.Y : Resources.N;
+			node2.InnerText = (SchemaOnly) ? Resources.Y : Resources.N;
 			basenode.AppendChild(node2);
 
 			node2 = doc.CreateElement(Resources.DBDiffIncTbl);
@@ -569,7 +569,7 @@ namespace App.DataBagWizard
 			basenode.AppendChild(node2);
 
 			node2 = doc.CreateElement(Resources.DBDiffCS);
-			node2.InnerText = (string.IsNullOrEmpty(SourceOwner)) ? Resources.Y : Resources.N;
+			node2.InnerText = (CaseSensitive) ? Resources.Y : Resources.N;
 			basenode.AppendChild(node2);
 
 			node2 = doc.CreateElement(Resources.DBDiffPTF);
