@@ -145,11 +145,13 @@ namespace App.DataBagWizard
 
         /// <summary>
         /// Starts the import on a background thread and returns at once. The timer then watches the
-        /// importer's progress and turns the busy state off when it ends. The importer is replaced
-        /// on every click, so the timer reports only the latest run.
+        /// importer's progress and turns the busy state off when it ends. A click while a run is
+        /// still in progress is ignored, so the timer reports only that run.
         /// </summary>
         private void OnFinishClick(object sender, EventArgs e)
         {
+            if (importer != null && !importer.GetProgress().IsFinished) return;
+            finishButton.Enabled = false;
             importer = new SimpleTextImporter(database);
             importer.FirstRowIsHeader = true;
             importer.FieldSeparator = optionsPanel.GetSelectedWorksheetName();
