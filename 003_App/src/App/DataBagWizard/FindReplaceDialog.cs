@@ -202,8 +202,13 @@ namespace App.DataBagWizard
                 _activeTextArea.IndicatorClearRange(0, _activeTextArea.TextLength);
             }
 
-            // Cancelling the close keeps the single instance alive; the highlight indicators are
+            // Cancelling a user close keeps the single instance alive; the highlight indicators are
             // cleared first so nothing stays marked in the editor while hidden.
+            if (e is FormClosingEventArgs closing && closing.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
+
             e.Cancel = true;
             this.Hide();
         }
@@ -279,6 +284,7 @@ namespace App.DataBagWizard
             }
 
             _activeTextArea.EndUndoAction();
+            _btnReplace.Enabled = false;
 
             if (replaceCount == 1)
             {
