@@ -47,7 +47,7 @@ namespace App.DataBagWizard
             backButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.PreviousStep);
             finishButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.FinishStep);
             nextButton.Image = ImageCatalog.GetInstance().GetImage(ImageCatalog.ImageKey.NextStep);
-            CancelButton = finishButton;
+            CancelButton = cancelButton;
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace App.DataBagWizard
                 // Setting DialogResult on a modal form closes it, and ShowAndGetSettings then
                 // reads the panels.
                 DialogResult = DialogResult.OK;
-                finishButton.DialogResult = DialogResult.OK;
+                finishButton.DialogResult = DialogResult.None;
             }
         }
 
