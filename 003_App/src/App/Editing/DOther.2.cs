@@ -153,10 +153,10 @@ namespace App.Editing
 
 					// Only masks from 1 to 14 are applied; 0, a value that fails to parse, or 15
 					// and above means the news is shown on every OS. For example, os=6 matches the
-					// flags 2 and 4 only when both bits are set, which a single flag never is.
+					// flags 2 and 4.
 					if ( ( availableOs > 0 ) && ( availableOs < 15 ) ) {
-						// All bits of the mask must be present in this OS flag.
-						if ( !( ( this.GetOsFlag() & availableOs ) == availableOs ) )
+						// This OS flag must be one of the bits in the mask.
+						if ( ( this.GetOsFlag() & availableOs ) == 0 )
 							return "";
 					}
 				}
