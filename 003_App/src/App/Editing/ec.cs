@@ -103,8 +103,8 @@ namespace App.Editing
         Selected = 0x100,
         Highlighted = 0x200,
         Pressed = 0x0400,
-        Hovered = 0x20, /* 0x20 (32 decimal) */
-        Marked = 0x200, /* 0x200 (512 decimal) */
+        Hovered = 0x800, /* 0x800 (2048 decimal) */
+        Marked = 0x1000, /* 0x1000 (4096 decimal) */
         Dragging = 0x2000,
         Resizing = 0x4000,
     }
