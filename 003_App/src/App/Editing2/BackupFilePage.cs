@@ -109,12 +109,15 @@ namespace App.Editing2
                     lblNumberOfObjectsValue.Text = bri.GetObjectCount().ToString();
                     lblSourceRdbmsValue.Text = bri.GetSourceRdbms();
                     lblTargetRdbmsValue.Text = bri.GetTargetRdbms();
-                    // The warning is set only on a mismatch and never cleared here, so a warning
-                    // from an earlier file stays after loading a matching one. Names differing
+                    // The warning is set on a mismatch and cleared otherwise. Names differing
                     // only in case count as the same RDBMS.
                     if (!bri.GetTargetRdbms().Equals(bri.GetSourceRdbms(), StringComparison.OrdinalIgnoreCase))
                     {
                         lblWarning.Text = Strings.ImportantSinceTheSourceAndTargetDatabasesAreOfDiff;
+                    }
+                    else
+                    {
+                        lblWarning.Text = String.Empty;
                     }
 
                     // Called only after the details labels are filled, and only for a readable
