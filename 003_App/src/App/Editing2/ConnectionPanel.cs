@@ -163,8 +163,8 @@ namespace App.Editing2
         {
             if (button == connect1Button)
             {
-                // Clearing the combo leaves SelectedIndex at -1, so a later SaveSettings reads
-                // SelectedItem and fails unless the combo is filled again first.
+                // Clearing the combo leaves SelectedIndex at -1, which SaveSettings saves as the
+                // default value.
                 session.SourceConnection = null;
                 schema1Combo.Items.Clear();
                 button.Text = connectFirstText;
@@ -227,18 +227,20 @@ namespace App.Editing2
                 displayName2TextBox.Text = session.TargetSchema;
 
             // The stored schema is added only when the combo is empty, so a list from a live
-            // connection is not replaced. It becomes index 0, which SaveSettings treats as the
-            // default entry.
+            // connection is not replaced. It follows the default entry at index 0, so
+            // SaveSettings keeps its name.
             if (schema1Combo.Items.Count == 0 && !String.IsNullOrEmpty(session.TargetFilter))
             {
+                schema1Combo.Items.Add(aPB());
                 schema1Combo.Items.Add(session.TargetFilter);
-                schema1Combo.SelectedIndex = 0;
+                schema1Combo.SelectedIndex = 1;
             }
 
             if (schema2Combo.Items.Count == 0 && !String.IsNullOrEmpty(session.TargetPath))
             {
+                schema2Combo.Items.Add(aPB());
                 schema2Combo.Items.Add(session.TargetPath);
-                schema2Combo.SelectedIndex = 0;
+                schema2Combo.SelectedIndex = 1;
             }
 
             UpdateStatus();
@@ -251,10 +253,9 @@ namespace App.Editing2
         {
             session.TargetOwner = displayName1TextBox.Text;
             session.TargetSchema = displayName2TextBox.Text;
-            // Index 0 saves E() instead of the item text, so a schema restored by LoadSettings at
-            // index 0 is saved as E(), not as its name.
-            session.TargetFilter = schema1Combo.SelectedIndex == 0 ? E() : schema1Combo.SelectedItem.ToString();
-            session.TargetPath = schema2Combo.SelectedIndex == 0 ? E() : schema2Combo.SelectedItem.ToString();
+            // Index 0 (the default entry) or no selection saves E() instead of the item text.
+            session.TargetFilter = schema1Combo.SelectedIndex <= 0 ? E() : schema1Combo.SelectedItem.ToString();
+            session.TargetPath = schema2Combo.SelectedIndex <= 0 ? E() : schema2Combo.SelectedItem.ToString();
         }
 
         #endregion
