@@ -163,7 +163,7 @@ namespace App.Editing2 {
 			_localTextFileRadioButton.Enabled = false;
 			_currentDbNewTableRadioButton.Enabled = false;
 			_existingTableRadioButton.Text = Strings.ExportToAnExistingTableInOtherDatabaseTheo + s;
-			_otherDbNewTableRadioButton.Text = Strings.ExportToAnExistingTableInCurrentDatabaseTheo + s;
+			_otherDbNewTableRadioButton.Text = Strings.ExportToANewTableInAnotherDatabase + s;
 			_otherDbNewTableRadioButton.Checked = true;
 			_newTableTextbox.Visible = true;
 		}
