@@ -142,7 +142,7 @@ namespace App.Editing2
             // buttonCurSQL
             // 
             this.buttonCurSQL.AllowReselect = false;
-            this.buttonCurSQL.Location = new System.Drawing.Point(24, 88);
+            this.buttonCurSQL.Location = new System.Drawing.Point(24, 162);
             this.buttonCurSQL.Name = LazyStringTable.arq();
             this.buttonCurSQL.Checked = false;
             this.buttonCurSQL.Size = new System.Drawing.Size(64, 64);
@@ -154,7 +154,7 @@ namespace App.Editing2
             // buttonResults
             // 
             this.buttonResults.AllowReselect = false;
-            this.buttonResults.Location = new System.Drawing.Point(24, 162);
+            this.buttonResults.Location = new System.Drawing.Point(24, 88);
             this.buttonResults.Name = LazyStringTable.arR();
             this.buttonResults.Checked = false;
             this.buttonResults.Size = new System.Drawing.Size(64, 64);
