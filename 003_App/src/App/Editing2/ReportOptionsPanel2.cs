@@ -74,7 +74,7 @@ namespace App.Editing2
             m_holder = holder;
 
             // output\report generation
-            if (!String.IsNullOrEmpty(m_holder.apr))
+            if (!String.IsNullOrEmpty(m_holder.vv))
             {
                 this.txtOutputFile.Text = m_holder.vv;
             }
