@@ -346,6 +346,7 @@ namespace App.Editing2
 			this.escapeCrlfCheckBox.TabIndex = 12;
 			this.escapeCrlfCheckBox.Text = "Escape CRLF";
 			this.escapeCrlfCheckBox.UseVisualStyleBackColor = true;
+			this.escapeCrlfCheckBox.CheckedChanged += new System.EventHandler(this.OnOptionChanged);
 			this.browseButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.browseButton.Location = new System.Drawing.Point(394, 80);
 			this.browseButton.Name = "btnTPath";
