@@ -213,8 +213,11 @@ namespace App.History
         {
             // Writes entries oldest first, the same order that LoadFromFile reads them back in.
             EntryStream fileGenerator = new EntryStream(path, false);
-            foreach (HistoryEntry message in entries)
-                message?.Write(fileGenerator);
+            lock (entries)
+            {
+                foreach (HistoryEntry message in entries)
+                    message?.Write(fileGenerator);
+            }
             fileGenerator.Close();
 
             // Returns true even when nothing was written, because exceptions are not caught.
@@ -237,9 +240,12 @@ namespace App.History
         {
             // When full, the oldest entry is dropped before adding. If the limit is lowered, only
             // one entry is dropped per add, so the queue shrinks slowly.
-            if (entries.Count >= AppSettings.GetInstance().GetMaxHistoryEntries())
-                entries.Dequeue();
-            entries.Enqueue(entry);
+            lock (entries)
+            {
+                if (entries.Count >= AppSettings.GetInstance().GetMaxHistoryEntries())
+                    entries.Dequeue();
+                entries.Enqueue(entry);
+            }
         }
 
         /// <Summary>
@@ -374,9 +380,8 @@ namespace App.History
         /// <param name="name"></param>
         public void DeleteHistoryFile(string name)
         {
-            // This path uses the app folder and an added prefix, while Load and Save use the data
-            // folder, so it can point to a different file.
-            string path = Path.Combine(FileHelper.GetAppFolder(), LazyStringTable.GetString5194() + name + LazyStringTable.GetString5191());
+            // This path uses the data folder, the same one that Load and Save use.
+            string path = Path.Combine(FileHelper.GetDataFolder(), name + LazyStringTable.GetString5191());
             File.Delete(path);
             entries.Clear();
         }
@@ -412,8 +417,8 @@ namespace App.History
         /// <param name="name">File path.</param>
         public void SaveInBackground(string name)
         {
-            // The background thread reads the queue without locking, so entries added during the
-            // save can make enumeration throw.
+            // The background thread reads the queue under the same lock that AddEntry takes, so
+            // entries added during the save wait until the write finishes.
             Thread thread = new Thread(() => SaveToFile(name));
             thread.Start();
         }
