@@ -255,6 +255,12 @@ namespace Controls
                     hasValue = true;
                 }
 
+                if (!hasValue)
+                {
+                    // 无条件
+                    return LazyStringTable.GetDefaultText();
+                }
+
                 builder.Append(LazyStringTable.GetGroupEnd());
                 return builder.ToString();
             }
@@ -264,8 +270,13 @@ namespace Controls
             /// </summary>
             public void SetValue(string value, int index)
             {
-                // An index at or past the end appends instead of growing the list to that index,
-                // so a value typed in row 5 while only one value is stored lands at position 1.
+                // An index past the end first grows the list with empty values up to that index,
+                // so a value typed in row 5 stays at position 5.
+                while (this.Values.Count < index)
+                {
+                    this.Values.Add(string.Empty);
+                }
+
                 if (this.Values.Count <= index)
                 {
                     this.Values.Add(value);
@@ -478,6 +489,14 @@ namespace Controls
                 // 全条件
                 this.FillOperators(operatorCell);
             }
+
+            // An operator the new column does not offer is dropped, so it is not used on it.
+            CriteriaColumn criteria = this.entries[columnIndex] as CriteriaColumn;
+            if (criteria != null && criteria.Operator != null && !operatorCell.Items.Contains(criteria.Operator))
+            {
+                criteria.Operator = null;
+                this.InvalidateCell(operatorCell);
+            }
         }
 
         /// <summary>
@@ -591,17 +610,23 @@ namespace Controls
                     continue;
                 }
 
+                // An expression not found falls back to the first option, which after a rebuild is
+                // always the none entry with no column, giving an empty condition.
+                ColumnOption option = this.FindColumnOption(entry.Expression);
+                // An entry with no operator or only empty values gives an empty condition and is
+                // skipped without a separator.
+                string condition = criteria.BuildCondition(option);
+                if (string.IsNullOrEmpty(condition) || condition == LazyStringTable.GetDefaultText())
+                {
+                    continue;
+                }
+
                 if (hasItem)
                 {
                     builder.Append(LazyStringTable.GetConditionSeparator());
                 }
 
-                // An expression not found falls back to the first option, which after a rebuild is
-                // always the none entry with no column, giving an empty condition.
-                ColumnOption option = this.FindColumnOption(entry.Expression);
-                // An entry with no operator or only empty values still appends text and a
-                // separator, because hasItem is set either way.
-                builder.Append(criteria.BuildCondition(option));
+                builder.Append(condition);
                 hasItem = true;
             }
 
@@ -1025,7 +1050,7 @@ namespace Controls
             }
 
             // Sorting after adding makes the combo box order independent of table order.
-            columnOptions.Sort();
+            columnOptions.Sort(1, columnOptions.Count - 1, null);
             this.RefreshColumnChoices();
 
             return;
