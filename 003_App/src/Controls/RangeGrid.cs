@@ -123,11 +123,11 @@ namespace Controls
                 {
                     var intFromString = FileHelper.ParseInt(model.GetCell(1, k, false), -1);
                     var intFromString2 = FileHelper.ParseInt(model.GetCell(2, k, false), -1);
-                    if (intFromString < 0 || intFromString2 < 0)
+                    if (intFromString < 1 || intFromString2 < 0)
                     {
                         table.SetCell(k, j, ErrorMarker);
                     }
-                    else if (intFromString + intFromString2 < length)
+                    else if (intFromString + intFromString2 <= length + 1)
                     {
                         // Positions are 1-based, hence the -1 for Substring.
                         table.SetCell(k, j, text2.Substring(intFromString - 1, intFromString2));
@@ -136,8 +136,8 @@ namespace Controls
                     {
                         // A field that would run past the line end has its length clipped to the
                         // line.
-                        intFromString2 = length - intFromString;
-                        table.SetCell(k, j, text2.Substring(intFromString - 1, intFromString2));
+                        intFromString2 = Math.Max(0, length - intFromString + 1);
+                        table.SetCell(k, j, intFromString2 == 0 ? string.Empty : text2.Substring(intFromString - 1, intFromString2));
                     }
                 }
             }
@@ -242,7 +242,11 @@ namespace Controls
                 return;
             }
 
-            var value = int.Parse(model.GetCell(2, rowIndex - 1, false));
+            if (!int.TryParse(model.GetCell(2, rowIndex - 1, false), out var value))
+            {
+                return;
+            }
+
             model.TrimRows(rowNumber - 1);
             model.SetCell(2, rowIndex - 1, ( result + value ).ToString());
             RowCount = model.RowCount();
@@ -355,7 +359,7 @@ namespace Controls
             }
 
             var value = model.GetCell(1, model.RowCount() - 1, false);
-            return int.Parse(value);
+            return FileHelper.ParseInt(value, 1);
         }
 
         #endregion
