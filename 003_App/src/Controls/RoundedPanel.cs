@@ -48,6 +48,7 @@ namespace Controls
                 fillBottom = Color.FromArgb(255, 170, 210, 250);
                 border = Color.FromArgb(255, 150, 200, 240);
             }
+            if (bounds.Height > 0)
             using (LinearGradientBrush fillBrush = new LinearGradientBrush(bounds, fillTop, fillBottom, LinearGradientMode.Vertical))
             {
                 graphics.FillPath(fillBrush, path);
@@ -61,6 +62,7 @@ namespace Controls
             // The gloss has a flat bottom edge, drawn right to left to close the shape.
             gloss.AddLine(highlight.X + highlight.Width, highlight.Y + highlight.Height, highlight.X, highlight.Y + highlight.Height);
             gloss.CloseFigure();
+            if (highlight.Height > 0)
             using (LinearGradientBrush glossBrush = new LinearGradientBrush(highlight, Color.FromArgb(40, 255, 255, 255), Color.FromArgb(10, 255, 255, 255), LinearGradientMode.Vertical))
             {
                 graphics.FillPath(glossBrush, gloss);
