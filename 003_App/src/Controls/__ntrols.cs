@@ -660,7 +660,7 @@ namespace Controls
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			// This draws through a separate Graphics that is never disposed, rather than through
+			// This draws through a separate Graphics, disposed after drawing, rather than through
 			// e.Graphics, so it ignores the paint clip region.
 			System.Drawing.Graphics graphics = CreateGraphics();
 			System.Drawing.Rectangle rect= ClientRectangle;
@@ -671,13 +671,16 @@ namespace Controls
 			System.Drawing.Point bottomLeft=new System.Drawing.Point(rect.Left, rect.Bottom - 1);
 			System.Drawing.Point bottomRight=new System.Drawing.Point(rect.Right - 1, rect.Bottom - 1);
 			// White on the top and left and gray on the right and bottom give a raised look. The
-			// pens are never disposed.
+			// pens are disposed after drawing.
 			System.Drawing.Pen lightPen=new System.Drawing.Pen(System.Drawing.Color.White);
 			System.Drawing.Pen darkPen=new System.Drawing.Pen(System.Drawing.Color.Gray);
 			graphics.DrawLine(lightPen, topLeft, topRight);//top
 			graphics.DrawLine(lightPen, topLeft, bottomLeft);//left
 			graphics.DrawLine(darkPen, topRight, bottomRight);//right
 			graphics.DrawLine(darkPen, bottomLeft, bottomRight);//bottom
+			lightPen.Dispose();
+			darkPen.Dispose();
+			graphics.Dispose();
 		}
 	}
 }
