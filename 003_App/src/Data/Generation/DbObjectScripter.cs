@@ -157,11 +157,8 @@ namespace Data.Generation
             }
             // All values are passed through FileHelper.d before joining into the SQL.
             string sql = LazyStringTable.uk() + targetTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.uL() + FileHelper.d(objectName) + LazyStringTable.ul() + FileHelper.d(objectType) + LazyStringTable.uM();
-            // The suffix filter is added only when a suffix is given.
-            if (!string.IsNullOrEmpty(suffix))
-            {
-                sql = sql + LazyStringTable.um() + FileHelper.d(suffix) + LazyStringTable.uM();
-            }
+            // The suffix filter is always added; a missing suffix matches the empty stored value.
+            sql = sql + LazyStringTable.um() + FileHelper.d(suffix ?? LazyStringTable.E()) + LazyStringTable.uM();
             IResultSet result = new ResultTable();
             System.Collections.Generic.List<WinSQL.Logic.DBColumn> columns = new List<DBColumn>();
             result.SetQueryBundle(new QueryBundle(sql, null));
