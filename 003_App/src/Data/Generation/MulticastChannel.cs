@@ -24,6 +24,7 @@ namespace Data.Generation
         internal void Start2()
         {
             Thread thread = new Thread(ReceiveLoop);
+            thread.IsBackground = true;
             thread.Start();
         }
 
@@ -40,11 +41,11 @@ namespace Data.Generation
             socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(groupAddress, IPAddress.Any));
             while (true)
             {
-                // Reads only the first 10 bytes of each datagram; longer messages are cut off.
-                byte[] buffer = new byte[10];
+                // The buffer holds the largest possible datagram, so no message is cut off.
+                byte[] buffer = new byte[65536];
                 Console.WriteLine(LazyStringTable.Ux());
-                socket.Receive(buffer);
-                string message = Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+                int received = socket.Receive(buffer);
+                string message = Encoding.ASCII.GetString(buffer, 0, received);
                 Console.WriteLine(LazyStringTable.UY() + message.Trim());
             }
         }
@@ -57,6 +58,7 @@ namespace Data.Generation
             {
                 IPAddress groupAddress = IPAddress.Parse(LazyStringTable.UX());
                 Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                socket.Bind(new IPEndPoint(IPAddress.Any, 0));
                 socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(groupAddress));
                 // Time to live of 3 limits how many router hops the multicast packet may pass.
                 socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, TimeToLive);
