@@ -283,6 +283,37 @@ namespace Data.Generation
             }
         }
 
+        private int GetRowHeight(Graphics graphics, int row)
+        {
+            int height = 0;
+            for (int column = 0; column < options.ColumnWidths.Length; column++)
+            {
+                string value = options.DataSource.GetCell(column, row, false) ?? LazyStringTable.EmptyText();
+                if (value.Equals(LazyStringTable.NullMarker(), StringComparison.Ordinal))
+                {
+                    value = LazyStringTable.EmptyText();
+                }
+
+                try
+                {
+                    SizeF measured = graphics.MeasureString(value, textFont, options.ColumnWidths[column]);
+                    if (measured.Height > height)
+                    {
+                        height = (int)measured.Height;
+                    }
+                }
+                catch (Exception)
+                {
+                    if (lineHeight > height)
+                    {
+                        height = (int)lineHeight;
+                    }
+                }
+            }
+
+            return height;
+        }
+
         private bool IsLastInLine(int column, float left, RectangleF bounds)
         {
             if (column == options.ColumnWidths.Length - 1)
@@ -311,6 +342,7 @@ namespace Data.Generation
             }
 
             PrintFooter(e, bounds, false);
+            bool drawnOnPage = false;
 
             // At most 500 records go on one page; this caps the loop even when the records are
             // very short.
@@ -359,7 +391,7 @@ namespace Data.Generation
 
                         // Four spare lines are kept for the footer. The record continues on the
                         // next page from this column.
-                        if (y + height + lineHeight * 4 > bounds.Bottom)
+                        if (drawnOnPage && y + height + lineHeight * 4 > bounds.Bottom)
                         {
                             startColumn = column;
                             rowPage++;
@@ -376,6 +408,7 @@ namespace Data.Generation
                         rect.Y += lineHeight + 5;
                         rect.Height = height;
                         e.Graphics.DrawString(value, textFont, Brushes.Black, rect);
+                        drawnOnPage = true;
                         if (lineBottom < height)
                         {
                             lineBottom = height;
@@ -711,6 +744,7 @@ namespace Data.Generation
                     }
                 }
 
+                rowHeight = Math.Max(rowHeight, GetRowHeight(e.Graphics, row));
                 y += rowHeight;
             }
 
