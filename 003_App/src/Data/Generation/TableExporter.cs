@@ -278,7 +278,7 @@ namespace Data.Generation
                 columns.Add(column);
                 if (settings.IncludeColumnNames)
                 {
-                    if (index > 0)
+                    if (columns.Count > 1)
                     {
                         line.Append(settings.Delimiter());
                     }
@@ -286,11 +286,11 @@ namespace Data.Generation
                     {
                         // When padding, a column's width is raised to at least its name length so
                         // the header fits, and it is capped at 32768.
-                        if (columns[index].DisplaySize < columns[index].ColumnName.Length)
+                        if (column.DisplaySize < column.ColumnName.Length)
                         {
-                            columns[index].DisplaySize = (uint)columns[index].ColumnName.Length;
+                            column.DisplaySize = (uint)column.ColumnName.Length;
                         }
-                        long width = columns[index].DisplaySize;
+                        long width = column.DisplaySize;
                         if (width > 32768L)
                         {
                             width = 32768L;
@@ -320,7 +320,7 @@ namespace Data.Generation
                 line.Length = 0;
                 rowCount++;
                 bool incomplete = false;
-                for (ushort index = 0; index < columnCount; index++)
+                for (ushort index = 0; index < columns.Count; index++)
                 {
                     CellValue cell = database.GetCellValue(columns[index]);
                     if (!cell.Succeeded)
