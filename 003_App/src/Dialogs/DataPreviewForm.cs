@@ -137,6 +137,7 @@ namespace Dialogs
                 // The caller builds an Image from this stream, so the stream is returned
                 // undisposed while the bitmap itself is disposed.
                 image.Save(ms, ImageFormat.Jpeg);
+                ms.Position = 0;
                 return ms;
 
             }
@@ -384,6 +385,11 @@ namespace Dialogs
         /// <param name="e">Event arguments.</param>
         private void OnApplicationSelectionChanged(object sender, EventArgs e)
         {
+            if (this.appListBox.SelectedItem == null)
+            {
+                return;
+            }
+
             if (this.appListBox.SelectedItem.Equals (this.customText))
             {
                 this.customExtensionLabel.Visible = true;
