@@ -140,7 +140,7 @@ namespace Dialogs
                 {
                     // Close and Back stay disabled while the worker thread runs.
                     // ComparisonFinished re-enables Close, and Back never comes back because the
-                    // form closes.
+                    // form closes. A failed run re-enables both.
                     cancelButton.Enabled = false;
                     btnBack.Enabled = false;
                     okButton.Text = _okBtnStartComparison;
@@ -171,6 +171,16 @@ namespace Dialogs
             if (!comparisonData.RunComparison(progressCallback))
             {
                 showDialogCrossThread(comparisonData.ErrorMessage, true, LazyStringTable.ApplicationTitle());
+                MethodInvoker restore = new MethodInvoker(delegate ()
+                {
+                    okButton.Text = _okBtnFinishState;
+                    cancelButton.Enabled = true;
+                    btnBack.Enabled = true;
+                });
+                if (this.InvokeRequired)
+                    this.Invoke(restore);
+                else
+                    restore();
             }
             else
             {
