@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -115,13 +116,19 @@ namespace Dialogs
         }
 
         /// <summary>
-        /// Nothing here prevents a second start while a run is active. The counters are never
-        /// reset, so success and error totals build up across runs.
+        /// A second start is ignored while a run is active. The counters are reset, so success
+        /// and error totals cover one run.
         /// </summary>
         private void StartExecution()
         {
+            if (refreshTimer.Enabled && !executionFinished)
+            {
+                return;
+            }
             executionFinished = false;
-            // The worker enumerates fileListBox.Items off the UI thread.
+            successCount = 0;
+            errorCount = 0;
+            // The worker copies fileListBox.Items on the UI thread before running them.
             new Thread(ExecuteAll).Start();
             refreshTimer.Enabled = true;
         }
@@ -204,7 +211,15 @@ namespace Dialogs
             LogFileManager.GetInstance().Write(logName, LazyStringTable.Bga(), LazyStringTable.sc(), false, false, true);
             startTime = DateTime.Now;
             cancelled = false;
-            foreach (ListItem item in fileListBox.Items)
+            List<ListItem> items = new List<ListItem>();
+            Invoke(new MethodInvoker(delegate
+            {
+                foreach (ListItem listItem in fileListBox.Items)
+                {
+                    items.Add(listItem);
+                }
+            }));
+            foreach (ListItem item in items)
             {
                 FileExecutionJob job = item.GetTag() as FileExecutionJob;
                 if (job != null)
@@ -219,6 +234,11 @@ namespace Dialogs
             // Set before the prompt, so the timer stops on its next tick while the prompt is still
             // shown.
             executionFinished = true;
+            if (cancelled)
+            {
+                LogFileManager.GetInstance().CloseWriter(logName, false);
+                return;
+            }
             if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(ShowLogPrompt));
@@ -240,6 +260,12 @@ namespace Dialogs
         private void OnCloseClick(object sender, EventArgs e)
         {
             Close();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            cancelled = true;
+            base.OnFormClosing(e);
         }
 
         private void OnFileListDragEnter(object sender, DragEventArgs e)
@@ -338,8 +364,8 @@ namespace Dialogs
             if (totalLineCount > 0)
             {
                 // Percent of all counted batches finished so far. For example, 30 finished out of
-                // 120 shows 25. The cap at 100 covers runs after the first, because the counters
-                // keep growing.
+                // 120 shows 25. The cap at 100 keeps the bar in range if the counts exceed the
+                // total.
                 int num = (successCount + errorCount) * 100 / totalLineCount;
                 if (num > 100)
                 {
