@@ -235,8 +235,9 @@ namespace Dialogs
         /// <param name="e"></param>
         private void EditControlShowingEvent(object s, DataGridViewEditingControlShowingEventArgs e)
         {
-            // This runs each time an editing control is shown, so a reused control may gain
-            // another KeyUp subscription on every edit.
+            // This runs each time an editing control is shown, so the handler is detached first
+            // to keep a reused control at a single KeyUp subscription.
+            e.Control.KeyUp -= DeleteLongSqlKey;
             e.Control.KeyUp += DeleteLongSqlKey;
         }
 
@@ -305,7 +306,7 @@ namespace Dialogs
             }
 
             var rowIndex = CurrentCell.RowIndex;
-            GridDataSource.SetCell(2, rowIndex, text);
+            GridDataSource.SetCell(perDistinct ? 1 : 2, rowIndex, text);
             rowFlags[rowIndex] |= ChangedFlag;
             OnRowChanged(rowIndex, text);
             Invalidate();
