@@ -206,7 +206,10 @@ namespace Dialogs {
             // Detection and sampling run only when moving forward. Going back keeps the options
             // the user already chose.
             if (ddlPageCreated) {
-                DetectFormat();
+                if (templateSourcePage.IsExistingTemplate())
+                    ReadSampleLines(SampleLineCount);
+                else
+                    DetectFormat();
                 LoadRawPreview(sampleLines);
             }
             currentStep = WizardStep.ChooseOptions;
@@ -254,6 +257,7 @@ namespace Dialogs {
 
             delimiterPage.SetDelimited(loader.FirstRowIsHeader);
             formatPanel.SetSeparatorType(ParseSeparator(loader.FieldSeparator));
+            formatPanel.SetQuoteCharacter(loader.Description);
             delimiterPage.SetSkipLines(loader.SkipFooterRows);
             importFilePath = loader.ImportName;
             tableNamePanel.SelectTable(loader.TableName);
@@ -557,6 +561,11 @@ namespace Dialogs {
                 }
             } catch (Exception e) {
                 Logger.Write(Logger.LogLevel.Error2, LazyStringTable.ImportThreadFailedPrefix() + e.Message);
+                if (InvokeRequired) {
+                    Invoke(new MethodInvoker(ShowImportFailed));
+                } else {
+                    ShowImportFailed();
+                }
             }
         }
 
@@ -649,6 +658,10 @@ namespace Dialogs {
                 testChar = LazyStringTable.DefaultSeparatorText();
             }
 
+            if (fileLines.Count == 0) {
+                return new ResultTable(1);
+            }
+
             // The first line fixes the column count for the whole preview. Fields beyond that
             // count on later lines are logged and dropped.
             List<string> dataRecords = tempVar.SplitLine(fileLines[0], testChar, separatorType);
@@ -687,8 +700,8 @@ namespace Dialogs {
             ReadSampleLines(SampleLineCount);
             SeparatorType dataRecordSeparator = DetectSeparator();
             formatPanel.SetSeparatorType(dataRecordSeparator);
-            delimiterPage.SetDelimited(dataRecordSeparator != SeparatorType.None);
-            delimiterPage.SetDelimiterText((dataRecordSeparator == SeparatorType.None) ? LazyStringTable.FixedWidthText() : LazyStringTable.DelimitedText());
+            delimiterPage.SetDelimited(dataRecordSeparator != SeparatorType.Other);
+            delimiterPage.SetDelimiterText((dataRecordSeparator == SeparatorType.Other) ? LazyStringTable.FixedWidthText() : LazyStringTable.DelimitedText());
         }
 
         /// <summary>
