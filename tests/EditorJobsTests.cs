@@ -105,7 +105,9 @@ namespace App.Tests
                     sql.ContextMenuStrip.Close();
                 });
                 string variable = WinSQL.Properties.Strings.Sqlstr;
-                Assert.Equal(new[] { "var " + variable + " = new System.IO.MemoryStream(37);", variable + ".Write(\"select \\\"a\\\"\");", variable + ".Write(\"from t\");" },
+                Assert.Equal(new[] { "var " + variable + " = new System.IO.MemoryStream(37);",
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"select \\\"a\\\"\"), 0, \"select \\\"a\\\"\".Length);",
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"from t\"), 0, \"from t\".Length);" },
                     code.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
             }
         }

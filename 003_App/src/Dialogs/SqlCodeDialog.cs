@@ -128,7 +128,8 @@ namespace Dialogs
                     break;
                 }
                 line = EscapeQuotes(line);
-                sb.Append(variableName).Append(".Write(\"").Append(line).Append("\");")
+                sb.Append(variableName).Append(".Write(System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
+                    .Append("\"), 0, \"").Append(line).Append("\".Length);")
                     .Append(Logger.NewLine);
             }
             return sb.ToString();
@@ -155,12 +156,12 @@ namespace Dialogs
                 {
                     firstLine = false;
                     sb.Append(variableName).Append(".Write(System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
-                        .Append("\"),0,").Append("\".Length)").Append(Logger.NewLine);
+                        .Append("\"),0,\"").Append(line).Append("\".Length)").Append(Logger.NewLine);
                 }
                 else
                 {
                     sb.Append(variableName).Append(" = ").Append(variableName).Append(" & VB.vbCrLf & System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
-                        .Append("\"),0,").Append("\".Length)").Append(Logger.NewLine);
+                        .Append("\"),0,\"").Append(line).Append("\".Length)").Append(Logger.NewLine);
                 }
             }
             return sb.ToString();
@@ -193,7 +194,7 @@ namespace Dialogs
         {
             StringBuilder sb = new StringBuilder();
 
-            sb.Append("Dim ").Append(variableName).Append(" = New ADODB.Stream;");
+            sb.Append("Dim ").Append(variableName).Append(" = New System.IO.MemoryStream");
             sb.Append(Logger.NewLine).Append(Logger.NewLine);
 
             StringReader strReader = new StringReader(sqlText);
@@ -206,7 +207,8 @@ namespace Dialogs
                     break;
                 }
                 line = EscapeQuotes(line, '"');
-                sb.Append(variableName).Append(".Write(\"").Append(line).Append("\",0);")
+                sb.Append(variableName).Append(".Write(System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
+                    .Append("\"),0,\"").Append(line).Append("\".Length)")
                     .Append(Logger.NewLine);
             }
             return sb.ToString();
