@@ -38,13 +38,13 @@ namespace Dialogs
             FormClosing += new FormClosingEventHandler(OnFormClosingHandler);
         }
         /// <summary>
-        /// In browse mode a close request is cancelled and the form is only hidden. The instance
+        /// In browse mode a close request by the user is cancelled and the form is only hidden. The instance
         /// stays alive for the edit session and can be shown again. In pick mode closing proceeds
         /// normally.
         /// </summary>
         private void OnFormClosingHandler(object sender, FormClosingEventArgs e)
         {
-            if (editSession != null)
+            if (editSession != null && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 Hide();
