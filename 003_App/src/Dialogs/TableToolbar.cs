@@ -269,10 +269,11 @@ namespace Dialogs
         public void LoadOptions()
         {
             // show display type
+            bool showDataTypes = tableView.ShowsDataTypes();
             onlyKeyFieldsItem.Checked = tableView.ShowsOnlyKeyFields();
-            // Each assignment raises CheckStateChanged and writes the flags back, so the view gets
-            // back the values it already had.
-            dataTypesItem.Checked = tableView.ShowsDataTypes();
+            // Each assignment raises CheckStateChanged and writes the flags back, so both flags are
+            // read first and the view ends with the values it already had.
+            dataTypesItem.Checked = showDataTypes;
         }
 
         /// <summary>
