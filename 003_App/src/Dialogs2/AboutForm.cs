@@ -64,7 +64,7 @@ namespace Dialogs2
             string ver = FileHelper.GetAppVersion();
             _versiongLbl.Text = ver;
             _Label5.Text = Logger.GetLongBrand();
-            LinkLabel.Link link = new LinkLabel.Link();
+            LinkLabel.Link link = new LinkLabel.Link(0, _Label1.Text.Length);
             // The link target is stored as LinkData; LinkLabel1_LinkClicked reads it back as a
             // string and ignores any link whose data is not one.
             link.LinkData = Strings.HttpValderexComWinsql;
