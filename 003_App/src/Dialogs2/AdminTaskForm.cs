@@ -138,6 +138,7 @@ namespace Dialogs2
                 return;
             }
             CreateForm();
+            LoadData();
             // Modal; runs only after the controls are built, so CreateForm must finish first.
             ShowDialog(owner);
         }
