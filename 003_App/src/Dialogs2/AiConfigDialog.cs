@@ -153,6 +153,7 @@ namespace Dialogs2
                                                                                 };
       this.currentProvider = aiProvider;
       Controls.Add(this.providerPanel);
+      this.providerPanel.BringToFront();
     }
 
     /// <summary>
@@ -160,9 +161,9 @@ namespace Dialogs2
     /// </summary>
     private void OnOkClick(object sender, EventArgs e)
     {
-      WinSqlPref.GetInstance().AiChatEnabled = this.enableAiCheckBox.Checked;
       if (!this.enableAiCheckBox.Checked)
       {
+        WinSqlPref.GetInstance().AiChatEnabled = this.enableAiCheckBox.Checked;
         WinSqlPref.GetInstance().Save();
         this.saved = true;
         DialogResult = DialogResult.OK;
@@ -178,7 +179,6 @@ namespace Dialogs2
         }
 
         var selectedItem = this.providerComboBox.SelectedItem.ToString();
-        WinSqlPref.GetInstance().AiProviderName = selectedItem;
         var gui = this.providerPanel.GetLabels();
         // A new provider instance receives the values typed into the panel; a null result means
         // they were accepted and can be saved.
@@ -186,6 +186,8 @@ namespace Dialogs2
         var result = aiProvider.AssignValuesFromGui(gui);
         if (result == null)
         {
+          WinSqlPref.GetInstance().AiChatEnabled = this.enableAiCheckBox.Checked;
+          WinSqlPref.GetInstance().AiProviderName = selectedItem;
           aiProvider.SaveConfiguration();
           WinSqlPref.GetInstance().Save();
           this.saved = true;
