@@ -605,10 +605,10 @@ namespace Dialogs2
 
             if (tabControl.SelectedTab == this.connectionStringTabPage)
             {
-                if (friendlyNameTextBox.Visible && string.IsNullOrEmpty(friendlyNameTextBox.Text))
+                if (friendlyNameTextBox.Visible ? string.IsNullOrEmpty(friendlyNameTextBox.Text) : null == friendlyNameComboBox.SelectedItem)
                 {
                     Logger.ShowMessage(this, WinSQL.Properties.Strings.PleaseSpecifyAFriendlyNameForThisConnectionString);
-                    friendlyNameTextBox.Focus();
+                    (friendlyNameTextBox.Visible ? (Control)friendlyNameTextBox : friendlyNameComboBox).Focus();
 
                     return null;
                 }
