@@ -189,6 +189,7 @@ namespace Dialogs2
             if (this._entries == null || this._entries.Count == 0)
             {
                 Logger.ShowError(LazyStringTable.GetNoEntriesMessage());
+                this.NextButton();
             }
             else
             {
