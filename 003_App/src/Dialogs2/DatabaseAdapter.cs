@@ -309,12 +309,12 @@ namespace Dialogs2
 			{
 				if (dataTypeFamily == DataTypeFamily.DtfLongVarChar)
 				{
-					DBDataType dBDataType5 = FindDataType("VARBINARY", -10);
+					DBDataType dBDataType5 = FindDataType("NTEXT", -10);
 					if (dBDataType5 != null)
 					{
 						return dBDataType5;
 					}
-					dBDataType5 = FindDataType("BINARY", -1);
+					dBDataType5 = FindDataType("TEXT", -1);
 					if (dBDataType5 != null)
 					{
 						return dBDataType5;
@@ -335,52 +335,52 @@ namespace Dialogs2
 				}
 				if (dataTypeFamily == DataTypeFamily.DtfDateTime)
 				{
-					DBDataType dBDataType7 = FindDataType("VARBINARY", 93);
+					DBDataType dBDataType7 = FindDataType("DATETIME", 93);
 					if (dBDataType7 != null)
 					{
 						return dBDataType7;
 					}
-					dBDataType7 = FindDataType("VARBINARY", 11);
+					dBDataType7 = FindDataType("TIMESTAMP", 11);
 					if (dBDataType7 != null)
 					{
 						return dBDataType7;
 					}
-					dBDataType7 = FindDataType("VARBINARY", 91);
+					dBDataType7 = FindDataType("DATE", 91);
 					if (dBDataType7 != null)
 					{
 						return dBDataType7;
 					}
-					return FindDataType("VARBINARY", 92);
+					return FindDataType("TIME", 92);
 				}
 				else if (dataTypeFamily == DataTypeFamily.DtfFloat)
 				{
-					DBDataType dBDataType8 = FindDataType("VARBINARY", 6);
+					DBDataType dBDataType8 = FindDataType("FLOAT", 6);
 					if (dBDataType8 != null)
 					{
 						return dBDataType8;
 					}
-					dBDataType8 = FindDataType("VARBINARY", 7);
+					dBDataType8 = FindDataType("REAL", 7);
 					if (dBDataType8 != null)
 					{
 						return dBDataType8;
 					}
-					dBDataType8 = FindDataType("VARBINARY", 3);
+					dBDataType8 = FindDataType("DECIMAL", 3);
 					if (dBDataType8 != null)
 					{
 						return dBDataType8;
 					}
-					return FindDataType("VARBINARY", 8);
+					return FindDataType("DOUBLE", 8);
 				}
 				else
 				{
 					if (dataTypeFamily == DataTypeFamily.DtfInteger)
 					{
-						DBDataType dBDataType9 = FindDataType("VARBINARY", 4);
+						DBDataType dBDataType9 = FindDataType("INTEGER", 4);
 						if (dBDataType9 != null)
 						{
 							return dBDataType9;
 						}
-						dBDataType9 = FindDataType("BINARY", 2);
+						dBDataType9 = FindDataType("NUMERIC", 2);
 						if (dBDataType9 != null)
 						{
 							return dBDataType9;
@@ -1179,6 +1179,7 @@ namespace Dialogs2
 				// would pile up.
 				stringBuilder4.Length = 0;
 			}
+			CloseCursor();
 			WriteOutput("");
 			WriteOutput(num3.ToString() + LazyStringTable.GetRowsSuffixText());
 			LogRecorder.GetInstance().Record(num3.ToString() + LazyStringTable.GetRowsSuffixText(), LogRecorder.Severity.Info);
