@@ -82,6 +82,7 @@ namespace Dialogs2
             btnBrowseTemplateFile.Image = ImageCatalog.A().A(ImageCatalog.ImageKey.FolderIcon);
             btnBrowseTemplateFile.Click += new EventHandler(btnBrowse_Click);
             txtTemplateFile.LostFocus += TxtTemplateFile_LostFocus;
+            this.FormClosing += ExportToInsertScriptsForm_FormClosing;
 
             chkUseTemplate.Checked = false;
             chkUseTemplate.CheckStateChanged+=chkUseTemplate_CheckStateChanged;
@@ -208,6 +209,8 @@ namespace Dialogs2
             // Enabled at Finish because during generation this button acts as Stop. After
             // StopTransfer it becomes Copy.
             btnCopyButton.Enabled = true;
+            btnFinish.Enabled = false;
+            btnBack.Enabled = false;
 
             // A fresh holder per run, so the count and abort flag start clean. The worker and the
             // timer both read this instance.
@@ -315,7 +318,23 @@ namespace Dialogs2
             string exportResult = m_ExportToInsertOption.Export(m_dataHolder);
             // The export runs on a worker thread, so the result is marshalled back with Invoke
             // before StopTransfer and the editor touch any controls.
-            Invoke(new MethodInvoker(delegate { ShowExportResult(exportResult); }));
+            try
+            {
+                Invoke(new MethodInvoker(delegate { ShowExportResult(exportResult); }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated) throw;
+            }
+        }
+
+        private void ExportToInsertScriptsForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (m_dataHolder != null) m_dataHolder.TransferAborted = true;
+            if (m_ProgressTimer != null) m_ProgressTimer.Enabled = false;
         }
 
         void ShowExportResult(string script)
