@@ -133,6 +133,11 @@ namespace Dialogs2
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new MethodInvoker(delegate { ReportProgress(rows, errors); }));
+                    return;
+                }
                 scriptPage.AppendText(rows + LazyStringTable.GetProgressOfText() + errors + LazyStringTable.GetProgressEndText());
             }
             catch(Exception ex)
@@ -190,7 +195,7 @@ namespace Dialogs2
                 return;
             }
 
-            if (targetDatabase != null)
+            if (targetDatabase != null && targetDatabase != sourceDatabase)
             {
                 targetDatabase.Disconnect();
             }
@@ -445,6 +450,7 @@ namespace Dialogs2
                     }
                 }
 
+                finishButton.Enabled = false;
                 scriptPage.ClearOutput();
                 exportStart = DateTime.Now;
 
@@ -762,7 +768,6 @@ namespace Dialogs2
 		/// </summary>
 		private void LeaveStart()
 		{
-			currentStep = WizardStep.TargetChoice;
 			if (!templateChoicePage.IsNewExport())
 			{
 				settingsFileName = templateChoicePage.GetTemplateFileName();
@@ -779,6 +784,7 @@ namespace Dialogs2
 				}
 			}
 
+			currentStep = WizardStep.TargetChoice;
 			pagePanel.Controls.Clear();
 			pagePanel.Controls.Add(targetPanel);
 		}
@@ -788,8 +794,6 @@ namespace Dialogs2
 		/// </summary>
 		private void GoToScriptPreview()
 		{
-			currentStep = WizardStep.ScriptPreview;
-
 			if (outputFilePage.GetTarget() != OutputFilePage.OutputTarget.None)
 			{
 				if (string.IsNullOrEmpty(outputFilePage.GetFilePath()))
@@ -799,6 +803,7 @@ namespace Dialogs2
 				}
 			}
 
+			currentStep = WizardStep.ScriptPreview;
             scriptPage.SetText(BuildSummary());
             scriptPage.AppendText(LazyStringTable.GetBlank());
 			pagePanel.Controls.Clear();
