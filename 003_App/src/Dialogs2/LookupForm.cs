@@ -288,7 +288,7 @@ namespace Dialogs2
 							{
 								otherTableName = (string.IsNullOrEmpty(otherStatement.Alias) ? otherStatement.Name : otherStatement.Alias);
 							}
-							return Resources2.LazyStringTable.GetJoinOnPrefix() + otherTableName + Resources2.LazyStringTable.GetNameSeparator() + otherKey.OtherFieldName + Resources2.LazyStringTable.GetEqualsText() + alias + Resources2.LazyStringTable.GetNameSeparator() + otherKey.ThisFieldName;
+							return Resources2.LazyStringTable.GetJoinOnPrefix() + otherTableName + Resources2.LazyStringTable.GetNameSeparator() + otherKey.ThisFieldName + Resources2.LazyStringTable.GetEqualsText() + alias + Resources2.LazyStringTable.GetNameSeparator() + otherKey.OtherFieldName;
 						}
 					}
 				}
@@ -339,8 +339,8 @@ namespace Dialogs2
 			}
 			else if (tab == App.DataBagWizard.LookupTab.Fields && this.tabControl.SelectedTab != this.fieldsPage)
 			{
-				this.tabControl.SelectedTab = this.fieldsPage;
 				this.previousTabIndex = 1;
+				this.tabControl.SelectedTab = this.fieldsPage;
 			}
 			else if (tab == App.DataBagWizard.LookupTab.Data && this.tabControl.SelectedTab != this.fieldsPage)
 			{
