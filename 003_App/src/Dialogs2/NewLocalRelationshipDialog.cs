@@ -154,6 +154,7 @@ namespace Dialogs2
 			if (num >= 0)
 			{
 				secondaryTableComboBox.SelectedIndex = num;
+				SecondaryTableComboBox_SelectedIndexChanged(null, null);
 			}
 
 			// The handler is not yet subscribed here, so the column list is filled by calling it
