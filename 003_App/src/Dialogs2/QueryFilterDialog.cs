@@ -50,8 +50,13 @@ namespace Dialogs2
 
     private void HandleFormClosing(object sender, FormClosingEventArgs e)
     {
-      // Cancelling the close keeps the form and its fields alive for the next ShowFilterDialog
+      // Cancelling a user close keeps the form and its fields alive for the next ShowFilterDialog
       // call.
+      if (e.CloseReason != CloseReason.UserClosing && e.CloseReason != CloseReason.None)
+      {
+        return;
+      }
+
       e.Cancel = true;
       Hide();
     }
