@@ -453,7 +453,7 @@ namespace Dialogs2 {
             }
             hasColumn = true;
             stringBuilder.Append(this.database.QuoteIdentifiers(text, false));
-            valuesBuilder.Append(this.columns[j].FormatFieldValue(value));
+            valuesBuilder.Append(this.columns[j] == null ? value : this.columns[j].FormatFieldValue(value));
           }
         }
       }
