@@ -52,9 +52,9 @@ namespace Dialogs2
 
         public WinSQL.Gui.ExportToScriptDataHolder LoadHolder(string fileName)
         {
-            // The existence check uses fileName as passed, before it is resolved against the
-            // templates folder.
-            if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
+            // The existence check uses fileName after it is resolved against the templates
+            // folder.
+            if (string.IsNullOrEmpty(fileName))
             {
                 return null;
             }
@@ -62,6 +62,11 @@ namespace Dialogs2
             try
             {
                 fileName = ResolveTemplatePath(fileName);
+                if (!File.Exists(fileName))
+                {
+                    return null;
+                }
+
                 // A load error is only logged; the possibly null holder is still returned.
                 WinSQL.Gui.ExportToScriptDataHolder holder = (WinSQL.Gui.ExportToScriptDataHolder)FileHelper.LoadObject(fileName, GetType(), out string error);
                 if (error != null)
