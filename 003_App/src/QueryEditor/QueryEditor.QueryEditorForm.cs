@@ -1039,6 +1039,7 @@ ActiveControl = mainTabs;
 }
 mainTabs.Controls.Clear();
 ExplainTab.Controls.Clear();
+MessagesTab.Controls.Clear();
 // Bit 2 set puts the editor and the result tabs in one horizontally split tab; bit 2 clear gives
 // each its own tab, and a new Result tab page is created on every call.
 if ((layout & 2) == 2)
