@@ -255,10 +255,16 @@ namespace QueryEditor
                 {
                     StatusWindow.GetInstance().ShowMessage(WinSQL.Properties.Strings.SavingDataPleaseWait, null);
                     Logger.A(this, true);
-                    Logger.b();
-                    await ExecuteGridQueryAsync(grid, saveDialog, columnIndex);
-                    StatusWindow.GetInstance().ShowMessage(LazyStringTable.E(), null);
-                    Logger.A(this, false);
+                    try
+                    {
+                        Logger.b();
+                        await ExecuteGridQueryAsync(grid, saveDialog, columnIndex);
+                    }
+                    finally
+                    {
+                        StatusWindow.GetInstance().ShowMessage(LazyStringTable.E(), null);
+                        Logger.A(this, false);
+                    }
                 }
                 saveDialog.Dispose();
             }
