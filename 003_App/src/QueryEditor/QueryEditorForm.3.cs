@@ -282,17 +282,22 @@ namespace QueryEditor
             item.Click += new System.EventHandler(OnResultSelected);
             item = menu.Items.Add(WinSQL.Properties.Strings.Print, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.PrintAction));
             item.Click += new System.EventHandler(OnExportRequested);
-            // The save items are added only if the grid's data source is an ExportableResult at
-            // build time. The menu is built once, so later data source changes do not add or
-            // remove them.
-            if (ResultGrid.GetDataSource() is Dialogs2.ExportableResult)
+            // The save items are shown only while the grid's data source is an ExportableResult.
+            // Their visibility is set each time the menu opens, so later data source changes are
+            // followed.
+            System.Windows.Forms.ToolStripSeparator saveSeparator = new System.Windows.Forms.ToolStripSeparator();
+            menu.Items.Add(saveSeparator);
+            System.Windows.Forms.ToolStripItem saveGridItem = menu.Items.Add(WinSQL.Properties.Strings.SaveGrid, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SaveIcon));
+            saveGridItem.Click += new System.EventHandler(ExportResultGrid);
+            System.Windows.Forms.ToolStripItem saveExecutableItem = menu.Items.Add(WinSQL.Properties.Strings.SaveToExecutable + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.ExecutableIcon));
+            saveExecutableItem.Click += new System.EventHandler(GenerateExecutable);
+            menu.Opening += delegate
             {
-                menu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-                item = menu.Items.Add(WinSQL.Properties.Strings.SaveGrid, global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.SaveIcon));
-                item.Click += new System.EventHandler(ExportResultGrid);
-                item = menu.Items.Add(WinSQL.Properties.Strings.SaveToExecutable + Resources2.LazyStringTable.DialogMenuSuffix(), global::Controls.ImageCatalog.Instance().GetImage(global::Controls.ImageCatalog.ImageKey.ExecutableIcon));
-                item.Click += new System.EventHandler(GenerateExecutable);
-            }
+                bool exportable = ResultGrid.GetDataSource() is Dialogs2.ExportableResult;
+                saveSeparator.Visible = exportable;
+                saveGridItem.Visible = exportable;
+                saveExecutableItem.Visible = exportable;
+            };
             menu.Opening += new System.ComponentModel.CancelEventHandler(OnContextMenuOpening);
             ResultGrid.ContextMenuStrip = menu;
             // Tag points back to the grid, as with result tab menus, so the shared handlers can
