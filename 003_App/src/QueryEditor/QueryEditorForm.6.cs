@@ -36,10 +36,9 @@ namespace QueryEditor
             if (LastSaveTime > DateTime.MinValue && WinSqlPref.GetInstance().AutoReconnectInterval > 0)
             {
                 var elapsed = DateTime.Now - LastSaveTime;
-                // TimeSpan.Seconds is only the seconds part (0-59), not the whole span, so an idle
-                // time of 2 minutes 5 seconds counts as 5 here; the reconnect fires only when that
-                // seconds part alone exceeds the interval.
-                if (elapsed.Seconds > WinSqlPref.GetInstance().AutoReconnectInterval)
+                // The whole idle span in seconds is compared with the interval; the reconnect
+                // fires only when it exceeds the interval.
+                if (elapsed.TotalSeconds > WinSqlPref.GetInstance().AutoReconnectInterval)
                 {
                     LogMessage(WinSQL.Properties.Strings.Reconnecting + LazyStringTable.BSz());
                     Logger.A(LazyStringTable.BsQ());
