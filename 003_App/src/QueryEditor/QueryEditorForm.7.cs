@@ -152,10 +152,10 @@ namespace QueryEditor
 					}
 				}
 			}
-			// With no selection the whole editor text is replaced. Otherwise only the selection is
-			// replaced, so the source should be the selection too, which depends on GetSqlText's
-			// mode.
-			if (sqlEditor.SelectedText.Length == 0)
+			// With no selection, or when GetSqlText returned the whole text, the whole editor text
+			// is replaced. Otherwise only the selection is replaced, since the source was the
+			// selection too.
+			if (sqlEditor.SelectedText.Length == 0 || SelectedFormat != 1)
 			{
 				sqlEditor.Text = result.ToString();
 			}
@@ -912,7 +912,14 @@ namespace QueryEditor
 		{
 			string sql = GetSqlText();
 			sql = EnsureConnection().GetNativeSql(sql);
-			sqlEditor.ReplaceSelection(sql);
+			if (sqlEditor.SelectedText.Length == 0 || SelectedFormat != 1)
+			{
+				sqlEditor.Text = sql;
+			}
+			else
+			{
+				sqlEditor.ReplaceSelection(sql);
+			}
 		}
 
 		/// <summary>
@@ -966,7 +973,7 @@ namespace QueryEditor
 			}
 			int rowIndex = grid.CurrentRow.Index;
 			// The row under the mouse takes precedence over the current row when they differ.
-			if (hit != null && hit.RowIndex != rowIndex)
+			if (hit != null && hit.RowIndex >= 0 && hit.RowIndex != rowIndex)
 			{
 				rowIndex = hit.RowIndex;
 			}
