@@ -175,7 +175,8 @@ namespace QueryEditor
 
 		/// <summary>
 		/// Rebuilds the editor text line by line, adding or stripping the comment prefix, and
-		/// replaces the current selection with the result. Empty text does nothing.
+		/// replaces the text GetSqlText read (the selection or the whole text) with the result.
+		/// Empty text does nothing.
 		/// </summary>
 		public void ToggleLineComments2(bool comment)
 		{
@@ -217,7 +218,14 @@ namespace QueryEditor
 			// appended.
 			int length = stringBuilder.Length - Logger.Ma.Length;
 			stringBuilder.Length = length;
-			this.sqlEditor.ReplaceSelection(stringBuilder.ToString());
+			if (this.sqlEditor.SelectedText.Length == 0 || this.SelectedFormat != 1)
+			{
+				this.sqlEditor.Text = stringBuilder.ToString();
+			}
+			else
+			{
+				this.sqlEditor.ReplaceSelection(stringBuilder.ToString());
+			}
 		}
 
 		/// <summary>
@@ -676,13 +684,13 @@ namespace QueryEditor
 			}
 			if (word.Length > 0)
 			{
-				// If the typed word is qualified but the chosen text is not, only the part from
-				// the dot onward is replaced. For a word "t.co", that is 4 - 1 = 3 characters back
+				// If the typed word is qualified but the chosen text is not, only the part after
+				// the dot is replaced. For a word "t.co", that is 4 - 1 - 1 = 2 characters back
 				// from the caret.
 				if (word.IndexOf('.') >= 0 && text.IndexOf('.') == -1)
 				{
-					this.sqlEditor.SelectionStart = currentPos - (word.Length - word.IndexOf('.'));
-					this.sqlEditor.SelectionEnd = this.sqlEditor.SelectionStart + (word.Length - word.IndexOf('.'));
+					this.sqlEditor.SelectionStart = currentPos - (word.Length - word.IndexOf('.') - 1);
+					this.sqlEditor.SelectionEnd = this.sqlEditor.SelectionStart + (word.Length - word.IndexOf('.') - 1);
 				}
 				else
 				{
