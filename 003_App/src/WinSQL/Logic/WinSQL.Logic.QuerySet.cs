@@ -104,7 +104,7 @@ namespace WinSQL.Logic
 				(!onlyIfOld || !(LastModified > File.GetLastAccessTime(FileName))) &&
 				FileHelper.A(FileName, out var text, -1)) {
 				Query = text;
-				return false;
+				return true;
 			}
 
 			return false;
