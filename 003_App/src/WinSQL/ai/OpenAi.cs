@@ -670,16 +670,23 @@ namespace WinSQL.ai
                 _lastRequestTime = DateTime.Now;
 
                 // Make HTTP request
-                var httpResponse = MakeHttpRequest(GetBaseUrl(), requestBody, out var statusCode);
-
-                // When the chat is not saved, the user message was added only so it would go into
-                // this body. It is removed again whether the call succeeded or not, which leaves
-                // the history as it was before the call.
-                if (!saveChat)
+                string httpResponse;
+                int statusCode;
+                try
                 {
-                    // The removal happens after MakeHttpRequest. If that call throws, the catch
-                    // below is reached first and the user message stays in the history.
-                    ConversationHistory.RemoveAt(ConversationHistory.Count - 1);
+                    httpResponse = MakeHttpRequest(GetBaseUrl(), requestBody, out statusCode);
+                }
+                finally
+                {
+                    // When the chat is not saved, the user message was added only so it would go into
+                    // this body. It is removed again whether the call succeeded or not, which leaves
+                    // the history as it was before the call.
+                    if (!saveChat)
+                    {
+                        // The removal also runs when MakeHttpRequest throws, before the catch
+                        // below is reached.
+                        ConversationHistory.RemoveAt(ConversationHistory.Count - 1);
+                    }
                 }
 
                 // Save response for debugging
