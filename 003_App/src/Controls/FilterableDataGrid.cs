@@ -1371,12 +1371,10 @@ namespace Controls {
                 if (SortClickEnabled) {
                     bool isTopLeft = mouseLocation.Y > 1 && mouseLocation.Y < 10 && mouseLocation.X < 10;
                     if (isTopLeft) {
-                        // ColumnFlags is indexed here with the display column, unlike IsFlagSet,
-                        // which maps it to a data index first.
-                        if ((ColumnFlags[e.ColumnIndex] & MarkerSecondary) == MarkerSecondary) {
+                        if (IsFlagSet(e.ColumnIndex, MarkerSecondary)) {
                             NavigateForeignKey(false, e);
                             w = true;
-                        } else if ((ColumnFlags[e.ColumnIndex] & MarkerPrimary) == MarkerPrimary) {
+                        } else if (IsFlagSet(e.ColumnIndex, MarkerPrimary)) {
                             NavigateForeignKey(true, e);
                             w = true;
                         }
