@@ -48,9 +48,11 @@ namespace Dialogs
             var data = new TabularData();
             headers.Clear();
             queryBundle = new QueryBundle();
-            // The returned error text is ignored; on failure the column count stays at the
-            // default.
-            data.DeserializeFromDisk(g, headers, queryBundle);
+            // The returned error text is passed back to the caller on failure.
+            var error = data.DeserializeFromDisk(g, headers, queryBundle);
+            if (error != null) {
+                return error;
+            }
             columnCount = data.GetColCount();
             columns = h;
             for (int r = 0; r < data.GetRowCount(); r++) {
@@ -117,9 +119,7 @@ namespace Dialogs
                 }
             }
             data.FlushDataBuffers();
-            // The result of SerializeToDisk is discarded, so this always reports true.
-            data.SerializeToDisk(queryBundle, g, headers);
-            return true;
+            return data.SerializeToDisk(queryBundle, g, headers);
         }
 
         /// <summary>
