@@ -165,6 +165,7 @@ namespace Controls
             // Rebinding replaces all earlier columns, so a new result set with fewer columns
             // leaves none behind.
             Columns.Clear();
+            ColumnHeadersVisible = false;
             for (int i = 0; i < dataSet.GetColumnCount(); i++)
             {
                 DataGridViewTextBoxColumn dgvTbc = new DataGridViewTextBoxColumn()
