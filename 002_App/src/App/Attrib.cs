@@ -290,7 +290,7 @@ namespace App
             v.Append(StringTable.GetString293());
             v.Append(StringTable.GetString294()).Append(TableName).Append(StringTable.GetString295()).Append(SchemaName).Append(StringTable.GetString296());
             v.Append(StringTable.GetString297());
-            foreach (DBColumn col in Columns)
+            foreach (DBColumn col in LoadColumns(catalog) ?? new List<DBColumn>())
             {
                 v.Append(col.PrintAsXml());
             }
