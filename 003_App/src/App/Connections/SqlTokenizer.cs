@@ -63,7 +63,7 @@ namespace App.Connections {
         // position that splits the line text into the part before and the part after it
         private int splitIndex;
 
-        // start index of the command prefix in the line text
+        // start index, in the line text, of the text after the command prefix
         private int commandOffset;
 
         // store quote char used to enclose identifiers or strings
@@ -567,8 +567,8 @@ namespace App.Connections {
         }
 
         /// <summary>
-        /// Removes everything up to the last command prefix before the caret and records where that
-        /// prefix starts. Empty or null text keeps commandOffset at 0.
+        /// Removes everything up to the last command prefix before the caret and records where the
+        /// text after it starts. Empty or null text keeps commandOffset at 0.
         /// </summary>
         private string StripCommandPrefix(string q, int pos) {
             if (string.IsNullOrEmpty(q)) {
@@ -583,9 +583,9 @@ namespace App.Connections {
             if (cqUserSettings.IsCached) {
                 commandOffset = q2.LastIndexOf(LazyStringTable.j() + cqUserSettings.Text + LazyStringTable.j(),
                     cqUserSettings.PreserveCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
-                // With the wrapped pattern the cut is moved back two characters from the end of
-                // Text.
-                prefix = -2;
+                // The wrapped pattern has a separator on each side of Text, so the command begins
+                // after both of them.
+                prefix = 2 * LazyStringTable.j().Length;
             }
             else {
                 commandOffset = q2.LastIndexOf(cqUserSettings.Text,
@@ -600,7 +600,8 @@ namespace App.Connections {
             }
 
             // PC CODE - REMOVE
-            return q.Substring(commandOffset + cqUserSettings.Text.Length + prefix);
+            commandOffset += cqUserSettings.Text.Length + prefix;
+            return q.Substring(commandOffset);
         }
 
         #endregion
