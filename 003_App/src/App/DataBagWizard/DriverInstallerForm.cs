@@ -302,9 +302,10 @@ namespace App.DataBagWizard {
 				string Dest = FileHelper.GetDriverFolder(true);
 
 				try {
-					// ExtractToDirectory throws if a target file already exists; that case lands
-					// in the catch below.
-					System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, Dest);
+					// Existing files are overwritten; a failed extraction lands in the catch below.
+					if (FileHelper.ExtractZipArchive(zipPath, Dest) != 1) {
+						throw new System.IO.IOException(zipPath);
+					} // if
 
 					// reget drivers.
 					var OM = new DriverRegistry();
