@@ -666,14 +666,14 @@ namespace QueryEditor
                 else if (ret.StatusCode == -2)
                 {
                     FreeStatement(hstmt);
-                    break;
+                    return;
                 }
                 else if (ret.StatusCode == -1)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.KeyFetchFailed() + ret.DisplayName);
-                    break;
+                    return;
                 }
 
                 FkField fk = new FkField
@@ -744,12 +744,14 @@ namespace QueryEditor
                 else if (ret.StatusCode == -2)
                 {
                     FreeStatement(hstmt);
+                    hstmt = IntPtr.Zero;
                     break;
                 }
                 else if (ret.StatusCode == -1)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
+                    hstmt = IntPtr.Zero;
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.KeyFetchFailed() + ret.DisplayName);
                     break;
                 }
@@ -764,7 +766,10 @@ namespace QueryEditor
                 mainTable.AddPrimaryKey(pk);
             }
 
-            FreeStatement(hstmt);
+            if (hstmt != IntPtr.Zero)
+            {
+                FreeStatement(hstmt);
+            }
 
             // Unique indexes are added even after the driver's primary keys, so key columns can
             // come from both sources.
@@ -1213,12 +1218,14 @@ namespace QueryEditor
                     else if (ret.StatusCode == -2)
                     {
                         FreeStatement(hstmt);
+                        hstmt = IntPtr.Zero;
                         throw new OdbcException(LazyStringTable.StatisticsFetchFailed());
                     }
                     else if (ret.StatusCode == -1)
                     {
                         CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                         FreeStatement(hstmt);
+                        hstmt = IntPtr.Zero;
                         throw new OdbcException(LazyStringTable.StatisticsFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
                     }
 
@@ -1289,7 +1296,10 @@ namespace QueryEditor
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.IndexReadFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ee.Message + LazyStringTable.IndexReadStep() + execution_PC.ToString());
             }
 
-            FreeStatement(hstmt);
+            if (hstmt != IntPtr.Zero)
+            {
+                FreeStatement(hstmt);
+            }
             return list;
         }
 
