@@ -126,6 +126,11 @@ namespace App.Tests
             ai.AddConfigParameter(OpenAi.OpenAiBaseUrlConfigKey, url + "/v1/chat/completions");
             Assert.False(ai.SubmitRequest("s", "q", 10, 0.1f, false).IsError);
             Assert.Equal(0, ai.GetConversationHistoryCount());
+
+            // Also when nothing answers at the endpoint, so the request fails before any reply.
+            ai.AddConfigParameter(OpenAi.OpenAiBaseUrlConfigKey, "http://127.0.0.1:1/v1/chat/completions");
+            Assert.True(ai.SubmitRequest("s", "q", 10, 0.1f, false).IsError);
+            Assert.Equal(0, ai.GetConversationHistoryCount());
         }
 
         // The chosen provider's settings survive in the encrypted AI configuration file.

@@ -117,6 +117,8 @@ namespace App.Tests
             // finds none: the grid stays without a table, and a double-click on a row (HandleGridClick) only says that
             // the result set is read-only. The test goes on from there with the grid such a run would give.
             Assert.Empty(new App.Connections.ScriptParser("select id, name from e4b_s.e4b_rows").ParseSourceTables(true));
+            // The name it reads a table by keeps its underscore.
+            Assert.Equal("e4b_rows", new App.Connections.ScriptParser().ParseTableReference("e4b_rows").Name);
             var result = new global::Dialogs.ResultTable();
             var columns = new System.Collections.Generic.List<WinSQL.Logic.DBColumn>();
             result.SetQueryBundle(new WinSQL.Logic.QueryBundle("select id, name from e4b_s.e4b_rows order by id"));

@@ -52,6 +52,14 @@ namespace App.Tests
             Assert.Equal("select 1", batch.GetSegment(0).Trim());
             Assert.Equal("select 'go' as go", batch.GetSegment(1).Trim());
             Assert.Equal("select 3", batch.GetSegment(2).Trim());
+
+            // Read from a file with ";" ending statements: two on one line stay apart from the next line's.
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "select 1; select 2;\nselect 3;\n");
+            Assert.True(batch.Open(file));
+            Assert.Equal(new[] { "select 1", "select 2", "select 3" }, batch.ReadLines(new App.History.DialectInfo { Text = ";" }).Select(s => s.Trim()));
+            batch.Close();
+            System.IO.File.Delete(file);
         }
 
         // Sorting the result grid: a numeric sort orders 9 before 10, clicking the same column

@@ -135,6 +135,20 @@ namespace App.Tests
             Assert.Equal(runner.GetProgress().RowsWritten.ToString(), count.GetCell(0, 0));
             Assert.Equal("0", count.GetCell(0, 0));
             Assert.NotEqual(string.Empty, LogRecorder.GetInstance().GetErrors());
+
+            // A fixed-width file is cut by the wizard's position grid (RangeGrid): one 8-character field
+            // over a longer, an exact, a shorter and an empty line.
+            RangeGrid positions = new RangeGrid();
+            positions.ResetWithLimit(8);
+            ResultTable cut = positions.BuildResultTable(new List<string> { "abcdefghi", "abcdefgh", "abcdefg", string.Empty });
+            Assert.Equal(new[] { "abcdefgh", "abcdefgh", "abcdefg", string.Empty }, Enumerable.Range(0, 4).Select(row => cut.GetCell(0, row)));
+
+            // The wizard's preview of an empty file (no sample lines) is one empty column.
+            using (ImportWizardForm wizard = new ImportWizardForm(null, new List<TableInfo>(), db, null, null, null))
+            {
+                object preview = typeof(ImportWizardForm).GetMethod("ParseLines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(wizard, new object[] { new List<string>(), ",", "\"" });
+                Assert.Equal(1, ((ResultTable)preview).GetColumnCount());
+            }
         }
 
         // Job 33: the export wizard hands TableExporter a settings file (CreateSettings, then Export). The settings'
@@ -198,6 +212,24 @@ namespace App.Tests
             Assert.Throws<FormatException>(() => document.Print());
         }
 
+        // The catalog report (TablePrinter, as "Print catalog" drives it) with no tables, views or procedures picked
+        // is its cover page alone: a stage with nothing to print is passed over, so no page holds only the footer.
+        [Fact]
+        public void CatalogReportWithNothingPickedIsTheCoverAlone()
+        {
+            PrintOptions options = new PrintOptions { tables = new List<TableInfo>(), selectedTables = new List<TableInfo>(), relationships = new List<ProcedureInfo>(), Connection = Connect(), connectionName = "AppTest" };
+            TablePrinter printer = new TablePrinter();
+            System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(TablePrinter).GetField("model", field).SetValue(printer, options);
+            PrintDocument document = (PrintDocument) typeof(TablePrinter).GetField("document", field).GetValue(printer);
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+
+            document.Print();
+
+            Assert.Single(preview.GetPreviewPageInfo());
+        }
+
         // Jobs 18 and 38: opening a result in Excel and reading a workbook go through Excel's COM automation, which
         // Mono refuses; Open reports it as text and ReadSheets as an exception with that text.
         [Fact]
@@ -231,6 +263,32 @@ namespace App.Tests
             {
                 Assert.Contains(column.ColumnName, script);
             }
+        }
+
+        // Job 25: a column of a listed table gets the target database's type of its family (DatabaseAdapter
+        // .FindDataTypeForFamily), by the family's type code where no type has the preferred name. With the types as
+        // SQL Server's driver lists them (its timestamp is a binary type), a date, float, integer or long text column
+        // is not made binary.
+        [Fact]
+        public void ColumnFamilyGetsTheTargetsTypeOfThatFamily()
+        {
+            Database3 db = App.Connections.AppContext.CreateDatabase(App.Connections.AppContext.CachingMode.Odbc);
+            var types = new List<DBDataType>
+            {
+                new DBDataType { TypeName = "binary", Datatype = -2 },
+                new DBDataType { TypeName = "timestamp", Datatype = -2 },
+                new DBDataType { TypeName = "varbinary", Datatype = -3 },
+                new DBDataType { TypeName = "ntext", Datatype = -10 },
+                new DBDataType { TypeName = "int", Datatype = 4 },
+                new DBDataType { TypeName = "float", Datatype = 6 },
+                new DBDataType { TypeName = "datetime", Datatype = 93 }
+            };
+            typeof(DatabaseAdapter).GetField("DataTypes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(db, types);
+
+            Assert.Equal("datetime", db.FindDataTypeForFamily(DataTypeFamily.DtfDateTime).TypeName);
+            Assert.Equal("float", db.FindDataTypeForFamily(DataTypeFamily.DtfFloat).TypeName);
+            Assert.Equal("int", db.FindDataTypeForFamily(DataTypeFamily.DtfInteger).TypeName);
+            Assert.Equal("ntext", db.FindDataTypeForFamily(DataTypeFamily.DtfLongVarChar).TypeName);
         }
 
         // Job 35: the export-to-text forms hand ExportRunner the catalog's tables; it selects each by its qualified

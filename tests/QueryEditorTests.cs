@@ -67,6 +67,13 @@ namespace App.Tests
                 Assert.Equal("2", history.GetCell(5, 0));
                 Assert.Equal("select 1 as a", history.GetCell(2, 1));
                 Assert.Equal(2, Get<global::Dialogs.QueryHistoryGrid>(editor, "SearchOptions").RowCount);
+
+                // Deleting the history removes the file it is saved to and loaded from.
+                string file = System.IO.Path.Combine(App.Core.FileHelper.GetDataFolder(), "h13" + Resources2.LazyStringTable.GetString5191());
+                System.IO.Directory.CreateDirectory(App.Core.FileHelper.GetDataFolder());
+                System.IO.File.WriteAllText(file, "");
+                history.DeleteHistoryFile("h13");
+                Assert.False(System.IO.File.Exists(file));
             }
         }
 
@@ -138,6 +145,21 @@ namespace App.Tests
                 {
                     Assert.Throws<ArgumentOutOfRangeException>(() => editor.SetResultsToGrid(null, EventArgs.Empty));
                 }
+            }
+        }
+
+        // Completion on a qualified word: a bare column chosen for "t.co" replaces only the part after the dot, so the
+        // alias and its dot stay. What InsertCompletion appends (LazyStringTable.L()) is hidden and reads as blanks.
+        [Fact]
+        public void CompletionAfterAliasKeepsTheDot()
+        {
+            using (QueryEditorForm editor = EditorWindow.Open())
+            {
+                var sql = Get<ScintillaNET.Scintilla>(editor, "sqlEditor");
+                sql.Text = "select t.co";
+                sql.GotoPosition(sql.TextLength);
+                editor.InsertCompletion("col");
+                Assert.StartsWith("select t.col", sql.Text);
             }
         }
 

@@ -96,6 +96,22 @@ namespace App.Tests
             }
         }
 
+        // A schema diff saved with a source schema and no target schema, opened again on its connection page
+        // (ConnectionPanel, with no connection made) and saved: the source schema is kept, and the empty target list
+        // saves as no schema.
+        [Fact]
+        public void TheConnectionPageKeepsTheSavedSchema()
+        {
+            var comparer = new SchemaComparer();
+            Set(comparer, "TargetFilter", schema + "_a");
+            using (var page = new App.Editing2.ConnectionPanel(true))
+            {
+                page.LoadSettings(comparer);
+                page.SaveSettings();
+            }
+            Assert.Equal(schema + "_a", Get(comparer, "TargetFilter"));
+        }
+
         [Fact]
         public void TheDataDiffReportShowsTheChangedRowOnly()
         {
