@@ -8,21 +8,21 @@ namespace App.Editing
     /// </summary>
     public sealed class LayerBlender
     {
-        private QueryEditor.fF source = null;
-        private aM target = null;
-        private QueryEditor.fF overlay = null;
+        private QueryEditor.LayerPane source = null;
+        private PaneGroup target = null;
+        private QueryEditor.LayerPane overlay = null;
         /// <summary>
-        /// Until ConfigureTarget runs, target and overlay stay null with blend mode ad.bx and
+        /// Until ConfigureTarget runs, target and overlay stay null with blend mode BlendMode.Normal and
         /// amount 0.5.
         /// </summary>
-        private ad blendMode = ad.bx;
+        private BlendMode blendMode = BlendMode.Normal;
         private double blendAmount = 0.5;
         /// <summary>
         /// Defaults to false, so a layer whose mask was never configured reports not visible.
         /// </summary>
         private bool visible = false;
-        private QueryEditor.fF mask = null;
-        private ad filter = ad.bx;
+        private QueryEditor.LayerPane mask = null;
+        private BlendMode filter = BlendMode.Normal;
         private double threshold = 0.5;
         /// <summary>
         /// All three regions start as Rectangle.Empty until SetRegions is called.
@@ -31,27 +31,27 @@ namespace App.Editing
         private Rectangle clipArea = Rectangle.Empty;
         private Rectangle margin = Rectangle.Empty;
 
-        internal LayerBlender(QueryEditor.fF source)
+        internal LayerBlender(QueryEditor.LayerPane source)
         {
             this.source = source;
         }
 
-        public QueryEditor.fF GetSource()
+        public QueryEditor.LayerPane GetSource()
         {
             return this.source;
         }
 
-        public aM GetTarget()
+        public PaneGroup GetTarget()
         {
             return this.target;
         }
 
-        public QueryEditor.fF GetOverlay()
+        public QueryEditor.LayerPane GetOverlay()
         {
             return this.overlay;
         }
 
-        public ad GetBlendMode()
+        public BlendMode GetBlendMode()
         {
             return this.blendMode;
         }
@@ -66,12 +66,12 @@ namespace App.Editing
             return this.visible;
         }
 
-        public QueryEditor.fF GetMask()
+        public QueryEditor.LayerPane GetMask()
         {
             return this.mask;
         }
 
-        public ad GetFilter()
+        public BlendMode GetFilter()
         {
             return this.filter;
         }
@@ -100,7 +100,7 @@ namespace App.Editing
         /// Assigns all four values together with no range or null check, so a caller must pass
         /// every one, even to change only the amount.
         /// </summary>
-        internal void ConfigureTarget(aM target, QueryEditor.fF overlay, ad blendMode, double blendAmount)
+        internal void ConfigureTarget(PaneGroup target, QueryEditor.LayerPane overlay, BlendMode blendMode, double blendAmount)
         {
             this.target = target;
             this.overlay = overlay;
@@ -111,7 +111,7 @@ namespace App.Editing
         /// <summary>
         /// Visibility is set here with the mask, not separately.
         /// </summary>
-        internal void ConfigureMask(bool visible, QueryEditor.fF mask, ad filter, double threshold)
+        internal void ConfigureMask(bool visible, QueryEditor.LayerPane mask, BlendMode filter, double threshold)
         {
             this.visible = visible;
             this.mask = mask;

@@ -4,7 +4,7 @@ namespace App.Editing
     /// The group of panes a layer is combined into (the target of LayerBlender.ConfigureTarget).
     /// LayerBlender only keeps and hands back a reference to it.
     /// </summary>
-    public class aM
+    public class PaneGroup
     {
     }
 }

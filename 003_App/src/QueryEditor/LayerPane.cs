@@ -4,7 +4,7 @@ namespace QueryEditor
     /// A pane a layer stands on: the source, overlay and mask of App.Editing.LayerBlender.
     /// LayerBlender only keeps and hands back references to it.
     /// </summary>
-    public class fF
+    public class LayerPane
     {
     }
 }
