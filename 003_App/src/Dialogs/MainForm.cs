@@ -29,7 +29,7 @@ using ServerKind = Data.Generation.LicenseEdition;
 
 namespace Dialogs
 {
-	public class MainForm : Form, ICatalogEvents, El
+	public class MainForm : Form, ICatalogEvents, IRemoteMessageListener
 	{
 		public MainForm()
 		{

@@ -20,7 +20,7 @@ namespace Data.Generation
         private const int TimeToLive = 3;
 
         internal string lastError;
-        private readonly El listener;
+        private readonly IRemoteMessageListener listener;
         internal void Start2()
         {
             Thread thread = new Thread(ReceiveLoop);

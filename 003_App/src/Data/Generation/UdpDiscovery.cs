@@ -28,13 +28,13 @@ namespace Data.Generation
         private Thread receiveThread;
         private readonly UdpClient udpClient;
         private IAsyncResult pendingReceive;
-        private readonly El listener;
+        private readonly IRemoteMessageListener listener;
 
         /// <summary>
         /// Binding can fail when the port is in use; the object then stays usable but every send
         /// and receive step returns at once.
         /// </summary>
-        internal UdpDiscovery(El messageListener)
+        internal UdpDiscovery(IRemoteMessageListener messageListener)
         {
             listener = messageListener;
             try
