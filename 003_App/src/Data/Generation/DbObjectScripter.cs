@@ -21,15 +21,15 @@ namespace Data.Generation
         public const string ProcedureType = "PR";
         public TableInfo targetTable;
         private int lastReadResult;
-        private bs targetStatus;
+        private TargetStatus targetStatus;
 
         /// <summary>
         /// Finds the comment table by name, first among tables then views, and caches the outcome
         /// until SetTarget resets it.
         /// </summary>
-        public bs ResolveTarget(Database3 database, System.Collections.Generic.List<TableInfo> tables, System.Collections.Generic.List<TableInfo> views)
+        public TargetStatus ResolveTarget(Database3 database, System.Collections.Generic.List<TableInfo> tables, System.Collections.Generic.List<TableInfo> views)
         {
-            if (targetStatus != bs.ja)
+            if (targetStatus != TargetStatus.ja)
             {
                 return targetStatus;
             }
@@ -37,7 +37,7 @@ namespace Data.Generation
             // again; views must not be null.
             if (tables == null)
             {
-                return bs.JZ;
+                return TargetStatus.JZ;
             }
             foreach (TableInfo table in tables)
             {
@@ -61,12 +61,12 @@ namespace Data.Generation
             if (targetTable == null)
             {
                 // Caches "not found" but returns another status value on this first call.
-                targetStatus = bs.Jz;
-                return bs.JZ;
+                targetStatus = TargetStatus.Jz;
+                return TargetStatus.JZ;
             }
             targetTable.LoadColumns(database);
             // The status depends on whether the found table has the expected column.
-            targetStatus = targetTable.FindColumn(LazyStringTable.ue()) == null ? bs.JB : bs.Jy;
+            targetStatus = targetTable.FindColumn(LazyStringTable.ue()) == null ? TargetStatus.JB : TargetStatus.Jy;
             return targetStatus;
         }
 
@@ -118,7 +118,7 @@ namespace Data.Generation
 
         public void SetTarget(TableInfo table)
         {
-            targetStatus = bs.ja;
+            targetStatus = TargetStatus.ja;
             targetTable = table;
         }
 

@@ -5,7 +5,7 @@ namespace Data.Generation
     /// JZ = not found or no table list, Jz = not found (kept), JB = found without the expected
     /// column, Jy = found with it.
     /// </summary>
-    public enum bs
+    public enum TargetStatus
     {
         ja,
         JZ,
