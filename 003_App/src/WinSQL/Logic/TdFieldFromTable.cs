@@ -12,9 +12,9 @@ namespace WinSQL.Logic
 
 		public string FieldName;
 
-		public override bo GetFieldInfoType()
+		public override FieldValueSource GetFieldInfoType()
 		{
-			return bo.Jl;
+			return FieldValueSource.Jl;
 		}
 
 		public override object GenerateData(int maxLength, int minLength, int rowNumber)

@@ -37,9 +37,9 @@ namespace WinSQL.Logic
 			Family = family;
 		}
 
-		public virtual bo GetFieldInfoType()
+		public virtual FieldValueSource GetFieldInfoType()
 		{
-			return bo.Jm;
+			return FieldValueSource.Jm;
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ namespace WinSQL.Logic
 	/// How a test-data field gets its values: Jm random values of the column's type, Jl values
 	/// taken from a column of another table, Jn no value (the database fills the column).
 	/// </summary>
-	public enum bo
+	public enum FieldValueSource
 	{
 		Jm,
 		Jl,
