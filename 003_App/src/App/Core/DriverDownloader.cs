@@ -6,13 +6,11 @@ namespace App.Core
     /// </summary>
     public class DriverDownloader
     {
-        public bool Mg;
-        public int MG;
-        public string Mh;
-        public long MH;
+        public bool Completed;
+        public int Progress;
+        public string ErrorMessage;
+        public long TotalBytes;
 
-        public int Progress => MG;
 
-        public bool Completed => Mg;
     }
 }

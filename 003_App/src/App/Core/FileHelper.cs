@@ -358,15 +358,15 @@ namespace App.Core {
             s.DownloadFileCompleted += (m, n) => {
                 if (r != null) {
                     if (n.Error != null) {
-                        r.Mh = n.Error.Message;
+                        r.ErrorMessage = n.Error.Message;
                     }
-                    r.Mg = true;
+                    r.Completed = true;
                 }
             };
             s.DownloadProgressChanged += (m, n) => {
                 if (r != null) {
-                    r.MH = n.TotalBytesToReceive;
-                    r.MG = n.ProgressPercentage;
+                    r.TotalBytes = n.TotalBytesToReceive;
+                    r.Progress = n.ProgressPercentage;
                 }
             };
             s.DownloadFileAsync(t, q);
