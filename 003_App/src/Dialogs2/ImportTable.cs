@@ -24,20 +24,20 @@ namespace Dialogs2
 
         internal string GetFullPath()
         {
-            return Path.Combine(Jf, JF);
+            return Path.Combine(Folder, EntryName);
         }
 
         internal ObjectKind GetKind()
         {
-            // The first character of Je picks the kind; empty or unknown values fall back to the
+            // The first character of KindCode picks the kind; empty or unknown values fall back to the
             // same default as an unmatched letter.
-            if (string.IsNullOrEmpty(Je))
+            if (string.IsNullOrEmpty(KindCode))
             {
                 return ObjectKind.HH;
             }
             else
             {
-                switch (Je[0])
+                switch (KindCode[0])
                 {
                     case 'R':
                         return ObjectKind.Hg;
@@ -56,7 +56,7 @@ namespace Dialogs2
         internal string[] ParseColumns()
         {
             // Null, empty or all-whitespace column text yields null rather than an empty array.
-            if (string.IsNullOrEmpty(Jd) || Jd.Trim().Length == 0)
+            if (string.IsNullOrEmpty(ColumnNames) || ColumnNames.Trim().Length == 0)
             {
                 return null;
             }
@@ -65,7 +65,7 @@ namespace Dialogs2
                 string fallback = LazyStringTable.aye();
                 char[] separators = new char[] { ',' };
                 char[] dots = new char[] { '.' };
-                string [] names = Jd.Split (separators);
+                string [] names = ColumnNames.Split (separators);
                 // Each comma-separated entry keeps the text between its parentheses; with three
                 // dot parts the middle one wins, with two the first, otherwise the fallback name.
                 // For example "x(a.b.c)" gives "b".
@@ -122,11 +122,11 @@ namespace Dialogs2
         {
             // Names of seven characters or fewer come back unchanged, so short names are never cut
             // to empty.
-            if (!(JF.Length > 7))
+            if (!(EntryName.Length > 7))
             {
-                return JF;
+                return EntryName;
             }
-            else return JF.Substring(7);
+            else return EntryName.Substring(7);
         }
 
         /// <summary>
@@ -134,13 +134,13 @@ namespace Dialogs2
         /// </summary>
         internal string GetKindLabel()
         {
-            if (string.IsNullOrEmpty(Je))
+            if (string.IsNullOrEmpty(KindCode))
             {
                 return LazyStringTable.awB();
             }
             else
             {
-                switch (Je[0])
+                switch (KindCode[0])
                 {
                     case 'R':
                         return LazyStringTable.qg();
@@ -167,10 +167,10 @@ namespace Dialogs2
                     return tableName;
                 }
                 ExportJob job = new ExportJob();
-                ImportSettings settings = job.LoadFile(database, Path.Combine(Jf, JF));
+                ImportSettings settings = job.LoadFile(database, Path.Combine(Folder, EntryName));
                 if (settings == null)
                 {
-                    Logger.A(Logger.LogLevel.Error2, LazyStringTable.ayf() + JF);
+                    Logger.A(Logger.LogLevel.Error2, LazyStringTable.ayf() + EntryName);
                     return LazyStringTable.E();
                 }
                 // sourceTableName is set only here, so GetQuotedTableName needs a prior successful
@@ -198,10 +198,10 @@ namespace Dialogs2
         /// </summary>
         internal void A(DatabaseObject entry)
         {
-            Je = entry.Je;
-            JF = entry.JF;
-            Jf = entry.Jf;
-            Jd = entry.Jd;
+            KindCode = entry.KindCode;
+            EntryName = entry.EntryName;
+            Folder = entry.Folder;
+            ColumnNames = entry.ColumnNames;
             sortKey = entry.sortKey;
         }
     }

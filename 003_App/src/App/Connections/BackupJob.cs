@@ -306,7 +306,7 @@ namespace App.Connections
 		/// </summary>
 		internal bool ItemFileExists(ImportTable item)
 		{
-			string text = Path.Combine(this.GetProjectDirectory(), item.JF);
+			string text = Path.Combine(this.GetProjectDirectory(), item.EntryName);
 			return File.Exists(text) || this.ItemFileExists((DatabaseObject)item);
 		}
 

@@ -40,7 +40,7 @@ namespace App.Connections
 		public void AddFile(string file, char kind, string extra)
 		{
 			string entryName = kind + "_" + (pending.Count + 1).ToString("D5") + Path.GetFileName(file);
-			pending.Add(new DatabaseObject { Je = kind.ToString(), JF = entryName, Jf = file, Jd = extra });
+			pending.Add(new DatabaseObject { KindCode = kind.ToString(), EntryName = entryName, Folder = file, ColumnNames = extra });
 		}
 
 		/// <summary>
@@ -59,9 +59,9 @@ namespace App.Connections
 					StringBuilder list = new StringBuilder();
 					foreach (DatabaseObject item in pending)
 					{
-						zip.CreateEntryFromFile(item.Jf, item.JF);
-						list.Append(item.Je).Append('\t').Append(item.JF).Append('\t')
-							.Append((item.Jd ?? string.Empty).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ')).Append('\n');
+						zip.CreateEntryFromFile(item.Folder, item.EntryName);
+						list.Append(item.KindCode).Append('\t').Append(item.EntryName).Append('\t')
+							.Append((item.ColumnNames ?? string.Empty).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ')).Append('\n');
 					}
 					using (StreamWriter writer = new StreamWriter(zip.CreateEntry(ManifestName).Open(), Encoding.UTF8))
 					{
@@ -103,7 +103,7 @@ namespace App.Connections
 					string[] parts = line.Split('\t');
 					if (parts.Length >= 2)
 					{
-						entries.Add(new DatabaseObject { Je = parts[0], JF = parts[1], Jd = parts.Length > 2 ? parts[2] : string.Empty });
+						entries.Add(new DatabaseObject { KindCode = parts[0], EntryName = parts[1], ColumnNames = parts.Length > 2 ? parts[2] : string.Empty });
 					}
 				}
 				return true;
@@ -197,13 +197,13 @@ namespace App.Connections
 
 		private static string ExtractEntry(ZipArchive zip, string folder, DatabaseObject item, bool overwrite)
 		{
-			ZipArchiveEntry entry = zip.GetEntry(item.JF);
+			ZipArchiveEntry entry = zip.GetEntry(item.EntryName);
 			if (entry == null)
 			{
-				throw new FileNotFoundException(item.JF);
+				throw new FileNotFoundException(item.EntryName);
 			}
-			string path = Path.Combine(folder, item.JF);
-			item.Jf = folder;
+			string path = Path.Combine(folder, item.EntryName);
+			item.Folder = folder;
 			if (overwrite || !File.Exists(path))
 			{
 				entry.ExtractToFile(path, true);

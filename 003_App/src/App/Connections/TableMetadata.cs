@@ -122,11 +122,11 @@ namespace App.Connections {
             string path = FileHelper.N();
             List<DatabaseObject> entries = zipper.ExtractAll(path, true);
             foreach (DatabaseObject entry in entries) {
-                string f = Path.Combine(path, entry.JF);
+                string f = Path.Combine(path, entry.EntryName);
 
                 // The entry name prefix decides which list an entry holds; other entries are
                 // ignored.
-                if (entry.JF.StartsWith(LazyStringTable.po())) {
+                if (entry.EntryName.StartsWith(LazyStringTable.po())) {
                     // A failed read leaves the field null and its bit unset, so the getter returns
                     // null.
                     columns = FileHelper.A(f, new SerializedColumns().GetType(), out string error) as SerializedColumns;
@@ -135,14 +135,14 @@ namespace App.Connections {
                     }
                 }
 
-                if (entry.JF.StartsWith(LazyStringTable.pP())) {
+                if (entry.EntryName.StartsWith(LazyStringTable.pP())) {
                     pkFields = FileHelper.A(f, new SerializedPkFields().GetType(), out string error) as SerializedPkFields;
                     if (pkFields != null) {
                         loadedMask |= PrimaryKeyFlag;
                     }
                 }
 
-                if (entry.JF.StartsWith(LazyStringTable.pp())) {
+                if (entry.EntryName.StartsWith(LazyStringTable.pp())) {
                     fkFields = FileHelper.A(f, new SerializedFkFields().GetType(), out string error) as SerializedFkFields;
                     if (fkFields != null) {
                         loadedMask |= ForeignKeyFlag;

@@ -201,34 +201,34 @@ namespace App.Editing2
             _objectListbox.Items.Clear();
             foreach (DatabaseObject o in _state.a().GetProjectItems())
             {
-                string n = DbLanguage.K + BackupJob.GetCodeLabelFromText(o.Je) + DbLanguage.k;
+                string n = DbLanguage.K + BackupJob.GetCodeLabelFromText(o.KindCode) + DbLanguage.k;
                 // Objects with no type code or a type starting with 'R' are never listed.
-                if (string.IsNullOrEmpty(o.Je) || o.Je[0] == 'R')
+                if (string.IsNullOrEmpty(o.KindCode) || o.KindCode[0] == 'R')
                 {
                 }
                 else
                 {
-                    if (o.Je[0] == 'V' && _restoreViewsCheckBox.Checked == false)
+                    if (o.KindCode[0] == 'V' && _restoreViewsCheckBox.Checked == false)
                         continue;
 
-                    if (o.Je[0] == 'P' && _restoreProceduresCheckBox.Checked == false)
+                    if (o.KindCode[0] == 'P' && _restoreProceduresCheckBox.Checked == false)
                         continue;
 
-                    if (o.Je[0] == 'T' && _restoreTablesCheckBox.Checked == false)
+                    if (o.KindCode[0] == 'T' && _restoreTablesCheckBox.Checked == false)
                         continue;
                     // Image index per type: tables and any unlisted type 57, procedures 63, views
                     // 192.
                     int abc = 57;
-                    switch (o.Je[0])
+                    switch (o.KindCode[0])
                     {
                         case 'T': abc = 57; break;
                         case 'P': abc = 63; break;
                         case 'V': abc = 192; break;
                         default: abc = 57; break;
                     }
-                    // Substring(7) assumes JF is at least seven characters long; shorter values
+                    // Substring(7) assumes EntryName is at least seven characters long; shorter values
                     // throw ArgumentOutOfRangeException.
-                    ListItem obj = new ListItem(n, o.JF.Substring(7), abc, o);
+                    ListItem obj = new ListItem(n, o.EntryName.Substring(7), abc, o);
                     _objectListbox.Items.Add(obj);
                 }
             }

@@ -54,7 +54,7 @@ namespace Data.Generation {
 					continue;
 				}
 
-				var entryName = entry.JF;
+				var entryName = entry.EntryName;
 				if (string.IsNullOrEmpty(entryName)) {
 					continue;
 				}
