@@ -80,7 +80,7 @@ namespace App.Connections
 			{
 				string directoryName = Path.GetDirectoryName(projectFile);
 				PackageFile package = new PackageFile();
-				package.JK = projectFile;
+				package.ArchivePath = projectFile;
 				foreach (TableInfo table in tables)
 				{
 					if (this.CancelRequested)
@@ -294,7 +294,7 @@ namespace App.Connections
 			string text = this.packageFile.Extract(this.projectDirectory, item);
 			if (text == null)
 			{
-				this.ErrorMessage = this.packageFile.Jj;
+				this.ErrorMessage = this.packageFile.ErrorMessage;
 				return false;
 			}
 			return File.Exists(text);
@@ -396,7 +396,7 @@ namespace App.Connections
 
 		internal string GetProjectDirectory()
 		{
-			return Path.GetDirectoryName(this.packageFile.JK);
+			return Path.GetDirectoryName(this.packageFile.ArchivePath);
 		}
 
 		/// <summary>
@@ -408,18 +408,18 @@ namespace App.Connections
 		{
 			this.packageFile = new PackageFile
 			{
-				JK = projectFile
+				ArchivePath = projectFile
 			};
 			if (!this.packageFile.Open())
 			{
-				this.ErrorMessage = this.packageFile.Jj;
+				this.ErrorMessage = this.packageFile.ErrorMessage;
 				return null;
 			}
 			this.projectDirectory = Path.GetDirectoryName(projectFile);
 			string text = this.packageFile.GetManifest();
 			if (text == null)
 			{
-				this.ErrorMessage = this.packageFile.Jj;
+				this.ErrorMessage = this.packageFile.ErrorMessage;
 				return null;
 			}
 			ExportJob job = new ExportJob();

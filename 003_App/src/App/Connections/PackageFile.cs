@@ -10,15 +10,15 @@ namespace App.Connections
 	/// A package of files in one zip archive (backup projects, the catalog cache of a table, test
 	/// data bundles). Files are added with a kind letter and an extra text, and written out by
 	/// Commit; each entry is named by its kind, its number and the file's name (a 7-character
-	/// prefix), and a manifest entry keeps the kind and extra text of every entry. JK is the
-	/// archive's path; a failed step leaves its reason in Jj.
+	/// prefix), and a manifest entry keeps the kind and extra text of every entry. ArchivePath is the
+	/// archive's path; a failed step leaves its reason in ErrorMessage.
 	/// </summary>
 	public class PackageFile
 	{
 		private const string ManifestName = "package.manifest";
 
-		public string JK;
-		public string Jj;
+		public string ArchivePath;
+		public string ErrorMessage;
 
 		private readonly List<DatabaseObject> pending = new List<DatabaseObject>();
 		private List<DatabaseObject> entries;
@@ -30,7 +30,7 @@ namespace App.Connections
 
 		public PackageFile(string path)
 		{
-			JK = path;
+			ArchivePath = path;
 		}
 
 		/// <summary>
@@ -50,11 +50,11 @@ namespace App.Connections
 		{
 			try
 			{
-				if (File.Exists(JK))
+				if (File.Exists(ArchivePath))
 				{
-					File.Delete(JK);
+					File.Delete(ArchivePath);
 				}
-				using (ZipArchive zip = ZipFile.Open(JK, ZipArchiveMode.Create))
+				using (ZipArchive zip = ZipFile.Open(ArchivePath, ZipArchiveMode.Create))
 				{
 					StringBuilder list = new StringBuilder();
 					foreach (DatabaseObject item in pending)
@@ -72,25 +72,25 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				Jj = ex.Message;
+				ErrorMessage = ex.Message;
 				return false;
 			}
 		}
 
 		/// <summary>
-		/// Reads the archive's entries; false (with the reason in Jj) when it cannot be read.
+		/// Reads the archive's entries; false (with the reason in ErrorMessage) when it cannot be read.
 		/// </summary>
 		public bool Open()
 		{
 			try
 			{
 				entries = new List<DatabaseObject>();
-				using (ZipArchive zip = ZipFile.OpenRead(JK))
+				using (ZipArchive zip = ZipFile.OpenRead(ArchivePath))
 				{
 					ZipArchiveEntry list = zip.GetEntry(ManifestName);
 					if (list == null)
 					{
-						Jj = JK + ": " + ManifestName;
+						ErrorMessage = ArchivePath + ": " + ManifestName;
 						return false;
 					}
 					using (StreamReader reader = new StreamReader(list.Open(), Encoding.UTF8))
@@ -110,7 +110,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				Jj = ex.Message;
+				ErrorMessage = ex.Message;
 				return false;
 			}
 		}
@@ -122,7 +122,7 @@ namespace App.Connections
 		{
 			if (manifest == null)
 			{
-				Jj = JK + ": " + ManifestName;
+				ErrorMessage = ArchivePath + ": " + ManifestName;
 			}
 			return manifest;
 		}
@@ -138,7 +138,7 @@ namespace App.Connections
 		}
 
 		/// <summary>
-		/// Extracts every entry into the folder and returns them; null (with the reason in Jj)
+		/// Extracts every entry into the folder and returns them; null (with the reason in ErrorMessage)
 		/// when the archive cannot be read.
 		/// </summary>
 		public List<DatabaseObject> ExtractAll(string folder, bool overwrite)
@@ -149,7 +149,7 @@ namespace App.Connections
 			}
 			try
 			{
-				using (ZipArchive zip = ZipFile.OpenRead(JK))
+				using (ZipArchive zip = ZipFile.OpenRead(ArchivePath))
 				{
 					foreach (DatabaseObject item in entries)
 					{
@@ -160,27 +160,27 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				Jj = ex.Message;
+				ErrorMessage = ex.Message;
 				return null;
 			}
 		}
 
 		/// <summary>
 		/// Extracts one entry into the folder and returns the file's path, or null (with the reason
-		/// in Jj).
+		/// in ErrorMessage).
 		/// </summary>
 		public string Extract(string folder, DatabaseObject item)
 		{
 			try
 			{
-				using (ZipArchive zip = ZipFile.OpenRead(JK))
+				using (ZipArchive zip = ZipFile.OpenRead(ArchivePath))
 				{
 					return ExtractEntry(zip, folder, item, true);
 				}
 			}
 			catch (Exception ex)
 			{
-				Jj = ex.Message;
+				ErrorMessage = ex.Message;
 				return null;
 			}
 		}

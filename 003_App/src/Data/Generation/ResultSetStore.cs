@@ -157,7 +157,7 @@ namespace Data.Generation {
 			}
 
 			var archive = new PackageFile {
-				                 JK = path
+				                 ArchivePath = path
 			                 };
 			archive.AddFile(text + Strings.TQ(), 'c', Strings.E());
 			archive.AddFile(text + Strings.ru(), 'd', Strings.E());
