@@ -87,9 +87,9 @@ namespace Dialogs2
         public string GetMessage()
         {
             stream = new EntryStream(settings.FilePath, true);
-            if (!stream.fM)
+            if (!stream.IsOpen)
             {
-                errorMessage = LazyStringTable.Pw() + settings.FilePath + LazyStringTable.Qv() + stream.fl;
+                errorMessage = LazyStringTable.Pw() + settings.FilePath + LazyStringTable.Qv() + stream.ErrorMessage;
                 return errorMessage;
             }
             else

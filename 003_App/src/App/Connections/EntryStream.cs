@@ -7,13 +7,13 @@ namespace App.Connections
 	/// <summary>
 	/// A binary record file (query history, exported tables, column lists): strings as a length
 	/// and UTF-8 bytes (-1 for null), ints, doubles and bools in fixed size. Every call returns the
-	/// bytes it wrote or read, or -1 when it failed. fM tells whether the file opened; if not, fl
+	/// bytes it wrote or read, or -1 when it failed. IsOpen tells whether the file opened; if not, ErrorMessage
 	/// holds the reason.
 	/// </summary>
 	public class EntryStream
 	{
-		public bool fM;
-		public string fl;
+		public bool IsOpen;
+		public string ErrorMessage;
 
 		private BinaryReader reader;
 		private BinaryWriter writer;
@@ -33,12 +33,12 @@ namespace App.Connections
 				{
 					writer = new BinaryWriter(new FileStream(path, FileMode.Create, FileAccess.Write), Encoding.UTF8);
 				}
-				fM = true;
+				IsOpen = true;
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
-				fM = false;
+				ErrorMessage = ex.Message;
+				IsOpen = false;
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -72,7 +72,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -86,7 +86,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -100,7 +100,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -125,7 +125,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -140,7 +140,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -155,7 +155,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}
@@ -170,7 +170,7 @@ namespace App.Connections
 			}
 			catch (Exception ex)
 			{
-				fl = ex.Message;
+				ErrorMessage = ex.Message;
 				return -1;
 			}
 		}

@@ -147,9 +147,9 @@ namespace App.Connections
 				return null;
 			}
 			EntryStream stream = new EntryStream(filePath, true);
-			if (!stream.fM)
+			if (!stream.IsOpen)
 			{
-				this.errorMessage = Resources2.LazyStringTable.GetString1605() + filePath + Resources2.LazyStringTable.GetString1707() + stream.fl;
+				this.errorMessage = Resources2.LazyStringTable.GetString1605() + filePath + Resources2.LazyStringTable.GetString1707() + stream.ErrorMessage;
 				return null;
 			}
 			this.loadedFile = new ImportSettings
