@@ -706,7 +706,7 @@ namespace QueryEditor
             return true;
         }
         private void HandleKeyPress(object sender, KeyPressEventArgs e) {
-            if (DefaultSchema.ResolveTarget(GetActiveConnection(), tableList, viewList) != TargetStatus.ja) {
+            if (DefaultSchema.ResolveTarget(GetActiveConnection(), tableList, viewList) != TargetStatus.Unresolved) {
                 CreateRequiredTable();
             }
         }

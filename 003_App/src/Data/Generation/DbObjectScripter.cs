@@ -29,7 +29,7 @@ namespace Data.Generation
         /// </summary>
         public TargetStatus ResolveTarget(Database3 database, System.Collections.Generic.List<TableInfo> tables, System.Collections.Generic.List<TableInfo> views)
         {
-            if (targetStatus != TargetStatus.ja)
+            if (targetStatus != TargetStatus.Unresolved)
             {
                 return targetStatus;
             }
@@ -37,7 +37,7 @@ namespace Data.Generation
             // again; views must not be null.
             if (tables == null)
             {
-                return TargetStatus.JZ;
+                return TargetStatus.NotFound;
             }
             foreach (TableInfo table in tables)
             {
@@ -61,12 +61,12 @@ namespace Data.Generation
             if (targetTable == null)
             {
                 // Caches "not found" but returns another status value on this first call.
-                targetStatus = TargetStatus.Jz;
-                return TargetStatus.JZ;
+                targetStatus = TargetStatus.NotFoundCached;
+                return TargetStatus.NotFound;
             }
             targetTable.LoadColumns(database);
             // The status depends on whether the found table has the expected column.
-            targetStatus = targetTable.FindColumn(LazyStringTable.ue()) == null ? TargetStatus.JB : TargetStatus.Jy;
+            targetStatus = targetTable.FindColumn(LazyStringTable.ue()) == null ? TargetStatus.FoundWithoutColumn : TargetStatus.FoundWithColumn;
             return targetStatus;
         }
 
@@ -118,7 +118,7 @@ namespace Data.Generation
 
         public void SetTarget(TableInfo table)
         {
-            targetStatus = TargetStatus.ja;
+            targetStatus = TargetStatus.Unresolved;
             targetTable = table;
         }
 

@@ -1,16 +1,16 @@
 namespace Data.Generation
 {
     /// <summary>
-    /// Outcome of DbObjectScripter.ResolveTarget (the comment table): ja = not looked up yet,
-    /// JZ = not found or no table list, Jz = not found (kept), JB = found without the expected
-    /// column, Jy = found with it.
+    /// Outcome of DbObjectScripter.ResolveTarget (the comment table): Unresolved = not looked up yet,
+    /// NotFound = not found or no table list, NotFoundCached = not found (kept), FoundWithoutColumn = found without the expected
+    /// column, FoundWithColumn = found with it.
     /// </summary>
     public enum TargetStatus
     {
-        ja,
-        JZ,
-        Jz,
-        JB,
-        Jy
+        Unresolved,
+        NotFound,
+        NotFoundCached,
+        FoundWithoutColumn,
+        FoundWithColumn
     }
 }

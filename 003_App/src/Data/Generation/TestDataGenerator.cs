@@ -63,7 +63,7 @@ namespace Data.Generation
             {
                 // Skipped fields here must match the skip rule in the row loop, because columns is
                 // filled by position and index only moves for kept fields.
-                if (fieldInfo.GetFieldInfoType() == FieldValueSource.Jn || fieldInfo.Ignored == 1)
+                if (fieldInfo.GetFieldInfoType() == FieldValueSource.NoValue || fieldInfo.Ignored == 1)
                 {
                     continue;
                 }
@@ -88,7 +88,7 @@ namespace Data.Generation
             ResultCache.GetInstance().ClearCache();
             foreach (WinSQL.Logic.TdFieldInfo fieldInfo in testData.FieldInfoList)
             {
-                if (fieldInfo.GetFieldInfoType() == FieldValueSource.Jl)
+                if (fieldInfo.GetFieldInfoType() == FieldValueSource.FromOtherTable)
                 {
                     WinSQL.Logic.TdFieldFromTable tdFieldFromTable = fieldInfo as WinSQL.Logic.TdFieldFromTable;
                     if (tdFieldFromTable != null)
@@ -117,7 +117,7 @@ namespace Data.Generation
                 int index = 0;
                 foreach (WinSQL.Logic.TdFieldInfo fieldInfo in testData.FieldInfoList)
                 {
-                    if (fieldInfo.GetFieldInfoType() == FieldValueSource.Jn || fieldInfo.Ignored == 1)
+                    if (fieldInfo.GetFieldInfoType() == FieldValueSource.NoValue || fieldInfo.Ignored == 1)
                     {
                         continue;
                     }

@@ -14,7 +14,7 @@ namespace WinSQL.Logic
 
 		public override FieldValueSource GetFieldInfoType()
 		{
-			return FieldValueSource.Jl;
+			return FieldValueSource.FromOtherTable;
 		}
 
 		public override object GenerateData(int maxLength, int minLength, int rowNumber)

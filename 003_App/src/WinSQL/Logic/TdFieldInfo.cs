@@ -39,7 +39,7 @@ namespace WinSQL.Logic
 
 		public virtual FieldValueSource GetFieldInfoType()
 		{
-			return FieldValueSource.Jm;
+			return FieldValueSource.RandomValues;
 		}
 
 		/// <summary>

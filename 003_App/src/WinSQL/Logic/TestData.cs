@@ -40,7 +40,7 @@ namespace WinSQL.Logic
 			StringBuilder markers = new StringBuilder();
 			foreach (TdFieldInfo field in FieldInfoList)
 			{
-				if (field.GetFieldInfoType() == FieldValueSource.Jn || field.Ignored == 1)
+				if (field.GetFieldInfoType() == FieldValueSource.NoValue || field.Ignored == 1)
 				{
 					continue;
 				}
