@@ -252,16 +252,16 @@ namespace QueryEditor
 
             // 0 and 1 count as connected, and 1 has its info messages collected. -1 is a failure.
             // Any other code leaves IsConnected as it was.
-            if (lret == 0)
+            if (lret == SQL_SUCCESS)
             {
                 IsConnected = true;
             }
-            else if (lret == 1)
+            else if (lret == SQL_SUCCESS_WITH_INFO)
             {
                 CollectStateMessages(ret, SQL_HANDLE_DBC, hDbc);
                 IsConnected = true;
             }
-            else if (lret == -1)
+            else if (lret == SQL_ERROR)
             {
                 CollectErrorMessages(ret, SQL_HANDLE_DBC, hDbc, true);
                 IsConnected = false;
@@ -482,16 +482,16 @@ namespace QueryEditor
                 ret = Fetch(hstmt);
                 // 100 is SQL_NO_DATA, the normal end of rows, while -2 and -1 are invalid handle
                 // and error.
-                if (ret.StatusCode == 100)
+                if (ret.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
-                else if (ret.StatusCode == -2)
+                else if (ret.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     throw new OdbcException(LazyStringTable.TypeInfoFetchFailed());
                 }
-                else if (ret.StatusCode == -1)
+                else if (ret.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -533,7 +533,7 @@ namespace QueryEditor
             short lret = OdbcApi.DriversBuffers(hEnv, SQL_FETCH_FIRST, connstr_kwlist_file, connstr_kwlist_desc);
             // The loop runs only while the call returns SQL_SUCCESS. A truncated name returned
             // with info ends the list there.
-            while (lret == 0)
+            while (lret == SQL_SUCCESS)
             {
                 retval.Add(connstr_kwlist_file.ToString());
                 lret = OdbcApi.DriversBuffers(hEnv, SQL_FETCH_NEXT, connstr_kwlist_file, connstr_kwlist_desc);
@@ -659,16 +659,16 @@ namespace QueryEditor
             while (true)
             {
                 ret = Fetch(hstmt);
-                if (ret.StatusCode == 100)
+                if (ret.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
-                else if (ret.StatusCode == -2)
+                else if (ret.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     return;
                 }
-                else if (ret.StatusCode == -1)
+                else if (ret.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -737,17 +737,17 @@ namespace QueryEditor
             while (true)
             {
                 ret = Fetch(hstmt);
-                if (ret.StatusCode == 100)
+                if (ret.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
-                else if (ret.StatusCode == -2)
+                else if (ret.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     hstmt = IntPtr.Zero;
                     break;
                 }
-                else if (ret.StatusCode == -1)
+                else if (ret.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -808,16 +808,16 @@ namespace QueryEditor
             while (true)
             {
                 queryResults = Fetch(hstmt);
-                if (queryResults.StatusCode == 100)
+                if (queryResults.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
-                else if (queryResults.StatusCode == -2)
+                else if (queryResults.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     throw new OdbcException(LazyStringTable.ColumnFetchFailed());
                 }
-                else if (queryResults.StatusCode == -1)
+                else if (queryResults.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(queryResults, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -914,16 +914,16 @@ namespace QueryEditor
             while (true)
             {
                 queryResults = Fetch(hstmt);
-                if (queryResults.StatusCode == 100)
+                if (queryResults.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
-                else if (queryResults.StatusCode == -2)
+                else if (queryResults.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     throw new OdbcException(LazyStringTable.ProcedureFetchFailed());
                 }
-                else if (queryResults.StatusCode == -1)
+                else if (queryResults.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(queryResults, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -1091,16 +1091,16 @@ namespace QueryEditor
             while (true)
             {
                 queryResults = Fetch(hstmt);
-                if (queryResults.StatusCode == 100) // No more data available
+                if (queryResults.StatusCode == SQL_NO_DATA) // No more data available
                 {
                     break;
                 }
-                else if (queryResults.StatusCode == -2)
+                else if (queryResults.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     throw new OdbcException(LazyStringTable.ColumnFetchFailed());
                 }
-                else if (queryResults.StatusCode == -1)
+                else if (queryResults.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(queryResults, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -1211,17 +1211,17 @@ namespace QueryEditor
                 while (true)
                 {
                     ret = Fetch(hstmt);
-                    if (ret.StatusCode == 100)
+                    if (ret.StatusCode == SQL_NO_DATA)
                     {
                         break;
                     }
-                    else if (ret.StatusCode == -2)
+                    else if (ret.StatusCode == SQL_INVALID_HANDLE)
                     {
                         FreeStatement(hstmt);
                         hstmt = IntPtr.Zero;
                         throw new OdbcException(LazyStringTable.StatisticsFetchFailed());
                     }
-                    else if (ret.StatusCode == -1)
+                    else if (ret.StatusCode == SQL_ERROR)
                     {
                         CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
                         FreeStatement(hstmt);
@@ -1349,7 +1349,7 @@ namespace QueryEditor
             while (true)
             {
                 queryResults = Fetch(hstmt);
-                if (queryResults.StatusCode == 100)
+                if (queryResults.StatusCode == SQL_NO_DATA)
                 {
                     break;
                 }
@@ -1362,13 +1362,13 @@ namespace QueryEditor
                     Logger.Log(Logger.LogLevel.Warning, LazyStringTable.MaxObjectsPrefix() + max_objs_cnt_in_catalog + LazyStringTable.MaxObjectsSuffix() + TableTypePattern);
                     break;
                 }
-                else if (queryResults.StatusCode == -2)
+                else if (queryResults.StatusCode == SQL_INVALID_HANDLE)
                 {
                     FreeStatement(hstmt);
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.TableFetchFailed() + queryResults.DisplayName);
                     return tableList;
                 }
-                else if (queryResults.StatusCode == -1)
+                else if (queryResults.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(queryResults, SQL_HANDLE_STMT, hstmt, true);
                     FreeStatement(hstmt);
@@ -2071,7 +2071,7 @@ namespace QueryEditor
             StringBuilder connstr_driver_pair = new StringBuilder(1024);
             StringBuilder kwlist_from_api_each_line = new StringBuilder(1024);
             int lret = OdbcApi.DataSourcesBuffers(hEnv, SQL_FETCH_FIRST, connstr_driver_pair, kwlist_from_api_each_line);
-            while (lret == 0)
+            while (lret == SQL_SUCCESS)
             {
                 // Only data sources whose driver description is in the installed-driver set are
                 // returned. The rest are just logged.
