@@ -104,7 +104,7 @@ namespace Dialogs
             }
 
             var rowIndex = SelectedCells[0].RowIndex;
-            return rowIndex < 0 ? string.Empty : GridDataSource.GetCell(2, rowIndex, false);
+            return rowIndex < 0 ? string.Empty : GridDataSource.GetCell(PathColumn, rowIndex, false);
         }
 
         /// <summary>
