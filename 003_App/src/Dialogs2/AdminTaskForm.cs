@@ -473,7 +473,7 @@ namespace Dialogs2
             // The editor text is formatted again before running, so manual edits in the preview
             // are run too.
             data = SqlFormatter.GetInstance().Format(_cph, _tsqlRenderer, data, null, null);
-            Logger.SetWaitCursor((Control)this, true);
+            Logger.SetWaitCursor(this, true);
             // The wait cursor is reset only on a normal return; an exception from Execute leaves
             // it set.
             ColumnStatusBase resultSetWithMessages = _tsqlRenderer.ExecuteBundle(new QueryBundle(data, null));
@@ -488,7 +488,7 @@ namespace Dialogs2
             {
                  Logger.ShowMessage(resultSetWithMessages.DisplayName);
             }
-            Logger.SetWaitCursor((Control)this, false);
+            Logger.SetWaitCursor(this, false);
         }
 
         private void control_LostFocus(object sender, EventArgs e)

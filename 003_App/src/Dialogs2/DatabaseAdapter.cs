@@ -1023,13 +1023,13 @@ namespace Dialogs2
 		{
 			if (list == null)
 			{
-				list = new List<DBColumn>((int)n2);
+				list = new List<DBColumn>(n2);
 			}
 			if (dv == null)
 			{
-				dv = new ResultTable((int)n2);
+				dv = new ResultTable(n2);
 			}
-			dv.Initialize((int)n2);
+			dv.Initialize(n2);
 			dv.SetColumns(list);
 			// Column ordinals passed to GetColumnAt start at 1, so the loop index is shifted by
 			// one; the grid header index stays zero-based.

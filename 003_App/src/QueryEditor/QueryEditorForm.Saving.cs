@@ -142,7 +142,7 @@ label.Dispose();
 // 20 pixels of padding is added for the drop-down chrome. For example, the longest item at 180 px
 // gives a width of 200. The width only ever grows and never shrinks.
 if( cb.DropDownWidth < maxwidth + 20 )
-cb.DropDownWidth = (int)(maxwidth + 20);
+cb.DropDownWidth = maxwidth + 20;
 }
 internal void RestoreQuerySet( ConnectionInfo bak )
 {

@@ -47,17 +47,17 @@ namespace App.Core
       if (response == null)
       {
         error = Resources2.LazyStringTable.LoadString2567() + client.GetLastError();
-        return (List<ConnectionEntry>) null;
+        return null;
       }
       if (!response.IsSuccess())
       {
         error = Resources2.LazyStringTable.LoadString2567() + response.GetErrorText();
-        return (List<ConnectionEntry>) null;
+        return null;
       }
       if (response.GetMessageType() != request.GetMessageType())
       {
         error = Resources2.LazyStringTable.LoadString2568() + response.GetErrorText();
-        return (List<ConnectionEntry>) null;
+        return null;
       }
       List<ConnectionEntry> entryList = new List<ConnectionEntry>();
       int count = response.GetArguments().Count;
@@ -110,7 +110,7 @@ namespace App.Core
           {
             using (FileStream fileStream = File.OpenRead(path))
             {
-              byte[] hash = md5.ComputeHash((Stream) fileStream);
+              byte[] hash = md5.ComputeHash(fileStream);
               str2 = BitConverter.ToString(hash).Replace(Resources2.LazyStringTable.CachedText1926(), Resources2.LazyStringTable.GetString8()).ToLowerInvariant();
             }
           }

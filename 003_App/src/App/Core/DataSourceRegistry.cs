@@ -46,7 +46,7 @@ namespace App.Core
         XmlSerializer xmlSerializer = new XmlSerializer(typeof (DataSourceRegistry));
         using (FileStream fileStream = new FileStream(path, FileMode.Open))
         {
-          DataSourceRegistry registry = (DataSourceRegistry) xmlSerializer.Deserialize((Stream) fileStream);
+          DataSourceRegistry registry = (DataSourceRegistry) xmlSerializer.Deserialize(fileStream);
           registry.UseAppData = useAppData;
           return registry;
         }
@@ -92,7 +92,7 @@ namespace App.Core
       string path = DataSourceRegistry.GetConfigPath(this.UseAppData);
       XmlSerializer xmlSerializer = new XmlSerializer(typeof (DataSourceRegistry));
       using (FileStream fileStream = new FileStream(path, FileMode.Create))
-        xmlSerializer.Serialize((Stream) fileStream, (object) this);
+        xmlSerializer.Serialize(fileStream, this);
       if (!File.Exists(path))
         Logger.WriteLog(Logger.LogLevel.Persistent, Resources2.LazyStringTable.GetString1679() + path + Resources2.LazyStringTable.LoadString2586());
       else

@@ -68,7 +68,7 @@ namespace App.Core
             try
             {
                 // Returns null on a read failure with the reason kept in the last error.
-                return ServerMessage.A((Stream)m_stream);
+                return ServerMessage.A(m_stream);
             }
             catch (Exception ex)
             {
@@ -100,8 +100,8 @@ namespace App.Core
                 {
                     using (NetworkStream stream = client.GetStream())
                     {
-                        request.C((Stream)stream);
-                        ServerMessage reply = ServerMessage.A((Stream)stream);
+                        request.C(stream);
+                        ServerMessage reply = ServerMessage.A(stream);
                         // Reply kinds 5, 6 and 7 carry error text as UTF-8 in their first part;
                         // the reply is still returned to the caller.
                         if (reply.GetMessageType() == 7 || reply.GetMessageType() == 6 || reply.GetMessageType() == 5)
@@ -132,7 +132,7 @@ namespace App.Core
                     m_lastError = Resources2.LazyStringTable.yW();
                     return false;
                 }
-                message.C((Stream)m_stream);
+                message.C(m_stream);
                 return true;
             }
             catch (Exception ex)
