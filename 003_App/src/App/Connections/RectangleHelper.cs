@@ -31,8 +31,7 @@ namespace App.Connections
                 // rectangle passes this check.
                 if (rectangle.X >= amount && rectangle.Y >= amount && rectangle.Width >= amount && rectangle.Height >= amount)
                 {
-                    System.Drawing.Rectangle inflated = new System.Drawing.Rectangle(rectangle.X + amount * -1, rectangle.Y + amount * -1, rectangle.Width + amount * 2, rectangle.Height + amount * 2);
-                    return inflated;
+                    return new System.Drawing.Rectangle(rectangle.X + amount * -1, rectangle.Y + amount * -1, rectangle.Width + amount * 2, rectangle.Height + amount * 2);
                 }
                 return rectangle;
             }

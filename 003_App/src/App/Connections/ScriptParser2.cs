@@ -224,8 +224,7 @@ namespace App.Connections
             SettingsStore resultsParser = new SettingsStore();
             // The single argument is handed to SettingsStore as the query, and its result replaces
             // the call text unchanged.
-            string script = resultsParser.ExecuteSettingsQuery(call.Arguments[0]);
-            return script;
+            return resultsParser.ExecuteSettingsQuery(call.Arguments[0]);
         }
 
         /// <summary>

@@ -239,8 +239,7 @@ namespace App.Core
             context.Extension = Strings.Default;
             context.Title = companyNameTextBox.Text;
             context.Verbose = true;
-            GenerationResult result = generator.Generate(context);
-            return result;
+            return generator.Generate(context);
         }
 
         /// <summary>

@@ -628,8 +628,7 @@ namespace App.Core {
         /// </summary>
         public static short GetConnectAttrInt(IntPtr connectionHandle, int attribute, out int value) {
             int StringLength;
-            short result = SQLGetConnectAttr(connectionHandle, attribute, out value, 0, out StringLength);
-            return result;
+            return SQLGetConnectAttr(connectionHandle, attribute, out value, 0, out StringLength);
         }
 
         /// <summary>
@@ -638,8 +637,7 @@ namespace App.Core {
         /// </summary>
         public static short GetConnectAttrBuilder(IntPtr connectionHandle, int attribute, System.Text.StringBuilder value) {
             int StringLength;
-            short result = SQLGetConnectAttr(connectionHandle, attribute, value, value.Capacity, out StringLength);
-            return result;
+            return SQLGetConnectAttr(connectionHandle, attribute, value, value.Capacity, out StringLength);
         }
 
         /// <summary>
@@ -699,8 +697,7 @@ namespace App.Core {
         /// </summary>
         public static short GetInfoBuilder(IntPtr connectionHandle, short infoType, System.Text.StringBuilder value) {
             long out_len;
-            short retCode = SQLGetInfo(connectionHandle, infoType, value, (short)value.Capacity, out out_len);
-            return retCode;
+            return SQLGetInfo(connectionHandle, infoType, value, (short)value.Capacity, out out_len);
         }
 
         /// <summary>
@@ -709,8 +706,7 @@ namespace App.Core {
         /// </summary>
         public static short DataSourcesBuffers(IntPtr environmentHandle, short direction, System.Text.StringBuilder serverName, System.Text.StringBuilder description) {
             short serverNameLength = 0, descriptionLength = 0;
-            short ret = SQLDataSources(environmentHandle, direction, serverName, (short)serverName.Capacity, ref serverNameLength, description, (short)description.Capacity, ref descriptionLength);
-            return ret;
+            return SQLDataSources(environmentHandle, direction, serverName, (short)serverName.Capacity, ref serverNameLength, description, (short)description.Capacity, ref descriptionLength);
         }
 
         /// <summary>

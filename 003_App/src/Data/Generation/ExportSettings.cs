@@ -93,14 +93,12 @@ namespace Data.Generation
         /// </summary>
         public ConnParamHolder GetSourceParams()
         {
-            ConnParamHolder parameters = new ConnParamHolder { Dsn = SourceDsn, Pwd = SourcePassword, Uid = SourceUser };
-            return parameters;
+            return new ConnParamHolder { Dsn = SourceDsn, Pwd = SourcePassword, Uid = SourceUser };
         }
 
         public ConnParamHolder GetTargetParams()
         {
-            ConnParamHolder parameters = new ConnParamHolder { Dsn = TargetDsn, Pwd = TargetPassword, Uid = TargetUser };
-            return parameters;
+            return new ConnParamHolder { Dsn = TargetDsn, Pwd = TargetPassword, Uid = TargetUser };
         }
 
         /// <summary>

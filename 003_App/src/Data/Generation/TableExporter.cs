@@ -61,16 +61,14 @@ namespace Data.Generation
             status = source.ExecuteBundle(new QueryBundle(settings.Query, null));
             if (!status.IsAcceptable(true))
             {
-                ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
-                return queryFailed;
+                return new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
             }
             // Column count is capped at the number of saved specs, so a spec index never runs past
             // the list.
             int columnCount = source.GetStatusCode(status);
             if (columnCount <= 0)
             {
-                ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
-                return noColumns;
+                return new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
             }
             int specCount = settings.GetColumns().Count;
             if (columnCount > specCount)
@@ -110,8 +108,7 @@ namespace Data.Generation
             if (!status.IsAcceptable(true))
             {
                 source.Disconnect();
-                ExportResult prepareFailed = new ExportResult(ExportStatus.TargetPrepareFailed) { Message = status.GetDisplayName() };
-                return prepareFailed;
+                return new ExportResult(ExportStatus.TargetPrepareFailed) { Message = status.GetDisplayName() };
             }
             long rowCount = 0L;
             long insertedCount = 0L;
@@ -223,14 +220,12 @@ namespace Data.Generation
             if (!status.IsAcceptable(true))
             {
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName);
-                ExportResult queryFailed = new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
-                return queryFailed;
+                return new ExportResult(ExportStatus.QueryFailed) { Message = LazyStringTable.QueryFailedPrefix() + settings.Query + LazyStringTable.QueryFailedSeparator() + status.DisplayName };
             }
             int columnCount = database.GetStatusCode(status);
             if (columnCount <= 0)
             {
-                ExportResult noColumns = new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
-                return noColumns;
+                return new ExportResult(ExportStatus.NoColumns) { Message = LazyStringTable.NoColumnsPrefix() + settings.Query + LazyStringTable.NoColumnsSuffix() };
             }
             string filePath = FileHelper.ResolvePath(settings.FileName);
             Encoding encoding;
@@ -262,8 +257,7 @@ namespace Data.Generation
                 database.Disconnect();
                 string message = LazyStringTable.CreateFileErrorPrefix() + ex.Message;
                 Logger.Log(Logger.LogLevel.Error2, message);
-                ExportResult fileFailed = new ExportResult(ExportStatus.FileFailed) { Message = message };
-                return fileFailed;
+                return new ExportResult(ExportStatus.FileFailed) { Message = message };
             }
             List<DBColumn> columns = new List<DBColumn>(columnCount);
             StringBuilder line = new StringBuilder();
@@ -368,8 +362,7 @@ namespace Data.Generation
             database.Disconnect();
             writer.Close();
             LogRecorder.GetInstance().slots[1] = filePath;
-            ExportResult result = new ExportResult(ExportStatus.Success) { WarningCount = incompleteRows, RowCount = rowCount };
-            return result;
+            return new ExportResult(ExportStatus.Success) { WarningCount = incompleteRows, RowCount = rowCount };
         }
 
         /// <summary>
