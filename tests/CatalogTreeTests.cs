@@ -11,7 +11,7 @@ using static App.Tests.TestDb;
 
 namespace App.Tests
 {
-    // The query editor's catalog tree (issue 4, job 24) and its "Explain with AI" (issue 8, job 49), after a catalog
+    // The query editor's catalog tree and its "Explain with AI", after a catalog
     // refresh (F5). The tables, views and system tables folders stay empty: the ODBC table types asked for are hidden
     // strings (LazyStringTable.aF(), aP(), ao()). The procedures folder is filled when it is expanded.
     public class CatalogTreeTests : IClassFixture<AiServerFixture>
@@ -62,7 +62,7 @@ namespace App.Tests
             }
         }
 
-        // Job 28: the procedures folder's "Run procedure" opens the stored procedure wizard on the selected function,
+        // The procedures folder's "Run procedure" opens the stored procedure wizard on the selected function,
         // its parameters listed; Run prepares and executes the call with the values typed in. The call's words are
         // hidden strings (ProcedureInfo.BuildSql: LazyStringTable.CachedText1795(), CachedText1796(), GetString1544(),
         // GetString1557(), CachedText1794(), CachedText1797()): the server gets the bare name and refuses it. The status
@@ -104,7 +104,7 @@ namespace App.Tests
             }
         }
 
-        // The tree's diagram branch (job 30): "<Add diagram>" asks for the diagram's name, adds the diagram and opens it
+        // The tree's diagram branch: "<Add diagram>" asks for the diagram's name, adds the diagram and opens it
         // in the relationship designer, which offers the tables to put in it. The designer then saves the diagram as XML,
         // whose element names are hidden strings (RelationDesigner.SaveToFile: LazyStringTable.Bkn()): XmlDocument refuses
         // the blank name. Both dialogs end by hiding themselves; Mono's WinForms then leaves the other windows disabled

@@ -35,7 +35,7 @@ namespace App.Tests
             return Enumerable.Range(0, rows.RowCount()).Select(r => rows.GetCell(0, r)).ToList();
         }
 
-        // Job 2: a connection is made with good credentials and the driver's answer reaches the caller; wrong ones are
+        // A connection is made with good credentials and the driver's answer reaches the caller; wrong ones are
         // refused with the driver's message.
         [Fact]
         public void ConnectsWithGoodCredentialsAndRefusesWrongOnes()
@@ -50,7 +50,7 @@ namespace App.Tests
             Assert.Contains("password", refused.DisplayName);
         }
 
-        // Job 9: a script of two statements runs as one batch; the column names and rows of both results are read
+        // A script of two statements runs as one batch; the column names and rows of both results are read
         // back, the second one after moving to the next result.
         [Fact]
         public void RunsScriptOfTwoStatementsAndReadsRowsAndColumnNames()
@@ -78,7 +78,7 @@ namespace App.Tests
             db.Disconnect();
         }
 
-        // Job 9, error path: a failing statement comes back not acceptable, with the driver's message.
+        // Error path: a failing statement comes back not acceptable, with the driver's message.
         [Fact]
         public void ReportsTheDriversMessageForAFailingStatement()
         {
@@ -90,7 +90,7 @@ namespace App.Tests
             db.Disconnect();
         }
 
-        // Job 10: with auto-commit off a rolled-back insert is gone and a committed one is seen by another connection.
+        // With auto-commit off a rolled-back insert is gone and a committed one is seen by another connection.
         [Fact]
         public void CommitsAndRollsBack()
         {
@@ -111,7 +111,7 @@ namespace App.Tests
             db.Disconnect();
         }
 
-        // Job 24: the catalog of a table with a primary key, a foreign key and an index, of a view and of a function.
+        // The catalog of a table with a primary key, a foreign key and an index, of a view and of a function.
         [Fact]
         public void ReadsCatalogOfTableWithKeysAndIndex()
         {
@@ -148,7 +148,7 @@ namespace App.Tests
             Run(db, "drop table h1_parent");
             db.Disconnect();
         }
-        // Job 9: a prepared statement takes its values through bound parameters (a null value is sent as SQL NULL) and
+        // A prepared statement takes its values through bound parameters (a null value is sent as SQL NULL) and
         // reports the rows it changed.
         [Fact]
         public void BindsParametersIncludingNull()

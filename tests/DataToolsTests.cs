@@ -129,7 +129,7 @@ namespace App.Tests
             return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        // Job 26: Tools > Create new table (MainForm.OnCreateTableClicked, the editor's ShowSchemaDialog) opens
+        // Tools > Create new table (MainForm.OnCreateTableClicked, the editor's ShowSchemaDialog) opens
         // NewTableForm; a column name typed into its grid shows in the preview once the cell is left. Before the mend
         // Mono's EndEdit re-raised CellValueChanged without end as the form was shown (the run died of a stack overflow).
         [Fact]

@@ -54,7 +54,7 @@ namespace App.Tests
             }
         }
 
-        // Job 6: Edit > Replace (MainForm.OnFindReplaceClicked calls the active editor's RunSelection) shows the
+        // Edit > Replace (MainForm.OnFindReplaceClicked calls the active editor's RunSelection) shows the
         // find/replace dialog on the editor's Scintilla. Find lists every whole-word match and selects the first in the
         // editor; Replace swaps all checked matches in one undo step.
         [Fact]
@@ -100,7 +100,7 @@ namespace App.Tests
             return Enumerable.Range(0, rows.RowCount()).Select(r => rows.GetCell(0, r) + "|" + rows.GetCell(1, r)).ToArray();
         }
 
-        // Job 23: a row of a table's result grid is edited through RecordWizard (Update) as HandleGridClick opens it
+        // A row of a table's result grid is edited through RecordWizard (Update) as HandleGridClick opens it
         // on a double-click: the new value typed into the wizard's grid builds the UPDATE in its editor, Apply runs it.
         [Fact]
         public void RowIsEditedThroughTheRecordWizard()
@@ -173,7 +173,7 @@ namespace App.Tests
             db.Disconnect();
         }
 
-        // Job 7: Tools > Code templates (PRO, which the trial is) opens TemplateEditorForm; it loads the templates
+        // Tools > Code templates (PRO, which the trial is) opens TemplateEditorForm; it loads the templates
         // through TemplateRepository, which makes the template folder and writes the default templates the first time.
         // Their XML element names are hidden strings (LazyStringTable.cy(), BbO(), Bbo()) and read as blanks, which
         // XmlDocument refuses: the window does not open.
@@ -188,7 +188,7 @@ namespace App.Tests
             });
         }
 
-        // Job 8: File > Open (OnOpenFileClicked -> OpenFile with the chosen path) loads a SQL file into the editor's page
+        // File > Open (OnOpenFileClicked -> OpenFile with the chosen path) loads a SQL file into the editor's page
         // and records it in the recent files; File > Save (SaveQuery, the editor focused) writes the page back to its
         // file. The recent files are read back as the explorer reads them (Reset, then GetRecentFiles).
         [Fact]

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace App.Tests
 {
-    // Jobs 11, 12 and 20 of the query editor (issue 4), run from the main menu, the SQL editor's menu and a result
-    // grid's menu of an editor opened as the main window opens it (EditorWindow).
+    // Explain SQL, Display native SQL and Save columns to files of the query editor, run from the main menu, the SQL
+    // editor's menu and a result grid's menu of an editor opened as the main window opens it (EditorWindow).
     public class EditorJobsTests
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -61,7 +61,7 @@ namespace App.Tests
             menu.Close();
         }
 
-        // Job 11: Query > Explain SQL reaches the editor (GetScriptText), which needs the connection's plugin for the
+        // Query > Explain SQL reaches the editor (GetScriptText), which needs the connection's plugin for the
         // plan statements. No plugin is found for the test DSN (PluginRegistry lists the program folder's files whose
         // names have a hidden prefix and suffix, and none ships), so the editor says that a plugin is needed.
         [Fact]
@@ -77,7 +77,7 @@ namespace App.Tests
             }
         }
 
-        // Job 12: "Display native SQL" puts the driver's native form of the selected SQL (SQLNativeSql) in place of
+        // "Display native SQL" puts the driver's native form of the selected SQL (SQLNativeSql) in place of
         // the selection: psqlODBC gives the text back as it is. Extended copy > "Convert to code" shows SqlCodeDialog
         // with C# code that writes the SQL line by line (quotes escaped) into a stream named by the variable box.
         [Fact]
@@ -112,7 +112,7 @@ namespace App.Tests
             }
         }
 
-        // Job 20: "Save columns to files" on a result grid's bytea column writes each row's bytes to a file of its own
+        // "Save columns to files" on a result grid's bytea column writes each row's bytes to a file of its own
         // in the output folder the user chose before (kept in the preferences), named by the row number; a null cell
         // gives no file. The file name's prefix and the extension offered for binary columns are hidden strings
         // (CachedString7727, CachedString7719): they read as blanks around the row number.

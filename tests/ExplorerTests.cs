@@ -9,7 +9,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    // Named queries and the explorer panel (job 14), the session log (job 15) and saved result grids (job 19), run in
+    // Named queries and the explorer panel, the session log and saved result grids, run in
     // the query editor on the test DSN AppTest (EditorWindow), each in the editor's data folder of its own.
     public class ExplorerTests
     {
@@ -68,7 +68,7 @@ namespace App.Tests
             Assert.True(done.Enabled);
         }
 
-        // Job 14: File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
+        // File > Save named query (enabled for PRO by UpdateEditionMenus, as Startup does after the palette)
         // asks for a name and saves the query; the explorer panel's "Named queries" list shows it; its menu's Run
         // runs it on its own connection and puts the result as text on the clipboard, and Open opens it again: the
         // page already on its connection (OpenOrActivateSession) gets the query's text. The name
@@ -110,7 +110,7 @@ namespace App.Tests
             }
         }
 
-        // Job 15: with "Log queries" ticked in the options (FontSpec.aA), each statement run is written to the
+        // With "Log queries" ticked in the options (FontSpec.aA), each statement run is written to the
         // session log, a file named after the DSN in the log folder (FileHelper.h()): the statement, then the count of
         // its rows. The writes stay in the log's buffer: FinishExecution flushes the log at the run's end, after the
         // status line of the run's time, whose format is a hidden string (LazyStringTable.GetElapsedTimeFormat(), one
@@ -154,7 +154,7 @@ namespace App.Tests
             }
         }
 
-        // Job 19: the result grid's "Save grid" asks for a name (FriendlyNameForm) and saves the grid as a package
+        // The result grid's "Save grid" asks for a name (FriendlyNameForm) and saves the grid as a package
         // under that name (FileHelper.G) through ResultSetStore.SaveResultSet: its columns first, then its rows through
         // ResultTable.IsKnownColumn into a TabularData, which LoadResultSet reads back (ResultTable.LookupValue).
         // It stops in TabularData's constructor: its data and index temp files are named by the hidden prefixes

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    // Issue 6: export, import, printing and code generation, run against the DSN AppTest.
+    // Export, import, printing and code generation, run against the DSN AppTest.
     public class ExportImportTests
     {
         private static Database3 Connect()
@@ -64,7 +64,7 @@ namespace App.Tests
             return db;
         }
 
-        // Job 17: a query's rows exported from the result grid to CSV: one header line and one line per row, each
+        // A query's rows exported from the result grid to CSV: one header line and one line per row, each
         // value between the CSV qualifiers and separated by the CSV separator (both hidden strings).
         [Fact]
         public void GridRowsExportToCsvAndReadBack()
@@ -84,7 +84,7 @@ namespace App.Tests
             Assert.False(new FilterableDataGrid(rows).ExportData(FilterableDataGrid.CopyMode.Xml, TempFile("rows.xml"), false));
         }
 
-        // Job 36: the same rows as INSERT statements through ScriptExporter, the engine of the INSERT script dialogs:
+        // The same rows as INSERT statements through ScriptExporter, the engine of the INSERT script dialogs:
         // one VALUES list per row with each value formatted by its column, and the record count at the end.
         [Fact]
         public void QueryRowsExportToInsertStatementsAndReadBack()
@@ -114,7 +114,7 @@ namespace App.Tests
             Assert.Equal(LazyStringTable.NoConnectionMessage(), new ScriptExporter(null, null, null).Export(new ExportToScriptDataHolder()));
         }
 
-        // Job 37: a delimited file with a header imported into a new table, the way the import wizard runs it; the
+        // A delimited file with a header imported into a new table, the way the import wizard runs it; the
         // rows in the table are counted and match the runner's own count. The INSERT it prepares is built from
         // hidden SQL keywords, so the driver refuses it and no row is written; the refusal is logged, not thrown.
         [Fact]
@@ -151,7 +151,7 @@ namespace App.Tests
             }
         }
 
-        // Job 33: the export wizard hands TableExporter a settings file (CreateSettings, then Export). The settings'
+        // The export wizard hands TableExporter a settings file (CreateSettings, then Export). The settings'
         // element names are hidden strings, so writing the file fails, and a run without a readable file ends in
         // FileFailed before any connection is made.
         [Fact]
@@ -179,7 +179,7 @@ namespace App.Tests
             Assert.Equal("0", Query(db, "SELECT count(*) FROM h5_to", new List<DBColumn>()).GetCell(0, 0));
         }
 
-        // Job 32: the code generator dialog asks the factory for the C# generator and reads its settings first. The
+        // The code generator dialog asks the factory for the C# generator and reads its settings first. The
         // setting names are hidden strings that all read alike, so the settings list refuses the second one.
         [Fact]
         public void CSharpDataAccessCodeStopsAtTheHiddenSettingNames()
@@ -193,7 +193,7 @@ namespace App.Tests
             Assert.Throws<ArgumentException>(() => generator.ReadSortedList("h5_gen"));
         }
 
-        // Job 22: a result printed to a print preview. The preview pages are laid out by the report's document (the
+        // A result printed to a print preview. The preview pages are laid out by the report's document (the
         // one PrintReport hands its PrintPreviewDialog; taken here so no modal dialog runs in the test). Laying out
         // a page draws the header, whose "printed at" time uses a hidden date format, which .NET refuses.
         [Fact]
@@ -230,7 +230,7 @@ namespace App.Tests
             Assert.Single(preview.GetPreviewPageInfo());
         }
 
-        // Jobs 18 and 38: opening a result in Excel and reading a workbook go through Excel's COM automation, which
+        // Opening a result in Excel and reading a workbook go through Excel's COM automation, which
         // Mono refuses; Open reports it as text and ReadSheets as an exception with that text.
         [Fact]
         public void ExcelAutomationReportsThatItIsNotAvailable()
@@ -248,7 +248,7 @@ namespace App.Tests
             return table;
         }
 
-        // Job 25: the CREATE TABLE script of a catalog table (shown by SqlScriptDialog) names the table and each of its
+        // The CREATE TABLE script of a catalog table (shown by SqlScriptDialog) names the table and each of its
         // columns with its type.
         [Fact]
         public void CreateTableScriptOfACatalogTable()
@@ -265,7 +265,7 @@ namespace App.Tests
             }
         }
 
-        // Job 25: a column of a listed table gets the target database's type of its family (DatabaseAdapter
+        // A column of a listed table gets the target database's type of its family (DatabaseAdapter
         // .FindDataTypeForFamily), by the family's type code where no type has the preferred name. With the types as
         // SQL Server's driver lists them (its timestamp is a binary type), a date, float, integer or long text column
         // is not made binary.
@@ -291,7 +291,7 @@ namespace App.Tests
             Assert.Equal("ntext", db.FindDataTypeForFamily(DataTypeFamily.DtfLongVarChar).TypeName);
         }
 
-        // Job 35: the export-to-text forms hand ExportRunner the catalog's tables; it selects each by its qualified
+        // The export-to-text forms hand ExportRunner the catalog's tables; it selects each by its qualified
         // name, whose owner separator is a hidden string, so the query names no table and the export counts an error.
         [Fact]
         public void CatalogTableExportToTextCountsTheFailedSelect()
@@ -310,7 +310,7 @@ namespace App.Tests
             Assert.Equal(0, runner.TotalRows);
         }
 
-        // Job 34: running a saved export template (.wet) hands the file to TableExporter with the template form as
+        // Running a saved export template (.wet) hands the file to TableExporter with the template form as
         // listener; a file that is not an export template ends in FileFailed, told to the form as an error (for its error
         // log, whose folder's hidden name is here the settings file's path) and a finish: the form asks whether to open
         // that log, and its Abort turns into Close.
@@ -341,7 +341,7 @@ namespace App.Tests
             }
         }
 
-        // Job 21: the result grids go into the copied runner executable: the wizard's texts and every row are appended
+        // The result grids go into the copied runner executable: the wizard's texts and every row are appended
         // as an XML document, followed by its length and the closing mark the runner looks for.
         [Fact]
         public void ResultSavedIntoTheExecutable()

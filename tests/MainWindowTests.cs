@@ -12,7 +12,7 @@ namespace App.Tests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        // Job 53: the registration's offline key check refuses a key that is not one.
+        // The registration's offline key check refuses a key that is not one.
         [Fact]
         public void WrongLicenceKeyIsRefused()
         {
@@ -37,7 +37,7 @@ namespace App.Tests
             Assert.False(checker.IsValidKey(Key(today - 70, 70, today)));        // longer than 60 days
         }
 
-        // Job 50: an option saved through AppSettings is read back by the next AppSettings. Every key of the
+        // An option saved through AppSettings is read back by the next AppSettings. Every key of the
         // settings file is a hidden string and reads as the same blank, so only the value written last
         // (the option OptionsForm shows as sizeCheck3) survives a reload; it is saved both ways.
         [Fact]
@@ -52,7 +52,7 @@ namespace App.Tests
             }
         }
 
-        // Job 51: Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and
+        // Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and
         // loaded again at the next start (Startup: new ShortcutCustomizer().LoadMenu(menuStrip)). Loading matches a
         // line's menu by text, else through ReplacementTable, whose hidden keys read as one blank (its initializer
         // throws): only the first line, for the first item of the first menu, gets past that, so the test changes it.
@@ -83,7 +83,7 @@ namespace App.Tests
             });
         }
 
-        // Job 1: closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
+        // Closing saves the open pages (SaveSessions: LastSession.xml and one connection file per page) and the
         // next start restores them (RestoreSessions). In the default layout, as with the "MDI windows" option, the pages
         // are MainForm's MDI children, which SaveSessions walks. The page is saved before its Load: a loaded page updates
         // the title, and the title's beta-expiry check closes the main window. RestoreSessions reads the session and the
@@ -108,7 +108,7 @@ namespace App.Tests
             });
         }
 
-        // Job 52: View > Hide/Show AI tab flips its item and the saved preference (and with it View > Ai chat); View >
+        // View > Hide/Show AI tab flips its item and the saved preference (and with it View > Ai chat); View >
         // Results in query tab flips its check and re-lays the open pages, which show the AI tab as set. Switch view and
         // the View pane items stop on hidden strings: Switch view's tag is LazyStringTable.Bic() or yw(), one blank, so
         // it always switches integrated view off (the page's tabs are made anew); the pane items' tags (RK, aWV, aWv, aX,
@@ -235,7 +235,7 @@ namespace App.Tests
             return options;
         }
 
-        // Job 47: "-d DSN -u user -p password -i file -o file -x" runs the input file's statements on the DSN, writes
+        // "-d DSN -u user -p password -i file -o file -x" runs the input file's statements on the DSN, writes
         // their output to the output file and sets the exit code. Messages are logged to that file too, often before
         // the output (at a real start the beta-expiry message; here an input file that can't be read). The
         // terminator is the user's setting (its default is a hidden string), so the test sets ";" as OptionsForm would.

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    // The query editor window (issue 4) on the test DSN AppTest, opened as the main window opens it (EditorWindow).
+    // The query editor window on the test DSN AppTest, opened as the main window opens it (EditorWindow).
     // Query > Execute (RunQuery) stops on hidden strings before it runs anything: ScriptParser2 takes any text holding
     // a space for a macro call (pattern GetString1546, one blank) and ParseCall throws; past that the status line's
     // time format (Bgb, one blank) would throw. The tests show that stop, then run the rest of the job, RunStatements,
@@ -42,7 +42,7 @@ namespace App.Tests
             return editor;
         }
 
-        // Job 9: a script of two statements fills two result grids, each with its statement's rows.
+        // A script of two statements fills two result grids, each with its statement's rows.
         [Fact]
         public void ScriptOfTwoStatementsFillsTwoResultGrids()
         {
@@ -55,7 +55,7 @@ namespace App.Tests
             }
         }
 
-        // Job 13: each statement run leaves a history entry, the newest first, shown in the History tab's grid.
+        // Each statement run leaves a history entry, the newest first, shown in the History tab's grid.
         [Fact]
         public void RunLeavesHistoryEntries()
         {
@@ -77,7 +77,7 @@ namespace App.Tests
             }
         }
 
-        // Job 16: the result grid's "Copy to clipboard" puts the header line and the selected row on the clipboard.
+        // The result grid's "Copy to clipboard" puts the header line and the selected row on the clipboard.
         // Which copy a menu item makes hinges on hidden strings: the items' tags (Tag0..Tag5) and the ones
         // CopyDataToClipboard compares them with (CopyTagMode1..8) all read as one blank, so every item copies so.
         [Fact]
@@ -98,7 +98,7 @@ namespace App.Tests
             }
         }
 
-        // Job 24: refreshing the catalog (F5) builds the tree anew: the database as its root, with the server's data
+        // Refreshing the catalog (F5) builds the tree anew: the database as its root, with the server's data
         // types. Its tables folder stays empty: the table type asked for is a hidden string (LazyStringTable.aF()).
         [Fact]
         public void CatalogRefreshRebuildsTree()
@@ -125,7 +125,7 @@ namespace App.Tests
             }
         }
 
-        // Job 9, results as text (Query > Results in text): each statement's column, a rule, its rows and their count
+        // Results as text (Query > Results in text): each statement's column, a rule, its rows and their count
         // are written to the Messages tab (with the statement before them when an option says so), and no grid is
         // made. The choice is saved, so the test puts grids back.
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    // Job 16: the result grid as a user works it after a run, from the grid's own menu (EditorWindow's editor, the
+    // The result grid as a user works it after a run, from the grid's own menu (EditorWindow's editor, the
     // statement run as RunQuery runs it past its hidden-string stop: RunStatements).
     public class ResultGridTests
     {
@@ -109,7 +109,7 @@ namespace App.Tests
             }
         }
 
-        // Job 22: "Print result grid" opens the print wizard on its output page; its Print (preview checked) previews
+        // "Print result grid" opens the print wizard on its output page; its Print (preview checked) previews
         // the grid's report (ReportPrinter's pages), not the editor's SQL. Laying out a page stops at the header's
         // hidden date format (LazyStringTable.DateTimeFormat()), whose FormatException the preview shows in a message
         // box (ExportImportTests.ResultPrintsToPrintPreviewUntilTheHiddenDateFormat checks that stop).
