@@ -134,35 +134,35 @@ namespace QueryEditor
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType2:
-                case SqlType.DataType3:
+                case SqlType.SQL_NUMERIC:
+                case SqlType.SQL_DECIMAL:
                     return LazyStringTable.BMY();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BMy();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.BMZ();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BMz();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.BmA();
-                case SqlType.DataType6:
-                case SqlType.DataType8:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.Bma();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.BmB();
-                case SqlType.DataType9:
-                case SqlType.DataType10:
-                case SqlType.DataType11:
-                case SqlType.DataType91:
-                case SqlType.DataType92:
-                case SqlType.DataType93:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_DATE:
+                case SqlType.SQL_TYPE_TIME:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bmb();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.BmC();
-                case SqlType.DataTypeNeg2:
-                case SqlType.DataTypeNeg3:
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_BINARY:
+                case SqlType.SQL_VARBINARY:
+                case SqlType.SQL_LONGVARBINARY:
                 case SqlType.DataTypeNeg98:
                 case SqlType.DataTypeNeg99:
                     return LazyStringTable.Bmc();
@@ -172,43 +172,43 @@ namespace QueryEditor
         }
 
         /// <summary>
-        /// Several SQL types share one result here. For example, DataType5 and DataTypeNeg6 map to
+        /// Several SQL types share one result here. For example, SQL_SMALLINT and SQL_TINYINT map to
         /// the same text, whereas MapDeclaredType keeps them apart.
         /// </summary>
         private string MapScalarType(int sqlType)
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType2:
-                case SqlType.DataType3:
+                case SqlType.SQL_NUMERIC:
+                case SqlType.SQL_DECIMAL:
                     return LazyStringTable.BmD();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.Bmd();
-                case SqlType.DataType5:
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_SMALLINT:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BmE();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.Bme();
-                case SqlType.DataType6:
-                case SqlType.DataType8:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.BmF();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.Bmf();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
                     return LazyStringTable.BmG();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bmg();
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BmH();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.Bmh();
-                case SqlType.DataTypeNeg2:
-                case SqlType.DataTypeNeg3:
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_BINARY:
+                case SqlType.SQL_VARBINARY:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.Bmc();
                 case SqlType.DataTypeNeg98:
                     return LazyStringTable.BmI();
@@ -452,36 +452,36 @@ namespace QueryEditor
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.Bme();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.Bmh();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
                     return LazyStringTable.BmG();
-                case SqlType.DataType2:
-                case SqlType.DataType3:
+                case SqlType.SQL_NUMERIC:
+                case SqlType.SQL_DECIMAL:
                     return LazyStringTable.Bmm();
-                case SqlType.DataType6:
-                case SqlType.DataType8:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.BmF();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BmN();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.Bmf();
-                case SqlType.DataType5:
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_SMALLINT:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BmE();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bmg();
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BmH();
-                case SqlType.DataTypeNeg2:
-                case SqlType.DataTypeNeg3:
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_BINARY:
+                case SqlType.SQL_VARBINARY:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.Bmn();
                 case SqlType.DataTypeNeg98:
                     return LazyStringTable.BmI();
@@ -493,43 +493,43 @@ namespace QueryEditor
         }
 
         /// <summary>
-        /// In this mapping the date and time codes DataType9, 91, 11 and 93 share one result,
+        /// In this mapping the date and time codes SQL_DATE, 91, 11 and 93 share one result,
         /// whereas MapScalarType splits them.
         /// </summary>
         protected string MapDaoType(int sqlType)
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.BmO();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.Bmh();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.aHT();
-                case SqlType.DataType2:
-                case SqlType.DataType3:
+                case SqlType.SQL_NUMERIC:
+                case SqlType.SQL_DECIMAL:
                     return LazyStringTable.Bmo();
-                case SqlType.DataType6:
-                case SqlType.DataType8:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.BmF();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BmP();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.Bmf();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.Bmp();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BmQ();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bmg();
-                case SqlType.DataTypeNeg2:
-                case SqlType.DataTypeNeg3:
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_BINARY:
+                case SqlType.SQL_VARBINARY:
+                case SqlType.SQL_LONGVARBINARY:
                 case SqlType.DataTypeNeg98:
                 case SqlType.DataTypeNeg99:
                     return LazyStringTable.Bmq();
@@ -614,51 +614,51 @@ namespace QueryEditor
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType12:
+                case SqlType.SQL_VARCHAR:
                     return LazyStringTable.Bms();
-                case SqlType.DataTypeNeg9:
+                case SqlType.SQL_WVARCHAR:
                     return LazyStringTable.BmT();
-                case SqlType.DataTypeNeg1:
+                case SqlType.SQL_LONGVARCHAR:
                     return LazyStringTable.Bmt();
-                case SqlType.DataType1:
+                case SqlType.SQL_CHAR:
                     return LazyStringTable.BmU();
-                case SqlType.DataTypeNeg8:
+                case SqlType.SQL_WCHAR:
                     return LazyStringTable.Bmu();
-                case SqlType.DataTypeNeg10:
+                case SqlType.SQL_WLONGVARCHAR:
                     return LazyStringTable.BmV();
-                case SqlType.DataType2:
+                case SqlType.SQL_NUMERIC:
                     return LazyStringTable.Bmv();
-                case SqlType.DataType3:
-                case SqlType.DataType6:
-                case SqlType.DataType7:
+                case SqlType.SQL_DECIMAL:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.BmW();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.Bmw();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.BmX();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.Bmx();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BmY();
-                case SqlType.DataType8:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.Bmy();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
                     return LazyStringTable.BmZ();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bmz();
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BNA();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.BNa();
-                case SqlType.DataTypeNeg2:
+                case SqlType.SQL_BINARY:
                     return LazyStringTable.BNB();
-                case SqlType.DataTypeNeg3:
+                case SqlType.SQL_VARBINARY:
                     return LazyStringTable.BNb();
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.BNC();
                 default:
                     return LazyStringTable.BNc();
@@ -669,51 +669,51 @@ namespace QueryEditor
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType12:
+                case SqlType.SQL_VARCHAR:
                     return LazyStringTable.BND();
-                case SqlType.DataTypeNeg9:
+                case SqlType.SQL_WVARCHAR:
                     return LazyStringTable.BNd();
-                case SqlType.DataTypeNeg1:
+                case SqlType.SQL_LONGVARCHAR:
                     return LazyStringTable.BNE();
-                case SqlType.DataType1:
+                case SqlType.SQL_CHAR:
                     return LazyStringTable.BNe();
-                case SqlType.DataTypeNeg8:
+                case SqlType.SQL_WCHAR:
                     return LazyStringTable.BNF();
-                case SqlType.DataTypeNeg10:
+                case SqlType.SQL_WLONGVARCHAR:
                     return LazyStringTable.BNf();
-                case SqlType.DataType2:
+                case SqlType.SQL_NUMERIC:
                     return LazyStringTable.BNG();
-                case SqlType.DataType3:
-                case SqlType.DataType6:
-                case SqlType.DataType7:
+                case SqlType.SQL_DECIMAL:
+                case SqlType.SQL_FLOAT:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.BNg();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BNH();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.BNh();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.BNI();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BNi();
-                case SqlType.DataType8:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.BNJ();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
                     return LazyStringTable.BNj();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BNK();
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.BNm();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.BNk();
-                case SqlType.DataTypeNeg2:
+                case SqlType.SQL_BINARY:
                     return LazyStringTable.BNL();
-                case SqlType.DataTypeNeg3:
+                case SqlType.SQL_VARBINARY:
                     return LazyStringTable.BNl();
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.BNM();
                 default:
                     return LazyStringTable.BNc();
@@ -721,55 +721,55 @@ namespace QueryEditor
         }
 
         /// <summary>
-        /// DataType12, DataTypeNeg1 and DataTypeNeg10 share one fetch form here, whereas the other
+        /// SQL_VARCHAR, SQL_LONGVARCHAR and SQL_WLONGVARCHAR share one fetch form here, whereas the other
         /// mappings keep them apart.
         /// </summary>
         protected string MapFetchType(int sqlType)
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType12:
-                case SqlType.DataTypeNeg1:
-                case SqlType.DataTypeNeg10:
+                case SqlType.SQL_VARCHAR:
+                case SqlType.SQL_LONGVARCHAR:
+                case SqlType.SQL_WLONGVARCHAR:
                     return LazyStringTable.BNN();
-                case SqlType.DataTypeNeg9:
+                case SqlType.SQL_WVARCHAR:
                     return LazyStringTable.BNn();
-                case SqlType.DataType1:
+                case SqlType.SQL_CHAR:
                     return LazyStringTable.BNO();
-                case SqlType.DataTypeNeg8:
+                case SqlType.SQL_WCHAR:
                     return LazyStringTable.BNo();
-                case SqlType.DataType2:
+                case SqlType.SQL_NUMERIC:
                     return LazyStringTable.BNP();
-                case SqlType.DataType3:
-                case SqlType.DataType6:
+                case SqlType.SQL_DECIMAL:
+                case SqlType.SQL_FLOAT:
                     return LazyStringTable.BNp();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BNQ();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.BNq();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.BNR();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BNr();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.BNS();
-                case SqlType.DataType8:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.BNs();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BNT();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.BNt();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.BNU();
-                case SqlType.DataTypeNeg2:
+                case SqlType.SQL_BINARY:
                     return LazyStringTable.BNu();
-                case SqlType.DataTypeNeg3:
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_VARBINARY:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.BNV();
                 default:
                     return LazyStringTable.BNc();
@@ -780,53 +780,53 @@ namespace QueryEditor
         {
             switch ((SqlType)sqlType)
             {
-                case SqlType.DataType12:
+                case SqlType.SQL_VARCHAR:
                     return LazyStringTable.BNv();
-                case SqlType.DataTypeNeg9:
+                case SqlType.SQL_WVARCHAR:
                     return LazyStringTable.BNW();
-                case SqlType.DataTypeNeg1:
+                case SqlType.SQL_LONGVARCHAR:
                     return LazyStringTable.BNw();
-                case SqlType.DataType1:
+                case SqlType.SQL_CHAR:
                     return LazyStringTable.BNX();
-                case SqlType.DataTypeNeg8:
+                case SqlType.SQL_WCHAR:
                     return LazyStringTable.BNx();
-                case SqlType.DataTypeNeg10:
+                case SqlType.SQL_WLONGVARCHAR:
                     return LazyStringTable.BNY();
-                case SqlType.DataType2:
+                case SqlType.SQL_NUMERIC:
                     return LazyStringTable.BNy();
-                case SqlType.DataType3:
+                case SqlType.SQL_DECIMAL:
                     return LazyStringTable.BNZ();
-                case SqlType.DataType4:
+                case SqlType.SQL_INTEGER:
                     return LazyStringTable.BNz();
-                case SqlType.DataType5:
+                case SqlType.SQL_SMALLINT:
                     return LazyStringTable.BnA();
-                case SqlType.DataTypeNeg5:
+                case SqlType.SQL_BIGINT:
                     return LazyStringTable.Bna();
-                case SqlType.DataTypeNeg6:
+                case SqlType.SQL_TINYINT:
                     return LazyStringTable.BnB();
-                case SqlType.DataType6:
+                case SqlType.SQL_FLOAT:
                     return LazyStringTable.Bnb();
-                case SqlType.DataType7:
+                case SqlType.SQL_REAL:
                     return LazyStringTable.BnC();
-                case SqlType.DataType8:
+                case SqlType.SQL_DOUBLE:
                     return LazyStringTable.Bnc();
-                case SqlType.DataType9:
-                case SqlType.DataType91:
+                case SqlType.SQL_DATE:
+                case SqlType.SQL_TYPE_DATE:
                     return LazyStringTable.BnD();
-                case SqlType.DataType10:
-                case SqlType.DataType92:
+                case SqlType.SQL_TIME:
+                case SqlType.SQL_TYPE_TIME:
                 case SqlType.DataTypeNeg154:
                     return LazyStringTable.Bnd();
-                case SqlType.DataType11:
-                case SqlType.DataType93:
+                case SqlType.SQL_TIMESTAMP:
+                case SqlType.SQL_TYPE_TIMESTAMP:
                     return LazyStringTable.BnE();
-                case SqlType.DataTypeNeg7:
+                case SqlType.SQL_BIT:
                     return LazyStringTable.Bne();
-                case SqlType.DataTypeNeg2:
+                case SqlType.SQL_BINARY:
                     return LazyStringTable.BnF();
-                case SqlType.DataTypeNeg3:
+                case SqlType.SQL_VARBINARY:
                     return LazyStringTable.Bnf();
-                case SqlType.DataTypeNeg4:
+                case SqlType.SQL_LONGVARBINARY:
                     return LazyStringTable.BnG();
                 default:
                     return LazyStringTable.BNc();

@@ -12,9 +12,9 @@ namespace QueryEditor
         {
             if ((base.Flags & '\x0002') == '\x0002')
             {
-                return OdbcApi.SqlType.SqlTypeNeg2;
+                return OdbcApi.SqlType.SQL_C_BINARY;
             }
-            return OdbcApi.SqlType.SqlTypeNeg8;
+            return OdbcApi.SqlType.SQL_C_WCHAR;
         }
 
         /// <summary>
@@ -25,15 +25,15 @@ namespace QueryEditor
         {
             if ((base.Flags & '\x0002') == '\x0002')
             {
-                return OdbcApi.DataType.DataTypeNeg4;
+                return OdbcApi.DataType.SQL_LONGVARBINARY;
             }
             if ((base.Flags & '\x0001') == '\x0001')
             {
-                return OdbcApi.DataType.DataTypeNeg1;
+                return OdbcApi.DataType.SQL_LONGVARCHAR;
             }
             if (this.IsDateTimeCode(Z))
             {
-                return OdbcApi.DataType.DataType11;
+                return OdbcApi.DataType.SQL_TIMESTAMP;
             }
             // A code of zero never maps to a member, even if the enum defines 0, and falls through
             // to the default.
@@ -44,7 +44,7 @@ namespace QueryEditor
                     return (OdbcApi.DataType) num;
                 }
             }
-            return OdbcApi.DataType.DataTypeNeg9;
+            return OdbcApi.DataType.SQL_WVARCHAR;
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace QueryEditor
         private const int SQL_ATTR_ODBC_VERSION = 200;
         private const int SQL_OV_ODBC3 = 3;
 
-        private const short SQL_MAX_DRIVER_CONNECTIONS = 1;
+        private const short SQL_MAX_CONCURRENT_ACTIVITIES = 1;
         private const short SQL_DRIVER_NAME = 6;
         private const short SQL_DRIVER_VER = 7;
         private const short SQL_DBMS_NAME = 17;
@@ -399,79 +399,79 @@ namespace QueryEditor
                 LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(),
                 LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty()};
             var bufSz = new int[] { 512, 512, 512, 512, 512, 512, 512, 512, 512, 512, 512, 512, 512 };
-            lret = OdbcApi.BindParameters(hstmt, 1, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[0], bufSz, 0);
+            lret = OdbcApi.BindParameters(hstmt, 1, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[0], bufSz, 0);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn1Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[1], bufSz, 1);
+            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[1], bufSz, 1);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn2Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[2], bufSz, 2);
+            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[2], bufSz, 2);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn3Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[3], bufSz, 3);
+            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[3], bufSz, 3);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn4Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[4], bufSz, 4);
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[4], bufSz, 4);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn5Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[5], bufSz, 5);
+            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[5], bufSz, 5);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumn6Failed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 6);
+            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 6);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 7);
+            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 7);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 8);
+            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 8);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 9);
+            lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 9);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 10);
+            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 10);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 14, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 11);
+            lret = OdbcApi.BindParameters(hstmt, 14, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 11);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
             }
 
-            lret = OdbcApi.BindParameters(hstmt, 15, OdbcApi.SqlType.SqlTypeNeg8, rslt, bufSz[6], bufSz, 12);
+            lret = OdbcApi.BindParameters(hstmt, 15, OdbcApi.SqlType.SQL_C_WCHAR, rslt, bufSz[6], bufSz, 12);
             if (!OdbcApi.IsSuccess(lret))
             {
                 Logger.Log(LazyStringTable.BindTypeColumnFailed());
@@ -642,18 +642,18 @@ namespace QueryEditor
                 // The four result slots line up with FkField: other table owner, other table name,
                 // other column, this column. The imported and exported branches pick the matching
                 // ordinals for each side.
-                lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 0);     //pk table owner
-                lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 1);     //pk table name
-                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 2);     //pk column name
-                lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 3);     //fk column name
+                lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 0);     //pk table owner
+                lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 1);     //pk table name
+                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 2);     //pk column name
+                lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 3);     //fk column name
             }
             else
             {
                 //fk table owner, fk table name, fk column name, pk column name
-                lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 0);
-                lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 1);
-                lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 2);
-                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 3);
+                lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 0);
+                lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 1);
+                lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 2);
+                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 3);
             }
 
             while (true)
@@ -730,9 +730,9 @@ namespace QueryEditor
 
             var pcbBuf = new string[] { LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
             var cbBufLen = new int[3];
-            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, pcbBuf, 256, cbBufLen, 0); //column name
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg8, pcbBuf, 256, cbBufLen, 1); //key sequence
-            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, pcbBuf, 256, cbBufLen, 2); //pk name
+            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuf, 256, cbBufLen, 0); //column name
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuf, 256, cbBufLen, 1); //key sequence
+            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuf, 256, cbBufLen, 2); //pk name
 
             while (true)
             {
@@ -793,15 +793,15 @@ namespace QueryEditor
             var rslt = new string[] { LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(),
                 LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
             var szDesc = new int[] { 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024 };
-            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 0); //procedure name
-            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 1); //column name
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 2); //column type
-            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 3); //data type
-            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 4); //type name
-            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 5); //column size
-            lret = OdbcApi.BindParameters(hstmt, 10, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 6); //decimal digits
-            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 7); //nullable
-            lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 8); //remarks
+            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 0); //procedure name
+            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 1); //column name
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 2); //column type
+            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 3); //data type
+            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 4); //type name
+            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 5); //column size
+            lret = OdbcApi.BindParameters(hstmt, 10, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 6); //decimal digits
+            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 7); //nullable
+            lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 8); //remarks
 
             List<DbColumnInfo> descList = new List<DbColumnInfo>();
             ushort Column_No = 1;
@@ -907,9 +907,9 @@ namespace QueryEditor
 
             var pcbBuffer = new string[] { LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
             var pcbBufLen = new int[3];
-            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 0);    /*schema name*/
-            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 1);    /*procedure name*/
-            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SqlTypeNeg8, pcbBuffer, 256, pcbBufLen, 2);    /*procedure type*/
+            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 0);    /*schema name*/
+            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 1);    /*procedure name*/
+            lret = OdbcApi.BindParameters(hstmt, 8, OdbcApi.SqlType.SQL_C_WCHAR, pcbBuffer, 256, pcbBufLen, 2);    /*procedure type*/
 
             while (true)
             {
@@ -1070,20 +1070,20 @@ namespace QueryEditor
             // Strings get length 0 here because their buffer sizes are passed in each bind call.
             // Numeric slots use the size of their boxed type.
             var szDesc = new int[] { 0, OdbcApi.SizeOfObject(dataTypeInit), 0, OdbcApi.SizeOfObject(columnSizeInit), 0, OdbcApi.SizeOfObject(scaleInit), OdbcApi.SizeOfObject(nullableInit), 0 };
-            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 0); //column name
+            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 0); //column name
             // The data type is bound as a short, not as text, so rslt[1] is unboxed as short
             // below.
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg15, rslt, szDesc[1], szDesc, 1); //data type, a SQL_SMALLINT
-            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, rslt, 255, szDesc, 2); //type name
-            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SqlTypeNeg8, rslt, 30, szDesc, 3); //column size
-            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SqlTypeNeg8, rslt, 1024, szDesc, 4); //remarks
-            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SqlTypeNeg15, rslt, szDesc[5], szDesc, 5); //scale
-            lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SqlTypeNeg15, rslt, szDesc[6], szDesc, 6); //nullable
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_SSHORT, rslt, szDesc[1], szDesc, 1); //data type, a SQL_SMALLINT
+            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 255, szDesc, 2); //type name
+            lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 30, szDesc, 3); //column size
+            lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 4); //remarks
+            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SQL_C_SSHORT, rslt, szDesc[5], szDesc, 5); //scale
+            lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SQL_C_SSHORT, rslt, szDesc[6], szDesc, 6); //nullable
             // Column 13 holds the default value only in result sets of ODBC 3 or later. The same
             // version test guards reading rslt[7] below.
             if (FindDateTimeType() >= 3.0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SqlTypeNeg8, rslt, 4096, szDesc, 7);       //default value
+                lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 4096, szDesc, 7);       //default value
             }
 
             List<DBColumn> descs = new List<DBColumn>();
@@ -1182,28 +1182,28 @@ namespace QueryEditor
             // buffer slot then keeps its initial value.
             if ((bitmap & 0x00000001) == 0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, buffer, SizeOfSqlSmallInt, cbRetLen, 0);              //non-unique
+                lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, buffer, SizeOfSqlSmallInt, cbRetLen, 0);              //non-unique
             }
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg8, buffer, 1024, cbRetLen, 1);                            //index qualifier
-            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SqlTypeNeg8, buffer, 1024, cbRetLen, 2);                            //index name
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 1024, cbRetLen, 1);                            //index qualifier
+            lret = OdbcApi.BindParameters(hstmt, 6, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 1024, cbRetLen, 2);                            //index name
             if ((bitmap & 0x00000008) == 0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SqlTypeNeg8, buffer, SizeOfSqlSmallInt, cbRetLen, 3);              //type
+                lret = OdbcApi.BindParameters(hstmt, 7, OdbcApi.SqlType.SQL_C_WCHAR, buffer, SizeOfSqlSmallInt, cbRetLen, 3);              //type
             }
-            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SqlTypeNeg8, buffer, 1024, cbRetLen, 5);                            //column name
+            lret = OdbcApi.BindParameters(hstmt, 9, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 1024, cbRetLen, 5);                            //column name
             if ((bitmap & 0x00000040) == 0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 10, OdbcApi.SqlType.SqlTypeNeg8, buffer, 64, cbRetLen, 6);                             //asc or desc
+                lret = OdbcApi.BindParameters(hstmt, 10, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 64, cbRetLen, 6);                             //asc or desc
             }
             if ((bitmap & 0x00000080) == 0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SqlTypeNeg8, buffer, SizeOfSqlSmallInt, cbRetLen, 7);           //cardinality
+                lret = OdbcApi.BindParameters(hstmt, 11, OdbcApi.SqlType.SQL_C_WCHAR, buffer, SizeOfSqlSmallInt, cbRetLen, 7);           //cardinality
             }
             if ((bitmap & 0x00000100) == 0)
             {
-                lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SqlTypeNeg8, buffer, SizeOfSqlInt, cbRetLen, 8);                //pages
+                lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SQL_C_WCHAR, buffer, SizeOfSqlInt, cbRetLen, 8);                //pages
             }
-            lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SqlTypeNeg8, buffer, 1024, cbRetLen, 9);                         //filter condition
+            lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 1024, cbRetLen, 9);                         //filter condition
 
             int execution_PC = 0;
             try
@@ -1337,11 +1337,11 @@ namespace QueryEditor
 
             var buffer = new string[] { LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
             var cbRetLen = new int[5];
-            lret = OdbcApi.BindParameters(hstmt, 1, OdbcApi.SqlType.SqlTypeNeg8, buffer, 256, cbRetLen, 0);         /*qualifier*/
-            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SqlTypeNeg8, buffer, 256, cbRetLen, 1);         /*owner*/
-            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SqlTypeNeg8, buffer, 256, cbRetLen, 2);         /*relation_name*/
-            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SqlTypeNeg8, buffer, 256, cbRetLen, 3);         /*table_type*/
-            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SqlTypeNeg8, buffer, 256, cbRetLen, 4);         /*remark*/
+            lret = OdbcApi.BindParameters(hstmt, 1, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 256, cbRetLen, 0);         /*qualifier*/
+            lret = OdbcApi.BindParameters(hstmt, 2, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 256, cbRetLen, 1);         /*owner*/
+            lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 256, cbRetLen, 2);         /*relation_name*/
+            lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 256, cbRetLen, 3);         /*table_type*/
+            lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, buffer, 256, cbRetLen, 4);         /*remark*/
 
             int max_objs_cnt_in_catalog = WinSqlPref.GetInstance().MaxObjectsInCatalog;
             int obj_cnt = 0;
@@ -1608,7 +1608,7 @@ namespace QueryEditor
                 Logger.Log(LazyStringTable.MaxColumnNameFailed());
             }
 
-            queryResults = new ObjectNameFilter(OdbcApi.GetInfoUInt(hdbc, SQL_MAX_DRIVER_CONNECTIONS, out tmp));
+            queryResults = new ObjectNameFilter(OdbcApi.GetInfoUInt(hdbc, SQL_MAX_CONCURRENT_ACTIVITIES, out tmp));
             if (queryResults.IsAcceptable(true))
             {
                 m_OdbcConnInfo.MaxStatementsPerConnection = (int)tmp;
@@ -1824,7 +1824,7 @@ namespace QueryEditor
             string retValue;
             do
             {
-                res = OdbcApi.GetDataPointer(hStmt, coldesc.ColumnNumber, OdbcApi.SqlType.SqlTypeNeg2, buffer, 4096, out int cbValueLen);
+                res = OdbcApi.GetDataPointer(hStmt, coldesc.ColumnNumber, OdbcApi.SqlType.SQL_C_BINARY, buffer, 4096, out int cbValueLen);
                 if (OdbcApi.IsSuccess(res))
                 {
                     if (cbValueLen == SQL_NULL_DATA)	// The data is NULL
@@ -1884,35 +1884,35 @@ namespace QueryEditor
             };
             // Return codes are ignored. A failed attribute read leaves whatever the out values
             // hold.
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1011, out string attrText, 512, out int attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_NAME, out string attrText, 512, out int attrValue);
             desc.ColumnName = attrText;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId11, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_AUTO_UNIQUE_VALUE, out attrText, 512, out attrValue);
             desc.AutoInc = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId23, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_BASE_TABLE_NAME, out attrText, 512, out attrValue);
             desc.BaseTableName = attrText;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId12, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_CASE_SENSITIVE, out attrText, 512, out attrValue);
             desc.CaseSensitive = attrValue == 1;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId17, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_CATALOG_NAME, out attrText, 512, out attrValue);
             desc.CatalogName = attrText;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId18, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_LABEL, out attrText, 512, out attrValue);
             desc.ColumnLabel = attrText;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1003, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_LENGTH, out attrText, 512, out attrValue);
             desc.ColumnLength = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1002, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_TYPE, out attrText, 512, out attrValue);
             desc.Datatype = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId14, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_TYPE_NAME, out attrText, 512, out attrValue);
             desc.DatatypeName = attrText;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId6, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_DISPLAY_SIZE, out attrText, 512, out attrValue);
             desc.DisplaySize = (uint)attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1008, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_NULLABLE, out attrText, 512, out attrValue);
             desc.Nullable = (short)attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1013, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_OCTET_LENGTH, out attrText, 512, out attrValue);
             desc.OctetLength = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId1006, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_SCALE, out attrText, 512, out attrValue);
             desc.Scale = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId13, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_SEARCHABLE, out attrText, 512, out attrValue);
             desc.Searchable = attrValue;
-            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.AttributeId10, out attrText, 512, out attrValue);
+            _ = OdbcApi.ColAttributeText(hStmt, ColNum, OdbcApi.AttributeId.SQL_DESC_UPDATABLE, out attrText, 512, out attrValue);
             desc.Updateble = attrValue;
             desc.ActualDataType = FindDataType(desc.DatatypeName, desc.Datatype);
             // For datatypes 9 and 10, the datatype is replaced by the type that FindDataType
@@ -1969,7 +1969,7 @@ namespace QueryEditor
             bool SqlMsgLogEnabled = (WinSqlPref.GetInstance().DebugFlags & 1L) == 1L;
             // This chooses between narrow characters and wide characters for get-data, following
             // the user preference.
-            OdbcApi.SqlType charsetsetting = WinSqlPref.GetInstance().UseAsciiCharInSqlGetData ? OdbcApi.SqlType.SqlType1 : OdbcApi.SqlType.SqlTypeNeg8;
+            OdbcApi.SqlType charsetsetting = WinSqlPref.GetInstance().UseAsciiCharInSqlGetData ? OdbcApi.SqlType.SQL_C_CHAR : OdbcApi.SqlType.SQL_C_WCHAR;
             int round_count = 1;
 
             short res = OdbcApi.GetDataText(hStmt, coldesc.ColumnNumber, charsetsetting, buffer, out int cbValueLen);
@@ -2390,7 +2390,7 @@ namespace QueryEditor
                 // The buffer is sized at two bytes per displayed character plus 20 spare. For
                 // example, DisplaySize 100 gives 220.
                 int BufferLen = (int)(desc_lst[index].DisplaySize * 2 + 20);
-                short lret = OdbcApi.BindParameters(hStmt, (short)(index + 1), OdbcApi.SqlType.SqlTypeNeg8, pColBuffer, BufferLen, pnColLenOrInd, index);
+                short lret = OdbcApi.BindParameters(hStmt, (short)(index + 1), OdbcApi.SqlType.SQL_C_WCHAR, pColBuffer, BufferLen, pnColLenOrInd, index);
                 if (!OdbcApi.IsSuccess(lret))
                 {
                     AllColBoundSucceeded = false;
@@ -2844,7 +2844,7 @@ namespace QueryEditor
             m_AutoCommit = autoCommit;
             // The chosen mode is remembered, because ReadColumns reads it to decide whether to end
             // the transaction.
-            return SetConnectionOption(OdbcApi.ConnectionAttribute.ConnectionAttribute102, autoCommit ? 1 : 0);
+            return SetConnectionOption(OdbcApi.ConnectionAttribute.SQL_ATTR_AUTOCOMMIT, autoCommit ? 1 : 0);
         }
 
         public ColumnStatusBase SetConnectionOption(OdbcApi.ConnectionAttribute attribute, int val)
@@ -2889,7 +2889,7 @@ namespace QueryEditor
 
         public override ColumnStatusBase ChangeDatabase(string catalogname)
         {
-            return SetConnectionAttribute(OdbcApi.ConnectionAttribute.ConnectionAttribute109, catalogname);
+            return SetConnectionAttribute(OdbcApi.ConnectionAttribute.SQL_ATTR_CURRENT_CATALOG, catalogname);
         }
 
         private void SetFormattedConnectionName(ConnParamHolder cph)

@@ -57,7 +57,7 @@ namespace QueryEditor
         /// <summary>
         /// Wraps the expression in a type-specific conversion for the listed ODBC types. Any other
         /// value comes back unchanged, including ints not defined in the enum, since the cast does
-        /// not check. WritePkFunctionParam covers the same types with DataType6 and DataType8
+        /// not check. WritePkFunctionParam covers the same types with SQL_FLOAT and SQL_DOUBLE
         /// sharing one branch, so the two switches match type for type.
         /// </summary>
         private string WritePkFieldDefAlter(int ParamType, string ColName)
@@ -66,18 +66,18 @@ namespace QueryEditor
 
             switch (UniqueType)
             {
-                case OdbcApi.DataType.DataTypeNeg7:
+                case OdbcApi.DataType.SQL_BIT:
                     return LazyStringTable.CachedString7584() + ColName + LazyStringTable.GetString1695();
-                case OdbcApi.DataType.DataTypeNeg5:
+                case OdbcApi.DataType.SQL_BIGINT:
                     return LazyStringTable.CachedString7585() + ColName + LazyStringTable.GetString1695();
-                case OdbcApi.DataType.DataType5:
+                case OdbcApi.DataType.SQL_SMALLINT:
                     return LazyStringTable.CachedString7586() + ColName + LazyStringTable.GetString1695();
-                case OdbcApi.DataType.DataType7:
+                case OdbcApi.DataType.SQL_REAL:
                     return LazyStringTable.CachedString7587() + ColName + LazyStringTable.GetString1695();
-                case OdbcApi.DataType.DataType4:
+                case OdbcApi.DataType.SQL_INTEGER:
                     return LazyStringTable.CachedString7582() + ColName + LazyStringTable.GetString1695();
-                case OdbcApi.DataType.DataType6:
-                case OdbcApi.DataType.DataType8:
+                case OdbcApi.DataType.SQL_FLOAT:
+                case OdbcApi.DataType.SQL_DOUBLE:
                     return LazyStringTable.CachedString7583() + ColName + LazyStringTable.GetString1695();
                 default:
                     return ColName;
@@ -94,18 +94,18 @@ namespace QueryEditor
 
             switch (UniqueType)
             {
-                case OdbcApi.DataType.DataTypeNeg7:
+                case OdbcApi.DataType.SQL_BIT:
                     return LazyStringTable.CachedString7590();
-                case OdbcApi.DataType.DataTypeNeg5:
+                case OdbcApi.DataType.SQL_BIGINT:
                     return LazyStringTable.CachedString7591();
-                case OdbcApi.DataType.DataType5:
+                case OdbcApi.DataType.SQL_SMALLINT:
                     return LazyStringTable.CachedString7592();
-                case OdbcApi.DataType.DataType7:
+                case OdbcApi.DataType.SQL_REAL:
                     return LazyStringTable.CachedString7593();
-                case OdbcApi.DataType.DataType4:
+                case OdbcApi.DataType.SQL_INTEGER:
                     return LazyStringTable.CachedString7588();
-                case OdbcApi.DataType.DataType6:
-                case OdbcApi.DataType.DataType8:
+                case OdbcApi.DataType.SQL_FLOAT:
+                case OdbcApi.DataType.SQL_DOUBLE:
                     return LazyStringTable.CachedString7589();
                 default:
                     return LazyStringTable.GetString8();

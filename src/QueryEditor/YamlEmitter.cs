@@ -429,9 +429,9 @@ namespace QueryEditor
             dataType = value;
             if (dataType == OdbcApi.DataType.DataTypeNeg99 ||
                 dataType == OdbcApi.DataType.DataTypeNeg98 ||
-                dataType == OdbcApi.DataType.DataTypeNeg4 ||
-                dataType == OdbcApi.DataType.DataTypeNeg3 ||
-                dataType == OdbcApi.DataType.DataTypeNeg2)
+                dataType == OdbcApi.DataType.SQL_LONGVARBINARY ||
+                dataType == OdbcApi.DataType.SQL_VARBINARY ||
+                dataType == OdbcApi.DataType.SQL_BINARY)
             {
                 return true;
             }
@@ -450,22 +450,22 @@ namespace QueryEditor
             var value = (OdbcApi.DataType)type;
             dataType = value;
             if (dataType == OdbcApi.DataType.DataTypeNeg154 ||
-                dataType == OdbcApi.DataType.DataTypeNeg7 ||
-                dataType == OdbcApi.DataType.DataTypeNeg6 ||
-                dataType == OdbcApi.DataType.DataTypeNeg5 ||
-                dataType == OdbcApi.DataType.DataType2 ||
-                dataType == OdbcApi.DataType.DataType3 ||
-                dataType == OdbcApi.DataType.DataType4 ||
-                dataType == OdbcApi.DataType.DataType5 ||
-                dataType == OdbcApi.DataType.DataType6 ||
-                dataType == OdbcApi.DataType.DataType7 ||
-                dataType == OdbcApi.DataType.DataType8 ||
-                dataType == OdbcApi.DataType.DataType9 ||
-                dataType == OdbcApi.DataType.DataType10 ||
-                dataType == OdbcApi.DataType.DataType11 ||
-                dataType == OdbcApi.DataType.DataType91 ||
-                dataType == OdbcApi.DataType.DataType92 ||
-                dataType == OdbcApi.DataType.DataType93)
+                dataType == OdbcApi.DataType.SQL_BIT ||
+                dataType == OdbcApi.DataType.SQL_TINYINT ||
+                dataType == OdbcApi.DataType.SQL_BIGINT ||
+                dataType == OdbcApi.DataType.SQL_NUMERIC ||
+                dataType == OdbcApi.DataType.SQL_DECIMAL ||
+                dataType == OdbcApi.DataType.SQL_INTEGER ||
+                dataType == OdbcApi.DataType.SQL_SMALLINT ||
+                dataType == OdbcApi.DataType.SQL_FLOAT ||
+                dataType == OdbcApi.DataType.SQL_REAL ||
+                dataType == OdbcApi.DataType.SQL_DOUBLE ||
+                dataType == OdbcApi.DataType.SQL_DATE ||
+                dataType == OdbcApi.DataType.SQL_TIME ||
+                dataType == OdbcApi.DataType.SQL_TIMESTAMP ||
+                dataType == OdbcApi.DataType.SQL_TYPE_DATE ||
+                dataType == OdbcApi.DataType.SQL_TYPE_TIME ||
+                dataType == OdbcApi.DataType.SQL_TYPE_TIMESTAMP)
             {
                 return true;
             }

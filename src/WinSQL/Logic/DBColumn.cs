@@ -225,7 +225,7 @@ namespace WinSQL.Logic {
         public bool IsBitType() {
             var dtype = (OdbcApi.DataType)Datatype;
             switch (dtype) {
-                case OdbcApi.DataType.DataTypeNeg7:
+                case OdbcApi.DataType.SQL_BIT:
                     return true;
             }
             return false;
