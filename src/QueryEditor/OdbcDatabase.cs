@@ -665,15 +665,13 @@ namespace QueryEditor
                 }
                 else if (ret.StatusCode == SQL_INVALID_HANDLE)
                 {
-                    FreeStatement(hstmt);
-                    return;
+                    break;
                 }
                 else if (ret.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
-                    FreeStatement(hstmt);
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.KeyFetchFailed() + ret.DisplayName);
-                    return;
+                    break;
                 }
 
                 FkField fk = new FkField
@@ -743,15 +741,11 @@ namespace QueryEditor
                 }
                 else if (ret.StatusCode == SQL_INVALID_HANDLE)
                 {
-                    FreeStatement(hstmt);
-                    hstmt = IntPtr.Zero;
                     break;
                 }
                 else if (ret.StatusCode == SQL_ERROR)
                 {
                     CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
-                    FreeStatement(hstmt);
-                    hstmt = IntPtr.Zero;
                     Logger.Log(Logger.LogLevel.Error2, LazyStringTable.KeyFetchFailed() + ret.DisplayName);
                     break;
                 }
@@ -766,10 +760,7 @@ namespace QueryEditor
                 mainTable.AddPrimaryKey(pk);
             }
 
-            if (hstmt != IntPtr.Zero)
-            {
-                FreeStatement(hstmt);
-            }
+            FreeStatement(hstmt);
 
             // Unique indexes are added even after the driver's primary keys, so key columns can
             // come from both sources.
@@ -1217,15 +1208,11 @@ namespace QueryEditor
                     }
                     else if (ret.StatusCode == SQL_INVALID_HANDLE)
                     {
-                        FreeStatement(hstmt);
-                        hstmt = IntPtr.Zero;
                         throw new OdbcException(LazyStringTable.StatisticsFetchFailed());
                     }
                     else if (ret.StatusCode == SQL_ERROR)
                     {
                         CollectErrorMessages(ret, SQL_HANDLE_STMT, hstmt, true);
-                        FreeStatement(hstmt);
-                        hstmt = IntPtr.Zero;
                         throw new OdbcException(LazyStringTable.StatisticsFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ret.DisplayName);
                     }
 
@@ -1296,10 +1283,7 @@ namespace QueryEditor
                 Logger.Log(Logger.LogLevel.Error2, LazyStringTable.IndexReadFailed() + mainTable.QuoteQualifiedName(LazyStringTable.Empty()) + LazyStringTable.DetailSeparator() + ee.Message + LazyStringTable.IndexReadStep() + execution_PC.ToString());
             }
 
-            if (hstmt != IntPtr.Zero)
-            {
-                FreeStatement(hstmt);
-            }
+            FreeStatement(hstmt);
             return list;
         }
 

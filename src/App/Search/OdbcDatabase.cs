@@ -779,15 +779,13 @@ namespace App.Search
 				}
 				if (returned.StatusCode == -2)
 				{
-					ResultFromHandle(activeHandle);
-					return;
+					break;
 				}
 				if (returned.StatusCode == -1)
 				{
 					ReportErrors(returned, 3, activeHandle, true);
-					ResultFromHandle(activeHandle);
 					Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.KeyFetchFailed() + returned.Detail);
-					return;
+					break;
 				}
 
 				var argContainer = new CacheKey();
@@ -878,15 +876,11 @@ namespace App.Search
 				}
 				if (returned.StatusCode == -2)
 				{
-					ResultFromHandle(activeHandle);
-					activeHandle = IntPtr.Zero;
 					break;
 				}
 				if (returned.StatusCode == -1)
 				{
 					ReportErrors(returned, 3, activeHandle, true);
-					ResultFromHandle(activeHandle);
-					activeHandle = IntPtr.Zero;
 					Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.KeyFetchFailed() + returned.Detail);
 					break;
 				}
@@ -899,10 +893,7 @@ namespace App.Search
 				pkArgContainer.Alias = container[2];
 				tableToBeModified.AddKeyColumn(pkArgContainer);
 			}
-			if (activeHandle != IntPtr.Zero)
-			{
-				ResultFromHandle(activeHandle);
-			}
+			ResultFromHandle(activeHandle);
 
 			// The index fallback also runs after real primary keys were read. It adds only columns
 			// that are not already key columns.
@@ -1426,15 +1417,11 @@ namespace App.Search
 					}
 					if (returned.StatusCode == -2)
 					{
-						ResultFromHandle(activeHandle);
-						activeHandle = IntPtr.Zero;
 						throw new DataException(StringTable.StatisticsInvalidHandle());
 					}
 					if (returned.StatusCode == -1)
 					{
 						ReportErrors(returned, 3, activeHandle, true);
-						ResultFromHandle(activeHandle);
-						activeHandle = IntPtr.Zero;
 						throw new DataException(StringTable.StatisticsFailed() + tableToBeModified.QualifiedName(StringTable.GetString43()) + StringTable.GetString161() + returned.Detail);
 					}
 
@@ -1485,10 +1472,7 @@ namespace App.Search
 			{
 				Helpers.WriteLog(Helpers.LogLevel.Error, StringTable.StatisticsReadFailed() + tableToBeModified.QualifiedName(StringTable.GetString43()) + StringTable.GetString161() + exp.Message);
 			}
-			if (activeHandle != IntPtr.Zero)
-			{
-				ResultFromHandle(activeHandle);
-			}
+			ResultFromHandle(activeHandle);
 			return statisticList;
 		}
 
