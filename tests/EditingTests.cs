@@ -215,6 +215,15 @@ namespace App.Tests
                 Assert.Equal("select 2", System.IO.File.ReadAllText(file));
                 Data.Generation.RecentFiles2.GetInstance().Reset();
                 Assert.Equal(file, Data.Generation.RecentFiles2.GetInstance().GetRecentFiles()[0].FilePath);
+
+                // The binary reader takes back the recent files list the program wrote, and refuses a file holding a
+                // type the program does not write there.
+                string cache = System.IO.Path.Combine(App.Core.FileHelper.GetAppDataFolder(), "RecentFiles.dat");
+                Assert.NotNull(App.Core.FileHelper.Deserialize(cache, out string error));
+                string other = System.IO.Path.ChangeExtension(file, ".dat");
+                Assert.Null(App.Core.FileHelper.Serialize(new System.Collections.Generic.List<System.Version> { new System.Version(1, 2) }, other));
+                Assert.Null(App.Core.FileHelper.Deserialize(other, out error));
+                Assert.Contains("System.Version", error);
             }
         }
     }

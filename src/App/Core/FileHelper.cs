@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
@@ -259,9 +260,26 @@ namespace App.Core {
             }
         }
 
+        // Binary files are read back only as the types the program writes to them (the recent files list and the AI
+        // settings); a file holding any other type is refused.
+        private sealed class WrittenTypesBinder : SerializationBinder {
+            private static readonly Type[] p = {
+                typeof(List<WinSQL.Logic.RecentFileHolder>), typeof(WinSQL.Logic.RecentFileHolder),
+                typeof(Dictionary<string, string>), typeof(KeyValuePair<string, string>), EqualityComparer<string>.Default.GetType()
+            };
+
+            public override Type BindToType(string q, string r) {
+                Type s = Type.GetType(r + ", " + q);
+                if (Array.IndexOf(p, s) < 0) {
+                    throw new SerializationException(r);
+                }
+                return s;
+            }
+        }
+
         public static object DeserializeBinary(byte[] p, out string q) {
             try {
-                var r = new BinaryFormatter();
+                var r = new BinaryFormatter { Binder = new WrittenTypesBinder() };
                 var s = new MemoryStream(p);
                 object t = r.Deserialize(s);
                 q = Resources2.LazyStringTable.GetString8();
@@ -275,7 +293,7 @@ namespace App.Core {
         public static object DeserializeBinaryFile(string p, out string q) {
             FileStream r = null;
             try {
-                BinaryFormatter s = new BinaryFormatter();
+                BinaryFormatter s = new BinaryFormatter { Binder = new WrittenTypesBinder() };
                 r = new FileStream(p, FileMode.Open, FileAccess.Read);
                 object t = s.Deserialize(r);
                 q = Resources2.LazyStringTable.GetString8();

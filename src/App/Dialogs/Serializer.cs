@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading.Tasks;
@@ -260,12 +261,31 @@ namespace App.Dialogs
                 q.Delete();
             }
         }
+        // Binary files are read back only as the types the program writes to them (the recent files list and the AI
+        // settings); a file holding any other type is refused.
+        private sealed class WrittenTypesBinder : SerializationBinder
+        {
+            private static readonly Type[] m =
+            {
+                typeof(List<WinSQL.Logic.RecentFileHolder>), typeof(WinSQL.Logic.RecentFileHolder),
+                typeof(Dictionary<string, string>), typeof(KeyValuePair<string, string>), EqualityComparer<string>.Default.GetType()
+            };
+            public override Type BindToType(string n, string o)
+            {
+                Type p = Type.GetType(o + ", " + n);
+                if (Array.IndexOf(m, p) < 0)
+                {
+                    throw new SerializationException(o);
+                }
+                return p;
+            }
+        }
         public static object LoadBinary(string m, out string n)
         {
             FileStream o = null;
             try
             {
-                BinaryFormatter p = new BinaryFormatter();
+                BinaryFormatter p = new BinaryFormatter { Binder = new WrittenTypesBinder() };
                 o = new FileStream(m, FileMode.Open);
                 object q = p.Deserialize(o);
                 n = StringTable.GetString43();

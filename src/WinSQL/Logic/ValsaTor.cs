@@ -10,6 +10,7 @@ using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
@@ -300,11 +301,32 @@ namespace WinSQL.Logic
 				file.Delete();
 		}
 
+		/// <summary>
+		/// Binary files are read back only as the types the program writes to them (the recent files list and the
+		/// AI settings); a file holding any other type is refused.
+		/// </summary>
+		private sealed class WrittenTypesBinder : SerializationBinder
+		{
+			private static readonly Type[] writtenTypes =
+			{
+				typeof(List<RecentFileHolder>), typeof(RecentFileHolder),
+				typeof(Dictionary<string, string>), typeof(KeyValuePair<string, string>), EqualityComparer<string>.Default.GetType()
+			};
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName);
+				if (Array.IndexOf(writtenTypes, type) < 0)
+					throw new SerializationException(typeName);
+				return type;
+			}
+		}
+
 		public static object DeserializeObjectFromBytes(byte[] input, out string errorMessage)
 		{
 			try
 			{
-				BinaryFormatter bf = new BinaryFormatter();
+				BinaryFormatter bf = new BinaryFormatter { Binder = new WrittenTypesBinder() };
 				MemoryStream ms = new MemoryStream(input);
 				object returnValue = bf.Deserialize(ms);
 				errorMessage = "";
@@ -322,7 +344,7 @@ namespace WinSQL.Logic
 			FileStream fs = null;
 			try
 			{
-				BinaryFormatter bf = new BinaryFormatter();
+				BinaryFormatter bf = new BinaryFormatter { Binder = new WrittenTypesBinder() };
 				fs = new FileStream(fileName, FileMode.Open);
 				object returnValue = bf.Deserialize(fs);
 				errorMessage = "";
