@@ -130,12 +130,25 @@ namespace App.Tests
             TableInfo source = LoadTable(db, schema, "src");
             string file = ExportJob.BuildOutputPath(folder, source.TableName);
             var job = new ExportJob();
-            Assert.False(job.ExportTable(Params(), db, source, file, -1));
+            // Made and read on a machine whose culture writes a decimal comma: the bag's date still reads back.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            DateTime before = DateTime.Now.AddMinutes(-1);
+            ImportSettings settings;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.False(job.ExportTable(Params(), db, source, file, -1));
+                settings = job.LoadFile(db, file);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.InRange(settings.GetCreatedDate(), before, DateTime.Now.AddMinutes(1));
             Assert.Matches("syntax error at or near \"+id\"+", job.GetErrorMessage());
             // The failed count leaves the row total at -1, for which GetProgress reports a fresh zero progress.
             Assert.False(job.GetProgress(false).Completed);
 
-            ImportSettings settings = job.LoadFile(db, file);
             Assert.Equal(2, settings.ColumnCount);
             Assert.Equal(new[] { "id", "name" }, settings.Table.Columns.Select(c => c.ColumnName));
             Assert.Equal(db.GetConnectionInfo().BackendRdbmsName, settings.Label);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 using WinSQL.Logic;
@@ -43,7 +44,7 @@ namespace App.Connections
 			Logger.WriteLog(Logger.LogLevel.Default, Resources2.LazyStringTable.GetString1697() + filePath);
 			long num = stream.WriteString(connParams.Dsn);
 			num += stream.WriteString(connParams.Uid);
-			num += stream.WriteString(FileHelper.ToOleDate(DateTime.Now).ToString() ?? Resources2.LazyStringTable.GetString8());
+			num += stream.WriteString(FileHelper.ToOleDate(DateTime.Now).ToString(CultureInfo.InvariantCulture) ?? Resources2.LazyStringTable.GetString8());
 			num += stream.WriteString(database.GetConnectionInfo().BackendRdbmsName);
 			num += stream.WriteString(table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()));
 			num += stream.WriteString(table.BuildCreateTableScript(database, connParams.Plugin, false));
