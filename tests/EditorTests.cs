@@ -85,6 +85,30 @@ namespace App.Tests
             Assert.Equal(new[] { "10", "100", "9" }, Column(table, 0));
         }
 
+        // A column hidden in the result grid is shown again when the grid is given a new result
+        // (SetDataSource, as browsing another table does): every column of the new result is
+        // listed, read and exported in its place.
+        [Fact]
+        public void ResultGridShowsEveryColumnOfANewResult()
+        {
+            var first = new global::Dialogs.ResultTable(2, 10);
+            first.SetHeader("id", 0);
+            first.SetHeader("name", 1);
+            var grid = new global::Controls.FilterableDataGrid(first);
+            grid.HideColumn(0);
+            Assert.Equal(new[] { "name" }, grid.GetVisibleHeaders());
+
+            var second = new global::Dialogs.ResultTable(2, 10);
+            second.SetHeader("code", 0);
+            second.SetHeader("city", 1);
+            second.SetCell(0, 0, "7");
+            second.SetCell(1, 0, "Paris");
+            grid.SetDataSource(second);
+            Assert.False(grid.HasHiddenColumns());
+            Assert.Equal(new[] { "code", "city" }, grid.GetVisibleHeaders());
+            Assert.Equal("7", grid.GetCellValue(0, 0));
+        }
+
         // Copying from the result grid puts the selected cells on the clipboard, row by row, the
         // cells joined by the grid's separator.
         [Fact]

@@ -1024,13 +1024,14 @@ namespace Controls {
         }
 
         /// <summary>
-        /// Releases the old data source before replacing it. Flags are cleared so BuildColumns
-        /// sizes them anew, and the sort column is reset because indexes from the old result no
-        /// longer apply.
+        /// Releases the old data source before replacing it. Flags and hidden marks are cleared so
+        /// BuildColumns sizes them anew, and the sort column is reset because indexes from the old
+        /// result no longer apply.
         /// </summary>
         public void SetDataSource(IResultSet dataSource) {
             GridDataSource?.Reset();
             ColumnFlags = null;
+            HiddenColumnMarks = null;
             GridDataSource = dataSource;
             FocusedColumn = -1;
             Columns.Clear();

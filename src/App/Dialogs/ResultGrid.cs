@@ -1043,9 +1043,9 @@ namespace App.Dialogs
             }
         }
         /// <summary>
-        /// The old store's Build is called before it is replaced. Flags are dropped so that
-        /// RebuildColumnsFromData reallocates them from zero for the new column count, with no
-        /// flags kept from the previous result.
+        /// The old store's Build is called before it is replaced. Flags and hidden marks are dropped
+        /// so that RebuildColumnsFromData reallocates them for the new column count, with no flags
+        /// or hidden columns kept from the previous result.
         /// </summary>
         public void SetCellStore(IQueryBuilder store)
         {
@@ -1054,6 +1054,7 @@ namespace App.Dialogs
                 CellStore.Build();
             }
             ColumnFlags = null;
+            HiddenColumnMarks = null;
             CellStore = store;
             Columns.Clear();
             RebuildColumnsFromData();
