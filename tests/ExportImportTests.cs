@@ -82,6 +82,17 @@ namespace App.Tests
             Assert.Equal(q + "2" + q + sep + q + "two" + q, lines[2]);
             // Xml is one of the grid's copy modes that no export branch handles.
             Assert.False(new FilterableDataGrid(rows).ExportData(FilterableDataGrid.CopyMode.Xml, TempFile("rows.xml"), false));
+
+            // To HTML, headers and values holding <, > or & are written HTML-encoded, so they read back as text.
+            ResultTable marked = new ResultTable(1, 1);
+            marked.SetHeader("a<b", 0);
+            marked.SetCell(0, 0, "x < 5 & y > 2");
+            string html = TempFile("rows.html");
+            Assert.True(new FilterableDataGrid(marked).ExportData(FilterableDataGrid.CopyMode.Html, html, false));
+            string page = File.ReadAllText(html);
+            Assert.Contains("a&lt;b", page);
+            Assert.Contains("x &lt; 5 &amp; y &gt; 2", page);
+            Assert.DoesNotContain("x < 5", page);
         }
 
         // The same rows as INSERT statements through ScriptExporter, the engine of the INSERT script dialogs:

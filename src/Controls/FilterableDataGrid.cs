@@ -824,9 +824,9 @@ namespace Controls {
 
         /// <summary>
         /// Hidden columns are skipped, but the separator check uses the data index, so a hidden
-        /// column 0 yields a leading separator.
+        /// column 0 yields a leading separator. For HTML the headers are HTML-encoded.
         /// </summary>
-        string JoinVisibleHeaders(string separator, string prefix, string suffix) {
+        string JoinVisibleHeaders(string separator, string prefix, string suffix, bool htmlEncode = false) {
             StringBuilder sb = new StringBuilder();
             for (int c = 0; c < GridDataSource.GetColumnCount(); c++) {
                 if (HiddenColumnMarks[c] == 'Y') {
@@ -835,7 +835,8 @@ namespace Controls {
                 if (c > 0) {
                     sb.Append(separator);
                 }
-                sb.Append(prefix).Append(GridDataSource.GetHeader(c)).Append(suffix);
+                string header = GridDataSource.GetHeader(c);
+                sb.Append(prefix).Append(htmlEncode ? System.Web.HttpUtility.HtmlEncode(header) : header).Append(suffix);
             }
             return sb.ToString();
         }
@@ -967,9 +968,9 @@ namespace Controls {
 
         /// <summary>
         /// Values are passed through FileHelper.E only when the prefix equals the CSV text
-        /// delimiter, so the tab export writes raw values.
+        /// delimiter, so the tab export writes raw values. For HTML the values are HTML-encoded.
         /// </summary>
-        string JoinRowValues(int row, string separator, string prefix, string suffix) {
+        string JoinRowValues(int row, string separator, string prefix, string suffix, bool htmlEncode = false) {
             StringBuilder sb = new StringBuilder();
             bool wrapStrings = prefix.Equals(LazyStringTable.l(), StringComparison.InvariantCulture);
             for (int c = 0; c < GridDataSource.GetColumnCount(); c++) {
@@ -982,6 +983,9 @@ namespace Controls {
                 string value = GridDataSource.GetCell(c, row, true);
                 if (wrapStrings) {
                     value = FileHelper.E(value);
+                }
+                if (htmlEncode) {
+                    value = System.Web.HttpUtility.HtmlEncode(value);
                 }
                 sb.Append(prefix).Append(value).Append(suffix);
             }
@@ -1069,17 +1073,17 @@ namespace Controls {
             writer.WriteLine(LazyStringTable.aod() + scriptContent + LazyStringTable.aIp());
             writer.WriteLine(LazyStringTable.aOQ());
             if (withRowNumbers) {
-                writer.WriteLine(LazyStringTable.aoE() + JoinVisibleHeaders(LazyStringTable.E(), LazyStringTable.aIQ(), LazyStringTable.aIq()));
+                writer.WriteLine(LazyStringTable.aoE() + JoinVisibleHeaders(LazyStringTable.E(), LazyStringTable.aIQ(), LazyStringTable.aIq(), true));
             } else {
-                writer.WriteLine(JoinVisibleHeaders(LazyStringTable.E(), LazyStringTable.aIQ(), LazyStringTable.aIq()));
+                writer.WriteLine(JoinVisibleHeaders(LazyStringTable.E(), LazyStringTable.aIQ(), LazyStringTable.aIq(), true));
             }
             writer.WriteLine(LazyStringTable.aOq());
             for (int j = 0; j < GridDataSource.RowCount(); j++) {
                 writer.WriteLine(LazyStringTable.aOQ());
                 if (withRowNumbers) {
-                    writer.WriteLine(LazyStringTable.aOR() + (j + 1) + LazyStringTable.aOr() + JoinRowValues(j, LazyStringTable.E(), LazyStringTable.aOR(), LazyStringTable.aOr()));
+                    writer.WriteLine(LazyStringTable.aOR() + (j + 1) + LazyStringTable.aOr() + JoinRowValues(j, LazyStringTable.E(), LazyStringTable.aOR(), LazyStringTable.aOr(), true));
                 } else {
-                    writer.WriteLine(JoinRowValues(j, LazyStringTable.E(), LazyStringTable.aOR(), LazyStringTable.aOr()));
+                    writer.WriteLine(JoinRowValues(j, LazyStringTable.E(), LazyStringTable.aOR(), LazyStringTable.aOr(), true));
                 }
                 writer.WriteLine(LazyStringTable.aOq());
             }

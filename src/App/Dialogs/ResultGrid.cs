@@ -785,9 +785,10 @@ namespace App.Dialogs
         }
         /// <summary>
         /// Joins the visible headers, each wrapped in prefix and suffix. The separator test uses
-        /// the data index, so the same leading-separator case applies when column 0 is hidden.
+        /// the data index, so the same leading-separator case applies when column 0 is hidden. For
+        /// HTML the headers are HTML-encoded.
         /// </summary>
-        private string BuildHeaderLine(string separator, string prefix, string suffix)
+        private string BuildHeaderLine(string separator, string prefix, string suffix, bool htmlEncode = false)
         {
             StringBuilder builder = new StringBuilder();
             int index = 0;
@@ -803,7 +804,8 @@ namespace App.Dialogs
                         builder.Append(separator);
                     }
 
-                    builder.Append(prefix).Append(CellStore.Format(index)).Append(suffix);
+                    string header = CellStore.Format(index);
+                    builder.Append(prefix).Append(htmlEncode ? System.Web.HttpUtility.HtmlEncode(header) : header).Append(suffix);
                 }
 
                 index++;
@@ -994,9 +996,9 @@ namespace App.Dialogs
         }
         /// <summary>
         /// Builds one row like BuildHeaderLine. When the prefix equals the quote string, each value
-        /// is passed through Serializer.d first.
+        /// is passed through Serializer.d first. For HTML the values are HTML-encoded.
         /// </summary>
-        private string BuildRowLine(int row, string separator, string prefix, string suffix)
+        private string BuildRowLine(int row, string separator, string prefix, string suffix, bool htmlEncode = false)
         {
             StringBuilder builder = new StringBuilder();
             bool quoted = prefix.Equals(StringTable.GetString58(), StringComparison.InvariantCulture);
@@ -1017,6 +1019,10 @@ namespace App.Dialogs
                     if (quoted)
                     {
                         value = Serializer.d(value);
+                    }
+                    if (htmlEncode)
+                    {
+                        value = System.Web.HttpUtility.HtmlEncode(value);
                     }
 
                     builder.Append(prefix).Append(value).Append(suffix);
@@ -1144,11 +1150,11 @@ namespace App.Dialogs
             writer.WriteLine(StringTable.CachedString991());
             if (withRowNumbers)
             {
-                writer.WriteLine(StringTable.CachedString1020() + BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993()));
+                writer.WriteLine(StringTable.CachedString1020() + BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993(), true));
             }
             else
             {
-                writer.WriteLine(BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993()));
+                writer.WriteLine(BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993(), true));
             }
             writer.WriteLine(StringTable.CachedString994());
             for (int row = 0; row < CellStore.GetDepth(); row++)
@@ -1156,11 +1162,11 @@ namespace App.Dialogs
                 writer.WriteLine(StringTable.CachedString991());
                 if (withRowNumbers)
                 {
-                    writer.WriteLine(StringTable.CachedString995() + (row + 1) + StringTable.CachedString996() + BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996()));
+                    writer.WriteLine(StringTable.CachedString995() + (row + 1) + StringTable.CachedString996() + BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996(), true));
                 }
                 else
                 {
-                    writer.WriteLine(BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996()));
+                    writer.WriteLine(BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996(), true));
                 }
                 writer.WriteLine(StringTable.CachedString994());
             }
