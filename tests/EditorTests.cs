@@ -83,6 +83,12 @@ namespace App.Tests
             Assert.Equal(new[] { "100", "10", "9" }, Column(table, 0));
             grid.ToggleSort(0, false);
             Assert.Equal(new[] { "10", "100", "9" }, Column(table, 0));
+
+            // With the first column hidden, a sort of the first shown column sorts the column shown there.
+            var hiding = new global::Controls.FilterableDataGrid(table);
+            hiding.HideColumn(0);
+            hiding.ToggleSort(0, false);
+            Assert.Equal(new[] { "row0", "row1", "row2" }, Column(table, 1));
         }
 
         // A column hidden in the result grid is shown again when the grid is given a new result

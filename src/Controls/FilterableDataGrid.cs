@@ -1243,7 +1243,7 @@ namespace Controls {
 
         /// <summary>
         /// Clicking the same column again flips the direction; a new column always starts
-        /// ascending.
+        /// ascending. The display column is turned into its data column before sorting.
         /// </summary>
         public void ToggleSort(int column, bool secondaryFlag) {
             if (FocusedColumn != column) {
@@ -1252,7 +1252,7 @@ namespace Controls {
             } else {
                 SortDescending2 = !SortDescending2;
             }
-            GridDataSource.SortByColumn(column, !SortDescending2, secondaryFlag);
+            GridDataSource.SortByColumn(ToDataIndex(column), !SortDescending2, secondaryFlag);
             Invalidate();
         }
 

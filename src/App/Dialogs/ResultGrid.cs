@@ -1297,7 +1297,7 @@ namespace App.Dialogs
             {
                 SortDescending = !SortDescending;
             }
-            CellStore.Toggle(column, !SortDescending, flag);
+            CellStore.Toggle(ToDataColumnIndex(column), !SortDescending, flag);
             this.Invalidate();
         }
         public void ToggleRowMark(int row)
