@@ -138,6 +138,12 @@ namespace App.Tests
                 grid[1, 1].Selected = true;
                 grid.CopySelection(0);
                 Assert.Equal("2" + Resources2.LazyStringTable.aL() + "b", System.Windows.Forms.Clipboard.GetText());
+
+                // Copied as an HTML table, headers and values holding markup are HTML-encoded.
+                table.SetCell(1, 1, "<b>");
+                grid.CopySelection(global::Controls.FilterableDataGrid.ExportCurrentCell);
+                Assert.Contains("&lt;b&gt;", System.Windows.Forms.Clipboard.GetText());
+                Assert.DoesNotContain("<b>", System.Windows.Forms.Clipboard.GetText());
             }
         }
 

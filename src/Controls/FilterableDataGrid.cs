@@ -357,7 +357,7 @@ namespace Controls {
                         if (s.HiddenColumns[ci]) {
                             continue;
                         }
-                        sb.Append(LazyStringTable.aIQ()).Append(s.Headers[ci]).Append(LazyStringTable.aIq());
+                        sb.Append(LazyStringTable.aIQ()).Append(System.Web.HttpUtility.HtmlEncode(s.Headers[ci])).Append(LazyStringTable.aIq());
                     }
                     sb.Append(Environment.NewLine);
                     sb.Append(LazyStringTable.aL());
@@ -370,7 +370,7 @@ namespace Controls {
                             if (s.HiddenColumns[ci]) {
                                 continue;
                             }
-                            sb.Append(LazyStringTable.aOR()).Append(CellAt(ci, abs)).Append(LazyStringTable.aOr());
+                            sb.Append(LazyStringTable.aOR()).Append(System.Web.HttpUtility.HtmlEncode(CellAt(ci, abs))).Append(LazyStringTable.aOr());
                         }
                         sb.Append(Environment.NewLine);
                         sb.Append(LazyStringTable.aL());
@@ -387,7 +387,7 @@ namespace Controls {
                                 if (s.HiddenColumns[c]) {
                                     continue;
                                 }
-                                sb.Append(LazyStringTable.aIQ()).Append(s.Headers[c]).Append(LazyStringTable.aIq());
+                                sb.Append(LazyStringTable.aIQ()).Append(System.Web.HttpUtility.HtmlEncode(s.Headers[c])).Append(LazyStringTable.aIq());
                             }
                             sb.Append(Environment.NewLine).Append(LazyStringTable.aOs()).Append(Environment.NewLine);
                         }
@@ -396,7 +396,7 @@ namespace Controls {
                             if (s.HiddenColumns[c]) {
                                 continue;
                             }
-                            sb.Append(LazyStringTable.aOR()).Append(s.Cells[i][c]).Append(LazyStringTable.aOr());
+                            sb.Append(LazyStringTable.aOR()).Append(System.Web.HttpUtility.HtmlEncode(s.Cells[i][c])).Append(LazyStringTable.aOr());
                         }
                         sb.Append(Environment.NewLine).Append(LazyStringTable.aOs()).Append(Environment.NewLine);
                     }

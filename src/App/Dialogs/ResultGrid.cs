@@ -273,7 +273,7 @@ namespace App.Dialogs
                         else
                         {
                             string header = CellStore.Format(headerColumn);
-                            builder.Append(StringTable.CachedString992()).Append(header).Append(StringTable.CachedString993());
+                            builder.Append(StringTable.CachedString992()).Append(System.Web.HttpUtility.HtmlEncode(header)).Append(StringTable.CachedString993());
                         }
                         headerColumn++;
                     }
@@ -292,7 +292,7 @@ namespace App.Dialogs
                             else
                             {
                                 string cell = CellStore.Slice(column, row, true);
-                                builder.Append(StringTable.CachedString995()).Append(cell).Append(StringTable.CachedString996());
+                                builder.Append(StringTable.CachedString995()).Append(System.Web.HttpUtility.HtmlEncode(cell)).Append(StringTable.CachedString996());
                             }
                             column++;
                         }
@@ -313,7 +313,7 @@ namespace App.Dialogs
                             builder.Append(StringTable.CachedString991());
                             builder.Append(Environment.NewLine);
                             builder.Append(StringTable.GetString451());
-                            builder.Append(this.BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993()));
+                            builder.Append(this.BuildHeaderLine(StringTable.GetString43(), StringTable.CachedString992(), StringTable.CachedString993(), true));
                             builder.Append(Environment.NewLine);
                             builder.Append(StringTable.GetString250());
                             builder.Append(StringTable.CachedString994());
@@ -324,7 +324,7 @@ namespace App.Dialogs
                         builder.Append(StringTable.CachedString991());
                         builder.Append(Environment.NewLine);
                         builder.Append(StringTable.GetString451());
-                        builder.Append(this.BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996()));
+                        builder.Append(this.BuildRowLine(row, StringTable.GetString43(), StringTable.CachedString995(), StringTable.CachedString996(), true));
                         builder.Append(Environment.NewLine);
                         builder.Append(StringTable.GetString250());
                         builder.Append(StringTable.CachedString994());
