@@ -678,7 +678,7 @@ namespace Controls {
         /// the count reaches displayIndex; with marks N,Y,N display column 1 maps to data column 2.
         /// If no column matches, displayIndex is returned unchanged.
         /// </summary>
-        protected int ToDataIndex(int displayIndex) {
+        public int ToDataIndex(int displayIndex) {
             int colCount = GridDataSource.GetColumnCount();
             int j = -1;
             for (int i = 0; i < colCount; i++) {

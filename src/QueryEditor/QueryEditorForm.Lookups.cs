@@ -951,7 +951,7 @@ namespace QueryEditor
 					{
 						return;
 					}
-					DBColumn column = grid.DbColumns[hit.ColumnIndex];
+					DBColumn column = grid.DbColumns[grid.ToDataIndex(hit.ColumnIndex)];
 					grid.ToggleSort(hit.ColumnIndex, column.IsNumericType());
 					return;
 				}
