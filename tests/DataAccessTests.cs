@@ -178,5 +178,59 @@ namespace App.Tests
             Run(db, "drop table h1_params");
             db.Disconnect();
         }
+
+        // A procedure call through the agent (a JDBC data source) gets its output parameters back after the reply's
+        // four values (result-set flag, affected rows, parameter count, message), each parameter its own. The agent
+        // is a separate program; a stand-in on a local port answers the call on the statement's open stream.
+        [Fact]
+        public void ProcedureCallThroughTheAgentBindsEachOutputParameter()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var agent = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    App.Core.ServerMessage call = App.Core.ServerMessage.A(stream);
+                    var reply = new App.Core.ServerMessage(call.GetMessageType());
+                    reply.AddNumber(0);
+                    reply.AddNumber(0);
+                    reply.AddNumber(2);
+                    reply.AddString("done");
+                    reply.AddBytes(new DbColumnInfo { ColumnType = ColumnType.Output, Handle = "11" }.ToBytes());
+                    reply.AddBytes(new DbColumnInfo { ColumnType = ColumnType.InputOutput, Handle = "22" }.ToBytes());
+                    reply.C(stream);
+                }
+            });
+            try
+            {
+                Database3 db = AppContext.CreateDatabase(AppContext.CachingMode.Jdbc);
+                ((DatabaseAdapter)db).IsConnected = true;
+                var statementClient = new App.Core.SocketClient(((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+                var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(App.Core.SocketClient).GetField("m_client", flags).SetValue(statementClient, tcp);
+                typeof(App.Core.SocketClient).GetField("m_stream", flags).SetValue(statementClient, tcp.GetStream());
+                db.GetType().GetField("activeClient", flags).SetValue(db, statementClient);
+                var parameters = new List<DbColumnInfo>
+                {
+                    new DbColumnInfo { ColumnType = ColumnType.Output },
+                    new DbColumnInfo { ColumnType = ColumnType.InputOutput, Handle = "2" },
+                };
+
+                ColumnStatusBase status = db.ExecuteWithParams(null, parameters);
+
+                Assert.True(status.IsAcceptable(true), status.DisplayName);
+                Assert.Equal("11", parameters[0].Handle);
+                Assert.Equal("22", parameters[1].Handle);
+                Assert.True(agent.Wait(5000));
+                tcp.Close();
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }

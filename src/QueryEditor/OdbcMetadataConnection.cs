@@ -1987,8 +1987,8 @@ namespace QueryEditor
             ShortName = reply.GetString(3)
          };
          // This reply has a different layout from the execute replies: 0 is the result-set flag, 1
-         // the affected rows, 2 the parameter count and 3 the message. Parameter blobs are read
-         // from index i + 3, so the first blob shares index 3 with the message.
+         // the affected rows, 2 the parameter count and 3 the message. Parameter blobs follow
+         // from index 4.
          this.hasResultSet = (reply.GetInt(0) == 1);
          this.affectedRows = reply.GetLong(1);
          int parameterCount = reply.GetInt(2);
@@ -2003,7 +2003,7 @@ namespace QueryEditor
          {
             for (int i = 0; i < parameterCount; i++)
             {
-               byte[] array = reply.GetArguments()[i + 3];
+               byte[] array = reply.GetArguments()[i + 4];
                DbColumnInfo info = new DbColumnInfo(array);
                // Handles are copied back only for output, input-output and return-value
                // parameters, plus result columns.
