@@ -148,6 +148,7 @@ namespace App.Sessions
                     loadedFlags |= 4;
                 }
             }
+            archive.Close();
         }
 
         /// <summary>
