@@ -133,6 +133,20 @@ namespace App.Tests
             Assert.Equal(0, ai.GetConversationHistoryCount());
         }
 
+        // The tables a question needs are the names in the model's answer that stand in the available list; with a
+        // separator given, a list name's schema part is left off, so the bare table names of the answer are found.
+        // (The stand-in's answer echoes the question, whose last parts name two tables.)
+        [Fact]
+        public void TablesOfAQuestionAreThoseOfTheAnswerInTheAvailableList()
+        {
+            OllamaAi ai = new OllamaAi();
+            ai.AddConfigParameter(OllamaAi.OllamaUrlConfigKey, url);
+            ai.AddConfigParameter(OllamaAi.OllamaModelConfigKey, "standin-echo");
+            ai.StartNewChatSession();
+
+            Assert.Equal(new[] { "orders", "Items" }, ai.FetchTableNamesFromUserPrompt("Rows per customer; orders; Items", "public.orders, public.items", "."));
+        }
+
         // The chosen provider's settings survive in the encrypted AI configuration file.
         [Fact]
         public void ConfigurationIsSavedEncryptedAndReadBack()

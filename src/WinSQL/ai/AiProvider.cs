@@ -213,7 +213,7 @@ namespace WinSQL.ai
             foreach (var availableTable in availableTables)
             {
                 // we will strip off the Schema or Database from the name
-                tableHashSet.Add(separator == null ? availableTable.Trim().ToLower() : us.split(availableTable, separator, string.Empty)[0].ToLower());
+                tableHashSet.Add(separator == null ? availableTable.Trim().ToLower() : us.split(availableTable, separator, string.Empty).Last().Trim().ToLower());
             }
 
             // Passing false for saveChat keeps this table lookup out of the user's conversation
