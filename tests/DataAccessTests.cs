@@ -148,6 +148,44 @@ namespace App.Tests
             Run(db, "drop table h1_parent");
             db.Disconnect();
         }
+
+        // A table's catalog cache file (TableMetadata, the file ObjectCacheStore keeps per table) whose columns entry
+        // cannot be read gives no columns, and the table's lists are still written over it by the same store.
+        [Fact]
+        public void CatalogCacheWithAnUnreadableColumnsEntryIsWrittenAgain()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(folder);
+            var table = new TableInfo { TableName = "h1_cache", ObjectKind = "TABLE", Columns = new List<DBColumn> { new DBColumn { ColumnName = "id" } } };
+            string name = table.QuoteQualifiedName(Resources2.LazyStringTable.E());
+            string archive = (string)typeof(TableMetadata).GetMethod("GetArchivePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { folder, name, table.ObjectKind });
+            // The columns entry, cut short, under the name that Load takes for columns.
+            string entry = Resources2.LazyStringTable.po() + "columns.xml";
+            string cut = System.IO.Path.Combine(folder, "cut.xml");
+            System.IO.File.WriteAllText(cut, "<SerializedColumns><Columns>");
+            var written = new PackageFile(archive);
+            written.AddFile(cut, 'C', "");
+            ((List<DatabaseObject>)typeof(PackageFile).GetField("pending", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(written))[0].EntryName = entry;
+            Assert.True(written.Commit(), written.ErrorMessage);
+            try
+            {
+                var metadata = new TableMetadata(folder, name, table.ObjectKind);
+                Assert.Null(metadata.GetColumns());
+
+                metadata.Save(folder, table);
+
+                var package = new PackageFile(archive);
+                Assert.True(package.Open(), package.ErrorMessage);
+                Assert.Contains(package.GetEntries(), e => e.KindCode == "C" && e.EntryName != entry);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         // A prepared statement takes its values through bound parameters (a null value is sent as SQL NULL) and
         // reports the rows it changed.
         [Fact]

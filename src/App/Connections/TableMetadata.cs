@@ -161,13 +161,13 @@ namespace App.Connections {
             PackageFile zipper = new PackageFile(info);
 
             // set columns
-            columns.Columns = tableInfo.Columns;
+            (columns ??= new SerializedColumns()).Columns = tableInfo.Columns;
 
             // set fk fields
-            fkFields.FkFields = tableInfo.ForeignKeys;
+            (fkFields ??= new SerializedFkFields()).FkFields = tableInfo.ForeignKeys;
 
             // set pk fields
-            pkFields.PkFields = tableInfo.PrimaryKeys;
+            (pkFields ??= new SerializedPkFields()).PkFields = tableInfo.PrimaryKeys;
 
             string error;
             if (columns.Columns != null) {

@@ -160,9 +160,9 @@ namespace App.Sessions
         {
             string archivePath = BuildArchivePath(folder, table.QualifiedName(StringTable.GetString43()), table.Owner);
             BundleArchive archive = new BundleArchive(archivePath);
-            columnsFile.Columns = table.Columns;
-            foreignKeysFile.Fields = table.ForeignKeys;
-            primaryKeysFile.Columns = table.KeyColumns;
+            (columnsFile ??= new SerializedColumns()).Columns = table.Columns;
+            (foreignKeysFile ??= new FieldListFile()).Fields = table.ForeignKeys;
+            (primaryKeysFile ??= new ColumnListFile()).Columns = table.KeyColumns;
             string error;
             if (columnsFile.Columns != null)
             {
