@@ -67,6 +67,8 @@ namespace App.Tests
             Sql("create table " + schema + "_b.t (id int, name varchar(30))");
             Sql("create table " + schema + "_a.u (id int, same_col varchar(10))");
             Sql("create table " + schema + "_b.u (id int, same_col varchar(10))");
+            Sql("create function " + schema + "_a.f(x int) returns int language sql as 'select x'");
+            Sql("create function " + schema + "_b.f(x int) returns int language sql as 'select x'");
             resourceManager.SetValue(null, new BlankResources());
             var comparer = new SchemaComparer { SourceConnection = Params(), TargetConnection = Params() };
             try
@@ -88,6 +90,15 @@ namespace App.Tests
                 Assert.Matches(@"extra_col\W*\[differs\]", sourceT.Description);
                 Assert.Matches(@"name\W*\[same\]", sourceT.Description);
                 Assert.Equal(1, CompareColumns(comparer, sourceU, targetU));
+
+                // The procedures' summary with only differences kept (IncludeProcedures): the procedure that is the
+                // same on both sides is blanked out of it, and the report goes on.
+                comparer.IncludeProcedures = true;
+                Set(comparer, "SourceProcedures", source.FindProcedures(schema + "_a", null, null));
+                Set(comparer, "TargetProcedures", target.FindProcedures(schema + "_b", null, null));
+                var report = new System.Text.StringBuilder();
+                Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
+                Assert.Equal("", ((System.Collections.Generic.List<ProcedureInfo>)Get(comparer, "SourceProcedures")).Single().Prefix);
             }
             finally
             {

@@ -1223,7 +1223,6 @@ internal class SchemaComparer : DiffSessionBase {
 						table.SetCell(1, index + 1, LazyStringTable.E());
 						table.SetCell(2, index + 1, LazyStringTable.E());
 						table.SetCell(3, index + 1, LazyStringTable.E());
-						table.SetCell(4, index + 1, LazyStringTable.E());
 						procedure.Prefix = LazyStringTable.E();
 					}
 
