@@ -10,7 +10,8 @@ using Xunit;
 namespace App.Tests
 {
     // Explain SQL, Display native SQL and Save columns to files of the query editor, run from the main menu, the SQL
-    // editor's menu and a result grid's menu of an editor opened as the main window opens it (EditorWindow).
+    // editor's menu and a result grid's menu of an editor opened as the main window opens it (EditorWindow), and the
+    // SQL wizard on that editor's connection.
     public class EditorJobsTests
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -109,6 +110,50 @@ namespace App.Tests
                     variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"select \\\"a\\\"\"), 0, \"select \\\"a\\\"\".Length);",
                     variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"from t\"), 0, \"from t\".Length);" },
                     code.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            }
+        }
+
+        // Query > SQL wizard with "SQL syntax" (join syntax) on: each table added to the canvas comes into the FROM
+        // clause once, when two foreign keys link the same two tables, and when the canvas holds two chains of tables
+        // with no key between them. (The clause's words are Strings placeholders; the table names are real.)
+        [Fact]
+        public void SqlWizardJoinsEachTableOnce()
+        {
+            string schema = "wz_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            TestDb.Sql("create schema " + schema);
+            try
+            {
+                TestDb.Sql("create table " + schema + ".a (id int primary key)");
+                TestDb.Sql("create table " + schema + ".b (id int, a1 int references " + schema + ".a, a2 int references " + schema + ".a)");
+                TestDb.Sql("create table " + schema + ".c (id int primary key)");
+                TestDb.Sql("create table " + schema + ".d (id int, c1 int references " + schema + ".c)");
+                using (QueryEditorForm editor = EditorWindow.Open())
+                using (var wizard = new global::Dialogs.SqlWizardForm())
+                {
+                    // What ShowWizard takes from the editor; the tables are then added as its table picker adds them.
+                    var db = (App.Connections.Database3)typeof(QueryEditorForm).GetMethod("GetActiveConnection", Any).Invoke(editor, null);
+                    typeof(global::Dialogs.SqlWizardForm).GetField("database", Any).SetValue(wizard, db);
+                    typeof(global::Dialogs.SqlWizardForm).GetField("connectionParams", Any).SetValue(wizard, Get<WinSQL.Logic.ConnParamHolder>(editor, "connectionParams"));
+                    typeof(global::Dialogs.SqlWizardForm).GetField("connectionAware", Any).SetValue(wizard, editor);
+                    typeof(global::Dialogs.SqlWizardForm).GetMethod("CreateScriptEditor", Any).Invoke(wizard, null);
+                    Assert.NotEqual(IntPtr.Zero, wizard.Handle);
+                    var tables = new[] { "a", "b", "c", "d" }.Select(name => db.FindTables(null, schema, name, "TABLE", null).Single()).ToList();
+                    foreach (var table in tables)
+                    {
+                        wizard.AddTable(table);
+                    }
+                    EditorWindow.Pump(200);
+                    string from = Get<ScintillaNET.Scintilla>(wizard, "scriptEditor").Text;
+                    foreach (var table in tables)
+                    {
+                        string name = table.QuoteQualifiedName(WinSQL.Properties.Strings.Brackets);
+                        Assert.True(1 == System.Text.RegularExpressions.Regex.Matches(from, System.Text.RegularExpressions.Regex.Escape(name)).Count, name + " in " + from);
+                    }
+                }
+            }
+            finally
+            {
+                TestDb.Sql("drop schema " + schema + " cascade");
             }
         }
 

@@ -735,14 +735,17 @@ namespace Dialogs
 
         /// <summary>
         /// The first link writes both of its tables and their join term. Each later link wraps
-        /// everything built so far in parentheses and adds one more table through GetJoinTableName,
-        /// so nesting grows by one level per link. With no links, only the SELECT prefix is
-        /// returned.
+        /// everything built so far in parentheses and adds its table not yet in (both when neither
+        /// is) through GetJoinTableName, so nesting grows by one level per such link; a link
+        /// between two tables already in adds its term to the last one. With no links, only the
+        /// SELECT prefix is returned.
         /// </summary>
         private string BuildJoinClause( StringBuilder sqlBuilder )
         {
             bool flag = true;
             var includedNames = new HashSet<string>();
+            // Where the last join term ends in sqlBuilder.
+            int termEnd = 0;
 
             foreach ( LinkComparer cls in joinObjects )
             {
@@ -767,6 +770,17 @@ namespace Dialogs
                     includedNames.Add( cls.GetToTable().QuoteQualifiedName(Strings.Brackets) );
 
                     sqlBuilder.Append( joinText );
+                    termEnd = sqlBuilder.Length - Strings.CloseParenthesis.Length;
+                }
+                else if ( includedNames.Contains( cls.GetFromTable().QuoteQualifiedName(Strings.Brackets) )
+                    && includedNames.Contains( cls.GetToTable().QuoteQualifiedName(Strings.Brackets) ) )
+                {
+                    // Both tables are joined already (a second key between them, or a ring of
+                    // keys): the term is added to the last join term instead of the table
+                    // coming in a second time.
+                    joinText = " AND " + cls.GetJoinTerm();
+                    sqlBuilder.Insert( termEnd, joinText );
+                    termEnd += joinText.Length;
                 }
                 else
                 {
@@ -784,6 +798,7 @@ namespace Dialogs
                     // rather than appended to.
                     sqlBuilder.Clear();
                     sqlBuilder.Append( fullStr );
+                    termEnd = sqlBuilder.Length - Strings.CloseParenthesis_NewLine.Length;
                 }
             }
 
@@ -1070,14 +1085,18 @@ namespace Dialogs
             if ( alreadyIncluded.Contains( joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) ) == false )
             {
                 alreadyIncluded.Add( joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) );
+				// When the other table is not in yet either (a chain with no key to the tables
+				// before it), it comes in here too, joined to this one on the link's term.
+				string otherTable = alreadyIncluded.Contains( joinObject.GetToTable().QuoteQualifiedName(Strings.Brackets) ) ? ""
+					: Strings.FROM_NewLine + this.GetJoinTableName( alreadyIncluded, joinObject, prependNewLine ) + Strings.FROM_NewLine_CrossJoin + joinObject.GetJoinTerm();
 				if (prependNewLine)
 				{
 					// All okay
 
-					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) + Strings.As + joinObject.GetFromTable().Alias;
+					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) + Strings.As + joinObject.GetFromTable().Alias + otherTable;
 				}
 				else
-					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets);
+					return joinObject.GetFromTable().QuoteQualifiedName(Strings.Brackets) + otherTable;
 
 			}
 
