@@ -276,7 +276,7 @@ namespace App.Connections
                 }
                 // Blanking the call with spaces instead of removing it keeps the script's length
                 // and offsets; result is the script with every call turned to spaces.
-                script = FillRange(script, indexHolder.Priority, num, ' ');
+                script = FillRange(script, indexHolder.Priority, num + 1, ' ');
             }
             result = script;
             // Returns calls.Count, which includes calls kept from earlier parses, so it can be
