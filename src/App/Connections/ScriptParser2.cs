@@ -262,7 +262,7 @@ namespace App.Connections
                 // The 8 skips past the start of the match before looking for ')'; a quote inside
                 // those 8 characters would not be seen.
                 int num = FindClosingBracket(indexHolder.Priority + 8, script);
-                if (num == 0)
+                if (num >= script.Length)
                 {
                     errorLog = Resources2.LazyStringTable.GetString1564();
                     result = Resources2.LazyStringTable.GetString8();
