@@ -30,6 +30,8 @@ namespace App.DataBagWizard
         private System.Windows.Forms.Timer progressTimer;
         private int tablesToExport;
         private ExportJob currentJob;
+        private object[] checkedItems;
+        private string exportDirectory;
         private BorderedPanel headerPanel;
         private StatusStrip statusStrip;
         private GroupBox optionsGroupBox;
@@ -178,6 +180,11 @@ namespace App.DataBagWizard
             };
             progressTimer.Tick += new EventHandler(this.ProgressTimer_Tick);
             progressTimer.Enabled = true;
+            // The worker reads the checked items and the folder from these copies, taken here on
+            // the UI thread.
+            this.checkedItems = new object[tableList.CheckedItems.Count];
+            tableList.CheckedItems.CopyTo(this.checkedItems, 0);
+            this.exportDirectory = directoryTextBox.Text;
             new Thread(new ThreadStart(this.ExportSelectedTables)).Start();
         }
 
@@ -227,10 +234,9 @@ namespace App.DataBagWizard
         }
         private void ExportSelectedTables()
         {
-            // This runs on a worker thread and reads the checked items and the directory text from
-            // there; the controls are disabled before the thread starts, so the selection cannot
-            // change during the run.
-            CheckedListBox.CheckedItemCollection checked_items = this.tableList.CheckedItems;
+            // This runs on a worker thread, so it reads the checked items and the directory text
+            // from the copies ExportButton_Click took before starting it.
+            object[] checked_items = this.checkedItems;
             foreach (ListItem resourceListItem in checked_items)
             {
                 // Created before the tag check and abort test, so the timer can read progress from
@@ -244,7 +250,7 @@ namespace App.DataBagWizard
 
                 database.ResolveTable(table, this.connectionParams.Plugin);
                 currentTableName = table.QuoteQualifiedName(LazyStringTable.GetDefaultQuote());
-                string folder_name = ExportJob.BuildOutputPath(directoryTextBox.Text, table.TableName);
+                string folder_name = ExportJob.BuildOutputPath(this.exportDirectory, table.TableName);
 
                 try
                 {
