@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using WinSQL.Logic;
@@ -147,7 +148,9 @@ namespace App.DataBagWizard
             this.tablesToExport = check_list_index.Count;
             if (!overwriteCheckBox.Checked)
             {
-                foreach (int list_index in check_list_index)
+                // Walks a copy of the indices, since unchecking a declined item changes the
+                // collection.
+                foreach (int list_index in check_list_index.Cast<int>().ToArray())
                 {
                     // Items that are not ListItem, or have no TableInfo tag, are left checked and
                     // still counted in tablesToExport.
