@@ -168,5 +168,118 @@ namespace App.Tests
             Assert.Equal(0L, runner.GetProgress().RowsWritten);
             Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from " + schema + ".dst")));
         }
+
+        // The data bag export of several tables (DataBagExportForm), shown as the query editor shows it and run with
+        // its Export button, three times: with no table checked; with the table checked, its bag already there and
+        // the overwrite declined; and with the table checked and overwriting allowed. Each run ends with the dialog
+        // back in its Export state and usable, and the last one writes the table's bag into the chosen folder.
+        [Fact]
+        public void TheDataBagExportFormEndsEachRunAndWritesTheCheckedTable()
+        {
+            Sql("create table " + schema + ".a (id int, name varchar(20))");
+            Database3 db = Connect();
+            var tables = new List<TableInfo> { LoadTable(db, schema, "a") };
+            string file = ExportJob.BuildOutputPath(folder, "a");
+            File.WriteAllText(file, "old");
+            var ends = new List<string>();
+            // The dialog is shown over the main window, which EditorWindow.Open makes as the program's start does;
+            // it also gives the data folders a folder of their own, where the dialog makes its export folder.
+            using (EditorWindow.Open())
+            using (var form = new DataBagExportForm())
+            {
+                var list = (System.Windows.Forms.CheckedListBox)Field(form, "tableList");
+                var export = (System.Windows.Forms.Button)Field(form, "exportButton");
+                var close = (System.Windows.Forms.Button)Field(form, "closeButton");
+                var overwrite = (System.Windows.Forms.CheckBox)Field(form, "overwriteCheckBox");
+                // The question whether to overwrite the bag (its message names the file) is answered No: its box is
+                // closed.
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                    {
+                        FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text != null && text.GetValue(open) is string message && message.Contains(file))
+                        {
+                            open.Close();
+                        }
+                    }
+                };
+                // Each run is given ten seconds to come back to its Export state.
+                int step = 0;
+                bool busy = false;
+                DateTime end = DateTime.Now;
+                var driver = new System.Windows.Forms.Timer { Interval = 200 };
+                driver.Tick += (sender, e) =>
+                {
+                    if (busy)
+                    {
+                        return;
+                    }
+                    busy = true;
+                    try
+                    {
+                        if (step > 0 && export.Text != WinSQL.Properties.Strings.Export && DateTime.Now < end)
+                        {
+                            return;
+                        }
+                        if (step > 0)
+                        {
+                            ends.Add(export.Text + "/" + close.Enabled + "/" + list.Enabled + "/" + overwrite.Enabled);
+                        }
+                        step++;
+                        if (step == 1)
+                        {
+                            ((System.Windows.Forms.TextBox)Field(form, "directoryTextBox")).Text = folder;
+                            overwrite.Checked = false;
+                        }
+                        else if (step == 2)
+                        {
+                            list.SetItemChecked(0, true);
+                        }
+                        else if (step == 3)
+                        {
+                            list.SetItemChecked(0, true);
+                            overwrite.Checked = true;
+                        }
+                        else
+                        {
+                            driver.Enabled = false;
+                            form.Close();
+                            return;
+                        }
+                        end = DateTime.Now.AddSeconds(10);
+                        try
+                        {
+                            export.PerformClick();
+                        }
+                        catch (Exception x)
+                        {
+                            ends.Add(x.Message);
+                        }
+                    }
+                    finally
+                    {
+                        busy = false;
+                    }
+                };
+                answer.Enabled = true;
+                driver.Enabled = true;
+                try
+                {
+                    form.ShowForExport(Params(), db, tables, new List<TableInfo>());
+                }
+                finally
+                {
+                    answer.Dispose();
+                    driver.Dispose();
+                }
+            }
+            string usable = WinSQL.Properties.Strings.Export + "/True/True/True";
+            Assert.Equal(new[] { usable, usable, usable }, ends);
+            ImportSettings settings = new ExportJob().LoadFile(db, file);
+            Assert.NotNull(settings);
+            Assert.Equal(2, settings.ColumnCount);
+        }
     }
 }

@@ -170,8 +170,8 @@ namespace App.DataBagWizard
                     }
                 }
             }
-            // If every table was declined, this is zero and the tick handler returns early, so the
-            // controls stay disabled until the form closes.
+            // If every table was declined, this is zero and the tick handler only waits for the
+            // worker to finish, then restores the controls.
             progressBar.Maximum = this.tablesToExport;
             this.exportedCount = 0;
             this.exportFinished = false;
@@ -193,8 +193,9 @@ namespace App.DataBagWizard
 
         private void ProgressTimer_Tick(object g, EventArgs h)
         {
-            // With nothing to export the tick does nothing, including the clean-up below.
-            if (this.tablesToExport == 0)
+            // With nothing to export the tick does nothing until the worker has finished, then
+            // runs the clean-up below.
+            if (this.tablesToExport == 0 && !exportFinished)
                 return;
             // The timer stops and is disposed first, so no later tick runs this block again.
             if (exportFinished)
