@@ -30,6 +30,8 @@ namespace App.DataBagWizard
         private Database3 database;
         private TableInfo table;
         private System.Windows.Forms.Timer progressTimer;
+        private string exportFileName;
+        private string maxRowsText;
         private System.ComponentModel.IContainer components = null;
         private BorderedPanel topPanel;
         /// <summary>
@@ -106,6 +108,10 @@ namespace App.DataBagWizard
                 progressTimer.Tick += OnTimerTick;
                 progressTimer.Enabled = true;
                 fileNameTextBox.Enabled = false;
+                // The worker reads the file name and the row limit from these copies, taken here
+                // on the UI thread.
+                exportFileName = fileNameTextBox.Text;
+                maxRowsText = maxRowsTextBox.Text;
                 // The export runs off the UI thread so the dialog stays responsive, and the timer
                 // reads progress back on the UI thread every 500 ms.
                 new Thread(RunExport).Start();
@@ -166,13 +172,13 @@ namespace App.DataBagWizard
         {
             exportJob = new ExportJob();
             // An empty or non-integer row limit is sent to the export as -1.
-            if (!int.TryParse(maxRowsTextBox.Text, out int maxRows))
+            if (!int.TryParse(maxRowsText, out int maxRows))
             {
                 maxRows = -1;
             }
             try
             {
-                exportJob.ExportTable(connection, database, table, fileNameTextBox.Text, maxRows);
+                exportJob.ExportTable(connection, database, table, exportFileName, maxRows);
             }
             catch(Exception x)
             {
