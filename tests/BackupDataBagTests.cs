@@ -69,7 +69,8 @@ namespace App.Tests
         // 'syntax error at or near "id"', ExportJob.ExportTable returns false and the table gets no package
         // entry (logged). Then BackupJob.ExportProject formats the backup's date with the hidden pattern
         // LazyStringTable.GetString1733(), a single blank, which DateTime.ToString rejects with a
-        // FormatException out of the file page; the backup lists no object, so nothing is restored.
+        // FormatException out of the file page; the backup lists no object, so nothing is restored. Last, a backup
+        // of one table with a plugin that lists its triggers writes their scripts into the table's trigger file.
         [Fact]
         public void TwoTablesAreBackedUpAndTheRestoreStopsAtTheHiddenDateFormat()
         {
@@ -111,6 +112,25 @@ namespace App.Tests
                 Assert.Empty(wizard.a().GetProjectItems());
                 Assert.Empty(wizard.GetTables());
             }
+
+            // With a plugin whose trigger query lists a table's triggers, the backup writes their scripts into the
+            // table's trigger file.
+            Sql("create function " + schema + ".f() returns trigger language plpgsql as $$ begin return new; end $$");
+            Sql("create trigger t_a before insert on " + schema + ".a for each row execute procedure " + schema + ".f()");
+            string pluginFile = Path.Combine(folder, "plugin.xml");
+            File.WriteAllText(pluginFile, "<Plugin><Name>pg</Name><Key>pg</Key><TriggerTemplate>select tgname, 'I', pg_get_triggerdef(oid) from pg_trigger where tgrelid = '"
+                + schema + ".a'::regclass and not tgisinternal</TriggerTemplate></Plugin>");
+            var plugin = new App.Core.ExportOptions();
+            Assert.True(plugin.Load(pluginFile));
+            ConnParamHolder withPlugin = Params();
+            withPlugin.Plugin = plugin;
+            string triggerFolder = Path.Combine(folder, "triggers");
+            Directory.CreateDirectory(triggerFolder);
+            var tableA = new List<TableInfo> { LoadTable(db, schema, "a") };
+            Assert.True(new BackupJob().ExportObjects(db, withPlugin, tableA, new List<TableInfo>(), new List<ProcedureInfo>(), Path.Combine(triggerFolder, "AppTest.bak"), true));
+            string script = tableA[0].LoadTriggers(db, plugin).Single().Script;
+            Assert.Contains("t_a", script);
+            Assert.Contains(Directory.GetFiles(triggerFolder), f => File.ReadAllText(f) == script);
         }
 
         // A data bag made of a table as DataBagWizardForm.RunExport makes it, then read and imported into

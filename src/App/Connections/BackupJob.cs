@@ -240,6 +240,7 @@ namespace App.Connections
 					{
 						stringBuilder.Append(Logger.NewLine).Append(AppSettings.GetInstance().GetConnectionProfile().agW).Append(Logger.NewLine);
 					}
+					stringBuilder.Append(dbTrigger.Script);
 				}
 			}
 			string text = Path.Combine(directory, Resources2.LazyStringTable.GetString1723() + table.QuoteQualifiedName(Resources2.LazyStringTable.GetString8()) + Resources2.LazyStringTable.GetString1720());
