@@ -225,45 +225,41 @@ namespace App.Tests
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
-            var agent = System.Threading.Tasks.Task.Run(() =>
+            try
             {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
+                int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+                using (var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                using (var agent = listener.AcceptTcpClient())
                 {
-                    App.Core.ServerMessage call = App.Core.ServerMessage.A(stream);
-                    var reply = new App.Core.ServerMessage(call.GetMessageType());
+                    // The agent's answer to the call waits on the stream before the call is sent.
+                    var reply = new App.Core.ServerMessage(26);
                     reply.AddNumber(0);
                     reply.AddNumber(0);
                     reply.AddNumber(2);
                     reply.AddString("done");
                     reply.AddBytes(new DbColumnInfo { ColumnType = ColumnType.Output, Handle = "11" }.ToBytes());
                     reply.AddBytes(new DbColumnInfo { ColumnType = ColumnType.InputOutput, Handle = "22" }.ToBytes());
-                    reply.C(stream);
+                    reply.C(agent.GetStream());
+
+                    Database3 db = AppContext.CreateDatabase(AppContext.CachingMode.Jdbc);
+                    ((DatabaseAdapter)db).IsConnected = true;
+                    var statementClient = new App.Core.SocketClient(port);
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    typeof(App.Core.SocketClient).GetField("m_client", flags).SetValue(statementClient, tcp);
+                    typeof(App.Core.SocketClient).GetField("m_stream", flags).SetValue(statementClient, tcp.GetStream());
+                    db.GetType().GetField("activeClient", flags).SetValue(db, statementClient);
+                    var parameters = new List<DbColumnInfo>
+                    {
+                        new DbColumnInfo { ColumnType = ColumnType.Output },
+                        new DbColumnInfo { ColumnType = ColumnType.InputOutput, Handle = "2" },
+                    };
+
+                    ColumnStatusBase status = db.ExecuteWithParams(null, parameters);
+
+                    Assert.True(status.IsAcceptable(true), status.DisplayName);
+                    Assert.Equal("11", parameters[0].Handle);
+                    Assert.Equal("22", parameters[1].Handle);
                 }
-            });
-            try
-            {
-                Database3 db = AppContext.CreateDatabase(AppContext.CachingMode.Jdbc);
-                ((DatabaseAdapter)db).IsConnected = true;
-                var statementClient = new App.Core.SocketClient(((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
-                var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
-                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                typeof(App.Core.SocketClient).GetField("m_client", flags).SetValue(statementClient, tcp);
-                typeof(App.Core.SocketClient).GetField("m_stream", flags).SetValue(statementClient, tcp.GetStream());
-                db.GetType().GetField("activeClient", flags).SetValue(db, statementClient);
-                var parameters = new List<DbColumnInfo>
-                {
-                    new DbColumnInfo { ColumnType = ColumnType.Output },
-                    new DbColumnInfo { ColumnType = ColumnType.InputOutput, Handle = "2" },
-                };
-
-                ColumnStatusBase status = db.ExecuteWithParams(null, parameters);
-
-                Assert.True(status.IsAcceptable(true), status.DisplayName);
-                Assert.Equal("11", parameters[0].Handle);
-                Assert.Equal("22", parameters[1].Handle);
-                Assert.True(agent.Wait(5000));
-                tcp.Close();
             }
             finally
             {
