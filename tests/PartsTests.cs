@@ -53,6 +53,23 @@ namespace App.Tests
             });
         }
 
+        // The key/value grid of the code generator shows one row per loaded entry and saves one entry per row, even
+        // when the list it is given is empty.
+        [Fact]
+        public void RecordGridLoadsAndSavesOneRowPerEntry()
+        {
+            using (var grid = new RecordGrid())
+            {
+                grid.LoadRows(new System.Collections.Generic.List<Dialogs2.EntityBase> { new Dialogs2.ConnectionCredentials("a", "1"), new Dialogs2.ConnectionCredentials("b", "2") });
+                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(2, grid.SaveRows().Count);
+
+                grid.LoadRows(new System.Collections.Generic.List<Dialogs2.EntityBase>());
+                Assert.Equal(0, grid.RowCount);
+                Assert.Empty(grid.SaveRows());
+            }
+        }
+
         // A result grid of three people and their cities, in a window, with the find box shown for it.
         private static void WithFindDialogOnCities(Action<FilterableDataGrid, FindDialog> test)
         {

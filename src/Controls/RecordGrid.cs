@@ -49,12 +49,7 @@ namespace Controls
                 r++;
             }
 
-            // An empty list leaves RowCount unchanged, so the grid keeps showing its earlier row
-            // count.
-            if (r > 0)
-            {
-                RowCount = r;
-            }
+            RowCount = r;
         }
 
         /// <summary>
