@@ -167,6 +167,7 @@ namespace App.Tests
         [Fact]
         public void AiTabAnswersAQuestion()
         {
+            QueryEditor.QueryEditorForm closed;
             using (QueryEditor.QueryEditorForm editor = EditorWindow.Open())
             {
                 Controls.AiAssistant chat = ConfigureOllamaAtStandIn(editor);
@@ -174,7 +175,26 @@ namespace App.Tests
                 typeof(Controls.AiAssistant).GetMethod("OnSendClick", Private).Invoke(chat, new object[] { null, EventArgs.Empty });
 
                 Assert.Contains("Stand-in answer (model standin-echo-large, 2 messages): Which tables are there?", FirstAnswer(chat));
+                closed = editor;
             }
+
+            // The editor tells its AI tab about the database on a thread of its own; once the editor is closed, that
+            // thread ends quietly instead of failing on the closed editor's controls (which ends the program).
+            Exception failure = null;
+            var send = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    typeof(QueryEditor.QueryEditorForm).GetMethod("SendSchemaToAssistant", Private).Invoke(closed, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    failure = e.InnerException;
+                }
+            });
+            send.Start();
+            send.Join();
+            Assert.Null(failure);
         }
 
         // Explain with AI (the editor's menu) sends the editor's SQL to the provider; the stand-in echoes the question.

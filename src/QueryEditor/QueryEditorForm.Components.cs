@@ -251,7 +251,16 @@ namespace QueryEditor
                 string rdbmsName = EnsureConnection().GetConnectionInfo().BackendRdbmsName;
                 string dbmsVersion = EnsureConnection().GetConnectionInfo().DbmsVersion;
                 string setting = properties.Get(LazyStringTable.BUO());
-                string script = this.GetScriptText();
+                string script;
+                try
+                {
+                    script = this.GetScriptText();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The editor was closed while this thread ran, so its controls can no longer be read.
+                    return;
+                }
                 ActiveSession.A(rdbmsName, dbmsVersion, this.GetConnectionParams().DriverName, setting, !this.GetConnectionParams().Jdbc, script);
             }
         }
