@@ -99,6 +99,11 @@ namespace App.Tests
                 var report = new System.Text.StringBuilder();
                 Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
                 Assert.Equal("", ((System.Collections.Generic.List<ProcedureInfo>)Get(comparer, "SourceProcedures")).Single().Prefix);
+
+                // A target list whose load failed after the source list loaded (left null): the procedures' summary
+                // is left out, and the report goes on.
+                Set(comparer, "TargetProcedures", null);
+                Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
             }
             finally
             {

@@ -1119,7 +1119,7 @@ internal class SchemaComparer : DiffSessionBase {
 				return true;
 			}
 
-			if (SourceProcedures == null) {
+			if (SourceProcedures == null || TargetProcedures == null) {
 				return true;
 			}
 
@@ -1161,8 +1161,8 @@ internal class SchemaComparer : DiffSessionBase {
 				table.SetCell(0, index + 1, link);
 
 				bool found = false;
-				// TargetProcedures is enumerated without a null check. The source list being
-				// loaded does not guarantee the target list is.
+				// TargetProcedures was checked above: the source list being loaded does not
+				// guarantee the target list is.
 				foreach (ProcedureInfo targetProcedure in TargetProcedures) {
 					if (this.IsDirty) return true;
 
