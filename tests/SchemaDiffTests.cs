@@ -69,6 +69,7 @@ namespace App.Tests
             Sql("create table " + schema + "_b.u (id int, same_col varchar(10))");
             Sql("create function " + schema + "_a.f(x int) returns int language sql as 'select x'");
             Sql("create function " + schema + "_b.f(x int) returns int language sql as 'select x'");
+            Sql("create view " + schema + "_a.v as select 1 as x");
             resourceManager.SetValue(null, new BlankResources());
             var comparer = new SchemaComparer { SourceConnection = Params(), TargetConnection = Params() };
             try
@@ -100,10 +101,13 @@ namespace App.Tests
                 Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
                 Assert.Equal("", ((System.Collections.Generic.List<ProcedureInfo>)Get(comparer, "SourceProcedures")).Single().Prefix);
 
-                // A target list whose load failed after the source list loaded (left null): the procedures' summary
-                // is left out, and the report goes on.
+                // A target list whose load failed after the source list loaded (left null): the procedures' and the
+                // views' summaries are left out, and the report goes on.
                 Set(comparer, "TargetProcedures", null);
                 Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
+                Set(comparer, "SourceViews", source.FindTables(null, schema + "_a", null, "VIEW", null));
+                Assert.NotEmpty((System.Collections.Generic.List<TableInfo>)Get(comparer, "SourceViews"));
+                Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareViews", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
             }
             finally
             {

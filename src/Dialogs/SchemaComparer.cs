@@ -1451,7 +1451,7 @@ internal class SchemaComparer : DiffSessionBase {
 
 		private bool CompareViews(StringBuilder report, ComparisonBase progress) {
 
-			if (SourceViews == null) return true;
+			if (SourceViews == null || TargetViews == null) return true;
 
 			ResultTable table = new ResultTable(4);
 			table.SetHeader(LazyStringTable.BGu(), 0);
