@@ -70,6 +70,9 @@ namespace App.Tests
             Sql("create function " + schema + "_a.f(x int) returns int language sql as 'select x'");
             Sql("create function " + schema + "_b.f(x int) returns int language sql as 'select x'");
             Sql("create view " + schema + "_a.v as select 1 as x");
+            Sql("create index t_id on " + schema + "_a.t (id)");
+            Sql("create index t_name on " + schema + "_a.t (name)");
+            Sql("create index t_name on " + schema + "_b.t (name)");
             resourceManager.SetValue(null, new BlankResources());
             var comparer = new SchemaComparer { SourceConnection = Params(), TargetConnection = Params() };
             try
@@ -91,6 +94,11 @@ namespace App.Tests
                 Assert.Matches(@"extra_col\W*\[differs\]", sourceT.Description);
                 Assert.Matches(@"name\W*\[same\]", sourceT.Description);
                 Assert.Equal(1, CompareColumns(comparer, sourceU, targetU));
+
+                // The indexes: t_id has no counterpart in the target, so the table's indexes differ even though the
+                // next index, t_name, is the same on both sides.
+                Assert.Equal(2, sourceT.EnsureIndexes(source).Count);
+                Assert.Equal(0, (int)typeof(SchemaComparer).GetMethod("CompareIndexes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { sourceT, targetT, null }));
 
                 // The procedures' summary with only differences kept (IncludeProcedures): the procedure that is the
                 // same on both sides is blanked out of it, and the report goes on.

@@ -383,7 +383,6 @@ internal class SchemaComparer : DiffSessionBase {
 						}
 
 						if (identical) {
-							result = 1;
 							break;
 						}
 					}
