@@ -43,6 +43,32 @@ namespace App.Tests
             }
         }
 
+        // Answers each hidden resource key with the key's own name, so that the settings' elements are told apart.
+        private sealed class NamedResources : System.Resources.ResourceManager
+        {
+            public override string GetString(string name, System.Globalization.CultureInfo culture)
+            {
+                return name;
+            }
+        }
+
+        // A compare session whose settings root has a plain name (the schema diff's root is a hidden string). It keeps
+        // the settings node that SaveSettings builds and hands it.
+        private sealed class NamedSession : App.DataBagWizard.DiffSessionBase
+        {
+            internal System.Xml.XmlNode Written;
+
+            protected override string GetSettingsRoot(bool rooted = true)
+            {
+                return rooted ? "/diff/" : "diff";
+            }
+
+            internal override void WriteExtraSettings(System.Xml.XmlDocument doc, System.Xml.XmlNode basenode)
+            {
+                Written = basenode;
+            }
+        }
+
         private static readonly FieldInfo resourceManager = typeof(WinSQL.Properties.Resources).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
 
         private static object Get(object target, string field)
@@ -138,6 +164,46 @@ namespace App.Tests
                 page.SaveSettings();
             }
             Assert.Equal(schema + "_a", Get(comparer, "TargetFilter"));
+        }
+
+        // Compare settings saved to a file and loaded again: each setting comes back into the field it was saved from.
+        [Fact]
+        public void TheSavedSettingsLoadIntoTheirOwnFields()
+        {
+            resourceManager.SetValue(null, new NamedResources());
+            try
+            {
+                var saved = new NamedSession
+                {
+                    SourceConnection = Params(), TargetConnection = Params(),
+                    SourceOwner = "owner", SourceSchema = "schema", SourceFilter = "filter", IncludeTriggers = true,
+                    TargetOwner = "source side", TargetSchema = "target side", OutputFile = Path.Combine(folder, "report.html"),
+                    TargetFilter = schema + "_a", TargetPath = schema + "_b", IncludeViews = true, IncludeProcedures = true
+                };
+                string file = Path.Combine(folder, "diff.xml");
+                // The XML declaration's version is a hidden string too, which no key name answers: SaveSettings stops
+                // there, after the settings node is built, and the test writes that node to the file.
+                Assert.ThrowsAny<ArgumentException>(() => saved.SaveSettings(file));
+                File.WriteAllText(file, saved.Written.OuterXml);
+
+                var loaded = new NamedSession();
+                Assert.True(loaded.LoadSettings(file), loaded.ErrorMessage);
+                Assert.Equal(saved.OutputFile, loaded.OutputFile);
+                Assert.Equal(saved.TargetFilter, loaded.TargetFilter);
+                Assert.Equal(saved.TargetPath, loaded.TargetPath);
+                Assert.Equal(saved.TargetOwner, loaded.TargetOwner);
+                Assert.Equal(saved.TargetSchema, loaded.TargetSchema);
+                Assert.Equal(saved.SourceOwner, loaded.SourceOwner);
+                Assert.Equal(saved.SourceSchema, loaded.SourceSchema);
+                Assert.Equal(saved.SourceFilter, loaded.SourceFilter);
+                Assert.True(loaded.IncludeTriggers);
+                Assert.True(loaded.IncludeViews);
+                Assert.True(loaded.IncludeProcedures);
+            }
+            finally
+            {
+                resourceManager.SetValue(null, null);
+            }
         }
 
         [Fact]

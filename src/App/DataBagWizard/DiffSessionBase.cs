@@ -431,17 +431,17 @@ namespace App.DataBagWizard
 				// ignoring case. A missing node reads as false.
 				SchemaOnly = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffCmpViews) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffCmpViews).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase));
 				CaseSensitive = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffCS) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffCS).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
-				SourceOwner = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTFile) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTFile).InnerText;
-				SourceSchema = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTFldr) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTFldr).InnerText;
-				SourceFilter = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DbdFldrMsg) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DbdFldrMsg).InnerText;
-				IncludeTriggers = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DbdFldrStru) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DbdFldrStru).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
-				TargetOwner = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUSV) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUSV).InnerText;
-				TargetSchema = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTSubFldr) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.XSLTSubFldr).InnerText;
-				OutputFile = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncTbl) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncTbl).InnerText;
-				TargetFilter = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffSFile) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffSFile).InnerText;
-				TargetPath = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncView) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncView).InnerText;
-				IncludeViews = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncCol) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncCol).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
-				IncludeProcedures = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcTbl) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcTbl).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
+				SourceOwner = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncTbl) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncTbl).InnerText;
+				SourceSchema = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcTbl) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcTbl).InnerText;
+				SourceFilter = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncView) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncView).InnerText;
+				IncludeTriggers = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcView) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcView).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
+				TargetOwner = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncCol) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffIncCol).InnerText;
+				TargetSchema = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcCol) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffExcCol).InnerText;
+				OutputFile = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffSFile) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffSFile).InnerText;
+				TargetFilter = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUSV) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUSV).InnerText;
+				TargetPath = (ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUST) == null) ? Resources.Empty : ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffUST).InnerText;
+				IncludeViews = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffVObj) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffVObj).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
+				IncludeProcedures = ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffGenDrp) != null && ddd.SelectSingleNode(GetSettingsRoot() + Resources.DBDiffGenDrp).InnerText.Equals(Resources.Y, StringComparison.OrdinalIgnoreCase);
 
 				// Load succeeds only if the subclass part also succeeds. The base version always
 				// returns true.
