@@ -43,6 +43,32 @@ namespace App.Tests
             }
         }
 
+        // Answers each hidden resource key with the key's own name, so that the settings' elements are told apart.
+        private sealed class NamedResources : System.Resources.ResourceManager
+        {
+            public override string GetString(string name, System.Globalization.CultureInfo culture)
+            {
+                return name;
+            }
+        }
+
+        // A compare session whose settings root has a plain name (the schema diff's root is a hidden string). It keeps
+        // the settings node that SaveSettings builds and hands it.
+        private sealed class NamedSession : App.DataBagWizard.DiffSessionBase
+        {
+            internal System.Xml.XmlNode Written;
+
+            protected override string GetSettingsRoot(bool rooted = true)
+            {
+                return rooted ? "/diff/" : "diff";
+            }
+
+            internal override void WriteExtraSettings(System.Xml.XmlDocument doc, System.Xml.XmlNode basenode)
+            {
+                Written = basenode;
+            }
+        }
+
         private static readonly FieldInfo resourceManager = typeof(WinSQL.Properties.Resources).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
 
         private static object Get(object target, string field)
@@ -69,6 +95,10 @@ namespace App.Tests
             Sql("create table " + schema + "_b.u (id int, same_col varchar(10))");
             Sql("create function " + schema + "_a.f(x int) returns int language sql as 'select x'");
             Sql("create function " + schema + "_b.f(x int) returns int language sql as 'select x'");
+            Sql("create view " + schema + "_a.v as select 1 as x");
+            Sql("create index t_id on " + schema + "_a.t (id)");
+            Sql("create index t_name on " + schema + "_a.t (name)");
+            Sql("create index t_name on " + schema + "_b.t (name)");
             resourceManager.SetValue(null, new BlankResources());
             var comparer = new SchemaComparer { SourceConnection = Params(), TargetConnection = Params() };
             try
@@ -91,6 +121,11 @@ namespace App.Tests
                 Assert.Matches(@"name\W*\[same\]", sourceT.Description);
                 Assert.Equal(1, CompareColumns(comparer, sourceU, targetU));
 
+                // The indexes: t_id has no counterpart in the target, so the table's indexes differ even though the
+                // next index, t_name, is the same on both sides.
+                Assert.Equal(2, sourceT.EnsureIndexes(source).Count);
+                Assert.Equal(0, (int)typeof(SchemaComparer).GetMethod("CompareIndexes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { sourceT, targetT, null }));
+
                 // The procedures' summary with only differences kept (IncludeProcedures): the procedure that is the
                 // same on both sides is blanked out of it, and the report goes on.
                 comparer.IncludeProcedures = true;
@@ -99,6 +134,14 @@ namespace App.Tests
                 var report = new System.Text.StringBuilder();
                 Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
                 Assert.Equal("", ((System.Collections.Generic.List<ProcedureInfo>)Get(comparer, "SourceProcedures")).Single().Prefix);
+
+                // A target list whose load failed after the source list loaded (left null): the procedures' and the
+                // views' summaries are left out, and the report goes on.
+                Set(comparer, "TargetProcedures", null);
+                Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareProcedures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
+                Set(comparer, "SourceViews", source.FindTables(null, schema + "_a", null, "VIEW", null));
+                Assert.NotEmpty((System.Collections.Generic.List<TableInfo>)Get(comparer, "SourceViews"));
+                Assert.True((bool)typeof(SchemaComparer).GetMethod("CompareViews", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comparer, new object[] { report, null }));
             }
             finally
             {
@@ -121,6 +164,46 @@ namespace App.Tests
                 page.SaveSettings();
             }
             Assert.Equal(schema + "_a", Get(comparer, "TargetFilter"));
+        }
+
+        // Compare settings saved to a file and loaded again: each setting comes back into the field it was saved from.
+        [Fact]
+        public void TheSavedSettingsLoadIntoTheirOwnFields()
+        {
+            resourceManager.SetValue(null, new NamedResources());
+            try
+            {
+                var saved = new NamedSession
+                {
+                    SourceConnection = Params(), TargetConnection = Params(),
+                    SourceOwner = "owner", SourceSchema = "schema", SourceFilter = "filter", IncludeTriggers = true,
+                    TargetOwner = "source side", TargetSchema = "target side", OutputFile = Path.Combine(folder, "report.html"),
+                    TargetFilter = schema + "_a", TargetPath = schema + "_b", IncludeViews = true, IncludeProcedures = true
+                };
+                string file = Path.Combine(folder, "diff.xml");
+                // The XML declaration's version is a hidden string too, which no key name answers: SaveSettings stops
+                // there, after the settings node is built, and the test writes that node to the file.
+                Assert.ThrowsAny<ArgumentException>(() => saved.SaveSettings(file));
+                File.WriteAllText(file, saved.Written.OuterXml);
+
+                var loaded = new NamedSession();
+                Assert.True(loaded.LoadSettings(file), loaded.ErrorMessage);
+                Assert.Equal(saved.OutputFile, loaded.OutputFile);
+                Assert.Equal(saved.TargetFilter, loaded.TargetFilter);
+                Assert.Equal(saved.TargetPath, loaded.TargetPath);
+                Assert.Equal(saved.TargetOwner, loaded.TargetOwner);
+                Assert.Equal(saved.TargetSchema, loaded.TargetSchema);
+                Assert.Equal(saved.SourceOwner, loaded.SourceOwner);
+                Assert.Equal(saved.SourceSchema, loaded.SourceSchema);
+                Assert.Equal(saved.SourceFilter, loaded.SourceFilter);
+                Assert.True(loaded.IncludeTriggers);
+                Assert.True(loaded.IncludeViews);
+                Assert.True(loaded.IncludeProcedures);
+            }
+            finally
+            {
+                resourceManager.SetValue(null, null);
+            }
         }
 
         [Fact]

@@ -383,7 +383,6 @@ internal class SchemaComparer : DiffSessionBase {
 						}
 
 						if (identical) {
-							result = 1;
 							break;
 						}
 					}
@@ -1119,7 +1118,7 @@ internal class SchemaComparer : DiffSessionBase {
 				return true;
 			}
 
-			if (SourceProcedures == null) {
+			if (SourceProcedures == null || TargetProcedures == null) {
 				return true;
 			}
 
@@ -1161,8 +1160,8 @@ internal class SchemaComparer : DiffSessionBase {
 				table.SetCell(0, index + 1, link);
 
 				bool found = false;
-				// TargetProcedures is enumerated without a null check. The source list being
-				// loaded does not guarantee the target list is.
+				// TargetProcedures was checked above: the source list being loaded does not
+				// guarantee the target list is.
 				foreach (ProcedureInfo targetProcedure in TargetProcedures) {
 					if (this.IsDirty) return true;
 
@@ -1451,7 +1450,7 @@ internal class SchemaComparer : DiffSessionBase {
 
 		private bool CompareViews(StringBuilder report, ComparisonBase progress) {
 
-			if (SourceViews == null) return true;
+			if (SourceViews == null || TargetViews == null) return true;
 
 			ResultTable table = new ResultTable(4);
 			table.SetHeader(LazyStringTable.BGu(), 0);
