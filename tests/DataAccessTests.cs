@@ -259,6 +259,38 @@ namespace App.Tests
                     Assert.True(status.IsAcceptable(true), status.DisplayName);
                     Assert.Equal("11", parameters[0].Handle);
                     Assert.Equal("22", parameters[1].Handle);
+
+                    // A call whose result set comes without column descriptions (a dti count other than 1): the
+                    // rows still fill as many columns as the count says.
+                    reply = new App.Core.ServerMessage(26);
+                    reply.AddNumber(1);
+                    reply.AddNumber(0);
+                    reply.AddNumber(0);
+                    reply.AddString("done");
+                    reply.C(agent.GetStream());
+                    var rest = new System.IO.MemoryStream();
+                    System.Action<int> writeInt = value => rest.Write(App.Core.ServerMessage.GetBytes(value), 0, 4);
+                    System.Action<string> writeString = text =>
+                    {
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+                        writeInt(bytes.Length);
+                        rest.Write(bytes, 0, bytes.Length);
+                    };
+                    writeInt(1);
+                    writeString("rows");
+                    writeInt(2);
+                    writeInt(0);
+                    rest.Write(new byte[] { 0, 0, 0, 0, 0, 0, 0, 1 }, 0, 8);
+                    writeString("a");
+                    writeString("b");
+                    rest.Write(new byte[] { 255, 255, 255, 255, 255, 255, 255, 255 }, 0, 8);
+                    rest.WriteTo(agent.GetStream());
+
+                    var rows = new ResultTable();
+                    status = db.ExecuteWithParams(rows, null);
+
+                    Assert.True(status.IsAcceptable(true), status.DisplayName);
+                    Assert.Equal(new[] { "a", "b" }, new[] { rows.GetCell(0, 0), rows.GetCell(1, 0) });
                 }
             }
             finally

@@ -2050,6 +2050,13 @@ namespace QueryEditor
                dBColumn.Searchable = (ServerMessage.ReadString(this.activeClient.GetStream()).Equals(LazyStringTable.YesFlag(), StringComparison.CurrentCultureIgnoreCase) ? 1 : 0);
             }
          }
+         else
+         {
+            for (int j = 0; j < columnCount; j++)
+            {
+               list.Add(new DBColumn());
+            }
+         }
          resultSet.Initialize(columnCount);
          resultSet.SetColumns(list);
          if (columnCount > 0)
