@@ -141,6 +141,8 @@ namespace App.Tests
             Assert.Equal("VIEW", db.FindTables(null, "public", "h1_view", "VIEW", null).Single().ObjectKind);
             ProcedureInfo procedure = db.FindProcedures("public", null, null).Single(p => p.TableName == "h1_add");
             Assert.Equal(new[] { "ReturnValue", "Input", "Input" }, db.ReadParameters(procedure).Select(c => c.ColumnType.ToString()));
+            // h1_add's parameters have no defaults, so none of them carries one.
+            Assert.All(db.ReadParameters(procedure), c => Assert.Null(c.DefaultValue));
             Run(db, "drop function h1_add(int, int)");
             Run(db, "drop view h1_view");
 

@@ -782,8 +782,8 @@ namespace QueryEditor
             }
 
             var rslt = new string[] { LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(),
-                LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
-            var szDesc = new int[] { 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024 };
+                LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty(), LazyStringTable.Empty() };
+            var szDesc = new int[] { 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024 };
             lret = OdbcApi.BindParameters(hstmt, 3, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 0); //procedure name
             lret = OdbcApi.BindParameters(hstmt, 4, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 1); //column name
             lret = OdbcApi.BindParameters(hstmt, 5, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 2); //column type
@@ -793,6 +793,11 @@ namespace QueryEditor
             lret = OdbcApi.BindParameters(hstmt, 10, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 6); //decimal digits
             lret = OdbcApi.BindParameters(hstmt, 12, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 7); //nullable
             lret = OdbcApi.BindParameters(hstmt, 13, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 8); //remarks
+            // Column 14 holds the default value only in result sets of ODBC 3 or later.
+            if (FindDateTimeType() >= 3.0)
+            {
+                lret = OdbcApi.BindParameters(hstmt, 14, OdbcApi.SqlType.SQL_C_WCHAR, rslt, 1024, szDesc, 9); //default value
+            }
 
             List<DbColumnInfo> descList = new List<DbColumnInfo>();
             ushort Column_No = 1;
@@ -853,7 +858,7 @@ namespace QueryEditor
                 // An indicator of -1 means decimal digits is NULL, so the scale becomes 0.
                 // Otherwise the text is parsed and may throw.
                 desc.Scale = szDesc[6] == -1 ? 0 : int.Parse(rslt[6]);
-                desc.DefaultValue = rslt[7];
+                desc.DefaultValue = rslt[9];
                 desc.ColumnLabel = desc.ColumnName;
                 desc.BaseTableName = procedure.TableName;
                 desc.ColumnNumber = Column_No++;

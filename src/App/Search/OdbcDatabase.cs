@@ -924,10 +924,10 @@ namespace App.Search
 				throw new DataException(StringTable.ProcedureColumnsFailed() + returned.Detail);
 			}
 
-			var container = new[] {StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43()};
-			// Nine 1024-character buffers receive columns 3 to 8, 10, 12 and 13 of
+			var container = new[] {StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43(), StringTable.GetString43()};
+			// Ten 1024-character buffers receive columns 3 to 8, 10, 12, 13 and 14 of
 			// SQLProcedureColumns.
-			var inc = new[] {1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024};
+			var inc = new[] {1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024, 1024};
 			//绑定当前语句的各列
 			OdbcNative.BindParameters(activeHandle, 3, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 0);
 			OdbcNative.BindParameters(activeHandle, 4, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 1);
@@ -938,6 +938,11 @@ namespace App.Search
 			OdbcNative.BindParameters(activeHandle, 10, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 6);
 			OdbcNative.BindParameters(activeHandle, 12, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 7);
 			OdbcNative.BindParameters(activeHandle, 13, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 8);
+			// COLUMN_DEF (column 14) exists only from ODBC 3 on.
+			if (GetFloatType() >= 3)
+			{
+				OdbcNative.BindParameters(activeHandle, 14, OdbcNative.SqlType.ValueMinus8, container, 1024, inc, 9);
+			}
 
 			var columnList = new List<TypedColumn>();
 			// Column numbers start at 1 to match ODBC ordinals.
@@ -1000,8 +1005,7 @@ namespace App.Search
 				// A length of -1 means the scale was NULL, so 0 is used. Any other value is parsed
 				// and throws if it is not an integer.
 				argContainer.Scale = inc[6] == -1 ? 0 : int.Parse(container[6]);
-				// The same slot as Nullable is stored as DefaultValue.
-				argContainer.DefaultValue = container[7];
+				argContainer.DefaultValue = container[9];
 				//用于查询语句统一
 				argContainer.ColumnLabel = argContainer.ColumnName;
 				argContainer.BaseTableName = tableToBeModified.TableName;
