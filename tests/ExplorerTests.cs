@@ -187,5 +187,39 @@ namespace App.Tests
                 Assert.Equal(Resources2.LazyStringTable.TP() + package + Resources2.LazyStringTable.Td(), store.LastError);
             }
         }
+
+        // A grid's row store (TabularData) that is reset and filled again reads back its new rows. Its own temp files
+        // share the one hidden-name path (above), so it is given two files of its own, which the reset opens.
+        [Fact]
+        public void ARowStoreFilledAgainAfterAResetReadsItsNewRows()
+        {
+            var data = new WinSQL.Logic.TabularData();
+            string blank = data.DataFileName;
+            data.DataFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            data.IndexFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                data.Reset();
+                data.SetColCount(1);
+                for (int row = 0; row < 60; row++)
+                {
+                    data.SetData(0, row, "a" + row);
+                }
+                Assert.Equal("a55", data.GetData(0, 55));
+
+                data.Reset();
+                for (int row = 0; row < 10; row++)
+                {
+                    data.SetData(0, row, "b" + row);
+                }
+                Assert.Equal(10, data.GetRowCount());
+                Assert.Equal(new[] { "b0", "b9" }, new[] { data.GetData(0, 0), data.GetData(0, 9) });
+            }
+            finally
+            {
+                data.Cleanup();
+                File.Delete(blank);
+            }
+        }
     }
 }

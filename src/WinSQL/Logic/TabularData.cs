@@ -315,6 +315,8 @@ namespace WinSQL.Logic
 			PrepareFiles();
 			LastRow = -1;
 			CurrentRowNumberForWriting = -1;
+			LastFlushedRow = -1;
+			TheCache.Invalidate();
 		}
 
 		string SaveMetaFile(QueryBundle qBundle, string metaFile, List<string> columnHeaderList)
