@@ -141,6 +141,8 @@ namespace App.Tests
             Assert.Equal("VIEW", db.FindTables(null, "public", "h1_view", "VIEW", null).Single().ObjectKind);
             ProcedureInfo procedure = db.FindProcedures("public", null, null).Single(p => p.TableName == "h1_add");
             Assert.Equal(new[] { "ReturnValue", "Input", "Input" }, db.ReadParameters(procedure).Select(c => c.ColumnType.ToString()));
+            // h1_add's parameters have no defaults, so none of them carries one.
+            Assert.All(db.ReadParameters(procedure), c => Assert.Null(c.DefaultValue));
             Run(db, "drop function h1_add(int, int)");
             Run(db, "drop view h1_view");
 
@@ -259,6 +261,38 @@ namespace App.Tests
                     Assert.True(status.IsAcceptable(true), status.DisplayName);
                     Assert.Equal("11", parameters[0].Handle);
                     Assert.Equal("22", parameters[1].Handle);
+
+                    // A call whose result set comes without column descriptions (a dti count other than 1): the
+                    // rows still fill as many columns as the count says.
+                    reply = new App.Core.ServerMessage(26);
+                    reply.AddNumber(1);
+                    reply.AddNumber(0);
+                    reply.AddNumber(0);
+                    reply.AddString("done");
+                    reply.C(agent.GetStream());
+                    var rest = new System.IO.MemoryStream();
+                    System.Action<int> writeInt = value => rest.Write(App.Core.ServerMessage.GetBytes(value), 0, 4);
+                    System.Action<string> writeString = text =>
+                    {
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+                        writeInt(bytes.Length);
+                        rest.Write(bytes, 0, bytes.Length);
+                    };
+                    writeInt(1);
+                    writeString("rows");
+                    writeInt(2);
+                    writeInt(0);
+                    rest.Write(new byte[] { 0, 0, 0, 0, 0, 0, 0, 1 }, 0, 8);
+                    writeString("a");
+                    writeString("b");
+                    rest.Write(new byte[] { 255, 255, 255, 255, 255, 255, 255, 255 }, 0, 8);
+                    rest.WriteTo(agent.GetStream());
+
+                    var rows = new ResultTable();
+                    status = db.ExecuteWithParams(rows, null);
+
+                    Assert.True(status.IsAcceptable(true), status.DisplayName);
+                    Assert.Equal(new[] { "a", "b" }, new[] { rows.GetCell(0, 0), rows.GetCell(1, 0) });
                 }
             }
             finally
