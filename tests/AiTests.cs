@@ -160,6 +160,17 @@ namespace App.Tests
             OllamaAi again = new OllamaAi();
             Assert.True(again.ReadProvider());
             Assert.Contains("standin-echo-large", again.PrintConfiguration());
+
+            // A file that decrypts to something other than the settings is refused and leaves the settings in use.
+            string file = Path.Combine(App.Core.FileHelper.GetWinSqlConfigDir(), Constants.AIConfigFile);
+            File.WriteAllBytes(file, new PayloadCodec().EncryptBytes(App.Core.FileHelper.ObjectToBytes(new System.Collections.Generic.List<string> { "standin-echo" })));
+            Assert.False(again.ReadProvider());
+            Assert.Contains("standin-echo-large", again.PrintConfiguration());
+            OllamaAi fresh = new OllamaAi();
+            fresh.PrintConfiguration();
+            fresh.AddConfigParameter(OllamaAi.OllamaModelConfigKey, "standin-echo");
+            Assert.Contains("standin-echo", fresh.PrintConfiguration());
+            Assert.True(ai.SaveConfiguration());
         }
 
         // The AI tab of a query editor, configured for Ollama at the stand-in in the configuration dialog: a question

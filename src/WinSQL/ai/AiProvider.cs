@@ -462,16 +462,18 @@ namespace WinSQL.ai
                     return false;
                 }
 
-                // When the result is not a string dictionary, Configuration becomes null, and it
-                // stays null after the false return.
-                Configuration = FileHelper.BytesToObject(array, out string jsonString) as Dictionary<string, string>;
+                // When the result is not a string dictionary, this too is treated as failure, and
+                // the current Configuration is left unchanged.
+                Dictionary<string, string> configuration = FileHelper.BytesToObject(array, out string jsonString) as Dictionary<string, string>;
 
-                if (Configuration == null)
+                if (configuration == null)
                 {
                     Logger.PrintOut(Logger.LogLevel.Error2, Constants.ErrorFailedToDeserializeConfigurationMessage + jsonString);
 
                     return false;
                 }
+
+                Configuration = configuration;
 
                 return true;
             }
