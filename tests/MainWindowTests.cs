@@ -50,6 +50,40 @@ namespace App.Tests
                 typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Assert.Equal(value, AppSettings.GetInstance().LoadPreferences().d());
             }
+
+            // Options accepted with the mail port, history size and catalog limit boxes left empty save the options
+            // after them too: the port and the catalog limit as 0 (default port, no limit), the history size unchanged.
+            var pref = WinSQL.Config.WinSqlPref.GetInstance();
+            int maxObjects = pref.MaxObjectsInCatalog;
+            bool keepAlive = pref.RunKeepAliveQueries;
+            FontSpec settings = AppSettings.GetInstance().LoadPreferences();
+            int maxRows = settings.ao();
+            try
+            {
+                using (var options = new App.Core.OptionsForm())
+                {
+                    typeof(App.Core.OptionsForm).GetField("settings", Private).SetValue(options, settings);
+                    typeof(App.Core.OptionsForm).GetMethod("LoadSettings", Private).Invoke(options, null);
+                    foreach (string box in new[] { "requestNumberTextBox", "maxRowsTextBox", "maxObjectsTextBox" })
+                    {
+                        ((TextBox) typeof(App.Core.OptionsForm).GetField(box, Private).GetValue(options)).Text = "";
+                    }
+                    ((CheckBox) typeof(App.Core.OptionsForm).GetField("keepAliveCheck", Private).GetValue(options)).Checked = !keepAlive;
+                    typeof(App.Core.OptionsForm).GetMethod("SaveSettings", Private).Invoke(options, null);
+                }
+                Assert.Equal(0, settings.ai());
+                Assert.Equal(maxRows, settings.ao());
+                Assert.Equal(0, pref.MaxObjectsInCatalog);
+                Assert.Equal(!keepAlive, pref.RunKeepAliveQueries);
+            }
+            finally
+            {
+                pref.MaxObjectsInCatalog = maxObjects;
+                pref.RunKeepAliveQueries = keepAlive;
+                pref.Save();
+                // The form wrote every option into these settings; the next test reads them afresh from the file.
+                typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         // Tools > Customize shortcuts, a typed Ctrl+Shift+K on File > New connection, is saved to keyboard.txt and

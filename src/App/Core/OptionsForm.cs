@@ -675,18 +675,18 @@ namespace App.Core {
 			settings.b(requestCountryTextBox.Text.Trim());
 			settings.C(requestCityTextBox.Text.Trim());
 			settings.c(requestCompanyTextBox.Text.Trim());
-			// This field is read with int.Parse and has no empty-text check, so an empty or
-			// non-numeric box throws here. The exception is caught in SaveAndClose.
-			settings.g(int.Parse(requestNumberTextBox.Text));
+			// An empty box is stored as 0, which MailSender takes as its default port. Other
+			// non-numeric text throws here. The exception is caught in SaveAndClose.
+			settings.g(requestNumberTextBox.Text.Trim() == LazyStringTable.E() ? 0 : int.Parse(requestNumberTextBox.Text));
 			// A request type combo with nothing selected reports -1. That is stored as the first
 			// entry, 0, so the saved index is never negative.
 			settings.H(requestTypeCombo.SelectedIndex == -1 ? 0 : requestTypeCombo.SelectedIndex);
 			settings.D(requestPhoneTextBox.Text.Trim());
 			settings.d(requestEmailTextBox.Text.Trim());
 			settings.E(requestNameTextBox.Text.Trim());
-			// maxRowsTextBox also goes through int.Parse without an empty check. It throws on
-			// empty text or on text such as "-".
-			settings.i(int.Parse(maxRowsTextBox.Text));
+			// An empty maxRowsTextBox keeps the stored value, as the history needs a limit above
+			// 0. Text such as "-" still throws in int.Parse.
+			settings.i(maxRowsTextBox.Text.Trim() == LazyStringTable.E() ? settings.ao() : int.Parse(maxRowsTextBox.Text));
 			settings.y(fetchBlobsCheck.Checked);
 			settings.Z(registrationCheck4.Checked);
 			settings.z(quickMathCheck.Checked);
@@ -694,8 +694,8 @@ namespace App.Core {
 			settings.aa(drillDownCheck.Checked);
 			settings.h(registrationTextBox2.Text.Trim() == LazyStringTable.E() ? 0 : System.Convert.ToInt32(registrationTextBox2.Text.Trim()));
 			settings.I(registrationTextBox1.Text.Trim() == LazyStringTable.E() ? 0 : System.Convert.ToInt32(registrationTextBox1.Text.Trim()));
-			// This value is also read with int.Parse, and its text box has no key filter attached.
-			WinSqlPref.GetInstance().MaxObjectsInCatalog = int.Parse(maxObjectsTextBox.Text);
+			// An empty box is stored as 0, which means no limit. Other text is read with int.Parse.
+			WinSqlPref.GetInstance().MaxObjectsInCatalog = maxObjectsTextBox.Text.Trim() == LazyStringTable.E() ? 0 : int.Parse(maxObjectsTextBox.Text);
 			WinSqlPref.GetInstance().IgnoreBinaryFieldsWhenExportingCreateTableStmt = ignoreBinaryCheck.Checked;
 			WinSqlPref.GetInstance().LazyFetchCatalog = lazyFetchCheck.Checked;
             WinSqlPref.GetInstance().DisableNews = disableNewsCheck.Checked;
