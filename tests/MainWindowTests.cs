@@ -81,8 +81,10 @@ namespace App.Tests
                 pref.MaxObjectsInCatalog = maxObjects;
                 pref.RunKeepAliveQueries = keepAlive;
                 pref.Save();
-                // The form wrote every option into these settings; the next test reads them afresh from the file.
+                // The form wrote every option into these settings; they are read afresh from the file, here, before an
+                // editor's data folder could take the settings file's place.
                 typeof(AppSettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                AppSettings.GetInstance();
             }
         }
 
