@@ -926,14 +926,14 @@ namespace QueryEditor
                     if (!String.IsNullOrEmpty(csvFile))
                     {
                         // Existing CSV, HTML and XML targets are deleted before export. The text
-                        // target is not deleted. An export failure is logged, and the other
-                        // formats and results still run.
-                        if (File.Exists(csvFile))
-                        {
-                            File.Delete(csvFile);
-                        }
+                        // target is not deleted. A failure to delete or export is logged, and the
+                        // other formats and results still run.
                         try
                         {
+                            if (File.Exists(csvFile))
+                            {
+                                File.Delete(csvFile);
+                            }
                             pair.First.ExportData(FilterableDataGrid.CopyMode.Csv, csvFile, false);
                         }
                         catch (Exception ex)
@@ -944,13 +944,12 @@ namespace QueryEditor
 
                     if (!String.IsNullOrEmpty(htmlFile))
                     {
-                        if (File.Exists(htmlFile))
-                        {
-                            File.Delete(htmlFile);
-                        }
-
                         try
                         {
+                            if (File.Exists(htmlFile))
+                            {
+                                File.Delete(htmlFile);
+                            }
                             pair.First.ExportData(FilterableDataGrid.CopyMode.Html, htmlFile, false);
                         }
                         catch (Exception ex)
@@ -961,13 +960,12 @@ namespace QueryEditor
 
                     if (!String.IsNullOrEmpty(xmlFile))
                     {
-                        if (File.Exists(xmlFile))
-                        {
-                            File.Delete(xmlFile);
-                        }
-
                         try
                         {
+                            if (File.Exists(xmlFile))
+                            {
+                                File.Delete(xmlFile);
+                            }
                             pair.First.ExportData(FilterableDataGrid.CopyMode.Xml, xmlFile, false);
                         }
                         catch (Exception ex)
