@@ -80,7 +80,8 @@ namespace App.Tests
 
         // "Display native SQL" puts the driver's native form of the selected SQL (SQLNativeSql) in place of
         // the selection: psqlODBC gives the text back as it is. Extended copy > "Convert to code" shows SqlCodeDialog
-        // with C# code that writes the SQL line by line (quotes escaped) into a stream named by the variable box.
+        // with C# code that writes the SQL line by line (quotes escaped), each line with its line break, into a stream
+        // named by the variable box; the Java and Visual Basic code write the same lines.
         [Fact]
         public void NativeSqlAndSqlToCode()
         {
@@ -93,10 +94,14 @@ namespace App.Tests
                 Assert.Equal("select {fn ucase('a')} as x", sql.Text);
 
                 sql.Text = "select \"a\"\nfrom t";
-                string code = null;
+                string code = null, java = null, basic = null;
                 Answering<global::Dialogs.SqlCodeDialog>(dialog =>
                 {
                     code = Get<TextBox>(dialog, "codeTextBox").Text;
+                    Get<ComboBox>(dialog, "languageComboBox").SelectedIndex = 2;
+                    java = Get<TextBox>(dialog, "codeTextBox").Text;
+                    Get<ComboBox>(dialog, "languageComboBox").SelectedIndex = 1;
+                    basic = Get<TextBox>(dialog, "codeTextBox").Text;
                     dialog.Close();
                 }, () =>
                 {
@@ -107,9 +112,17 @@ namespace App.Tests
                 });
                 string variable = WinSQL.Properties.Strings.Sqlstr;
                 Assert.Equal(new[] { "var " + variable + " = new System.IO.MemoryStream(37);",
-                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"select \\\"a\\\"\"), 0, \"select \\\"a\\\"\".Length);",
-                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"from t\"), 0, \"from t\".Length);" },
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"select \\\"a\\\"\\r\\n\"), 0, \"select \\\"a\\\"\\r\\n\".Length);",
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"from t\\r\\n\"), 0, \"from t\\r\\n\".Length);" },
                     code.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Equal(new[] { "var " + variable + " = new java.io.ByteArrayOutputStream(37);",
+                    variable + ".write(\"select \\\"a\\\"\\r\\n\".getBytes());",
+                    variable + ".write(\"from t\\r\\n\".getBytes());" },
+                    java.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Equal(new[] { "Dim " + variable + " = New System.IO.MemoryStream",
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"select \"\"a\"\"\" & vbCrLf),0,(\"select \"\"a\"\"\" & vbCrLf).Length)",
+                    variable + ".Write(System.Text.Encoding.ASCII.GetBytes(\"from t\" & vbCrLf),0,(\"from t\" & vbCrLf).Length)" },
+                    basic.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
             }
         }
 

@@ -116,8 +116,8 @@ namespace Dialogs
                 .Append(sqlText.Length + 20).Append(");");
             sb.Append(Logger.NewLine).Append(Logger.NewLine);
 
-            // ReadLine drops line breaks, so each Write gets one line without its terminator and
-            // the lines run together in the stream.
+            // ReadLine drops line breaks, so each Write puts its line's break back after it and
+            // the lines stay apart in the stream.
             StringReader strReader = new StringReader(sqlText);
 
             while (true)
@@ -127,7 +127,7 @@ namespace Dialogs
                 {
                     break;
                 }
-                line = EscapeQuotes(line);
+                line = EscapeQuotes(line) + "\\r\\n";
                 sb.Append(variableName).Append(".Write(System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
                     .Append("\"), 0, \"").Append(line).Append("\".Length);")
                     .Append(Logger.NewLine);
@@ -183,7 +183,7 @@ namespace Dialogs
                 {
                     break;
                 }
-                line = EscapeQuotes(line);
+                line = EscapeQuotes(line) + "\\r\\n";
                 // The Java snippet writes the bytes from getBytes() with no explicit charset.
                 sb.Append(variableName).Append(".write(\"").Append(line).Append("\".getBytes());")
                     .Append(Logger.NewLine);
@@ -208,7 +208,7 @@ namespace Dialogs
                 }
                 line = EscapeQuotes(line, '"');
                 sb.Append(variableName).Append(".Write(System.Text.Encoding.ASCII.GetBytes(\"").Append(line)
-                    .Append("\"),0,\"").Append(line).Append("\".Length)")
+                    .Append("\" & vbCrLf),0,(\"").Append(line).Append("\" & vbCrLf).Length)")
                     .Append(Logger.NewLine);
             }
             return sb.ToString();
