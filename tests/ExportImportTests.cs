@@ -93,6 +93,11 @@ namespace App.Tests
             Assert.Contains("a&lt;b", page);
             Assert.Contains("x &lt; 5 &amp; y &gt; 2", page);
             Assert.DoesNotContain("x < 5", page);
+
+            // As INSERT statements to a target of a path, a space and the table name: the script goes to the path.
+            string script = TempFile("grid.sql");
+            Assert.True(new FilterableDataGrid(rows).ExportData(FilterableDataGrid.CopyMode.InsertStatements, script + " h5_copy", false));
+            Assert.Contains("h5_copy", File.ReadAllText(script));
         }
 
         // The same rows as INSERT statements through ScriptExporter, the engine of the INSERT script dialogs:

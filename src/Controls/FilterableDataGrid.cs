@@ -1094,8 +1094,8 @@ namespace Controls {
 
         /// <summary>
         /// The target holds a file path and a table name. A comma past index 1 splits them as
-        /// path,table; otherwise the last space-separated token is the table name and the whole
-        /// string, table name included, is the path.
+        /// path,table; otherwise the last space-separated token is the table name and what comes
+        /// before its space is the path.
         /// </summary>
         bool ExportInsertStatements(string target) {
             if (string.IsNullOrEmpty(target)) {
@@ -1108,11 +1108,11 @@ namespace Controls {
                 filePath = target.Substring(0, idx);
             } else {
                 string[] tokens = target.Split(' ');
-                if (tokens.Length < 1) {
+                if (tokens.Length < 2) {
                     return false;
                 }
                 tableName = tokens[tokens.Length - 1];
-                filePath = target;
+                filePath = target.Substring(0, target.Length - tableName.Length - 1);
             }
             return WriteInsertScript(tableName, filePath);
         }
