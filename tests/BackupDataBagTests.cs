@@ -300,6 +300,66 @@ namespace App.Tests
             ImportSettings settings = new ExportJob().LoadFile(db, file);
             Assert.NotNull(settings);
             Assert.Equal(2, settings.ColumnCount);
+
+            // Closed from its title bar while exporting the first of two tables (its bag is a named pipe, so the
+            // worker waits on it until the dialog has closed): the run is aborted as by the Abort button, so the
+            // worker ends after that table and writes no bag for the second.
+            Sql("create table " + schema + ".b1 (id int)");
+            Sql("create table " + schema + ".b2 (id int)");
+            var two = new List<TableInfo> { LoadTable(db, schema, "b1"), LoadTable(db, schema, "b2") };
+            string pipe = ExportJob.BuildOutputPath(folder, "b1");
+            System.Diagnostics.Process.Start("mkfifo", "\"" + pipe + "\"").WaitForExit();
+            using (EditorWindow.Open())
+            using (var form = new DataBagExportForm())
+            {
+                var list = (System.Windows.Forms.CheckedListBox)Field(form, "tableList");
+                var export = (System.Windows.Forms.Button)Field(form, "exportButton");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                bool started = false;
+                var driver = new System.Windows.Forms.Timer { Interval = 200 };
+                driver.Tick += (sender, e) =>
+                {
+                    if (!started)
+                    {
+                        started = true;
+                        ((System.Windows.Forms.TextBox)Field(form, "directoryTextBox")).Text = folder;
+                        list.SetItemChecked(0, true);
+                        list.SetItemChecked(1, true);
+                        export.PerformClick();
+                    }
+                    // The worker names the table once it is past its abort check and about to open the bag.
+                    else if (Field(form, "currentTableName") != null || DateTime.Now > end)
+                    {
+                        driver.Enabled = false;
+                        form.Close();
+                    }
+                };
+                driver.Enabled = true;
+                try
+                {
+                    form.ShowForExport(Params(), db, two, new List<TableInfo>());
+                }
+                finally
+                {
+                    driver.Dispose();
+                }
+                var reader = new System.Threading.Thread(() =>
+                {
+                    using (var stream = new FileStream(pipe, FileMode.Open, FileAccess.Read))
+                    {
+                        stream.CopyTo(Stream.Null);
+                    }
+                }) { IsBackground = true };
+                reader.Start();
+                end = DateTime.Now.AddSeconds(20);
+                while (!(bool)Field(form, "exportFinished") && DateTime.Now < end)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.True((bool)Field(form, "exportFinished"));
+            }
+            Assert.False(File.Exists(ExportJob.BuildOutputPath(folder, "b2")));
         }
     }
 }

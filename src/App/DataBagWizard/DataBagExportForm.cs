@@ -67,11 +67,15 @@ namespace App.DataBagWizard
         private void DataBagExportForm_FormClosing(object g, FormClosingEventArgs h)
         {
             // The timer may still be running if the form closes mid-export; stopping it prevents
-            // ticks against a closed form. It is null once a run has completed.
+            // ticks against a closed form. It is null once a run has completed. Closing mid-export
+            // aborts the run as the Abort button does, passing the flag to the running job as the
+            // next tick would have.
             if (this.progressTimer != null)
             {
                 this.progressTimer.Enabled = false;
                 this.progressTimer.Dispose();
+                this.abortRequested = true;
+                this.currentJob?.GetProgress(true);
             }
         }
         /// <summary>
