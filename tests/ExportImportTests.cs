@@ -123,6 +123,63 @@ namespace App.Tests
             Assert.Equal(LazyStringTable.TotalRecordsLabel() + "3", lines.Last());
             // Without a connection the exporter answers with its message instead of a script.
             Assert.Equal(LazyStringTable.NoConnectionMessage(), new ScriptExporter(null, null, null).Export(new ExportToScriptDataHolder()));
+
+            // The dialog that exports whole tables this way (ExportToScriptForm), shown over the query editor as it
+            // shows it, run on two checked tables with "Auto close this window upon completion" ticked: both are
+            // exported, and the closed dialog leaves the editor usable.
+            Run(db, "DROP TABLE IF EXISTS h5_ins2");
+            Run(db, "CREATE TABLE h5_ins2 (id integer)");
+            List<TableInfo> tables = new[] { "h5_ins", "h5_ins2" }.Select(name => db.FindTables(null, "public", name, "TABLE", null).Single()).ToList();
+            string folder = Path.GetDirectoryName(file);
+            var exporter = new RecordingExport();
+            using (QueryEditorForm editor = EditorWindow.Open())
+            using (ExportToScriptForm form = new ExportToScriptForm())
+            {
+                System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, object> control = name => typeof(ExportToScriptForm).GetField(name, field).GetValue(form);
+                var list = (System.Windows.Forms.CheckedListBox)control("listSelectedQueryTables");
+                var dir = (System.Windows.Forms.TextBox)control("txtOutputDir");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                bool started = false;
+                System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+                driver.Tick += (sender, e) =>
+                {
+                    if (!started)
+                    {
+                        started = true;
+                        dir.Text = folder;
+                        list.SetItemChecked(0, true);
+                        list.SetItemChecked(1, true);
+                        ((System.Windows.Forms.CheckBox)control("chkAutoCloseUponDone")).Checked = true;
+                        ((TransparentImageButton)control("btnExport")).PerformClick();
+                    }
+                    else if (!form.Visible || DateTime.Now > end)
+                    {
+                        driver.Enabled = false;
+                        form.Close();
+                    }
+                };
+                form.ShowForExport(editor, exporter, db, tables, editor, LazyStringTable.E());
+                driver.Dispose();
+                Assert.True(editor.Enabled);
+            }
+            Assert.Equal(2, exporter.Runs.Count);
+        }
+
+        // The dialogs' exporter as ExportToScriptForm drives it, keeping what it is asked to write.
+        private class RecordingExport : ExportTask
+        {
+            internal readonly List<ExportToScriptDataHolder> Runs = new List<ExportToScriptDataHolder>();
+
+            public string Export(ExportToScriptDataHolder holder)
+            {
+                Runs.Add(holder);
+                return null;
+            }
+
+            public void Cancel()
+            {
+            }
         }
 
         // A delimited file with a header imported into a new table, the way the import wizard runs it; the

@@ -211,13 +211,14 @@ namespace Dialogs2
         {
             if (InvokeRequired)
             {
-                // Hide, not Close, so the modal ShowDialog call returns while the form object
-                // stays alive.
-                Invoke(new MethodInvoker(Hide));
+                // Close ends the modal ShowDialog call and enables the windows behind it again
+                // (Hide leaves them disabled under Mono); a modal form is not disposed by it, so
+                // the form object stays alive.
+                Invoke(new MethodInvoker(Close));
             }
             else
             {
-                Hide();
+                Close();
             }
         }
 
