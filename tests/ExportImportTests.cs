@@ -125,8 +125,9 @@ namespace App.Tests
             Assert.Equal(LazyStringTable.NoConnectionMessage(), new ScriptExporter(null, null, null).Export(new ExportToScriptDataHolder()));
 
             // The dialog that exports whole tables this way (ExportToScriptForm), shown over the query editor as it
-            // shows it, run on two checked tables with "Auto close this window upon completion" ticked: both are
-            // exported, and the closed dialog leaves the editor usable.
+            // shows it, run on two checked tables with "Auto close this window upon completion" ticked: the closed
+            // dialog leaves the editor usable. While the first table is exported the user unchecks the second, clears
+            // the create-table option and types another folder; the run goes on with what was chosen at its start.
             Run(db, "DROP TABLE IF EXISTS h5_ins2");
             Run(db, "CREATE TABLE h5_ins2 (id integer)");
             List<TableInfo> tables = new[] { "h5_ins", "h5_ins2" }.Select(name => db.FindTables(null, "public", name, "TABLE", null).Single()).ToList();
@@ -138,7 +139,14 @@ namespace App.Tests
                 System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 Func<string, object> control = name => typeof(ExportToScriptForm).GetField(name, field).GetValue(form);
                 var list = (System.Windows.Forms.CheckedListBox)control("listSelectedQueryTables");
+                var create = (System.Windows.Forms.CheckBox)control("chkIncludeCreateTableStmt");
                 var dir = (System.Windows.Forms.TextBox)control("txtOutputDir");
+                exporter.First = () => form.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+                {
+                    list.SetItemChecked(1, false);
+                    create.Checked = false;
+                    dir.Text = Path.GetTempPath();
+                }));
                 DateTime end = DateTime.Now.AddSeconds(10);
                 bool started = false;
                 System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
@@ -164,16 +172,24 @@ namespace App.Tests
                 Assert.True(editor.Enabled);
             }
             Assert.Equal(2, exporter.Runs.Count);
+            Assert.All(exporter.Runs, run => Assert.Equal(folder, Path.GetDirectoryName(run.TargetFileName)));
+            Assert.All(exporter.Runs, run => Assert.True(run.GenerateCreateTableStmt));
         }
 
-        // The dialogs' exporter as ExportToScriptForm drives it, keeping what it is asked to write.
+        // The dialogs' exporter as ExportToScriptForm drives it, keeping what it is asked to write; at the first
+        // table it does what First says.
         private class RecordingExport : ExportTask
         {
             internal readonly List<ExportToScriptDataHolder> Runs = new List<ExportToScriptDataHolder>();
+            internal Action First;
 
             public string Export(ExportToScriptDataHolder holder)
             {
                 Runs.Add(holder);
+                if (Runs.Count == 1)
+                {
+                    First();
+                }
                 return null;
             }
 

@@ -25,6 +25,9 @@ namespace Dialogs2
 		private ExportTask exportTask;
 		private IConnectionAware resultSet;
         private bool abortRequested;
+        private List<object> checkedTables;
+        private string outputDir;
+        private bool includeCreateTableStmt;
         private BorderedPanel bottomPanel;
         private Label lblStatus;
         private TransparentImageButton btnClose;
@@ -227,8 +230,12 @@ namespace Dialogs2
         /// </summary>
         private void StartTransfer()
         {
-            // Plain foreground thread: it reads controls directly, and closing the app waits for
-            // it to finish.
+            // Plain foreground thread: closing the app waits for it to finish. It reads the checked
+            // names, the folder and the create-table option from these copies, taken here on the UI
+            // thread.
+            checkedTables = listSelectedQueryTables.CheckedItems.Cast<object>().ToList();
+            outputDir = txtOutputDir.Text;
+            includeCreateTableStmt = chkIncludeCreateTableStmt.Checked;
             new Thread(RunTransfer).Start();
         }
 
@@ -245,9 +252,9 @@ namespace Dialogs2
             {
                 num++;
 
-                // Reads CheckedItems from this background thread. Tables whose name appears more
-                // than once all match the same entry.
-                if (!listSelectedQueryTables.CheckedItems.Contains(queryTable.QuoteQualifiedName(LazyStringTable.E())))
+                // Reads the copy of the checked names. Tables whose name appears more than once all
+                // match the same entry.
+                if (!checkedTables.Contains(queryTable.QuoteQualifiedName(LazyStringTable.E())))
                 {
                     continue;
                 }
@@ -273,12 +280,12 @@ namespace Dialogs2
                 ExportToScriptDataHolder exportDataHolder = new ExportToScriptDataHolder
                 {
                     InputQuery = queryTable.BuildInsertStatement(database, !ignoreBinaryAndUnicodeFieldsFromWithinDeclaration, false, false),
-                    TargetFileName = Path.Combine(txtOutputDir.Text, queryTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.qC()),
+                    TargetFileName = Path.Combine(outputDir, queryTable.QuoteQualifiedName(LazyStringTable.E()) + LazyStringTable.qC()),
                     TargetTableName = queryTable.QuoteQualifiedName(LazyStringTable.E()),
                     ExportOption = ExportMode.ReplaceWithCharFunctions,
                     TemplateFileName = null,
                     PrintQueryTerminators = true,
-                    GenerateCreateTableStmt = chkIncludeCreateTableStmt.Checked
+                    GenerateCreateTableStmt = includeCreateTableStmt
                 };
 
                 // Runs on this worker thread and blocks until this table's script is done.
@@ -295,7 +302,7 @@ namespace Dialogs2
             {
                 // Opens the output folder in the shell. A failure is logged but does not stop
                 // auto-close.
-                System.Diagnostics.Process.Start(txtOutputDir.Text);
+                System.Diagnostics.Process.Start(outputDir);
             }
             catch (Exception ex)
             {
