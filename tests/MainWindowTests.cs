@@ -23,6 +23,38 @@ namespace App.Tests
             Assert.Equal(Data.Generation.LicenseEdition.Professional, licence.GetServerKind());
         }
 
+        // A message from another instance (MainForm.HandleRemoteMessage) is written to the debug window, which opens
+        // for it; closed by the user, it opens again for the next message. The debug flag file's hidden name reads
+        // as a blank (the settings file's path), so the test turns a fresh window on itself.
+        [Fact]
+        public void DebugWindowOpensAgainAfterTheUserClosesIt()
+        {
+            FieldInfo shared = typeof(App.DataBagWizard.DebugWindow).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object previous = shared.GetValue(null);
+            shared.SetValue(null, null);
+            App.DataBagWizard.DebugWindow window = App.DataBagWizard.DebugWindow.Instance();
+            typeof(App.DataBagWizard.DebugWindow).GetField("debugEnabled", Private).SetValue(window, true);
+            try
+            {
+                using (EditorWindow.Open())
+                {
+                    var main = global::Dialogs.MainForm.GetInstance();
+                    main.HandleRemoteMessage("first", null);
+                    Assert.True(window.Visible);
+                    window.Close();
+                    Application.DoEvents();
+                    main.HandleRemoteMessage("second", null);
+                    Assert.True(window.Visible);
+                    Assert.Contains("second", ((TextBox)typeof(App.DataBagWizard.DebugWindow).GetField("outputBox", Private).GetValue(window)).Text);
+                }
+            }
+            finally
+            {
+                window.Dispose();
+                shared.SetValue(null, previous);
+            }
+        }
+
         // A timed key must satisfy start + length == end and lie around today; one that does not is refused.
         [Fact]
         public void TimedKeyOutsideItsRuleIsRefused()

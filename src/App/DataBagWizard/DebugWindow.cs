@@ -73,6 +73,17 @@ namespace App.DataBagWizard {
 
         ////-----------------------------------------------------------------------------
         //// <summary>
+        //// Hides the shared window when the user closes it, so the next output shows it
+        //// again instead of meeting a disposed form
+        //// </summary>
+        ////-----------------------------------------------------------------------------
+        protected override void OnFormClosing(FormClosingEventArgs e) {
+            if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); }
+            base.OnFormClosing(e);
+        }
+
+        ////-----------------------------------------------------------------------------
+        //// <summary>
         //// Implementation for action receiver
         //// </summary>
         ////-----------------------------------------------------------------------------
